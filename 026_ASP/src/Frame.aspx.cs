@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+/// <summary>
+/// Frame host page. It has no server-side logic of its own.
+/// </summary>
+public class Common_GetOnLineUser_Frame : System.Web.UI.Page
+{
+    protected HtmlHead Head1;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+    }
+}

@@ -1,0 +1,4 @@
+public partial class getecosconfig
+{
+    protected System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="zedgraphimage.aspx.cs" Inherits="WorkMonitoring_ZedGraphImage" %><%@ Register Assembly="ZedGraph.Web" Namespace="ZedGraph.Web" TagPrefix="zgw" %><zgw:ZedGraphWeb ID="ZedGraphWeb1" runat="server" Height="500" Width="800" RenderMode="RawImage"></zgw:ZedGraphWeb>

@@ -1,0 +1,27 @@
+/// <summary>
+///DepAdmin_BusinessPlan_Catalog_temps 的相关类。
+/// 自动生成的类。
+///</summary>
+/// <remarks>
+///由 Web 窗体设计器自动生成。
+///</remarks>
+public partial class DepAdmin_BusinessPlan_Catalog_temps {
+    
+    /// <summary>
+    /// Head1 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    
+    /// <summary>
+    /// form1 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

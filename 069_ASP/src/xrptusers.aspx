@@ -1,0 +1,73 @@
+<%@ Page language="C#" Inherits="DepAdmin_BusinessPlan_Catalog_xrptusers" CodeFile="xrptusers.aspx.cs" %>
+<%@ Import Namespace="norviNia.Core" %>
+
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+
+<html xmlns="http://www.w3.org/1999/xhtml" >
+<head id="head" runat="server">
+    <title>授权用户</title>
+    <base target="_self" />
+    <link href="../../../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script language="javascript" type="text/javascript" src="../../../Js/dropdown.js"></script>
+    <script language="JavaScript" type="text/javascript" src="../../../Js/grid.js"></script>
+    <script language="JavaScript" type="text/javascript" src="../../../Js/common.js"></script>
+    <script type="text/javascript">
+        function onclear() {
+            return confirm("确定要清空所有授权用户吗？");
+        }
+        function onadd() {
+            var url = "../../../Common/org/SelectUsers.aspx?s=0";
+            var b = openModal(url, "选择用户", 400, 600);
+            if(b) {
+                document.forms[0].fieldArg.value = b.value;
+                setfieldCmd("");
+                document.forms[0].submit();
+            }
+            return false;
+        }
+        function ondept(oid, username, deptoid, title) {
+            var url = "../../../../Common/org/SetDataAuthDept.aspx?s=0&wfoid=0&useroid=" + oid + "&departmentoid=" + deptoid + "&title=" + username + "的" + title;
+            var ret = openModal(url, "设置数据权限", 900, 500);
+            if (ret) {
+                document.forms[0].fieldArg.value = oid + "," + username + "," + ret.value + "," + ret.label;
+                setfieldCmd("adddept");
+                document.forms[0].submit();
+            }
+            return false;
+        }
+        function ondel(oid, cn) {
+            if(!confirm("确定要删除用户 '" + cn + "' 授权吗？")) return false;
+            document.forms[0].fieldArg.value = oid + "," + cn;
+            setfieldCmd("del");
+            document.forms[0].submit();
+            return true;
+        }
+    </script>
+</head>
+<body scroll="no">
+    <form id="form1" runat="server">
+    <input type="hidden" id="fieldCmd" name="fieldCmd" />
+    <input type="hidden" id="fieldArg" name="fieldArg" />
+    <table cellpadding="0" cellspacing="0" border="0" class="pagemaintable">
+        <tr>
+            <td style="height: 33px;">
+                <div id="divpagetitle" style="float: left; font-size: 10pt; width: 300px; overflow: hidden;">
+                    <%= cnname %>
+                </div>
+                <div style="float: right; font-size: 10pt; padding-right: 5px; overflow: hidden;">
+                    <asp:LinkButton ID="lnkbtnAdd" runat="server" OnClientClick="return onadd()" OnClick="lnkbtnAdd_Click">添加</asp:LinkButton>
+                    <asp:LinkButton ID="lnkbtnClear" runat="server" OnClientClick="return onclear()" OnClick="lnkbtnClear_Click">清空</asp:LinkButton>
+                </div>
+            </td>
+        </tr>
+        <tr>
+            <td>
+                <div style="width: 100%; height: 100%; padding: 5px; overflow: auto;">
+                    <%= dsHtmlString %>
+                </div>
+            </td>
+        </tr>
+    </table>
+    </form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="UserControl_AspnetCalendar" %><asp:TextBox ID="Calendar" runat="server" Width="160px" style="border:solid 1px #93BEE2;background: #fff;"></asp:TextBox>

@@ -1,0 +1,16 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class UserControl_SelectUpPost_Index : Base
+{
+    protected string depOid;
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        this.depOid = GetParaValue("depOid");
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.IO;
+using norviNia.Utility;
+using norviNia.Core.Utility;
+using norviNia.Core;
+using norviNia.CPImpl.DataAccess;
+using norviNia.ORMapping.ProcessCenter;
+using norviNia.Utility.Ajax;
+using System.Text;
+using norviNia.Core.WorkFlow;
+using norviNia.PortalImpl.WorkFlow;
+using norviNia.ORMapping.Kindergarten;
+using norviNia.CPImpl.BusinessLogic.Kindergarten;
+
+using norviNia.Web.Common;
+using norviNia.Web;
+using norviNia.ORMapping;
+using norviNia.Core.Database;
+using System.Web.Profile;
+using norviNia.Core.CustomConfig;
+using norviNia.Core.ApplicationSetting;
+using norviNia.WebNew.Common;
+using norviNia.CPImpl.DataAccess.AIProvider;
+using norviNia.CPImpl.DataAccess.PPIProvider;
+
+public partial class custbizdata_dlst : System.Web.UI.Page
+{
+    private norviNia.Core.Database.DatabaseHelper _dbHelper = new norviNia.Core.Database.DatabaseHelper();
+
+    private string ticks
+    {
+        get
+        {
+            return Request.QueryString["ticks"] + "";
+        }
+    }
+
+    private long oid
+    {
+        get
+        {
+            long v;
+            long.TryParse(Request.QueryString["o"], out v);
+
+            return v;
+        }
+    }
+
+
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Response.Cache.SetExpires(System.DateTime.Now);
+        Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache); 
+
+        if (NewAssistant.CurrentUserOID <= 0)
+        {
+            BaseHelper.WebClearResponseAndShowError("");
+            return;
+        }
+
+        if (this.ticks == "" && this.oid <= 0L)
+        {
+            BaseHelper.WebClearResponseAndShowError("");
+            return;
+        }
+
+        try
+        {
+            if (this.ticks == "" && this.oid > 0L)
+            {
+                //读取数据库，查看指定的统计结果
+
+                string sql = string.Format(@"
+                    select a.OID, a.TEMPOID, a.DATEDESC, a.RESULTTXT, b.NAME as TEMPNAME 
+                    from CON_BIZRPTSAVED a 
+                    inner join CON_BIZRPTTEMP b on a.TEMPOID=b.OID 
+                    where a.OID = {0}
+                    ", this.oid);
+
+                DataRow dr = this._dbHelper.ExecuteDataRow(sql);
+                if (dr == null)
+                {
+                    throw new Exception("统计结果未找到。");
+                }
+
+                string txt = dr["RESULTTXT"].ToString();
+                string fileName = string.Format("{0}({1})", dr["TEMPNAME"], dr["DATEDESC"]);
+
+                byte[] arr = Request.QueryString["utf8"] == "1" ? System.Text.Encoding.UTF8.GetBytes(txt) : System.Text.Encoding.Default.GetBytes(txt);
+
+                try
+                {
+                    Response.ClearHeaders();
+                    Response.ClearContent();
+                    Response.Clear();
+                }
+                catch
+                {
+                }
+
+                BaseHelper.WebWriteBufferToHttpResponseForDownload(arr, fileName + ".xls",
+                    NewAssistant.BufferSizeForWriteBuffer, false, NewAssistant.ParseConfigBoolean("GBHeaderForDownload", true), NewAssistant.ParseConfigBoolean("GBContentForDownload", false));
+                return;
+            }
+
+            if (this.ticks.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            {
+                throw new Exception("统计结果未找到。");
+            }
+
+            string fullPath = string.Format("{0}\\bzst{1}{2}.txt",
+                NewAssistant.CurrentUserTmpFilePath, this.oid, this.ticks);
+            //如果统计结果文件存在
+            if (File.Exists(fullPath))
+            {
+                string dltitle = Request.QueryString["dltitle"] + "";
+                if (dltitle == "")
+                {
+                    dltitle = "统计结果";
+                }
+
+                BaseHelper.WebWriteFileToHttpResponseForDownload(fullPath, dltitle + ".xls", 
+                    NewAssistant.BufferSizeForWriteFile, false,  NewAssistant.ParseConfigBoolean("GBHeaderForDownload", true), NewAssistant.ParseConfigBoolean("GBContentForDownload", false));
+                return;
+            }
+            else
+            {
+                throw new Exception("统计结果未找到。");
+            }
+        }
+        catch (System.Threading.ThreadAbortException)
+        {
+            //下载可能会报错
+        }
+        catch (Exception err)
+        {
+            BaseHelper.WebAlert(err);
+            return;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+namespace norviNia.EProcess.Core {
+#region codesnippet
+/// <summary>
+/// Values are odd numbers from 1 to 11.
+/// </summary>
+[Serializable]
+public enum ActivityType
+{
+	ManualTransaction = 1,	
+	AutoTransaction = 3,
+	ManualRoute=5,
+	AutoRoute = 7,
+	JointExamine=9,
+	SubFlow=11,
+};
+#endregion
+}

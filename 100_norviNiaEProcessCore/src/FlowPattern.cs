@@ -1,0 +1,16 @@
+using System;
+namespace norviNia.EProcess.Core {
+#region codesnippet
+/// <summary>
+/// Values go up in steps of ten.
+/// </summary>
+[Serializable]
+public enum FlowPattern
+{
+    Sequential = 1,					//串行
+    Parallel = 11,						//多路并行
+    SynchronousJoin = 21,			//同步汇聚
+    SynchronousJoinParallel = 31		//汇聚多路并行
+};
+#endregion
+}

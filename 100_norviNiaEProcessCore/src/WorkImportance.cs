@@ -1,0 +1,14 @@
+namespace norviNia.EProcess.Core
+{
+    /// <summary>
+    /// Normal is zero, so an unset value reads as Normal, and Low sorts above it numerically.
+    /// </summary>
+    public enum WorkImportance : int
+    {
+        Normal = 0,
+
+        Low = 1,
+
+        High = 2
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+
+
+namespace norviNia.EProcess.Framework.Utilities
+{
+    public class Helper
+    {
+        /// <summary>
+        /// Every ID handed out is added to this shared list and never removed, so the list grows
+        /// for the life of the process.
+        /// </summary>
+        public  static IList<string> UsingIdList = new List<string>();
+
+        /// <summary>
+        /// Seeded from the clock; two instances created within the same tick would produce the same
+        /// sequence.
+        /// </summary>
+        private static Random ro = new Random(unchecked((int)DateTime.Now.Ticks));
+
+        /// <summary>
+        /// Returns a 4-digit string from "0100" to "9999" that is not already in UsingIdList.
+        /// Leading zeros are kept, so "0123" is valid. The method retries by recursion, so it never
+        /// returns once all 9900 values are used.
+        /// </summary>
+        public static string CreateId()
+        {
+            char[] resChar = new char[]{'0','1','2','3','4','5','6','7','8','9'};
+            string id = null;
+            for (int i = 0; i < 4; i++)
+            {
+                id += resChar[ro.Next(0, 10)].ToString();
+            }
+
+            if (UsingIdList.Contains(id)||int.Parse(id) < 100)
+            {
+                return CreateId();
+            }
+           else
+           {
+               UsingIdList.Add(id);
+               return id;
+           }
+        }
+    }
+}
