@@ -1,0 +1,55 @@
+#!/usr/bin/env bash
+# Starts the site: PostgreSQL, the database (db/create.sh), fastcgi-mono-server4 and nginx, all on
+# 127.0.0.1, and prints the site's address. run/stop.sh stops what this started, by process id.
+# ECOS_PORT (default 8080) is the site's port; ECOS_FCGI_PORT (default 9000) the FastCGI port.
+set -e
+top=$(cd "$(dirname "$0")/.." && pwd)
+state=$top/run/state
+port=${ECOS_PORT:-8080}
+fcgi=${ECOS_FCGI_PORT:-9000}
+mkdir -p "$state"
+
+# PostgreSQL (the machine's cluster) and the database
+ver=$(ls /etc/postgresql | sort -n | tail -1)
+pg_ctlcluster "$ver" main start 2>/dev/null || true
+until pg_isready -q -h 127.0.0.1 -p 5432; do sleep 1; done
+bash "$top/db/create.sh"
+
+# the site under Mono's FastCGI server
+mkdir -p "$top/web/upload/temp"
+MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$top/web/" /socket=tcp:127.0.0.1:$fcgi \
+  /logfile="$state/fastcgi.log" /loglevels=Standard /printlog=false > "$state/fastcgi.out" 2>&1 &
+echo $! > "$state/fastcgi.pid"
+
+# nginx in front of it
+cat > "$state/nginx.conf" <<CONF
+daemon on;
+pid $state/nginx.pid;
+error_log $state/nginx-error.log;
+events { worker_connections 256; }
+http {
+  access_log $state/nginx-access.log;
+  client_max_body_size 100m;
+  include /etc/nginx/mime.types;
+  server {
+    listen 127.0.0.1:$port;
+    root $top/web;
+    location / {
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param PATH_INFO "";
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+      fastcgi_read_timeout 300;
+      fastcgi_pass 127.0.0.1:$fcgi;
+    }
+  }
+}
+CONF
+nginx -c "$state/nginx.conf"
+
+# wait until ASP.NET answers (the first request compiles the site)
+for i in $(seq 1 120); do
+  code=$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$port/Login.aspx" || true)
+  case "$code" in 000|502|503|504) ;; *) break ;; esac
+  sleep 1
+done
+echo "http://127.0.0.1:$port/"

@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Builds everything (dotnet build of ecos.slnx), starts the site (run/start.sh), runs the tests with
+# xunit's console runner under Mono, stops the site and prints "N passed, N failed".
+set -e
+top=$(cd "$(dirname "$0")/.." && pwd)
+cd "$top"
+dotnet build ecos.slnx -nologo -v quiet -clp:ErrorsOnly
+bash run/start.sh
+trap 'bash "$top/run/stop.sh"' EXIT
+runner=${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+set +e
+MONO_IOMAP=all mono "$runner" tests/bin/norviNia.Tests.dll -noshadow -xml run/state/tests.xml
+rc=$?
+set -e
+python3 - run/state/tests.xml <<'PY'
+import sys, xml.etree.ElementTree as ET
+a = ET.parse(sys.argv[1]).getroot().find('assembly')
+print('%s passed, %s failed' % (a.get('passed'), a.get('failed')))
+PY
+exit $rc
