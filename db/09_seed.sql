@@ -63,3 +63,6 @@ insert into con_tables (tablename, cnname, isallowedit) values
 
 -- the root category of the public files
 insert into frm_publicfilecat (oid, name, parentoid, orderid, creatoroid, createtime) values (1, '知识共享', null, 0, 10000, localtimestamp);
+
+-- the public department catalog (Web.config PublicDeptCatalogOID = 1, PublicDeptCatalogText), a root catalog of the root department
+insert into eng_deptbusinesscatalog (oid, name, code, departmentoid, parentoid, orderid) values (1, '共享分类', '1', 5000, null, 0);

@@ -302,7 +302,7 @@ namespace norviNia.EConsole.Common
         /// <returns>返回一个新的历史长整型</returns>
         public static long GetNewID(string aTbName)
         {
-            System.Data.Common.DbParameter param_v_ObjectType = DBHelper.CreateParameter("v_ObjectType", norviNia.Core.Database.norviNiaDataType.VarChar, aTbName);
+            System.Data.Common.DbParameter param_v_ObjectType = DBHelper.CreateParameter("v_ObjectType", norviNia.Core.Database.norviNiaDataType.String, aTbName);
             System.Data.Common.DbParameter param_v_OID = DBHelper.CreateParameter("v_OID", norviNia.Core.Database.norviNiaDataType.BigInt, null, ParameterDirection.Output);
             string proc = "PKG_PUBLIC.GETOBJECTID";
             if (DBHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.PostgreSQL)
@@ -320,11 +320,11 @@ namespace norviNia.EConsole.Common
             try
             {
                 System.Data.Common.DbParameter param1 = DBHelper.CreateParameter("v_userOID", norviNia.Core.Database.norviNiaDataType.BigInt, userOID);
-                System.Data.Common.DbParameter param2 = DBHelper.CreateParameter("v_bizInfo", norviNia.Core.Database.norviNiaDataType.VarChar, null, ParameterDirection.Output, 4000);
+                System.Data.Common.DbParameter param2 = DBHelper.CreateParameter("v_bizInfo", norviNia.Core.Database.norviNiaDataType.String, null, ParameterDirection.Output, 4000);
                 string proc = "PKG_BIZ_COMMON.IsUserUsedInIMSettings";
                 // Unlike the other procedure calls, the '.' is replaced for every database type
                 // except SQL Server.
-                if (DBHelper.DatabaseType != norviNia.Core.Database.norviNiaDatabaseType.SQLServer)
+                if (DBHelper.DatabaseType != norviNia.Core.Database.norviNiaDatabaseType.SqlServer)
                 {
                     proc = proc.Replace(".", "_");
                 }

@@ -10,7 +10,7 @@ using System.Web;
 using System.Windows.Forms;
 namespace norviNia.Utility
 {
-    public class BaseHelper
+    public partial class BaseHelper
     {
         /// <summary>   
         /// 保存方法到config配置文件   

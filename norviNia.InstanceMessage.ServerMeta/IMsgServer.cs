@@ -1,0 +1,14 @@
+using norviNia.InstanceMessage.Common;
+
+namespace norviNia.InstanceMessage.ServerMeta
+{
+    /// <summary>
+    /// The object the instant-message server publishes over .NET remoting (setting ECOIM.RemotingURL).
+    /// </summary>
+    public interface IMsgServer
+    {
+        long SendDialogueMessage(DialogueUserInfo dialogueSenderInfo, long receiverOID, MessageType type, string msg, bool sendSMS);
+
+        bool IsSMSEnabled();
+    }
+}
