@@ -1,7 +1,11 @@
 using System;
 using norviNia.Core;
+using norviNia.Core.Meta;
+using norviNia.Core.Meta.Objects;
 using norviNia.InstanceMessage.Sender;
 using norviNia.Utility;
+using norviNia.Web.Common;
+using norviNia.Web.Common.SysBizInfo;
 using Xunit;
 
 namespace norviNia.Tests
@@ -81,6 +85,52 @@ namespace norviNia.Tests
                 PublicAssistant.GetDateTimeAfterDuration(new DateTime(2026, 12, 11, 20, 0, 0), 8 * 3600, true, false, null));
             Assert.Equal(new DateTime(2026, 12, 12, 4, 0, 0),
                 PublicAssistant.GetDateTimeAfterDuration(new DateTime(2026, 12, 11, 20, 0, 0), 8 * 3600, false, false, null));
+        }
+        [Fact]
+        public void UnsetSettingsGiveTheirDefaults()
+        {
+            SysBizString settings = SysBizString.Instance;
+            Assert.Equal(30, settings.DBCommandTimeout);
+            Assert.Equal(PublicAssistant.RootDeptOID, settings.DepRoot);
+            Assert.False(settings.AllowInitiatorCancelProcess);
+            Assert.True(settings.AllowMonitorCancelProcess);
+            Assert.Equal("M", settings.TimeLimitPrecision);
+            Assert.Equal(4, settings.MultiLineTextRowsInInputUI);
+            Assert.Empty(settings.xbizDataBuildInCols);
+            Assert.Null(settings.ECOSConfiguration);
+        }
+
+        [Fact]
+        public void OpenWorkIsLateUntilNowWhileTheProcessRunsAndDoneWorkUntilItLeft()
+        {
+            DateTime limit = DateTime.Now.AddMinutes(-90);
+            TraceEntry open = new TraceEntry { State = AssignmentState.签收未办, LimitDate = limit };
+            Assert.InRange(open.GetDelayedMinutes(ProcessState.运行中), 89, 90);
+            Assert.False(open.IsDelayed(ProcessState.Suspended));
+
+            TraceEntry done = new TraceEntry { State = AssignmentState.已转交, LimitDate = limit, LeaveTime = limit.AddMinutes(30) };
+            Assert.Equal(30, done.GetDelayedMinutes(ProcessState.正常结束));
+            done.LeaveTime = limit.AddMinutes(-1);
+            Assert.False(done.IsDelayed(ProcessState.正常结束));
+            Assert.False(new TraceEntry { State = AssignmentState.未签收 }.IsDelayed(ProcessState.运行中));
+        }
+
+        [Fact]
+        public void GanttChartDrawsTheTraceOfAProcess()
+        {
+            DateTime start = new DateTime(2026, 12, 1, 9, 0, 0);
+            TraceEntryList trace = new TraceEntryList();
+            trace.Add(new TraceEntry { AssignOID = 1, ActivityName = "拟稿", PerformerOID = 10000, PerformerPostOID = 10201,
+                State = AssignmentState.已转交, EnterTime = start, LeaveTime = start.AddHours(2), ToAssignOIDs = new long[] { 2 } });
+            trace.Add(new TraceEntry { AssignOID = 2, ActivityName = "审核", PerformerOID = 10000, PerformerPostOID = 10201,
+                State = AssignmentState.签收未办, EnterTime = start.AddHours(2), LimitDate = start.AddDays(1) });
+            Process proc = new Process { Oid = 1, Subject = "请假申请", State = ProcessState.运行中 };
+
+            int width, height;
+            byte[] png = new ADClass2().GenGanttChart(proc, trace, System.Drawing.Imaging.ImageFormat.Png, out width, out height);
+            Assert.True(width > 0 && height > 0);
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, new ArraySegment<byte>(png, 0, 4));
+            Assert.Null(new ADClass2().GenGanttChart(proc, null, System.Drawing.Imaging.ImageFormat.Png));
         }
     }
 }

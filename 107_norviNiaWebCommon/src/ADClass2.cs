@@ -697,7 +697,7 @@ namespace norviNia.Web.Common
 						newDr["AllowDBNull"] = dr["AllowDBNull"];
 						newDr["PresumedECODataType"] = dr["PresumedECODataType"];
 						newDr["ECODataType"] = dr["ECODataType"];
-						if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Eco_Number)
+						if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Numeric)
 						{
 							if (dr["NumericPrecision"] != DBNull.Value) newDr["NumericPrecision"] = Convert.ToInt32(dr["NumericPrecision"]);
 							if (dr["NumericScale"] != DBNull.Value) newDr["NumericScale"] = Convert.ToInt32(dr["NumericScale"]);
@@ -719,7 +719,7 @@ namespace norviNia.Web.Common
 					drs[0]["AllowDBNull"] = dr["AllowDBNull"];
 					drs[0]["PresumedECODataType"] = dr["PresumedECODataType"];
 					drs[0]["ECODataType"] = dr["ECODataType"];
-					if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Eco_Number)
+					if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Numeric)
 					{
 						if (dr["NumericPrecision"] != DBNull.Value) drs[0]["NumericPrecision"] = Convert.ToInt32(dr["NumericPrecision"]);
 						if (dr["NumericScale"] != DBNull.Value) drs[0]["NumericScale"] = Convert.ToInt32(dr["NumericScale"]);
@@ -736,7 +736,7 @@ namespace norviNia.Web.Common
 			{
 				if (dr["colexp"].ToString().Trim() != "")
 				{
-					dr["PresumedECODataType"] = norviNiaDataType.Eco_Number;
+					dr["PresumedECODataType"] = norviNiaDataType.Numeric;
 					dr["IsKey"] = false;
 				}
 				else
@@ -873,8 +873,8 @@ namespace norviNia.Web.Common
 						{
 							string s = dataRow[colSchema.Name].ToString();
 							if (s == "") throw new Exception(string.Format("无法获取主键条件：主键({0})值为空", colSchema.Name));
-							if (colSchema.PresumedECODataType == norviNiaDataType.Eco_Date) s = PublicAssistant.GetStringToDateTimeExp(this._dbHelper, (DateTime)dataRow[colSchema.Name]);
-							else if (colSchema.PresumedECODataType == norviNiaDataType.Eco_Text) s = "'" + s.Replace("'", "''") + "'";
+							if (colSchema.PresumedECODataType == norviNiaDataType.DateTime) s = PublicAssistant.GetStringToDateTimeExp(this._dbHelper, (DateTime)dataRow[colSchema.Name]);
+							else if (colSchema.PresumedECODataType == norviNiaDataType.String) s = "'" + s.Replace("'", "''") + "'";
 							if (cond == "")
 							{
 								cond = string.Format("a.{0} = {1}", colSchema.Name, s);
@@ -1099,7 +1099,7 @@ namespace norviNia.Web.Common
 							tb.Attributes["onfocus"] = "if(this.value=='<双击选择数据>')this.value='';";
 							tb.ToolTip = "双击选择数据";
 							if (tb.Text == "") tb.Text = "<双击选择数据>";
-							if (colSchema.PresumedECODataType == norviNiaDataType.Eco_Text) tb.Width = new Unit(95, UnitType.Percentage);
+							if (colSchema.PresumedECODataType == norviNiaDataType.String) tb.Width = new Unit(95, UnitType.Percentage);
 							tb.Attributes["onkeydown"] = "rtxtonkeydown();";
 							tb.Attributes["oncontextmenu"] = "window.event.returnValue=false;";
 							tb.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
@@ -1199,7 +1199,7 @@ namespace norviNia.Web.Common
 							tb.Text = "<双击选择数据>";
 							tb.ForeColor = System.Drawing.Color.Gray;
 						}
-						if (colSchema.PresumedECODataType == norviNiaDataType.Eco_Text) tb.Width = new Unit(95, UnitType.Percentage);
+						if (colSchema.PresumedECODataType == norviNiaDataType.String) tb.Width = new Unit(95, UnitType.Percentage);
 					}
 				}
 				if (ctrl == null)	// 尝试以缺省值来确定控件属性
@@ -1219,7 +1219,7 @@ namespace norviNia.Web.Common
 							tb.TextMode = TextBoxMode.MultiLine;
 							tb.Rows = SysBizInfo.SysBizString.Instance.MultiLineTextRowsInInputUI;
 						}
-						if (colSchema.PresumedECODataType == norviNiaDataType.Eco_Text) tb.Width = new Unit(95, UnitType.Percentage);
+						if (colSchema.PresumedECODataType == norviNiaDataType.String) tb.Width = new Unit(95, UnitType.Percentage);
 						if (cardUIFormType == 1 && tb.Text == "")
 						{
 							tb.Text = noDefValTip;
@@ -1227,7 +1227,7 @@ namespace norviNia.Web.Common
 							tb.Width = new Unit(99, UnitType.Percentage);
 						}
 					}
-					else if (colSchema.PresumedECODataType == norviNiaDataType.Eco_Date)
+					else if (colSchema.PresumedECODataType == norviNiaDataType.DateTime)
 					{
 						tb.Attributes["ondblclick"] = "this.style.color='black';ShowDateControl(this);";
 						tb.Attributes["onfocus"] = "if(this.value=='<双击选择日期>')this.value='';this.style.color='black';";
@@ -1238,7 +1238,7 @@ namespace norviNia.Web.Common
 							tb.ForeColor = System.Drawing.Color.Gray;
 						}
 					}
-					else if (colSchema.PresumedECODataType == norviNiaDataType.Eco_Number)
+					else if (colSchema.PresumedECODataType == norviNiaDataType.Numeric)
 					{
 						tb.Attributes["onkeypress"] = string.Format("IsNumeric(true, {0}, {1})", colSchema.Size - colSchema.Scale, colSchema.Scale);
 						if (colSchema.Scale == 0)
@@ -1250,7 +1250,7 @@ namespace norviNia.Web.Common
 							tb.ToolTip = string.Format("{0}位整数, {1}位小数", colSchema.Size - colSchema.Scale, colSchema.Scale);
 						}
 					}
-					else if (colSchema.PresumedECODataType == norviNiaDataType.Eco_Text)
+					else if (colSchema.PresumedECODataType == norviNiaDataType.String)
 					{
 						tb.MaxLength = colSchema.Size;
 						tb.ToolTip = string.Format("最多{0}字节", colSchema.Size);
@@ -1318,7 +1318,7 @@ namespace norviNia.Web.Common
 					}
 				}
 
-				if (refColInfo.filterType == refColFilterType.无 && filters.IndexOf("'") < 0 && filters.IndexOf("\"") < 0) 
+				if (refColInfo.filterType == refColFilterType.None && filters.IndexOf("'") < 0 && filters.IndexOf("\"") < 0) 
 				{
 					refColInfo.filterType = refColFilterType.SomeValue;
 					refColInfo.filterValue = filters; 
@@ -1372,13 +1372,13 @@ namespace norviNia.Web.Common
 							else
 							{
 								condTxt = string.Format("{0}='{1}'", colName, colVal);
-								if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Eco_Number)
+								if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Numeric)
 								{
 									float n;
 									if (!float.TryParse(colVal, out n)) continue;
 									condTxt = string.Format("{0}={1}", colName, colVal);
 								}
-								else if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Eco_Date)
+								else if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.DateTime)
 								{
 									string s = colVal;
 									if (s.IndexOf(":") < 0) s += " 00:00:00";

@@ -11,8 +11,6 @@ using System.Data.Common;
 using System.Security.Cryptography;
 using norviNia.Core;
 using norviNia.Core.Database;
-using norviNia.Core.Security;
-using norviNia.Util;
 using System.Globalization;
 using norviNia.Web.Common.SysBizInfo;
 
@@ -372,13 +370,13 @@ namespace norviNia.Web.Common
 
                     }
                     spname = resDefVal.Substring(p + pTag.Length, q - (p + pTag.Length));
-                    DbParameter paraxn = _dbHelper.CreateParameter("v_xbizName", norviNiaDataType.NText, xbizName);
-                    DbParameter paracn = _dbHelper.CreateParameter("v_xbizColName", norviNiaDataType.NText, Name);
+                    DbParameter paraxn = _dbHelper.CreateParameter("v_xbizName", norviNiaDataType.String, xbizName);
+                    DbParameter paracn = _dbHelper.CreateParameter("v_xbizColName", norviNiaDataType.String, Name);
                     DbParameter paraun = _dbHelper.CreateParameter("v_userOID", norviNiaDataType.BigInt, cfg.CurrentUserOID);
                     DbParameter parapn = _dbHelper.CreateParameter("v_assignOID", norviNiaDataType.BigInt, assignOID);
                     // The output parameter is sized at 1000. A null result replaces the tag with
                     // an empty string.
-                    DbParameter paraval = _dbHelper.CreateParameter("v_outVal", norviNiaDataType.NText, null, ParameterDirection.Output, 1000);
+                    DbParameter paraval = _dbHelper.CreateParameter("v_outVal", norviNiaDataType.String, null, ParameterDirection.Output, 1000);
                     // The procedure is given the form name, this column's name, the user OID and
                     // the assign OID, and the inserted value comes only from its output parameter.
                     _dbHelper.ExecuteSPNonQuery(spname, new DbParameter[] { paraxn, paracn, paraun, parapn, paraval }, true);
@@ -458,7 +456,7 @@ namespace norviNia.Web.Common
                 return null;
             }
 
-            if (this.PresumedECODataType == norviNiaDataType.Decimal)//浮点型
+            if (this.PresumedECODataType == norviNiaDataType.Numeric)//浮点型
             {
                 float f1;
                 if (!float.TryParse(val, out f1))
@@ -571,7 +569,7 @@ namespace norviNia.Web.Common
                 object lval = null;
                 string lname = null;//字段名
                 string ldn=null;//显示名
-                norviNiaDataType ltype = norviNiaDataType.Undefined;
+                norviNiaDataType ltype = norviNiaDataType.Unknown;
 
                 // An empty left side means the rule applies to this column, as in ">=0".
                 if (sp[0] == "")
@@ -605,7 +603,7 @@ namespace norviNia.Web.Common
                 {
                     continue;
                 }
-                if (ltype != norviNiaDataType.Decimal && ltype != norviNiaDataType.DateTime && ltype != norviNiaDataType.NText)
+                if (ltype != norviNiaDataType.Numeric && ltype != norviNiaDataType.DateTime && ltype != norviNiaDataType.String)
                 {
                     continue;//不支持值比较
                 }
@@ -618,7 +616,7 @@ namespace norviNia.Web.Common
 
                 object rval = null;
                 string rtyp = null;//右值显示文本
-                norviNiaDataType rtype = norviNiaDataType.Undefined;
+                norviNiaDataType rtype = norviNiaDataType.Unknown;
                 if (sp[2].StartsWith("{") && sp[2].EndsWith("}") && sp[2].Length > 2)
                 {
                     string s = sp[2].Substring(1, sp[2].Length - 2).Trim().ToUpper();
@@ -638,7 +636,7 @@ namespace norviNia.Web.Common
                     {
                         continue;
                     }
-                    if (rtype != norviNiaDataType.Decimal && rtype != norviNiaDataType.DateTime && rtype != norviNiaDataType.NText)
+                    if (rtype != norviNiaDataType.Numeric && rtype != norviNiaDataType.DateTime && rtype != norviNiaDataType.String)
                     {
                         continue;//不支持值比较
                     }
@@ -651,7 +649,7 @@ namespace norviNia.Web.Common
                     rtype = ltype;//以左值类型为右值类型
                     try
                     {
-                        if (rtype == norviNiaDataType.Decimal)
+                        if (rtype == norviNiaDataType.Numeric)
                         {
                             // Comparisons in docompare cast values to float and DateTime, so
                             // colVals must hold the boxed types that getInputVal produces.
@@ -661,7 +659,7 @@ namespace norviNia.Web.Common
                         {
                             rval = DateTime.Parse(sp[2]);
                         }
-                        else if (rtype == norviNiaDataType.NText)
+                        else if (rtype == norviNiaDataType.String)
                         {
                             rval = sp[2];
                         }
@@ -704,7 +702,7 @@ namespace norviNia.Web.Common
             switch (op)
             {
                 case ">=":
-                    if (type == norviNiaDataType.Decimal)
+                    if (type == norviNiaDataType.Numeric)
                     {
                         return (float)lval >= (float)rval;
                     }
@@ -712,14 +710,14 @@ namespace norviNia.Web.Common
                     {
                         return (DateTime)lval >= (DateTime)rval;
                     }
-                    else if (type == norviNiaDataType.NText)
+                    else if (type == norviNiaDataType.String)
                     {
                         // Text comparisons ignore case and use the current culture's ordering.
                         return String.Compare((string)lval, (string)rval, true, CultureInfo.CurrentCulture) >= 0;
                     }
                     break;
                 case "<=":
-                    if (type == norviNiaDataType.Decimal)
+                    if (type == norviNiaDataType.Numeric)
                     {
                         return (float)lval <= (float)rval;
                     }
@@ -727,14 +725,14 @@ namespace norviNia.Web.Common
                     {
                         return (DateTime)lval <= (DateTime)rval;
                     }
-                    else if (type == norviNiaDataType.NText)
+                    else if (type == norviNiaDataType.String)
                     {
                         return String.Compare((string)lval, (string)rval, true, CultureInfo.CurrentCulture) <= 0;
                     }
                     break;
                 case "<>":
                 case "!=":
-                    if (type == norviNiaDataType.Decimal)
+                    if (type == norviNiaDataType.Numeric)
                     {
                         return (float)lval != (float)rval;
                     }
@@ -742,13 +740,13 @@ namespace norviNia.Web.Common
                     {
                         return (DateTime)lval != (DateTime)rval;
                     }
-                    else if (type == norviNiaDataType.NText)
+                    else if (type == norviNiaDataType.String)
                     {
                         return String.Compare((string)lval, (string)rval, true, CultureInfo.CurrentCulture) != 0;
                     }
                     break;
                 case ">":
-                    if (type == norviNiaDataType.Decimal)
+                    if (type == norviNiaDataType.Numeric)
                     {
                         return (float)lval > (float)rval;
                     }
@@ -756,13 +754,13 @@ namespace norviNia.Web.Common
                     {
                         return (DateTime)lval > (DateTime)rval;
                     }
-                    else if (type == norviNiaDataType.NText)
+                    else if (type == norviNiaDataType.String)
                     {
                         return String.Compare((string)lval, (string)rval, true, CultureInfo.CurrentCulture) > 0;
                     }
                     break;
                 case "<":
-                    if (type == norviNiaDataType.Decimal)
+                    if (type == norviNiaDataType.Numeric)
                     {
                         return (float)lval < (float)rval;
                     }
@@ -770,13 +768,13 @@ namespace norviNia.Web.Common
                     {
                         return (DateTime)lval < (DateTime)rval;
                     }
-                    else if (type == norviNiaDataType.NText)
+                    else if (type == norviNiaDataType.String)
                     {
                         return String.Compare((string)lval, (string)rval, true, CultureInfo.CurrentCulture) < 0;
                     }
                     break;
                 case "=":
-                    if (type == norviNiaDataType.Decimal)
+                    if (type == norviNiaDataType.Numeric)
                     {
                         return (float)lval == (float)rval;
                     }
@@ -784,7 +782,7 @@ namespace norviNia.Web.Common
                     {
                         return (DateTime)lval == (DateTime)rval;
                     }
-                    else if (type == norviNiaDataType.NText)
+                    else if (type == norviNiaDataType.String)
                     {
                         return String.Compare((string)lval, (string)rval, true, CultureInfo.CurrentCulture) == 0;
                     }
@@ -887,7 +885,7 @@ namespace norviNia.Web.Common
                 }
             }
             // Undefined here makes validatRules skip the rule as a type it does not compare.
-            return norviNiaDataType.Undefined;
+            return norviNiaDataType.Unknown;
         }
 
         //获取输入字符串的值，供写数据库用
@@ -907,7 +905,7 @@ namespace norviNia.Web.Common
                 return System.DBNull.Value;
             }
 
-            if (this.PresumedECODataType == norviNiaDataType.Decimal)//浮点型
+            if (this.PresumedECODataType == norviNiaDataType.Numeric)//浮点型
             {
                 return float.Parse(val);
             }

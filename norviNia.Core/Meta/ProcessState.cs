@@ -1,0 +1,23 @@
+namespace norviNia.Core.Meta
+{
+    /// <summary>
+    /// 业务（流程实例）状态，值即 ENG_PROCESS.STATE（20 为已删除，查询中直接写为 state &lt;&gt; 20）
+    /// </summary>
+    public enum ProcessState
+    {
+        运行中 = 2,
+        Suspended = 4,
+        正常结束 = 10,
+        Abandoned = 14
+    }
+
+    /// <summary>
+    /// 工作重要程度，值即页面下拉框的值及样式名 wkimp{n} 的序号
+    /// </summary>
+    public enum WorkImportance
+    {
+        General = 0,
+        Emergent = 1,
+        VeryEmergent = 2
+    }
+}
