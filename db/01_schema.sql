@@ -204,6 +204,7 @@ create table eng_activity (
     oid bigint,
     activityid varchar(255),
     activityname varchar(255),
+    limitdate timestamp,
     processoid bigint,
     state integer,
     primary key (oid)
@@ -251,6 +252,8 @@ create table eng_activitydefxform (
 
 create table eng_activityform (
     oid bigint,
+    editassignoid bigint,
+    edituseroid bigint,
     formdefoid bigint,
     formtitle varchar(255),
     primary key (oid)
@@ -307,7 +310,10 @@ create table eng_assignlog (
 create table eng_assignment (
     oid bigint,
     activityoid bigint,
+    edituseroid bigint,
     entertime timestamp,
+    fromuseroid bigint,
+    frompostoid bigint,
     evalscore numeric(10,2),
     evaltime timestamp,
     isactionpassive integer,
@@ -491,6 +497,7 @@ create table eng_process (
     endtime timestamp,
     importance integer,
     initiatoroid bigint,
+    limitdate timestamp,
     parentprocessoid bigint,
     procresult integer,
     starttime timestamp,
@@ -611,6 +618,11 @@ create table frm_activity (
 
 create table frm_activityattach (
     activityoid bigint,
+    existsinproc integer,
+    fileext varchar(50),
+    ismodified integer,
+    oid bigint,
+    title varchar(255),
     state integer,
     uploaderoid bigint
 );
@@ -641,6 +653,7 @@ create table frm_arcattdetail (
 
 create table frm_archives (
     oid bigint,
+    archivestime timestamp,
     isdeleted integer not null default 0,
     processoid bigint,
     primary key (oid)
@@ -765,7 +778,11 @@ create table frm_officelanguage (
 );
 
 create table frm_processattach (
-
+    oid bigint,
+    fileext varchar(50),
+    processoid bigint,
+    title varchar(255),
+    primary key (oid)
 );
 
 create table frm_process_event_link (

@@ -38,6 +38,11 @@ alter table con_tables add column if not exists isallowedit integer not null def
 
 alter table eng_user add column if not exists allowdialog integer not null default 0;
 
+-- memos (PersonalMemoData; TipInfo shows TITLE)
+alter table frm_memo add column if not exists title varchar(200);
+alter table frm_memo add column if not exists createdate timestamp;
+alter table frm_memo add column if not exists content text;
+
 -- The rights the pages check by name that 09_seed.sql does not list (righttype as there: '1x' root
 -- organisation, '2x' department); the root administrator post holds them too.
 insert into con_right (oid, name, righttype, orderid) values

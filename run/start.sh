@@ -33,6 +33,7 @@ http {
   include /etc/nginx/mime.types;
   server {
     listen 127.0.0.1:$port;
+    charset utf-8;
     root $top/web;
     location / {
       include /etc/nginx/fastcgi_params;

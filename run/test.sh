@@ -6,6 +6,7 @@ top=$(cd "$(dirname "$0")/.." && pwd)
 cd "$top"
 dotnet build ecos.slnx -nologo -v quiet -clp:ErrorsOnly
 bash run/start.sh
+export ECOS_URL=http://127.0.0.1:${ECOS_PORT:-8080}/
 trap 'bash "$top/run/stop.sh"' EXIT
 runner=${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 set +e

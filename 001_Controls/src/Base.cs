@@ -11,9 +11,6 @@
   using norviNia.Utility;
   using norviNia.Core;
   using norviNia.Core.Database;
-  using norviNia.Core.Model;
-  using norviNia.Core.Security;
-  using norviNia.Core.Utilities;
   using norviNia.EConsole.Entity;
   using norviNia.EConsole.Business;
   using norviNia.EConsole.Common;

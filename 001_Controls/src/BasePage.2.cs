@@ -11,15 +11,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using System.IO;
-using norviNia.ExceptionHandling;
 using norviNia.Web.Business.Console;
 using norviNia.Web.Business.PersonalAssistant;
 using norviNia.Web.Business.BulletinNotice;
 using norviNia.Web.Common;
 using norviNia.Web.DataEntity;
-using norviNia.Web.DataEntity.Console;
-using norviNia.Web.Business.ConsoleConfig;
-using norviNia.Core.DataEntity;
 using norviNia.Web.Business;
 using norviNia.Utility;
 using norviNia.Web.Business.Console.TotalScheme;
@@ -90,6 +86,7 @@ public class BasePage : System.Web.UI.Page
             NewAssistant.ClearResponseAndShowError(Response, "您已被强制退出系统(若要重新登录，需要关闭浏览器后再试)。");
         }
         else if (NewAssistant.CurrentUserOID <= 0 && Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/demologin.aspx") < 0
+          && Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/mnglogin.aspx") < 0
           && Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/login.aspx") < 0 &&
           Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/browserlogin.aspx") < 0
             )
@@ -100,6 +97,7 @@ public class BasePage : System.Web.UI.Page
         }
         else if (Session["UILocked"] != null && Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/lock.aspx") < 0 &&
           Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/demologin.aspx") < 0 &&
+          Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/mnglogin.aspx") < 0 &&
           Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/login.aspx") < 0 &&
           Request.AppRelativeCurrentExecutionFilePath.ToLower().IndexOf("/browserlogin.aspx") < 0
           )

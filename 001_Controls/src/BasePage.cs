@@ -16,16 +16,12 @@ using System.ComponentModel;
 using System.Web.Caching;
 
 using norviNia.Utility;
-using norviNia.Core.Utility;
 using System.Data.SqlClient;
 using System.Collections.Generic;   
 using System.Net.Mail;
-using norviNia.Services.Code;
 
-using norviNia.Agile;
 
 using System.Collections.Generic;
-using ProjectMgmt.Controller;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using norviNia.Utility;
@@ -439,12 +435,12 @@ public class MisColumnSchema : norviNia.Core.Database.DatabaseHelper.ColumnSchem
         double db = 0;
         switch (this.PresumedECODataType)
         {
-            case norviNia.Core.Database.norviNiaDataType.nvarchar:        //如果列是字符型，且超出最大长度，提示数据过长
+            case norviNia.Core.Database.norviNiaDataType.String:        //如果列是字符型，且超出最大长度，提示数据过长
                 // Length is measured in bytes of the default encoding, so multi-byte text reaches
                 // the limit with fewer characters.
                 if (System.Text.Encoding.Default.GetByteCount(txt) > this.Size) throw new Exception(string.Format("输入的【{0}】的内容过长(最多{1}字节)。", this.CNName, this.Size));
                 return txt;
-            case norviNia.Core.Database.norviNiaDataType.numeric:        //如果列是数值型
+            case norviNia.Core.Database.norviNiaDataType.Numeric:        //如果列是数值型
                 if (!double.TryParse(txt, out db)) throw new Exception(string.Format("请给【{0}】输入有效的数值数据。", CNName));
                 // The scale check counts digits in the formatted double, so "1.50" counts as one
                 // decimal place.
@@ -485,7 +481,7 @@ public class MisColumnSchema : norviNia.Core.Database.DatabaseHelper.ColumnSchem
                 // Whole numbers come back as long and fractional ones as double.
                 if (decimalPart == 0) return integerPart;
                 else return db;
-            case norviNia.Core.Database.norviNiaDataType.datetime:
+            case norviNia.Core.Database.norviNiaDataType.DateTime:
                 DateTime dt;
                 s = txt;
                 // A value without a time gets midnight appended before parsing.

@@ -734,7 +734,7 @@ public class NewAssistant
         string path;
         // Files of finished or abandoned processes that were never changed in the activity are
         // read from the process folder. Everything else comes from the activity's own folder.
-        if ((attachFile.ProcState == ProcessState.Completed || attachFile.ProcState == ProcessState.Abandoned) && attachFile.ExistsInProc && attachFile.NeverModified)
+        if ((attachFile.ProcState == ProcessState.正常结束 || attachFile.ProcState == ProcessState.Abandoned) && attachFile.ExistsInProc && attachFile.NeverModified)
         {
             path = PublicAssistant.GetProcessAttachFilePath(SysBizString.Instance.FSConfigFilePath, attachFile.ProcessOID, attachFile.ProcessStartTime);
         }
@@ -3977,7 +3977,7 @@ public class NewAssistant
         row["PresumedECODataType"] = dbRow["PresumedECODataType"];
         row["ECODataType"] = dbRow["ECODataType"];
         // Precision and scale are copied only for decimals. Other types leave those columns null.
-        if ((norviNiaDataType)dbRow["PresumedECODataType"] == norviNiaDataType.Decimal)
+        if ((norviNiaDataType)dbRow["PresumedECODataType"] == norviNiaDataType.Numeric)
         {
             if (dbRow["NumericPrecision"] != DBNull.Value)
             {

@@ -4,7 +4,6 @@ using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Threading;
-using norviNia.Web.Business.IMMessage;
 using norviNia.Web.Common.SysBizInfo;
 using norviNia.Web.Business.Archives;
 

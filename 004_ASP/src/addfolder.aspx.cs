@@ -94,7 +94,7 @@ public class mis_admin_addfolder : BasePageMIS
                 // The parent is passed as null when poid is 0 or less, which creates the folder
                 // without a parent.
                 DbParameter v_name = _dbHelper.CreateParameter("v_name"
-                    , norviNiaDataType.VarWChar, txtName.Text);
+                    , norviNiaDataType.String, txtName.Text);
                 DbParameter v_parentOID = _dbHelper.CreateParameter("v_parentOID"
                     , norviNiaDataType.BigInt, poid > 0 ? (object)poid : null);
                 DbParameter v_oid = _dbHelper.CreateParameter("v_oid"

@@ -139,7 +139,7 @@ public partial class mis_admin_copytb : BasePageMIS
                     else
                         colDDL = string.Format("{0} NUMERIC({1}, {2})", columnName, row["NumericPrecision"], row["NumericScale"]);
                 }
-                else if (edt == norviNiaDataType.Varchar)
+                else if (edt == norviNiaDataType.String)
                 {
                     if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                         colDDL = string.Format("{0} VARCHAR2({1})", columnName, row["ColumnSize"]);

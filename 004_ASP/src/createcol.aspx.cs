@@ -248,7 +248,7 @@ public class mis_admin_createcol : BasePageMIS, System.Web.SessionState.IRequire
 
             // On SQL Server a bare "getdate" is completed to "getdate()" before validation. On
             // Oracle the accepted keyword is "sysdate".
-            if (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.MSSQL && txtColDefVal.Text == "getdate") {
+            if (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.SqlServer && txtColDefVal.Text == "getdate") {
                 txtColDefVal.Text = "getdate()";
             }
             
@@ -258,7 +258,7 @@ public class mis_admin_createcol : BasePageMIS, System.Web.SessionState.IRequire
                 // "not a date". A literal date is rewritten as yyyy-MM-dd HH:mm:ss, for example
                 // "2020/1/5" becomes "2020-01-05 00:00:00".
                 if ((DateTime.TryParse(txtColDefVal.Text, out tempDt) && tempDt != DateTime.MinValue)
-                    || (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.MSSQL && txtColDefVal.Text == "getdate()")
+                    || (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.SqlServer && txtColDefVal.Text == "getdate()")
                     || (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.Oracle && txtColDefVal.Text == "sysdate")) {
 
                     if (txtColDefVal.Text != "getdate()" && txtColDefVal.Text != "sysdate" && tempDt != DateTime.MinValue) {

@@ -142,9 +142,9 @@ public partial class mis_admin_tbcols : BasePageMIS
 
             if (colType == norviNiaDataType.Numeric)
                 html += string.Format(tdDataBegin, cssuf, xbizDataBuiltInCols.Contains(colname) ? "数值" : string.Format("数值({0},{1})", schrow["NumericPrecision"], schrow["NumericScale"]));
-            else if (colType == norviNiaDataType.Text)
+            else if (colType == norviNiaDataType.String)
                 html += string.Format(tdDataBegin, cssuf, xbizDataBuiltInCols.Contains(colname) ? "字符" : string.Format("字符({0})", schrow["ColumnSize"]));
-            else if (colType == norviNiaDataType.Date)
+            else if (colType == norviNiaDataType.DateTime)
                 html += string.Format(tdDataBegin, cssuf, "日期/时间");
             else
                 html += string.Format(tdDataBegin, cssuf, "" + "&nbsp;");
@@ -170,21 +170,21 @@ public partial class mis_admin_tbcols : BasePageMIS
             #endregion//
 
             #region 下拉框选项
-            if (!xbizDataBuiltInCols.Contains(colname) && (colType == norviNiaDataType.Numeric || colType == norviNiaDataType.Text))
+            if (!xbizDataBuiltInCols.Contains(colname) && (colType == norviNiaDataType.Numeric || colType == norviNiaDataType.String))
                 html += string.Format(spnedit1, cssuf, colname, "DATAOPTS", "下拉框选项", NewAssistant.ReplaceQuotsForHrefText(dataopts), dataopts == "" ? "(设置)" : dataopts);
             else
                 html += string.Format(tdDataBegin, cssuf, "&nbsp;");
             #endregion//
 
             #region 输出格式
-            if (!xbizDataBuiltInCols.Contains(colname) && (colType == norviNiaDataType.Numeric || colType == norviNiaDataType.Date))
+            if (!xbizDataBuiltInCols.Contains(colname) && (colType == norviNiaDataType.Numeric || colType == norviNiaDataType.DateTime))
                 html += string.Format(spnedit2, cssuf, colname, "DATAFORMAT", "输出格式", NewAssistant.ReplaceQuotsForHrefText(dataformat), dataformat == "" ? "(设置)" : dataformat);
             else
                 html += string.Format(tdDataBegin, cssuf, "&nbsp;");
             #endregion//
 
             #region 链接表
-            if (!xbizDataBuiltInCols.Contains(colname) && colType == norviNiaDataType.Text)
+            if (!xbizDataBuiltInCols.Contains(colname) && colType == norviNiaDataType.String)
                 html += string.Format(spnedit1, cssuf, colname, "LINKEDTBNAME", "链接表", NewAssistant.ReplaceQuotsForHrefText(linkedtbname), linkedtbname == "" ? "(设置)" : string.Format("{0}【{1}】", linkedtbcnname, linkedtbname));
             else
                 html += string.Format(tdDataBegin, cssuf, "&nbsp;");

@@ -266,7 +266,7 @@ public class mis_data_details : BasePageMIS, IRequiresSessionState
                 updCols["LASTUPDTIME"] = now;
             }
             Dictionary<string, norviNiaDataType> paramColDataTypes = new Dictionary<string, norviNiaDataType>();
-            paramColDataTypes["OID"] = norviNiaDataType.Integer;
+            paramColDataTypes["OID"] = norviNiaDataType.Int32;
             Dictionary<string, object> whereCols = new Dictionary<string, object>();
             whereCols["OID"] = oid;
             dbHelper.UpdateTableRow(curMisTb.tbName, paramColDataTypes, whereCols, updCols, true, true);
@@ -497,7 +497,7 @@ public class mis_data_details : BasePageMIS, IRequiresSessionState
                 txtCol.CssClass = "buildinbox";
             }
             else if (readOnly) {
-                if (colSchema.PresumedECODataType == norviNiaDataType.VarChar && colSchema.TextBoxType == 3) {
+                if (colSchema.PresumedECODataType == norviNiaDataType.String && colSchema.TextBoxType == 3) {
                     txtCol.TextMode = TextBoxMode.MultiLine;
                     txtCol.Rows = 6;
                 }
@@ -509,7 +509,7 @@ public class mis_data_details : BasePageMIS, IRequiresSessionState
                 if (colSchema.PresumedECODataType == norviNiaDataType.DateTime) {
                     NewAssistant.regDateTimeTextBoxNoInput(txtCol);
                 }
-                else if (colSchema.PresumedECODataType == norviNiaDataType.Number) {
+                else if (colSchema.PresumedECODataType == norviNiaDataType.Numeric) {
                     // The keypress check gets the number of integer digits and decimal digits. For
                     // example, Size 10 and Scale 2 give 8 and 2.
                     txtCol.Attributes["onkeypress"] = string.Format("IsNumeric(true, {0}, {1})", colSchema.Size - colSchema.Scale, colSchema.Scale);
@@ -520,7 +520,7 @@ public class mis_data_details : BasePageMIS, IRequiresSessionState
                         txtCol.ToolTip = string.Format("{0}位整数, {1}位小数", colSchema.Size - colSchema.Scale, colSchema.Scale);
                     }
                 }
-                else if (colSchema.PresumedECODataType == norviNiaDataType.VarChar) {
+                else if (colSchema.PresumedECODataType == norviNiaDataType.String) {
                     txtCol.ToolTip = string.Format("最多{0}字节", colSchema.Size);
                     if (colSchema.TextBoxType == 3) {
                         txtCol.TextMode = TextBoxMode.MultiLine;

@@ -128,7 +128,7 @@ public partial class mis_data_search : BasePageMIS, System.Web.SessionState.IReq
 
             int theTotalRecord = 0;
             DataTable dt = PublicAssistant.GetPagedDataTable(sql,
-                (dbHelper.DatabaseType == norviNiaDatabaseType.Mssql2000 ? null : "*"), aTb.orderBy, ref pageNumber, pageSize, ref theTotalRecord);
+                (dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer ? null : "*"), aTb.orderBy, ref pageNumber, pageSize, ref theTotalRecord);
 
             TotalRecordCount = theTotalRecord;
             if (TotalRecordCount == 0)
@@ -329,7 +329,7 @@ public partial class mis_data_search : BasePageMIS, System.Web.SessionState.IReq
                 {
                     if (!col.IsKeyCol)
                         continue;
-                    if (col.PresumedECODataType != norviNiaDataType.STRING)
+                    if (col.PresumedECODataType != norviNiaDataType.String)
                         continue;
                     keyColFilterOr2 = NewAssistant.connOrFilter(keyColFilterOr2, String.Format("a.{0} like '%{1}%'", col.Name, txtSearchText.Text));
                     keyColFilterOr1 = NewAssistant.connOrFilter(keyColFilterOr1, String.Format("{0} like '%{1}%'", col.Name, txtSearchText.Text));

@@ -349,7 +349,7 @@ public partial class mis_data_tbdata : BasePageMIS
         {
             string sql = string.Format("select a.* from {0} a {1}", curMisTb.tbName, curMisTb.lastFilters == "" ? "" : " where " + curMisTb.lastFilters);
             int totalRecordCount = 0;
-            DataTable dt = PublicAssistant.GetPagedDataTable(sql, (dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.ORACLE ? null : "*"), curMisTb.orderBy, ref pageNumber, pageSize, ref totalRecordCount);
+            DataTable dt = PublicAssistant.GetPagedDataTable(sql, (dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.Oracle ? null : "*"), curMisTb.orderBy, ref pageNumber, pageSize, ref totalRecordCount);
             TotalRecordCount = totalRecordCount;
             if (TotalRecordCount == 0)
             {
@@ -595,7 +595,7 @@ public partial class mis_data_tbdata : BasePageMIS
                 {
                     continue;
                 }
-                if (sc.PresumedECODataType != norviNia.Core.Database.norviNiaDataType.STRING)
+                if (sc.PresumedECODataType != norviNia.Core.Database.norviNiaDataType.String)
                 {
                     continue;
                 }

@@ -104,7 +104,7 @@ public partial class PersonalAssistant_HistoryMemo : BasePage
         {
             DatabaseHelper helper = new DatabaseHelper();
 
-            if (helper.DatabaseType == norviNiaDatabaseType.OracleDatabase)
+            if (helper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
                 aSqlStr = aSqlStr + string.Format(" and eventdate=to_date('{0}','yyyy-mm-dd hh24:mi:ss')", txtDate.Text.Replace("'", "''"));
             }

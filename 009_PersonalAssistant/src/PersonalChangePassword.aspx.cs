@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Security.Cryptography;
 using norviNia.Web.Common;
+using norviNia.EConsole.Common;
 using norviNia.Web.Business.Console;
 
 public partial class PersonalAssistant_PersonalChangePassword : BasePage

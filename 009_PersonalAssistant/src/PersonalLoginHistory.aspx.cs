@@ -52,7 +52,7 @@ public partial class PersonalAssistant_PersonalLoginHistory : BasePage
             EndTime = DateTime.Parse(txtEndTime.Text);
             EndTime = EndTime.AddDays(1);
             DatabaseHelper aConnHelper = new DatabaseHelper();
-            if (aConnHelper.DatabaseType == norviNiaDatabaseType.ORACLE)
+            if (aConnHelper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
                 whereSql = string.Format(" useroid={0} and logintime>=to_date('{1}','yyyy-mm-dd hh24:mi:ss') and logintime<to_date('{2}','yyyy-mm-dd hh24:mi:ss') ", userOid, StartTime.ToString("yyyy-MM-dd HH:mm:ss"), EndTime.ToString("yyyy-MM-dd HH:mm:ss"));
             }

@@ -144,12 +144,12 @@ public class ECOSBrowser_BrowserLogin : BasePage, System.Web.SessionState.IRequi
                 Session["PostDep"] = ConstData.GetDepRoot().ToString();
                 Session["UserId"] = user.Id;
 
-                PublicAssistant.asDeptPostUserInfo deptPostUserInfo = PublicAssistant.GetDeptPostUserInfo(user.Oid, 0);
+                PublicAssistant.asDeptPostUserInfo deptPostUserInfo = PublicAssistant.GetDeptPostUserInfo(user.Oid, 0, false);
                 Session["UserDeptOID"] = deptPostUserInfo.userDeptOID;
                 Session["UserDeptPathName"] = deptPostUserInfo.userDeptPath;
                 Session["UserDeptOIDL2"] = NewAssistant.getL2DeptOID(deptPostUserInfo.userDeptOID);
                 Session["UserDeptNameL2"] = NewAssistant.getL2DeptName(deptPostUserInfo.userDeptOID);
-                Response.Redirect(Request.ApplicationPath + "/SysAdmin/index.aspx?action=" + action);
+                Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/SysAdmin/index.aspx?action=" + action);
                 return;
             }
 
@@ -172,12 +172,12 @@ public class ECOSBrowser_BrowserLogin : BasePage, System.Web.SessionState.IRequi
                     Session["PostOid"] = dvPost[0]["postOid"].ToString();
                     Session["PostDep"] = dvPost[0]["DepartmentOid"].ToString();
                     Session["UserId"] = user.Id;
-                    PublicAssistant.asDeptPostUserInfo deptPostUserInfo = PublicAssistant.GetDeptPostUserInfo(user.Oid, 0);
+                    PublicAssistant.asDeptPostUserInfo deptPostUserInfo = PublicAssistant.GetDeptPostUserInfo(user.Oid, 0, false);
                     Session["UserDeptOID"] = deptPostUserInfo.userDeptOID;
                     Session["UserDeptPathName"] = deptPostUserInfo.userDeptPath;
                     Session["UserDeptOIDL2"] = NewAssistant.getL2DeptOID(deptPostUserInfo.userDeptOID);
                     Session["UserDeptNameL2"] = NewAssistant.getL2DeptName(deptPostUserInfo.userDeptOID);
-                    Response.Redirect(Request.ApplicationPath + "/DepAdmin/index.aspx?action=" + action);
+                    Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/DepAdmin/index.aspx?action=" + action);
                     return;
 
                 }

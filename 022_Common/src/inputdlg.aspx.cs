@@ -329,7 +329,7 @@ public partial class Common_inputdlg : System.Web.UI.Page
                     for (int i = 0; i < tbSchema.Rows.Count; i++)
                     {
                         XBizColumnSchema sch = new XBizColumnSchema(tbSchema, i);
-                        if (!sch.IsBuidIn && sch.ColExp == "" && sch.PresumedECODataType != norviNiaDataType.ECOText)
+                        if (!sch.IsBuidIn && sch.ColExp == "" && sch.PresumedECODataType != norviNiaDataType.MULTIPLELINESTRING)
                         {
                             ddlVals.Items.Add(new ListItem(string.Format("{0}【{1}】", sch.DisplayName, sch.Name), sch.Name));
                         }

@@ -243,7 +243,7 @@ public partial class mis_data_details : BasePageMIS
             }
 
             Dictionary<string, norviNiaDataType> datatypes = new Dictionary<string, norviNiaDataType>();
-            datatypes["OID"] = norviNiaDataType.Long;
+            datatypes["OID"] = norviNiaDataType.BigInt;
             Dictionary<string, object> conditions = new Dictionary<string, object>();
             conditions["OID"] = futlen;
             // The same row is written whether it is added or changed, keyed on OID. datacols holds
@@ -600,7 +600,7 @@ public partial class mis_data_details : BasePageMIS
                 {
                     NewAssistant.regDateTimeTextBoxNoInput(ctrlTb);
                 }
-                else if (colSchema.ECOType == norviNiaDataType.Decimal)
+                else if (colSchema.ECOType == norviNiaDataType.Numeric)
                 {
                     // The arguments are the number of integer digits and the number of decimal
                     // digits. For example, Size 10 and Scale 2 give 8 and 2.

@@ -175,7 +175,7 @@ public partial class mis_data_imp : BasePageMIS
                     string val = dr[col].ToString().Trim();
                     try
                     {
-                        if (val != "" && dr[col] is DateTime && mcs.ECOType == norviNiaDataType.DATETIME)
+                        if (val != "" && dr[col] is DateTime && mcs.ECOType == norviNiaDataType.DateTime)
                         {
                             if ((DateTime)dr[col] == DateTime.MinValue || (DateTime)dr[col] == DateTime.MaxValue)
                             {
@@ -192,11 +192,11 @@ public partial class mis_data_imp : BasePageMIS
                         {
                             object valObj = mcs.getValFromInputString(val);
                             if (valObj == DBNull.Value) val = "null";
-                            else if (mcs.ECOType ==  norviNiaDataType.NUMBER)
+                            else if (mcs.ECOType ==  norviNiaDataType.BigInt)
                             {
                                 val =  valObj.ToString();
                             }
-                            else if (mcs.ECOType == norviNiaDataType.DATETIME)
+                            else if (mcs.ECOType == norviNiaDataType.DateTime)
                             {
                                 val = PublicAssistant.GetStringToDateTimeExp((DateTime)valObj);//数据库无关的日期时间写 SQL insert语句时转义符
                             }

@@ -382,7 +382,7 @@ public partial class mis_data_search : BasePageMIS
                 var idxStr = 0;
                 foreach (MisColumnSchema col in misTb.colSchemas)
                 {
-                    if (col.IsKeyCol && col.ECOType == norviNia.Core.Database.norviNiaDataType.Character)
+                    if (col.IsKeyCol && col.ECOType == norviNia.Core.Database.norviNiaDataType.String)
                     {
                         searchTextFilter = NewAssistant.connOrFilter(searchTextFilter,
                             string.Format("a.{0} like '%{1}%'", col.Name, txtSearchText.Text));

@@ -308,7 +308,7 @@ public class mis_data_tbdata : BasePageMIS
                 curMisTb.lastFilters == "" ? "" : " where " + curMisTb.lastFilters);
             int rowsCount = 0;
             DataTable dt = norviNia.Core.PublicAssistant.GetPagedDataTable(
-                sql, dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.MSSQL2005 ? null : "*",
+                sql, dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.SqlServer ? null : "*",
                 curMisTb.orderBy,
                 ref pageNumber, pageSize, ref rowsCount);
 

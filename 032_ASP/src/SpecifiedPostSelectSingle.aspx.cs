@@ -19,7 +19,7 @@ using norviNia.Core.Meta.Objects;
 using norviNia.Core;
 using norviNia.Utility;
 
-public partial class CurWork_SelectHandler_SpecifiedPostSelectSingle : norviNia.Web.Business.BasePage, IRequiresSessionState
+public partial class CurWork_SelectHandler_SpecifiedPostSelectSingle : BasePage, IRequiresSessionState
 {
     private long AssignOID;
     private int Index;

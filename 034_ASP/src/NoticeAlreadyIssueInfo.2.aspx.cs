@@ -12,7 +12,7 @@ using norviNia.Web.Business.BulletinInfoManagementBase;
 using norviNia.Web.DataEntity.BulletinInfoManagementEntity;
 using System.Collections.Specialized;
 
-public partial class BulletinNotice_NoticeAlreadyIssueInfo : norviNia.Web.Common.BasePage
+public partial class BulletinNotice_NoticeAlreadyIssueInfo : BasePage
 {
     protected void Page_Load(object sender, EventArgs e)
     {

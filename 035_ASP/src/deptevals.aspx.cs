@@ -475,7 +475,7 @@ public partial class eval_deptevals:
     {
         string sql;
         string endText = DateTime.Parse(endDT).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-        if (dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase)
+        if (dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
         {
             if (ruleProp > 0)
             {
@@ -579,19 +579,19 @@ public partial class eval_deptevals:
             if (ruleProp > 0)
             {
                 sql = string.Format(@"select {0} as avgscore from eng_assignevaldetails a inner join {1}{2}{3} b on a.postdeptoid = b.oid where a.rulepropcode = {4} and a.evaltime >= {5} and a.evaltime <= {6}",
-                    dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase ? "round(avg((a.evalscore*100)/a.rulescore), 2)" : "convert(numeric(5, 2), round(avg((a.evalscore*100)/a.rulescore), 2))",
-                    dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase ? "(" : "",
+                    dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? "round(avg((a.evalscore*100)/a.rulescore), 2)" : "convert(numeric(5, 2), round(avg((a.evalscore*100)/a.rulescore), 2))",
+                    dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? "(" : "",
                     PublicAssistant.GetDeptTreeDataSql(Convert.ToInt64(row["oid"]), 2, false, false, false, false),
-                    dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase ? ")" : "",
+                    dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? ")" : "",
                     ruleProp, PublicAssistant.GetStringToDateTimeExp(dbHelper, DateTime.Parse(startDT)), PublicAssistant.GetStringToDateTimeExp(dbHelper, DateTime.Parse(endDT)));
             }
             else
             {
                 sql = string.Format(@"select {0} as avgscore from eng_assignment a inner join eng_actualpost b on a.postoid = b.oid inner join {1}{2}{3} c on b.departmentoid = c.oid where a.evalscore is not null and a.evaltime >= {4} and a.evaltime <= {5}",
-                    dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase ? "round(avg(a.evalscore), 2)" : "convert(numeric(5, 2), round(avg(a.evalscore), 2))",
-                    dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase ? "(" : "",
+                    dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? "round(avg(a.evalscore), 2)" : "convert(numeric(5, 2), round(avg(a.evalscore), 2))",
+                    dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? "(" : "",
                     PublicAssistant.GetDeptTreeDataSql(Convert.ToInt64(row["oid"]), 2, false, false, false, false),
-                    dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase ? ")" : "",
+                    dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? ")" : "",
                     PublicAssistant.GetStringToDateTimeExp(dbHelper, DateTime.Parse(startDT)), PublicAssistant.GetStringToDateTimeExp(dbHelper, DateTime.Parse(endDT)));
             }
 

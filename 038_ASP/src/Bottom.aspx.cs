@@ -8,8 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using norviNia.Core.Utility;
-using norviNia.Service;
 using norviNia.Web.DataEntity;
 using norviNia.Web.Business;
 using norviNia.Core;

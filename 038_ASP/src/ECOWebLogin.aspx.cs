@@ -9,10 +9,8 @@ using norviNia.Web.Business.Console;
 using norviNia.Web.DataEntity;
 using norviNia.Core;
 using norviNia.Web.Common;
-using norviNia.Core.Attribute;
+using norviNia.EConsole.Common;
 using norviNia.Web.Common.SysBizInfo;
-using norviNia.Web.Common.Controls.HtmlControls;
-using norviNia.Core.Utilities;
 using norviNia.Utility;
 public class ECOWebLogin : BasePage
 {
@@ -186,7 +184,7 @@ public class ECOWebLogin : BasePage
             if (!NewAssistant.canLoginNow(clientAddress, serverAddress))
             {
                 lbError.Text = "目前系统处于限制登录状态。";
-                norviNia.Web.Common.NewAssistant.Alert(this, "目前系统处于限制登录状态。");
+                NewAssistant.Alert(this, "目前系统处于限制登录状态。");
                 return;
             }
         }

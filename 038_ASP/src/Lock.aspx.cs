@@ -9,6 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using norviNia.Web.Business.Console;
 using norviNia.Web.Common;
+using norviNia.EConsole.Common;
 
 public partial class Lock : BasePage
 {

@@ -8,12 +8,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using norviNia.Web.Business;
-using norviNia.Core.Utilities;
 using norviNia.Core.Database;
 using norviNia.Core;
 using norviNia.Web.Common;
+using norviNia.EConsole.Common;
 using norviNia.Web.Business.Console;
-using norviNia.Web.Common.Controls.HtmlControls;
 using norviNia.Web.DataEntity;
 
 

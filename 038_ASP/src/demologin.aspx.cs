@@ -12,13 +12,12 @@ using System.Xml.Linq;
 
 using norviNia.Core.Database;
 using norviNia.Core;
-using norviNia.Core.Integration.Configuration;
-using norviNia.Core.Integration;
-using norviNia.Core.Utilities;
 using norviNia.Web.Business;
 using norviNia.Web.Business.Console;
 using norviNia.Web.Common;
+using norviNia.EConsole.Common;
 using norviNia.Web.Common.SysBizInfo;
+using norviNia.Web.DataEntity;
 using norviNia.Utility;
 using System.Data.Common;
 using System.IO;

@@ -7,9 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 using norviNia.Core;
-using norviNia.Core.Utilities;
 using norviNia.Core.Database;
-using norviNia.Web.Business.FormInstMgmt;
 using norviNia.Web.Business;
 using norviNia.Web.Common.SysBizInfo;
 using norviNia.Web.Business.Console;

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using norviNia.Core.Utilities;
 using norviNia.Core;
 using norviNia.Core.Database;
 using norviNia.Web.Business.CurWork;
@@ -19,8 +18,6 @@ using norviNia.Web.Common.SysBizInfo;
 using norviNia.Utility;
 using norviNia.Web.DataEntity;
 using System.Data.Common;
-using norviNia.Web.Business.Console.ProcessMgmt.BpTraceDMgmt;
-using norviNia.Web.Business.Console.ProcessMgmt.SingleProcMon;
 using System.IO;
 using System.Text;
 
@@ -148,17 +145,17 @@ public partial class main : BasePage//System.Web.UI.Page
                                 SysBizString.Instance.PublicDeptCatalogOID);
         }
 
-        DbParameter param1 = this._dbHelper.CreateParameter("v_sql", norviNiaDataType.Char, sql);
-        DbParameter param2 = this._dbHelper.CreateParameter("v_colNames", norviNiaDataType.Char, "*");
-        DbParameter param3 = this._dbHelper.CreateParameter("v_orderBy", norviNiaDataType.Char, "b.endtime desc");
-        DbParameter param4 = this._dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Int, 1, ParameterDirection.InputOutput);
-        DbParameter param5 = this._dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Int, itemCount);
-        DbParameter param6 = this._dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int, null, ParameterDirection.Output);
-        DbParameter param7 = this._dbHelper.CreateParameter("v_refCur", norviNiaDataType.RefCur, null, ParameterDirection.Output);
+        DbParameter param1 = this._dbHelper.CreateParameter("v_sql", norviNiaDataType.String, sql);
+        DbParameter param2 = this._dbHelper.CreateParameter("v_colNames", norviNiaDataType.String, "*");
+        DbParameter param3 = this._dbHelper.CreateParameter("v_orderBy", norviNiaDataType.String, "b.endtime desc");
+        DbParameter param4 = this._dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Int32, 1, ParameterDirection.InputOutput);
+        DbParameter param5 = this._dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Int32, itemCount);
+        DbParameter param6 = this._dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int32, null, ParameterDirection.Output);
+        DbParameter param7 = this._dbHelper.CreateParameter("v_refCur", norviNiaDataType.Cursor, null, ParameterDirection.Output);
 
         string name = "PKG_PUBLIC.GetPagedRecordSet";
 
-        if (this._dbHelper.DatabaseType == norviNiaDatabaseType.SQLServer)
+        if (this._dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer)
         {
             name = "PKG_PUBLIC_GetPagedRecordSet";
         }

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using norviNia.Web.Business.Console;
 using norviNia.Web.Common;
+using norviNia.EConsole.Common;
 
 public partial class pass : BasePage
 {

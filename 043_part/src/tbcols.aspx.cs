@@ -366,7 +366,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page
                 bodyHtmlString += string.Format(renderInfoCellFormatString3, cellClass, string.Format("<span style=\"color: gray;\">{0}</span>", showColumnName), "计算字段");
             }
 
-            norviNiaDataType ecDataType = norviNiaDataType.__Null;
+            norviNiaDataType ecDataType = norviNiaDataType.Unknown;
             if (sdr != null)
             {
                 ecDataType = (norviNiaDataType)sdr["ECODataType"];
@@ -380,13 +380,13 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page
                         xbizDataBuiltInCols.Contains(columnname) ?
                         "数值" : string.Format("数值({0},{1})", sdr["NumericPrecision"], sdr["NumericScale"]));
                 }
-                else if (ecDataType == norviNiaDataType.Text)
+                else if (ecDataType == norviNiaDataType.String)
                 {
                     bodyHtmlString += string.Format(renderInfoCellFormatString2, cellClass,
                         xbizDataBuiltInCols.Contains(columnname) ?
                         "字符" : string.Format("字符({0})", sdr["ColumnSize"]));
                 }
-                else if (ecDataType == norviNiaDataType.TimeOrDate)
+                else if (ecDataType == norviNiaDataType.DateTime)
                 {
                     bodyHtmlString += string.Format(renderInfoCellFormatString2, cellClass, "日期/时间");
                 }
@@ -433,12 +433,12 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page
             {
                 if (multiline == 0)
                 {
-                    bodyHtmlString += string.Format((ecDataType == norviNiaDataType.Text && colexp == "") ?
+                    bodyHtmlString += string.Format((ecDataType == norviNiaDataType.String && colexp == "") ?
                         renderCheckCellFormatString12 : renderCheckCellFormatString8, cellClass, columnname);
                 }
                 else
                 {
-                    bodyHtmlString += string.Format((ecDataType == norviNiaDataType.Text && colexp == "") ?
+                    bodyHtmlString += string.Format((ecDataType == norviNiaDataType.String && colexp == "") ?
                         renderCheckCellFormatString11 : renderCheckCellFormatString7, cellClass, columnname);
                 }
 
@@ -617,7 +617,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page
                     dr["sumcol"] = 0;
                     dr["avgcol"] = 0;
                     dr["multiline"] = 0;
-                    if (ecDataType == norviNiaDataType.Text && int.Parse(schema.Rows[i]["ColumnSize"].ToString()) > 200)
+                    if (ecDataType == norviNiaDataType.String && int.Parse(schema.Rows[i]["ColumnSize"].ToString()) > 200)
                     {
                         dr["multiline"] = 1;
                     }

@@ -90,7 +90,7 @@ public partial class Biz_bizdataindex : BasePage
         {
             // Oracle calls the package member by its dotted name; other databases use a flat name
             // with an underscore.
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE)
+            if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
                 sp = "PKG_CON_COMMON.funIsUserHasRight";
             }
@@ -98,9 +98,9 @@ public partial class Biz_bizdataindex : BasePage
             {
                 sp = "PKG_CON_COMMON_funIsUserHasRight";
             }
-            parameterUserOID = _dbHelper.CreateParameter("v_userOID", norviNiaDataType.NUMBER, Convert.ToInt64(Session["UserOid"]));
-            parameterRightName = _dbHelper.CreateParameter("v_rightName", norviNiaDataType.VARCHAR2, "根机构业务数据查看权");
-            parameterHasRight = _dbHelper.CreateParameter("RETURN_VALUE", norviNiaDataType.INT32, null, ParameterDirection.ReturnValue);
+            parameterUserOID = _dbHelper.CreateParameter("v_userOID", norviNiaDataType.BigInt, Convert.ToInt64(Session["UserOid"]));
+            parameterRightName = _dbHelper.CreateParameter("v_rightName", norviNiaDataType.String, "根机构业务数据查看权");
+            parameterHasRight = _dbHelper.CreateParameter("RETURN_VALUE", norviNiaDataType.Int32, null, ParameterDirection.ReturnValue);
             // The return-value parameter is put first in the array, and the right counts as held
             // only when it returns exactly 1.
             _dbHelper.ExecuteSPNonQuery(sp, new DbParameter[] { parameterHasRight, parameterUserOID, parameterRightName }, true);
@@ -112,7 +112,7 @@ public partial class Biz_bizdataindex : BasePage
             }
             else
             {
-                if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE)
+                if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                 {
                     sp = "PKG_CON_COMMON.GetRootDeptsThatUserHasRight";
                 }
@@ -120,11 +120,11 @@ public partial class Biz_bizdataindex : BasePage
                 {
                     sp = "PKG_CON_COMMON_GetRootDeptsThatUserHasRight";
                 }
-                parameterUserOID = _dbHelper.CreateParameter("v_userOID", norviNiaDataType.NUMBER, Convert.ToInt64(Session["UserOid"]));
-                parameterRightName = _dbHelper.CreateParameter("v_rightName", norviNiaDataType.VARCHAR2, "部门业务数据查看权");
+                parameterUserOID = _dbHelper.CreateParameter("v_userOID", norviNiaDataType.BigInt, Convert.ToInt64(Session["UserOid"]));
+                parameterRightName = _dbHelper.CreateParameter("v_rightName", norviNiaDataType.String, "部门业务数据查看权");
                 // The department list comes back through a ref-cursor output parameter, and its
                 // first row's "oid" is used.
-                parameterHasRight = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.REF_CURSOR, null, ParameterDirection.Output);
+                parameterHasRight = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.Cursor, null, ParameterDirection.Output);
                 DataSet ds = _dbHelper.ExecuteSPDataSet(sp, new DbParameter[] { parameterUserOID, parameterRightName, parameterHasRight }, true);
                 if (ds.Tables[0].Rows.Count > 0)
                     return ds.Tables[0].Rows[0]["oid"].ToString();

@@ -17,7 +17,7 @@ using norviNia.Utility;
 using norviNia.Web.Common;
 using System.Data.OleDb;
 
-public partial class Biz_xbizdata : norviNia.Web.Common.BasePageV3
+public partial class Biz_xbizdata : BasePageV3
 {
     /// <summary> 选定的业务表类型 </summary>
     protected int xbizType;
@@ -568,17 +568,17 @@ public partial class Biz_xbizdata : norviNia.Web.Common.BasePageV3
             lnkbtnExport.Enabled = false;
             constructXBizSqlStrings();
 
-            DbParameter pSQL = _dbHelper.CreateParameter("v_sql", norviNiaDataType.VarChar, XBizLastSql);
-            DbParameter pcolNames = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.VarChar, _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? null : "*");
-            DbParameter porderBy = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.VarChar, XBizDataOrderBy);
-            DbParameter ppageNumber = _dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Int, pageNumber, ParameterDirection.InputOutput);
-            DbParameter ppageSize = _dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Int, pageSize);
-            DbParameter ptotalRecordCount = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int, null, ParameterDirection.Output);
+            DbParameter pSQL = _dbHelper.CreateParameter("v_sql", norviNiaDataType.String, XBizLastSql);
+            DbParameter pcolNames = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.String, _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? null : "*");
+            DbParameter porderBy = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.String, XBizDataOrderBy);
+            DbParameter ppageNumber = _dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Int32, pageNumber, ParameterDirection.InputOutput);
+            DbParameter ppageSize = _dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Int32, pageSize);
+            DbParameter ptotalRecordCount = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int32, null, ParameterDirection.Output);
             DbParameter prefCur = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.Cursor, null, ParameterDirection.Output);
 
             DataSet ds;
             string spName = "PKG_PUBLIC.GetPagedRecordSet";
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.Sql2000)
+            if (_dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer)
                 spName = "PKG_PUBLIC_GetPagedRecordSet";
             ds = _dbHelper.ExecuteSPDataSet(spName, new DbParameter[] { pSQL, pcolNames, porderBy, ppageNumber, ppageSize, ptotalRecordCount, prefCur }, true);
 
@@ -1184,7 +1184,7 @@ public partial class Biz_xbizdata : norviNia.Web.Common.BasePageV3
     private int getBizColNumericPrecision(string colName)
     {
         DataRow[] rs = XBizDataSchema.Select(string.Format("columnname = '{0}'", colName));
-        if (rs.Length == 0 || (norviNiaDataType)rs[0]["PresumedECODataType"] != norviNiaDataType.Decimal
+        if (rs.Length == 0 || (norviNiaDataType)rs[0]["PresumedECODataType"] != norviNiaDataType.Numeric
             || rs[0]["NumericPrecision"] == DBNull.Value)
             return -1;
         int ret = Convert.ToInt32(rs[0]["NumericPrecision"]);
@@ -1196,7 +1196,7 @@ public partial class Biz_xbizdata : norviNia.Web.Common.BasePageV3
     private int getBizColNumericScale(string colName)
     {
         DataRow[] rs = XBizDataSchema.Select(string.Format("columnname = '{0}'", colName));
-        if (rs.Length == 0 || (norviNiaDataType)rs[0]["PresumedECODataType"] != norviNiaDataType.Decimal
+        if (rs.Length == 0 || (norviNiaDataType)rs[0]["PresumedECODataType"] != norviNiaDataType.Numeric
             || rs[0]["NumericScale"] == DBNull.Value)
             return -1;
         int ret = Convert.ToInt32(rs[0]["NumericScale"]);
@@ -1218,7 +1218,7 @@ public partial class Biz_xbizdata : norviNia.Web.Common.BasePageV3
             norviNiaDataType colType = getBizColECOType(colName);
             if (colType == norviNiaDataType.DateTime)
                 strValueFmt = PublicAssistant.GetStringToDateTimeExp(_dbHelper, (DateTime)row[colName]);
-            else if (colType == norviNiaDataType.VarChar)
+            else if (colType == norviNiaDataType.String)
                 strValueFmt = "'" + strValueFmt.Replace("'", "''") + "'";
             if (filter == "")
                 filter = string.Format("a.{0} = {1}", colName, strValueFmt);

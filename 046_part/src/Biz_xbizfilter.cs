@@ -363,7 +363,7 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
     private void setTxtAttrs(System.Web.UI.WebControls.DropDownList ddlCol, System.Web.UI.WebControls.TextBox txtVal) {
         string s2 = "";
         
-        if ((this.getBizColECOType(ddlCol.SelectedValue) == norviNiaDataType.DateWithTime))
+        if ((this.getBizColECOType(ddlCol.SelectedValue) == norviNiaDataType.DateTime))
         {
             txtVal.Attributes["ondblclick"] = "this.style.color='black';ShowDateControl(this);";
             txtVal.Attributes["onfocus"] = "if(this.value=='<双击选择日期>')this.value='';this.style.color='black';";
@@ -476,7 +476,7 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
                 return null;
             }
         }
-        if ((valtype == norviNiaDataType.DateWithTime))
+        if ((valtype == norviNiaDataType.DateTime))
         {
             System.DateTime dt;
             if ((!(System.DateTime.TryParse(v, out dt))))
@@ -486,7 +486,7 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
             }
             return norviNia.Core.PublicAssistant.GetColumnDateTimeExp(this._dbHelper, thecol, ddlOP.SelectedValue, dt, (v.IndexOf(":") < 0));
         }
-        if ((valtype == norviNiaDataType.Number))
+        if ((valtype == norviNiaDataType.Numeric))
         {
             float f = 0;
             if ((!(float.TryParse(v, out f))))

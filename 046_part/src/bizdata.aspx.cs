@@ -136,7 +136,7 @@ public partial class Biz_bizdata : BasePage
                 DbParameter param5 = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int32, null, System.Data.ParameterDirection.Output);
                 DbParameter param6 = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.Cursor, null, System.Data.ParameterDirection.Output);
                 string strSPName = "PKG_PUBLIC.GetPagedRecordSet";
-                if (_dbHelper.DatabaseType == norviNiaDatabaseType.MsSql2005)
+                if (_dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer)
                 {
                     strSPName = "PKG_PUBLIC_GetPagedRecordSet";
                 }
@@ -219,9 +219,9 @@ public partial class Biz_bizdata : BasePage
             {
                 sqlStr = "PKG_CON_COMMON_CheckCanQueryDataStartByDept";
             }
-            DbParameter param1 = _dbHelper.CreateParameter("v_requestUserOID", norviNiaDataType.Long, Convert.ToInt64(this.Session["UserOid"]));
+            DbParameter param1 = _dbHelper.CreateParameter("v_requestUserOID", norviNiaDataType.BigInt, Convert.ToInt64(this.Session["UserOid"]));
             DbParameter param2 = _dbHelper.CreateParameter("v_tbName", norviNiaDataType.String, strBizTbName);
-            DbParameter param3 = _dbHelper.CreateParameter("v_deptOID", norviNiaDataType.Long, Convert.ToInt64(strOIDs));
+            DbParameter param3 = _dbHelper.CreateParameter("v_deptOID", norviNiaDataType.BigInt, Convert.ToInt64(strOIDs));
             param4 = _dbHelper.CreateParameter("v_ret", norviNiaDataType.Int32, null, System.Data.ParameterDirection.Output);
             para = new DbParameter[] { param1, param2, param3, param4 };
         }
@@ -259,9 +259,9 @@ public partial class Biz_bizdata : BasePage
 
             strUserOIDs = strUserOIDsEx.Split(new char[] { ',' });
 
-            DbParameter param1 = _dbHelper.CreateParameter("v_requestUserOID", norviNiaDataType.Long, Convert.ToInt64(this.Session["UserOid"]));
+            DbParameter param1 = _dbHelper.CreateParameter("v_requestUserOID", norviNiaDataType.BigInt, Convert.ToInt64(this.Session["UserOid"]));
             DbParameter param2 = _dbHelper.CreateParameter("v_tbName", norviNiaDataType.String, strBizTbName);
-            DbParameter param3 = _dbHelper.CreateInArrayParameter("v_userOIDs", norviNiaDataType.Long, strUserOIDs, ",");
+            DbParameter param3 = _dbHelper.CreateInArrayParameter("v_userOIDs", norviNiaDataType.BigInt, strUserOIDs, ",");
             param4 = _dbHelper.CreateParameter("v_ret", norviNiaDataType.Int32, null, System.Data.ParameterDirection.Output);
             para = new DbParameter[] { param1, param2, param3, param4 };
         }

@@ -100,7 +100,7 @@ public partial class Biz_xbizdataindex : BasePageV3, System.Web.SessionState.IRe
             string proc;
             // Oracle calls the procedure inside its package while other databases use a flattened
             // name with an underscore.
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase)
+            if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
                 proc = "PKG_CON_COMMON.GetUserXBizObjects";
             }
@@ -109,7 +109,7 @@ public partial class Biz_xbizdataindex : BasePageV3, System.Web.SessionState.IRe
                 proc = "PKG_CON_COMMON_GetUserXBizObjects";
             }
 
-            DbParameter inParameter = _dbHelper.CreateParameter("v_userOID", norviNiaDataType.Long, NewAssistant.CurrentUserOID);
+            DbParameter inParameter = _dbHelper.CreateParameter("v_userOID", norviNiaDataType.BigInt, NewAssistant.CurrentUserOID);
             DbParameter outParameter = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.Cursor, null, ParameterDirection.Output);
             ds = _dbHelper.ExecuteSPDataSet(proc, new DbParameter[] { inParameter, outParameter }, true);
             _userXBizObjectsTableView = ds.Tables[0].DefaultView;

@@ -117,7 +117,7 @@ public partial class Biz_xbizexport : System.Web.UI.Page
         {
             htmlTitle += string.Format("<td style=\"{0}\">{1}</td>",
                 System.Configuration.ConfigurationManager.AppSettings["exportTableRowHeadStyle"],
-                norviNia.Web.Common.NewAssistant.ReplaceForInnerText(XBizDataIDColCNName));
+                NewAssistant.ReplaceForInnerText(XBizDataIDColCNName));
             // An empty key marks the row-number column. The average and total rows test for "" to
             // put their label in that first cell.
             keyList.Add("");
@@ -154,7 +154,7 @@ public partial class Biz_xbizexport : System.Web.UI.Page
         html += string.Format("<tr><td style=\"{0}\" colspan=\"{1}\">{2}</td></tr>",
             System.Configuration.ConfigurationManager.AppSettings["exportTableHeadStyle"],
             keyList.Count,
-            norviNia.Web.Common.NewAssistant.ReplaceForInnerText(cnname));
+            NewAssistant.ReplaceForInnerText(cnname));
         html += htmlTitle;
 
         norviNia.Web.Common.ADClass2 objAD2 = new norviNia.Web.Common.ADClass2();
@@ -230,7 +230,7 @@ public partial class Biz_xbizexport : System.Web.UI.Page
                 }
                 else
                 {                    
-                    xbizTdVal = norviNia.Web.Common.NewAssistant.ReplaceForInnerText(xbizTdVal).Replace("\r\n", "<br />");
+                    xbizTdVal = NewAssistant.ReplaceForInnerText(xbizTdVal).Replace("\r\n", "<br />");
                 }                
 
                 html += string.Format("<td>{0}</td>", xbizTdVal);

@@ -163,7 +163,7 @@ public partial class CurWork_oldformcnt : System.Web.UI.Page
                                         string ectypestr = "";
                                         int prec = 0;
                                         int xprec = 0;
-                                        if (ectype == norviNiaDataType.Number)
+                                        if (ectype == norviNiaDataType.Numeric)
                                         {
                                             ectypestr = "number";
                                             prec = int.Parse(tr["NumericPrecision"].ToString());

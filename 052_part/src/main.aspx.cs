@@ -161,9 +161,9 @@ public partial class pubcat_main : BasePage
             string sql = this.ConstructSqlString();
 
             //根据检索SQL语句，获取结果数据
-            DbParameter para1 = _dbHelper.CreateParameter("v_sql", norviNiaDataType.IntString, sql);
-            DbParameter para2 = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.IntString, _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? null : "*");
-            DbParameter para3 = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.IntString, "b.endtime desc");
+            DbParameter para1 = _dbHelper.CreateParameter("v_sql", norviNiaDataType.String, sql);
+            DbParameter para2 = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.String, _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? null : "*");
+            DbParameter para3 = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.String, "b.endtime desc");
             DbParameter para4 = _dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Numeric, currentPageNumber, ParameterDirection.InputOutput);
             DbParameter para5 = _dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Numeric, pageSize);
             DbParameter para6 = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Numeric, null, ParameterDirection.Output);

@@ -353,11 +353,11 @@ from eng_actualpost a, eng_department b where a.departmentoid = b.oid and a.oid 
                 comm.CommandText = comm.CommandText.Replace(".", "_");
             }
 
-            _dbHelper.AddParameter(comm, "v_procOID", norviNiaDataType.DbNumber, procOID);
+            _dbHelper.AddParameter(comm, "v_procOID", norviNiaDataType.BigInt, procOID);
 
             if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
-                _dbHelper.AddParameter(comm, "v_refCur", norviNiaDataType.DbCursor, null, ParameterDirection.Output);
+                _dbHelper.AddParameter(comm, "v_refCur", norviNiaDataType.Cursor, null, ParameterDirection.Output);
             }
 
             //读取数据
@@ -369,28 +369,28 @@ from eng_actualpost a, eng_department b where a.departmentoid = b.oid and a.oid 
 
                 long lValue;
 
-                long.TryParse(_dbHelper.GetDataReaderValue(dr, "postoid", norviNiaDataType.DbNumber).ToString(), out lValue);
+                long.TryParse(_dbHelper.GetDataReaderValue(dr, "postoid", norviNiaDataType.BigInt).ToString(), out lValue);
                 dr_["postoid"] = lValue;
 
-                long.TryParse(_dbHelper.GetDataReaderValue(dr, "performeroid", norviNiaDataType.DbNumber).ToString(), out lValue);
+                long.TryParse(_dbHelper.GetDataReaderValue(dr, "performeroid", norviNiaDataType.BigInt).ToString(), out lValue);
                 dr_["performeroid"] = lValue;
 
                 int d;
-                int.TryParse(_dbHelper.GetDataReaderValue(dr, "delayed", norviNiaDataType.DbInt).ToString(), out d);
+                int.TryParse(_dbHelper.GetDataReaderValue(dr, "delayed", norviNiaDataType.Int32).ToString(), out d);
                 dr_["delayed"] = d;
 
-                long.TryParse(_dbHelper.GetDataReaderValue(dr, "deptoid", norviNiaDataType.DbNumber).ToString(), out lValue);
+                long.TryParse(_dbHelper.GetDataReaderValue(dr, "deptoid", norviNiaDataType.BigInt).ToString(), out lValue);
                 dr_["deptoid"] = lValue;
 
-                dr_["deptname"] = (_dbHelper.GetDataReaderValue(dr, "deptname", norviNiaDataType.DbString)).ToString();
+                dr_["deptname"] = (_dbHelper.GetDataReaderValue(dr, "deptname", norviNiaDataType.String)).ToString();
 
-                long.TryParse(_dbHelper.GetDataReaderValue(dr, "deptparentoid", norviNiaDataType.DbNumber).ToString(), out lValue);
+                long.TryParse(_dbHelper.GetDataReaderValue(dr, "deptparentoid", norviNiaDataType.BigInt).ToString(), out lValue);
                 dr_["deptparentoid"] = lValue;
 
-                int.TryParse(_dbHelper.GetDataReaderValue(dr, "deptlevel", norviNiaDataType.DbInt).ToString(), out d);
+                int.TryParse(_dbHelper.GetDataReaderValue(dr, "deptlevel", norviNiaDataType.Int32).ToString(), out d);
                 dr_["deptlevel"] = d;
 
-                dr_["username"] = (_dbHelper.GetDataReaderValue(dr, "username", norviNiaDataType.DbString)).ToString();
+                dr_["username"] = (_dbHelper.GetDataReaderValue(dr, "username", norviNiaDataType.String)).ToString();
 
                 dt.Rows.Add(dr_);
             }

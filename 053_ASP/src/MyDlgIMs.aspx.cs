@@ -181,10 +181,10 @@ public partial class common_mydlgims : BasePageV3
 
             string orderBy = "a.oid desc";
 
-            DbParameter parameterSql = _dbHelper.CreateParameter("v_sql", norviNiaDataType.AnsiString, sql);
-            DbParameter parameterColNames = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.AnsiString,
+            DbParameter parameterSql = _dbHelper.CreateParameter("v_sql", norviNiaDataType.String, sql);
+            DbParameter parameterColNames = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.String,
                 _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? null : "*");
-            DbParameter parameterOrderBy = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.AnsiString, orderBy);
+            DbParameter parameterOrderBy = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.String, orderBy);
             DbParameter parameterPageNumber = _dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Int32, pageNumber, ParameterDirection.InputOutput);
             DbParameter parameterPageSize = _dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Int32, _pageSize);
             DbParameter parameterTotalRecordCount = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int32, null, ParameterDirection.Output);

@@ -7,8 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using norviNia.Core;
-using norviNia.Core.Utility;
-using norviNia.Utility.Security;
 using norviNia.Utility;
 
 using System.Data.OleDb;

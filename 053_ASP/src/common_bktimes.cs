@@ -57,7 +57,7 @@ public partial class common_bktimes : BasePageV3, System.Web.SessionState.IRequi
     {
         if (NewAssistant.CurrentUserOID <= 0)
         {
-            norviNia.Web.Business.NewAssistant.ClearResponseAndShowError(Response, "请登录。");
+            NewAssistant.ClearResponseAndShowError(Response, "请登录。");
             return;
         }
 
@@ -112,7 +112,7 @@ public partial class common_bktimes : BasePageV3, System.Web.SessionState.IRequi
             DeptData firstDept = NewAssistant.GetFirstDeptThatCurrentUserCanManage(null, "根机构退回次数统计权");
             if (firstDept == null)
             {
-                norviNia.Web.Business.NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
                 return;
             }
 
@@ -175,14 +175,14 @@ public partial class common_bktimes : BasePageV3, System.Web.SessionState.IRequi
                 ddlImpLevel.Visible && ddlImpLevel.SelectedIndex > 0 ? ddlImpLevel.SelectedValue : null,
                 ref orderBy);
 
-            DbParameter p1 = _dbHelper.CreateParameter("v_sql", norviNiaDataType.Text, sql);
-            DbParameter p2 = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.Text,
+            DbParameter p1 = _dbHelper.CreateParameter("v_sql", norviNiaDataType.String, sql);
+            DbParameter p2 = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.String,
                 _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? null : "*");
-            DbParameter p3 = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.Text, orderBy);
-            DbParameter p4 = _dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Integer, pageNumber, ParameterDirection.InputOutput);
-            DbParameter p5 = _dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Integer, this.PageSize);
-            DbParameter p6 = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Integer, null, ParameterDirection.Output);
-            DbParameter p7 = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.RefCur, null, ParameterDirection.Output);
+            DbParameter p3 = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.String, orderBy);
+            DbParameter p4 = _dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Int32, pageNumber, ParameterDirection.InputOutput);
+            DbParameter p5 = _dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Int32, this.PageSize);
+            DbParameter p6 = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int32, null, ParameterDirection.Output);
+            DbParameter p7 = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.Cursor, null, ParameterDirection.Output);
 
             string proName = "PKG_PUBLIC.GetPagedRecordSet";
             if (_dbHelper.DatabaseType == norviNiaDatabaseType.MySql)

@@ -65,7 +65,7 @@ public partial class common_dicitems : BasePage
                     if (fieldCmd == "deldicitem")
                     {
                         string sqlAllChildren;
-                        if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE)
+                        if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                         {
                             sqlAllChildren = string.Format(
                                 "select level, dicitem, pdicitem, orderid " +
@@ -340,7 +340,7 @@ public partial class common_dicitems : BasePage
         {
             if (orderbyname == "pdicitem")
             {
-                if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE)
+                if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                 {
                     return "pdicitem nulls first, orderid, dicitem";
                 }
@@ -350,7 +350,7 @@ public partial class common_dicitems : BasePage
             {
                 return "dicitem";
             }
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE)
+            if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
                 return "orderid, pdicitem nulls first, dicitem";
             }

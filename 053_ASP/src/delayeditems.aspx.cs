@@ -259,7 +259,7 @@ public partial class common_delayeditems : BasePageV3, System.Web.SessionState.I
                 DbParameter param_pageNumber = _dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Int32, pageNumber, ParameterDirection.InputOutput);
                 DbParameter param_pageSize = _dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Int32, this.PageSize);
                 DbParameter param_totalRecordCount = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int32, null, ParameterDirection.Output);
-                DbParameter param_refCur = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.RefCursor, null, ParameterDirection.Output);
+                DbParameter param_refCur = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.Cursor, null, ParameterDirection.Output);
 
                 string sq = "PKG_PUBLIC.GetPagedRecordSet";
                 if (_dbHelper.DatabaseType == norviNiaDatabaseType.MySql)

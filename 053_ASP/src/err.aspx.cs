@@ -1,4 +1,3 @@
-using norviNia.Web.Business.Acl;
 using norviNia.Web.Business.Console;
 using norviNia.Web.Business.CurWork;
 using norviNia.Web.Common;
@@ -13,7 +12,6 @@ using norviNia.Core.Database;
 using norviNia.Core.Meta;
 using norviNia.Core;
 using norviNia.Core.Meta.Objects;
-using norviNia.Core.Meta.Extended;
 
 
 public class common_err : BasePageV3, System.Web.SessionState.IRequiresSessionState

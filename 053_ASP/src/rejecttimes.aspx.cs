@@ -242,20 +242,20 @@ public partial class common_rjtimes : BasePageV3
                 ref orderBy);
             #endregion
 
-            DbParameter param2 = _dbHelper.CreateParameter("v_sql", norviNiaDataType.String4000, sql);
-            DbParameter param3 = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.String1000, _dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer ? null : "*");//*, mssql always uses this param as null!
-            DbParameter param4 = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.String1000, orderBy);
+            DbParameter param2 = _dbHelper.CreateParameter("v_sql", norviNiaDataType.String, sql);
+            DbParameter param3 = _dbHelper.CreateParameter("v_colNames", norviNiaDataType.String, _dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer ? null : "*");//*, mssql always uses this param as null!
+            DbParameter param4 = _dbHelper.CreateParameter("v_orderBy", norviNiaDataType.String, orderBy);
 
             DbParameter param4_1 = _dbHelper.CreateParameter("v_pageNumber", norviNiaDataType.Int32, pageNumber,
             ParameterDirection.InputOutput);
             DbParameter param5 = _dbHelper.CreateParameter("v_pageSize", norviNiaDataType.Int32, this.PageSize);
             DbParameter param6 = _dbHelper.CreateParameter("v_totalRecordCount", norviNiaDataType.Int32, null,
                 ParameterDirection.Output);
-            DbParameter param7 = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.RefCur, null, ParameterDirection.Output);
+            DbParameter param7 = _dbHelper.CreateParameter("v_refCur", norviNiaDataType.Cursor, null, ParameterDirection.Output);
 
             string procName = "PKG_PUBLIC.GetPagedRecordSet";
 
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.MySql5)
+            if (_dbHelper.DatabaseType == norviNiaDatabaseType.MySql)
             {
                 procName = "PKG_PUBLIC_GetPagedRecordSet";
             }

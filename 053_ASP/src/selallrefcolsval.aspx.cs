@@ -287,7 +287,7 @@ public partial class common_selallrefcolsval : BasePageV3
                         {
                             curFilter = string.Format("{0} like '%{1}%'", refcol, curVal.Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("'", "''"));
                         }
-                        else if ((norviNiaDataType)rows[0]["PresumedECODataType"] == norviNiaDataType.Number)
+                        else if ((norviNiaDataType)rows[0]["PresumedECODataType"] == norviNiaDataType.Numeric)
                         {
                             float tempf;
                             if (float.TryParse(curVal, out tempf))
@@ -330,7 +330,7 @@ public partial class common_selallrefcolsval : BasePageV3
                 sql += string.Format(" where {0} ", this.dataFilter);
             }
             int totalRows = 0;
-            string fields = _dbHelper.DatabaseType == norviNiaDatabaseType.MSSQL ? null : "*";
+            string fields = _dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer ? null : "*";
             DataTable dt = PublicAssistant.GetPagedDataTable(sql, fields, this.dataOrderBy, ref pageNumber, pageSize, ref totalRows);
             this.TotalRecordCount = totalRows;
             if (this.TotalRecordCount == 0)

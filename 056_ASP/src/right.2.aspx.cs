@@ -167,7 +167,7 @@ public class DepAdmin_ActualPost_byrights : BasePage, System.Web.SessionState.IR
             // 列出所有公司／深层部门的岗位列表，确定授权量
 
             string strDepts = "";
-            if (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.MSSQLServer)
+            if (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.SqlServer)
             {
                 strDepts = string.Format(
 @"select oid, level, oidpath, namepath from dbo.PKG_CON_COMMON_msfunGetDeptTree2({0}, 2, 0)", 

@@ -209,7 +209,7 @@ public partial class notice_s : BasePageV3
                     string email = rd[2].ToString();
                     rd.Close();
 
-                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE) {
+                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle) {
                         cmd.CommandText = string.Format(@"insert into ims_email(OID, RECEIVEROID, RECEIVERID, RECEIVERNAME, RECEIVEREMAIL, EMAILTYPE, REGTIME, STATE, SOURCEOID, FROMNAME) values( {0}, {1}, :rid, :rname, :remail, {2}, {3}, {4}, {5}, :fname)", "seq_frm_memo.nextval", one, 70, "sysdate", 0, ntcOID);
                         addParam(cmd, "rid", userid);
                         addParam(cmd, "rname", username);

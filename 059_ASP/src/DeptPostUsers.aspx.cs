@@ -73,9 +73,9 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
         Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
 
         // 是否已登录。
-        if (norviNia.Core.Utility.NewAssistant.CurrentUserOID <= 0)
+        if (NewAssistant.CurrentUserOID <= 0)
         {
-            norviNia.Core.Utility.NewAssistant.ClearResponseAndShowError(Response, null);
+            NewAssistant.ClearResponseAndShowError(Response, null);
             return;
         }
         // session key
@@ -86,7 +86,7 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
         // 未获取需要显示的用户部门
         if (deptOID <= 0)
         {
-            norviNia.Core.Utility.NewAssistant.ClearResponseAndShowError(Response, null);
+            NewAssistant.ClearResponseAndShowError(Response, null);
             return;
         }
         // 是否多选
@@ -138,7 +138,7 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
         isSelOnJobUsers = true;
         bindusers();
         this.ClientScript.RegisterStartupScript(this.GetType(), "onbulkselJSal834ju",
-            string.Format(norviNia.Core.Utility.NewAssistant.JSFormatStringWithinTryCatch, "top.onbulksel();"));
+            string.Format(NewAssistant.JSFormatStringWithinTryCatch, "top.onbulksel();"));
     }
 
     #region 绑定用户列表
@@ -161,7 +161,7 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
         }
         catch (Exception ex)
         {
-            norviNia.Core.Utility.NewAssistant.ClearResponseAndShowError(Response, ex.Message);
+            NewAssistant.ClearResponseAndShowError(Response, ex.Message);
         }
     }
 
@@ -191,7 +191,7 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
             List<DataRow> rowsSelf = new List<DataRow>();
             foreach (DataRow aRow in _postsUsersWithOnlineInfo.Rows)
             {
-                if (Convert.ToInt64(aRow["OID"]) == norviNia.Core.Utility.NewAssistant.CurrentUserOID && rowsSelf.IndexOf(aRow) < 0)
+                if (Convert.ToInt64(aRow["OID"]) == NewAssistant.CurrentUserOID && rowsSelf.IndexOf(aRow) < 0)
                 {
                     rowsSelf.Add(aRow);
                 }
@@ -220,7 +220,7 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
             // 不能选择自己
             if (noself == 1)
             {
-                sqlwhere += string.Format(" and oid <> {0} ", norviNia.Core.Utility.NewAssistant.CurrentUserOID);
+                sqlwhere += string.Format(" and oid <> {0} ", NewAssistant.CurrentUserOID);
             }
         }
         // 查询的到的用户
@@ -232,7 +232,7 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
         foreach (DataRow aTableRow in userlist.Rows)
         {
             // 附加属性
-            string attrstr = norviNia.Core.Utility.NewAssistant.GetUserNameElementAttrForSelection(aTableRow, true);
+            string attrstr = NewAssistant.GetUserNameElementAttrForSelection(aTableRow, true);
             if (string.IsNullOrEmpty(attrstr))
             {
                 aTableRow["NameHtml"] = string.Format("用户名称：【{0}】", aTableRow["NAME"]);
@@ -392,7 +392,7 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
                         string cbxId = string.Format("selctrl{0}_{1}", useroid, postOID); // 避免客户端显示错误
                         string cbxText = username;
                         string _item = string.Format("{0}:{1}:{2}:{3}:{4}:{5}", useroid, username, postOID, postName, deptOID, deptnamepath); //array(人员id，姓名，岗位id，岗位名称，所属部门id，所属部门路径）
-                        string cbxAttr = norviNia.Core.Utility.NewAssistant.GetUserNameElementAttrForSelection(aUserRow.Row, false);
+                        string cbxAttr = NewAssistant.GetUserNameElementAttrForSelection(aUserRow.Row, false);
                         
                         #region 选中的节点
                         string ischecked = "";
@@ -462,6 +462,6 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
     private void tryuncovertop()
     {
         this.ClientScript.RegisterStartupScript(this.GetType(), "tryuncovertopJSasf123Jsa",
-            string.Format(norviNia.Core.Utility.NewAssistant.JSFormatStringWithinTryCatch, "tryuncovertop();"));
+            string.Format(NewAssistant.JSFormatStringWithinTryCatch, "tryuncovertop();"));
     }
 }

@@ -17,9 +17,9 @@ public partial class Common_seluser_seldeptpostuser : System.Web.UI.Page, System
         Response.Cache.SetExpires(System.DateTime.Now);
         Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
 
-        if (norviNia.Core.Utility.NewAssistant.CurrentUserOID <= 0)
+        if (NewAssistant.CurrentUserOID <= 0)
         {
-            norviNia.Core.Utility.NewAssistant.ClearResponseAndShowError(Response, "请登录。");
+            NewAssistant.ClearResponseAndShowError(Response, "请登录。");
             return;
         }
         _skpre = DateTime.Now.Ticks + "_";

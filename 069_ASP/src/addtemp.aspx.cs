@@ -241,7 +241,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_addtemp : BasePageV3
             }
             Dictionary<string, norviNiaDataType> theTypes = new Dictionary<string, norviNiaDataType>();
             Dictionary<string, object> theCons = new Dictionary<string, object>();
-            theTypes["OID"] = norviNiaDataType.Long;
+            theTypes["OID"] = norviNiaDataType.BigInt;
             long theOID = tempOID;
             if (theOID == 0)
             {

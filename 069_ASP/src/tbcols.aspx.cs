@@ -325,13 +325,13 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
                 html += string.Format(cellTemplateWithTitle, rowalt, string.Format("<span style=\"color: gray;\">{0}</span>", xcolname), "计算字段");
             }
 
-            norviNiaDataType colDataType = norviNiaDataType.UnKnown;
+            norviNiaDataType colDataType = norviNiaDataType.Unknown;
             if (schemaRow != null && schemaRow["PresumedECODataType"] != DBNull.Value)
                 colDataType = (norviNiaDataType)schemaRow["PresumedECODataType"];
 
             if (colexp == "")
             {
-                if (colDataType == norviNiaDataType.Number)
+                if (colDataType == norviNiaDataType.Numeric)
                 {
                     html += string.Format(cellTemplate1, rowalt, allBizDataRowBuildInColumns.Contains(colname) ? "数值" : string.Format("数值({0},{1})", schemaRow["NumericPrecision"], schemaRow["NumericScale"]));
                 }
@@ -339,7 +339,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
                 {
                     html += string.Format(cellTemplate1, rowalt, allBizDataRowBuildInColumns.Contains(colname) ? "字符" : string.Format("字符({0})", schemaRow["ColumnSize"]));
                 }
-                else if (colDataType == norviNiaDataType.Date_Time)
+                else if (colDataType == norviNiaDataType.DateTime)
                 {
                     html += string.Format(cellTemplate1, rowalt, "日期/时间");
                 }
@@ -400,7 +400,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
                 {
                     html += string.Format(multiline == 0 ? unCheckedDisabledCheckBoxCellTemplate : checkedDisabledCheckBoxCellTemplate, rowalt);
                 }
-                if (colDataType == norviNiaDataType.Number || colexp != "")
+                if (colDataType == norviNiaDataType.Numeric || colexp != "")
                 {
                     html += string.Format(sumcol == 0 ? unCheckedCheckBoxCellTemplate : checkedCheckBoxCellTemplate, rowalt, "SUMCOL", colname);
                 }
@@ -416,7 +416,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
                 {
                     html += string.Format(cellTemplate, rowalt, "&nbsp;");
                 }
-                else if (colDataType == norviNiaDataType.Number || colexp != "")
+                else if (colDataType == norviNiaDataType.Numeric || colexp != "")
                 {
                     html += string.Format(avgcol == 0 ? unCheckedCheckBoxCellTemplate : checkedCheckBoxCellTemplate, rowalt, "AVGCOL", colname);
                 }

@@ -117,7 +117,7 @@ left join eng_user b on a.useroid = b.oid
 left join {0} c on b.departmentoid = c.oid
 where a.xbiztype = {1} and upper(a.xbizname) = '{2}'
 order by c.oidpath",
-                _dbHelper.DatabaseType == norviNiaDatabaseType.MSSQL ? sql1 : string.Format("({0})", sql1),
+                _dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer ? sql1 : string.Format("({0})", sql1),
                 xbizType,
                 xbizName
             );

@@ -89,7 +89,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_xrptusers : System.Web.UI.Pag
         {
             string deptTable = PublicAssistant.GetDeptTreeDataSql(5000L, 0, true, true, true, false);
 
-            string sql = String.Format("select a.*, b.name as username, b.delflag as userdelflag, c.oidpath as userdeptoidpath, c.namepath as userdeptnamepath, c.isdeleted as deptdelflag from eng_userxbiz a left join eng_user b on a.useroid = b.oid left join {0} c on b.departmentoid = c.oid where a.xbiztype = 1 and a.xbizoid = {1} order by c.oidpath", _dbHelper.DatabaseType == norviNiaDatabaseType.SQLSERVER_2005 ? deptTable : String.Format("({0})", deptTable), xformOID);
+            string sql = String.Format("select a.*, b.name as username, b.delflag as userdelflag, c.oidpath as userdeptoidpath, c.namepath as userdeptnamepath, c.isdeleted as deptdelflag from eng_userxbiz a left join eng_user b on a.useroid = b.oid left join {0} c on b.departmentoid = c.oid where a.xbiztype = 1 and a.xbizoid = {1} order by c.oidpath", _dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer ? deptTable : String.Format("({0})", deptTable), xformOID);
             DataSet result = _dbHelper.ExecuteDataSet(sql);
             lnkbtnClear.Enabled = result.Tables[0].Rows.Count > 0;
 

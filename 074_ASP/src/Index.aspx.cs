@@ -334,7 +334,7 @@ public partial class DepAdmin_FixWFManage_Index : BasePage
             }
 
             DatabaseHelper db = new DatabaseHelper();
-            var p_upordown = db.CreateParameter("v_upordown", norviNiaDataType.Int, moveup ? 0 : 1);
+            var p_upordown = db.CreateParameter("v_upordown", norviNiaDataType.Int32, moveup ? 0 : 1);
             var p_bizoids = db.CreateInArrayParameter("v_bizOIDs", norviNiaDataType.BigInt, bizoids.ToArray(), ",");
             var p_deptoid = db.CreateParameter("v_deptOID", norviNiaDataType.BigInt, deptoid > 0 ? deptoid : PostDep);
             var p_catoid = db.CreateParameter("v_deptCatOID", norviNiaDataType.BigInt, deptcatoid);

@@ -519,7 +519,7 @@ public partial class UserManage_Main : BasePage
         try
         {
             string sql;
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.OracleDbType)
+            if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
                 // oracle
                 sql = string.Format("select count(*) from con_scheduledmsg t where t.state >= 0 and t.useroids is not null and instr(',' || t.useroids || ',', ',{0},') > 0", uoid);

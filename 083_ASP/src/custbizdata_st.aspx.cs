@@ -419,21 +419,21 @@ public partial class custbizdata_st : BasePageV3
                 DateTime dtt;
                 switch (xbizSchema.PresumedECODataType)
                 {
-                    case norviNiaDataType.ST:
+                    case norviNiaDataType.String:
                         fltExp = string.Format("a.{0}='{1}'", ddlBizCols.SelectedValue, this.txtSearchText.Text);
                         lstmoreFilter = string.Format("a.{0}='{1}'", ddlBizCols.SelectedValue, BaseHelper.WebReplaceQueryValues(this.txtSearchText.Text));
                         break;
-                    case norviNiaDataType.IN:
+                    case norviNiaDataType.Numeric:
                         if (float.TryParse(this.txtSearchText.Text, out f))
                         {
                             fltExp = string.Format("a.{0}={1}", ddlBizCols.SelectedValue, this.txtSearchText.Text);
                             lstmoreFilter = fltExp;
                         }
                         break;
-                    case norviNiaDataType.DT:
+                    case norviNiaDataType.DateTime:
                         if (DateTime.TryParse(this.txtSearchText.Text, out dtt))
                         {
-                            if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORCL)
+                            if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                                 fltExp = string.Format("to_char(a.{0}, 'yyyy-mm-dd')='{1}'", ddlBizCols.SelectedValue, dtt.ToString("yyyy-MM-dd"));
                             else
                                 fltExp = string.Format("convert(varchar(10), a.{0}, 20)='{1}'", ddlBizCols.SelectedValue, dtt.ToString("yyyy-MM-dd"));
@@ -619,7 +619,7 @@ public partial class custbizdata_st : BasePageV3
                 if (periodType == 3)
                 {
                     axisXColCNName = "月";
-                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORCL)
+                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                         axisXColExp = "to_char(b.STARTTIME, 'yyyy-mm')";
                     else
                         axisXColExp = "convert(varchar(7), b.STARTTIME, 20)";
@@ -627,7 +627,7 @@ public partial class custbizdata_st : BasePageV3
                 else
                 {
                     axisXColCNName = "日";
-                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORCL)
+                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                         axisXColExp = "to_char(b.STARTTIME, 'yyyy-mm-dd')";
                     else
                         axisXColExp = "convert(varchar(10), b.STARTTIME, 20)";
@@ -854,14 +854,14 @@ public partial class custbizdata_st : BasePageV3
                         {
                             switch (xbizSchema.PresumedECODataType)
                             {
-                                case norviNiaDataType.ST:
+                                case norviNiaDataType.String:
                                     sec = string.Format("a.{0}='{1}'", gcol, BaseHelper.WebReplaceQueryValues(xs));
                                     break;
-                                case norviNiaDataType.IN:
+                                case norviNiaDataType.Numeric:
                                     sec = string.Format("a.{0}={1}", gcol, xs);
                                     break;
-                                case norviNiaDataType.DT:
-                                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORCL)
+                                case norviNiaDataType.DateTime:
+                                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                                         sec = string.Format("to_char(a.{0}, 'yyyy-mm-dd hh24:mi:ss')='{1}'", gcol, ((DateTime)drv[gcol]).ToString("yyyy-MM-dd HH:mm:ss"));
                                     else
                                         sec = string.Format("convert(varchar(19), a.{0}, 20)='{1}'", gcol, ((DateTime)drv[gcol]).ToString("yyyy-MM-dd HH:mm:ss"));
@@ -1253,7 +1253,7 @@ public partial class custbizdata_st : BasePageV3
             Dictionary<string, norviNiaDataType> colTypes = new Dictionary<string, norviNiaDataType>();
             Dictionary<string, object> keyVals = new Dictionary<string, object>();
 
-            colTypes["OID"] = norviNiaDataType.ID;
+            colTypes["OID"] = norviNiaDataType.BigInt;
             if (oid == null) oid = PublicAssistant.NewObjectID("CON_BIZRPTSAVED");
             keyVals["OID"] = oid.Value;
 

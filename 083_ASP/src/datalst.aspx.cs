@@ -154,7 +154,7 @@ public partial class custbizdata_datalst : BasePageV3
         try
         {
             int intRecordCount = 0;
-            string columns = _dbHelper.DatabaseType == norviNiaDatabaseType.MySQL ? null : "*";
+            string columns = _dbHelper.DatabaseType == norviNiaDatabaseType.MySql ? null : "*";
             DataTable dt = PublicAssistant.GetPagedDataTable(dataSql, columns, orderBy, ref pageNumber, pageSize, ref intRecordCount);
             TotalRecordCount = intRecordCount;
             if (TotalRecordCount == 0)

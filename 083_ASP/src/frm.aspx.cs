@@ -79,7 +79,7 @@ public class custbizdata_frm : BasePageV3, System.Web.SessionState.IRequiresSess
                 }
                 
                 {
-                    string ifnull = _dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE ? "NVL" : "ISNULL";
+                    string ifnull = _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? "NVL" : "ISNULL";
                     string sql =
                     string.Format(@"
                     select a.*, {0}(b.CATALOGOID, c.CATALOGOID) as CATALOGOID, {0}(b.CNNAME, c.CNNAME) as TBCNNAME 

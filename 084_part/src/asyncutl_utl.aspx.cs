@@ -846,7 +846,7 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
             {
                 if (hasroot && istreecombo)
                 {
-                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE)
+                    if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                     {
                         sql = string.Format(
 @"select level, dicitem, pdicitem, orderid 

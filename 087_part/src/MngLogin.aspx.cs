@@ -11,7 +11,6 @@ using norviNia.EConsole.Entity;
 using norviNia.EConsole.Business;
 using norviNia.EConsole.Common;
 using norviNia.Core;
-using norviNia.Core.Utility;
 using norviNia.Core.Database;
 using System.Text;
 

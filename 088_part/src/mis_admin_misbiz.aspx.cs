@@ -66,7 +66,7 @@ public partial class mis_admin_misbiz : BasePageV3
                 left join ENG_XBIZTABLE c on a.BIZTBNAME=c.TABLENAME
                 where upper(a.MISTBNAME)='{1}'
                 order by a.BIZTBNAME
-                ", _dbHelper.DatabaseType == norviNiaDatabaseType.db_Oracle ? "NVL" : "ISNULL", MisTBName.Replace("'", "''"));
+                ", _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? "NVL" : "ISNULL", MisTBName.Replace("'", "''"));
 
             DataTable dt = _dbHelper.ExecuteDataTable(sql);
             dsHtmlString = GetRenderHtml(dt);

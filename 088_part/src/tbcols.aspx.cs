@@ -200,7 +200,7 @@ public partial class mis_admin_tbcols : BasePageMIS
                 columnType = (norviNiaDataType)actualDr["PresumedECODataType"];
             }
 
-            if (columnType == norviNiaDataType.Number)
+            if (columnType == norviNiaDataType.Numeric)
             {
                 strHtml += string.Format(td_XBIZ, cls, lst_xbizDataBuildInCols.Contains(columnname) ? "数值" : string.Format("数值({0},{1})", actualDr["NumericPrecision"], actualDr["NumericScale"]));
             }
@@ -208,7 +208,7 @@ public partial class mis_admin_tbcols : BasePageMIS
             {
                 strHtml += string.Format(td_XBIZ, cls, lst_xbizDataBuildInCols.Contains(columnname) ? "字符" : string.Format("字符({0})", actualDr["ColumnSize"]));
             }
-            else if (columnType == norviNiaDataType.Date)
+            else if (columnType == norviNiaDataType.DateTime)
             {
                 strHtml += string.Format(td_XBIZ, cls, "日期/时间");
             }
@@ -240,7 +240,7 @@ public partial class mis_admin_tbcols : BasePageMIS
             }
 
             if (lst_xbizDataBuildInCols.Contains(columnname) == false &&
-                (columnType == norviNiaDataType.Number || columnType == norviNiaDataType.String))
+                (columnType == norviNiaDataType.Numeric || columnType == norviNiaDataType.String))
             {
                 strHtml += string.Format(tdNoChk1, cls, columnname, "DATAOPTS", "下拉框选项", NewAssistant.ReplaceQuotsForHrefText(dataOpts), dataOpts == "" ? "(设置)" : HttpUtility.HtmlEncode(dataOpts));
             }
@@ -250,7 +250,7 @@ public partial class mis_admin_tbcols : BasePageMIS
             }
 
             if (lst_xbizDataBuildInCols.Contains(columnname) == false &&
-                (columnType == norviNiaDataType.Number || columnType == norviNiaDataType.Date))
+                (columnType == norviNiaDataType.Numeric || columnType == norviNiaDataType.DateTime))
             {
                 strHtml += string.Format(tdNoChk0, cls, columnname, "DATAFORMAT", "输出格式", NewAssistant.ReplaceQuotsForHrefText(dataFormat), dataFormat == "" ? "(设置)" : HttpUtility.HtmlEncode(dataFormat));
             }

@@ -391,9 +391,9 @@ public class Common_WorkDateSet_settings : BasePage
     {
         try
         {
-            DbParameter p_dates = _dbHelper.CreateInArrayParameter("v_dates", norviNiaDataType.NChar, seldates, ",");
+            DbParameter p_dates = _dbHelper.CreateInArrayParameter("v_dates", norviNiaDataType.String, seldates, ",");
             //是否工作日:0休息;1工作
-            DbParameter p_iswd = _dbHelper.CreateParameter("v_isWorkDay", norviNiaDataType.Integer, isWorkDay);
+            DbParameter p_iswd = _dbHelper.CreateParameter("v_isWorkDay", norviNiaDataType.Int32, isWorkDay);
 
             string sp = "PKG_CON_WORKDATESET.SetWorkDates";
 

@@ -321,7 +321,7 @@ public class flow_actwork : BasePage, System.Web.SessionState.IRequiresSessionSt
 
             cmd.CommandType = CommandType.StoredProcedure;
 
-            _dbHelper.AddParameter(cmd, "v_bizDefOID", norviNiaDataType.Int64, bizDefOID);
+            _dbHelper.AddParameter(cmd, "v_bizDefOID", norviNiaDataType.BigInt, bizDefOID);
             _dbHelper.AddParameter(cmd, "v_actID", norviNiaDataType.String, actID);
             // The selected index of the state radio list is sent, not its value, so the order of
             // its items matters to the procedure.
@@ -344,8 +344,8 @@ public class flow_actwork : BasePage, System.Web.SessionState.IRequiresSessionSt
             // Exactly one of department and user is sent. A managing department limits the search
             // to that department. Otherwise it is limited to the current user. MngRootDeptOID of 0
             // means no managing department was found.
-            _dbHelper.AddParameter(cmd, "v_deptOID", norviNiaDataType.Int64, MngRootDeptOID > 0 ? MngRootDeptOID : (object)null);
-            _dbHelper.AddParameter(cmd, "v_userOID", norviNiaDataType.Int64, MngRootDeptOID > 0 ? (object)null : NewAssistant.CurrentUserOID);
+            _dbHelper.AddParameter(cmd, "v_deptOID", norviNiaDataType.BigInt, MngRootDeptOID > 0 ? MngRootDeptOID : (object)null);
+            _dbHelper.AddParameter(cmd, "v_userOID", norviNiaDataType.BigInt, MngRootDeptOID > 0 ? (object)null : NewAssistant.CurrentUserOID);
             _dbHelper.AddParameter(cmd, "v_importance", norviNiaDataType.Int32, NewAssistant.GetWorkImportanceForCommValInDDL(ddlWorkImportance));
             _dbHelper.AddParameter(cmd, "v_tagFilter", norviNiaDataType.String, null);
             // A page number of zero or less is sent as null, which is how the export asks for the
@@ -358,7 +358,7 @@ public class flow_actwork : BasePage, System.Web.SessionState.IRequiresSessionSt
                 null, ParameterDirection.Output);
 
             // The output array is declared with room for 1000 process OIDs.
-            DbParameter par_outProcOIDs = _dbHelper.AddOutArrayParameter(cmd, "v_procOIDs", norviNiaDataType.Int64, 1000);
+            DbParameter par_outProcOIDs = _dbHelper.AddOutArrayParameter(cmd, "v_procOIDs", norviNiaDataType.BigInt, 1000);
 
             cmd.ExecuteNonQuery();
 

@@ -215,7 +215,7 @@ public partial class xforms_xbizrec : BasePageV3
                 dr = ds.Tables[0].NewRow();
                 //----添加系统控制项的值----
                 //新增-全局OID
-                if (pkisExist && this._dbHelper.DatabaseType == norviNiaDatabaseType.ORACLE)
+                if (pkisExist && this._dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                 {
                     dr["OID"] = PublicAssistant.NewOracleXBIZOID();
                 }

@@ -747,7 +747,7 @@ namespace Controls
                                 val += "&nbsp;" + string.Format(one_reass,
                                     pers[0].AssignOID,
                                     string.Format("{0}【{1}：{2}】", userName, pinfo.postDeptPath, pinfo.postName),
-                                    norviNia.Web.Common.NewAssistant.getL2DeptOID(pinfo.postDeptOID));
+                                    NewAssistant.getL2DeptOID(pinfo.postDeptOID));
                             }
                             else
                             {

@@ -4,8 +4,6 @@ using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using norviNia.Core.Db;
-using norviNia.Core.Entity;
 using norviNia.Web.Business;
 using norviNia.Web.Common;
 using norviNia.Utility;

@@ -28,7 +28,7 @@ namespace Controls
     public class ProcessListControl : Control, IPostBackEventHandler
     {
         private DatabaseHelper _dbHelper = new DatabaseHelper();
-        private SysBizInfo.SysBizString cfg = SysBizInfo.SysBizString.Instance;
+        private norviNia.Web.Common.SysBizInfo.SysBizString cfg = norviNia.Web.Common.SysBizInfo.SysBizString.Instance;
 
         public string ErrorString;
 

@@ -6,18 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using norviNia.Core;
-using norviNia.Core.Model;
-using norviNia.Core.Concurrency;
-using norviNia.Core.Caching;
-using norviNia.Core.WebSecurity;
-using norviNia.Core.Utilities;
-using norviNia.Core.Exceptions;
-using norviNia.Core.Storage;
 using norviNia.Core.Meta;
 using norviNia.Core.Meta.Objects;
-using norviNia.Core.Meta.Objects.Attributes;
-using norviNia.Core.Meta.Objects.Collections;
-using norviNia.Core.Meta.Objects.References;
 using norviNia.Core.Database;
 using norviNia.Web.Business;
 using norviNia.Utility;
@@ -209,11 +199,11 @@ namespace Controls
                     ret[0] = v.ToString();
                 }
 
-                DbParameter p1 = dbhlp.CreateParameter("v_userOID", norviNiaDataType.eReference, userOID);
-                DbParameter p2 = dbhlp.CreateParameter("v_deptPath", norviNiaDataType.eString, null, ParameterDirection.Output, 1000);
+                DbParameter p1 = dbhlp.CreateParameter("v_userOID", norviNiaDataType.BigInt, userOID);
+                DbParameter p2 = dbhlp.CreateParameter("v_deptPath", norviNiaDataType.String, null, ParameterDirection.Output, 1000);
                 string spName = "PKG_CON_COMMON.GetDeptPathByUserOID2";
                 // MySQL has no packages, so the procedure is called by a flattened name there.
-                if (dbhlp.DatabaseType == norviNiaDatabaseType.eMySql)
+                if (dbhlp.DatabaseType == norviNiaDatabaseType.MySql)
                     spName = "PKG_CON_COMMON_GetDeptPathByUserOID2";
 
                 dbhlp.ExecuteSPNonQuery(

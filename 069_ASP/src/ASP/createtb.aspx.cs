@@ -156,9 +156,9 @@ namespace ASP
                                 coldef.size = int.Parse(dr["NumericPrecision"].ToString());
                                 coldef.scale = int.Parse(dr["NumericScale"].ToString());
                             }
-                            else if (coldef.type != norviNiaDataType.TimeStamp)
+                            else if (coldef.type != norviNiaDataType.DateTime)
                             {
-                                if (coldef.type == norviNiaDataType.Character)
+                                if (coldef.type == norviNiaDataType.String)
                                 {
                                     coldef.size = int.Parse(dr["ColumnSize"].ToString());
                                 }
@@ -381,12 +381,12 @@ namespace ASP
                 hasOID = false;
             }
             string act = string.Format("create table {0} ({1}, constraint PK_{0} primary key ({2}) ", bizName, defs, pkfields);
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase)
+            if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
                 act += "using index tablespace ETS_BIZ_INDEX ";
             }
             act += ") ";
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase)
+            if (_dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
             {
                 act += "tablespace ETS_BIZ_TABLE ";
             }
@@ -487,13 +487,13 @@ namespace ASP
                     html += string.Format(tdHeadFormat, className, col.size);
                     html += string.Format(tdHeadFormat, className, col.scale);
                 }
-                else if (col.type == norviNiaDataType.Character)
+                else if (col.type == norviNiaDataType.String)
                 {
                     html += string.Format(tdHeadFormatNoWrap, className, "字符");
                     html += string.Format(tdHeadFormat, className, col.size);
                     html += string.Format(tdHeadFormat, className, "&nbsp;");
                 }
-                else if (col.type == norviNiaDataType.TimeStamp)
+                else if (col.type == norviNiaDataType.DateTime)
                 {
                     html += string.Format(tdHeadFormatNoWrap, className, "日期/时间");
                     html += string.Format(tdHeadFormat, className, "&nbsp;");
@@ -714,7 +714,7 @@ namespace ASP
                 if (this.xbizName != "")
                 {
                     string sql;
-                    if (this._dbHelper.DatabaseType == norviNiaDatabaseType.SQLServerDatabase)
+                    if (this._dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer)
                     {
                         sql = string.Format("select name from sys.default_constraints where parent_object_id = object_id('{0}') and parent_column_id = columnproperty(object_id('{0}'), '{1}', 'ColumnId')", this.xbizName, modcolname);
                         object v = this._dbHelper.ExecuteScalar(sql);
@@ -733,7 +733,7 @@ namespace ASP
                         }
                     }
                     sql = string.Format("alter table {0} drop column {1}", this.xbizName, modcolname);
-                    if (this._dbHelper.DatabaseType == norviNiaDatabaseType.OracleDatabase)
+                    if (this._dbHelper.DatabaseType == norviNiaDatabaseType.Oracle)
                     {
                         using (DbConnection conn = this._dbHelper.CreateConnection())
                         {
@@ -822,7 +822,7 @@ namespace ASP
 
             internal string cnname = "";
 
-            internal norviNiaDataType type = norviNiaDataType.Yield;
+            internal norviNiaDataType type = norviNiaDataType.Unknown;
 
             internal int size = 0;
 
@@ -836,7 +836,7 @@ namespace ASP
             {
                 if (this.name.ToUpper() == "OID")
                 {
-                    if (dbType == norviNiaDatabaseType.OracleDatabase)
+                    if (dbType == norviNiaDatabaseType.Oracle)
                     {
                         return "OID number(19) not null";
 
@@ -848,15 +848,15 @@ namespace ASP
                 }
                 if (this.type == norviNiaDataType.Numeric)//数字类型
                 {
-                    return string.Format("{0} {1}({2}, {3}) {4}", this.name.ToUpper(), (dbType == norviNiaDatabaseType.OracleDatabase) ? "number" : "numeric", this.size, this.scale, (this.nullable ? "null" : "not null"));
+                    return string.Format("{0} {1}({2}, {3}) {4}", this.name.ToUpper(), (dbType == norviNiaDatabaseType.Oracle) ? "number" : "numeric", this.size, this.scale, (this.nullable ? "null" : "not null"));
                 }
-                else if (this.type == norviNiaDataType.Character)//字符类型
+                else if (this.type == norviNiaDataType.String)//字符类型
                 {
-                    return string.Format("{0} {1}({2}) {3}", this.name.ToUpper(), (dbType == norviNiaDatabaseType.OracleDatabase) ? "varchar2" : "varchar", this.size, (this.nullable ? "null" : "not null"));
+                    return string.Format("{0} {1}({2}) {3}", this.name.ToUpper(), (dbType == norviNiaDatabaseType.Oracle) ? "varchar2" : "varchar", this.size, (this.nullable ? "null" : "not null"));
                 }
                 else//日期型
                 {
-                    return string.Format("{0} {1} {2}", this.name.ToUpper(), (dbType == norviNiaDatabaseType.OracleDatabase) ? "date" : "datetime", (this.nullable ? "null" : "not null"));
+                    return string.Format("{0} {1} {2}", this.name.ToUpper(), (dbType == norviNiaDatabaseType.Oracle) ? "date" : "datetime", (this.nullable ? "null" : "not null"));
                 }
 
             }

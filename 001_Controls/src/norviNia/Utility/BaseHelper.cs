@@ -1,7 +1,5 @@
   using System;
   using System.Collections.Generic;
-  using norviNia.Core.Utilities;
-  using norviNia.Core.Security;
   using System.Web;
   using System.Management;
   using System.Data;

@@ -1,16 +1,12 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="blocked.aspx.cs" Inherits="Common_blocked" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ChgPass.aspx.cs" Inherits="ChgPass" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
-
-<html xmlns="http://www.w3.org/1999/xhtml" >
+<html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
-    <title>控制台</title>
+    <title>更改密码</title>
 </head>
 <body>
     <form id="form1" runat="server">
-    <div>
-    
-    </div>
     </form>
 </body>
 </html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="../PersonalAssistant/PersonalChangePassword.aspx.cs"
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PersonalChangePassword.aspx.cs"
     Inherits="PersonalAssistant_PersonalChangePassword" Theme="default" EnableEventValidation="false" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml">

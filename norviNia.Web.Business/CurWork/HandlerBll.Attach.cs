@@ -1,0 +1,80 @@
+using System;
+using System.Data;
+using norviNia.Core.Meta;
+using norviNia.Core.Meta.Objects;
+using norviNia.Web.OracleDAL;
+
+namespace norviNia.Web.Business.CurWork
+{
+    public partial class HandlerBll
+    {
+        private static AttachedFile ToAttachedFile(DataRow row)
+        {
+            AttachedFile af = new AttachedFile();
+            af.OID = Convert.ToInt64(row["oid"]);
+            af.Title = row["title"].ToString();
+            af.FileExt = row["fileext"].ToString();
+            af.ProcessOID = Convert.ToInt64(row["processoid"]);
+            af.ProcessStartTime = Convert.ToDateTime(row["starttime"]);
+            af.ProcessEndTime = row["endtime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["endtime"]);
+            af.ProcState = (ProcessState)Convert.ToInt32(row["state"]);
+            return af;
+        }
+
+        /// <summary>
+        /// 取业务的附件列表；失败返回 null
+        /// </summary>
+        public AttachedFileList Getprcattaches(long procOID)
+        {
+            try
+            {
+                DataTable dt = DbAccess.Query(
+                    "select a.oid, a.title, a.fileext, p.oid as processoid, p.starttime, p.endtime, p.state " +
+                    "from frm_processattach a inner join eng_process p on a.processoid = p.oid " +
+                    "where a.processoid = :p0 order by a.oid", procOID);
+                AttachedFileList list = new AttachedFileList();
+                foreach (DataRow row in dt.Rows)
+                {
+                    list.Add(ToAttachedFile(row));
+                }
+                return list;
+            }
+            catch (Exception ex)
+            {
+                _error = ex.Message;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 取活动附件；不存在或失败返回 null
+        /// </summary>
+        public AttachedFile GetActAttachedFile(long attachFileOID)
+        {
+            try
+            {
+                DataTable dt = DbAccess.Query(
+                    "select a.oid, a.title, a.fileext, a.activityoid, a.existsinproc, a.ismodified, " +
+                    "p.oid as processoid, p.starttime, p.endtime, p.state " +
+                    "from frm_activityattach a inner join eng_activity b on a.activityoid = b.oid " +
+                    "inner join eng_process p on b.processoid = p.oid where a.oid = :p0", attachFileOID);
+                if (dt.Rows.Count == 0)
+                {
+                    _error = string.Format("活动附件【{0}】不存在。", attachFileOID);
+                    return null;
+                }
+                DataRow row = dt.Rows[0];
+                AttachedFile af = ToAttachedFile(row);
+                af.ActivityOID = Convert.ToInt64(row["activityoid"]);
+                af.ExistsInProc = Convert.ToInt32(row["existsinproc"]) != 0;
+                af.NeverModified = Convert.ToInt32(row["ismodified"]) == 0;
+                return af;
+            }
+            catch (Exception ex)
+            {
+                _error = ex.Message;
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using norviNia.Core.Database;
+
+namespace norviNia.Web.OracleDAL
+{
+    /// <summary>
+    /// Runs the DAL classes' SQL on a connection of the site's DatabaseHelper. Values go in as
+    /// parameters :p0, :p1 ... in the order given.
+    /// </summary>
+    public static class DbAccess
+    {
+        private static DbCommand Command(DbConnection conn, string sql, object[] args)
+        {
+            DbCommand cmd = conn.CreateCommand();
+            cmd.CommandText = sql;
+            for (int i = 0; i < args.Length; i++)
+            {
+                DbParameter p = cmd.CreateParameter();
+                p.ParameterName = "p" + i;
+                p.Value = args[i] ?? DBNull.Value;
+                cmd.Parameters.Add(p);
+            }
+            return cmd;
+        }
+
+        public static DataTable Query(string sql, params object[] args)
+        {
+            using (DbConnection conn = new DatabaseHelper().CreateConnection())
+            {
+                conn.Open();
+                using (DbCommand cmd = Command(conn, sql, args))
+                using (DbDataReader reader = cmd.ExecuteReader())
+                {
+                    DataTable dt = new DataTable();
+                    dt.Load(reader);
+                    return dt;
+                }
+            }
+        }
+
+        public static object Scalar(string sql, params object[] args)
+        {
+            using (DbConnection conn = new DatabaseHelper().CreateConnection())
+            {
+                conn.Open();
+                using (DbCommand cmd = Command(conn, sql, args))
+                {
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        public static int Execute(string sql, params object[] args)
+        {
+            using (DbConnection conn = new DatabaseHelper().CreateConnection())
+            {
+                conn.Open();
+                using (DbCommand cmd = Command(conn, sql, args))
+                {
+                    return cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        public static long ScalarInt64(string sql, params object[] args)
+        {
+            object o = Scalar(sql, args);
+            return (o == null || o == DBNull.Value) ? 0 : Convert.ToInt64(o);
+        }
+
+        /// <summary>New OID for a table: one above its largest.</summary>
+        public static long NewOid(string table)
+        {
+            return ScalarInt64("select coalesce(max(oid), 0) + 1 from " + table) ;
+        }
+    }
+}

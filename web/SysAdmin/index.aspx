@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Index.aspx.cs" Inherits="SysAdmin_Index" %>
+
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <title>系统管理控制台</title>
+    <style type="text/css">
+        html, body, form { margin: 0; padding: 0; height: 100%; overflow: hidden; }
+        iframe { display: block; width: 100%; border: 0; }
+    </style>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <div style="height: 30px; line-height: 30px; padding-left: 8px; background-color: #2C73AB; color: White; font-weight: bold;">
+            系统管理控制台 - <%= userNameCn %>
+            <a href="javascript:openWin('../pass.aspx','更改密码','1,4',0);" style="color: White; margin-left: 20px;">修改密码</a>
+            <a href="../MngLogin.aspx" target="_top" style="color: White; margin-left: 10px;">退出</a>
+        </div>
+        <iframe id="MiddleFrame" name="MiddleFrame" src="Frame.aspx" style="height: calc(100% - 30px);"></iframe>
+        <% if (action == "mod") { %>
+        <script type="text/javascript">openWin('../pass.aspx', '更改密码', '1,4', 0);</script>
+        <% } %>
+    </form>
+</body>
+</html>
