@@ -10,7 +10,7 @@ export ECOS_URL=http://127.0.0.1:${ECOS_PORT:-8080}/
 trap 'bash "$top/run/stop.sh"' EXIT
 runner=${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 set +e
-MONO_IOMAP=all mono "$runner" tests/bin/norviNia.Tests.dll -noshadow -xml run/state/tests.xml
+MONO_IOMAP=all mono "$runner" tests/bin/norviNia.Tests.dll -noshadow -parallel none -xml run/state/tests.xml
 rc=$?
 set -e
 python3 - run/state/tests.xml <<'PY'

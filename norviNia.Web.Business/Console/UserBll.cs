@@ -76,6 +76,20 @@ namespace norviNia.Web.Business.Console
             return Dal.ModifyPWD(userOId, NewPWD);
         }
 
+        /// <summary>欢迎页的各项工作数，次序同 GetUserCurWork 的 xml</summary>
+        public static string[] GetUserCurWorkCounts(long userOid)
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(Dal.GetUserCurWork(userOid));
+            System.Xml.XmlNodeList items = doc.DocumentElement.ChildNodes;
+            string[] counts = new string[items.Count];
+            for (int i = 0; i < items.Count; i++)
+            {
+                counts[i] = items[i].InnerText;
+            }
+            return counts;
+        }
+
         public static int SetConfirmCode(long userOid, int isSet, string confirmCode)
         {
             return Dal.SetConfirmCode(userOid, isSet, confirmCode);

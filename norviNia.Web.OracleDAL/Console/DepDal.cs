@@ -13,6 +13,10 @@ namespace norviNia.Web.OracleDAL.Console
         private const string OnlineUsers = "select distinct u.oid, u.id, u.name, u.orderid, u.departmentoid, " +
             "case when o.useroid is null then 0 else 1 end as isonline from eng_user u left join con_onlineuser o on o.useroid = u.oid ";
 
+        /// <summary>历史记录的一段有效期与 :p1（开始日期）到 :p2（结束日期，含当天）相交；日期为空时不限</summary>
+        internal const string InRange = "begindate < coalesce(cast(nullif(:p2, '') as timestamp) + interval '1 day', 'infinity') " +
+            "and (enddate is null or enddate > coalesce(cast(nullif(:p1, '') as timestamp), '-infinity'))";
+
         public DataTable GetDepPostUsersWithOnlineInfo(long deptOID)
         {
             return DbAccess.Query("select u.oid, u.id, u.name, u.orderid, ap.oid as postoid, ap.name as postname, " +
@@ -45,7 +49,16 @@ namespace norviNia.Web.OracleDAL.Console
 
         public DataTable GetHistroyDep(string strWhere, string startDate, string endDate)
         {
-            throw new NotSupportedException("组织结构的历史记录不在本系统的数据库中。");
+            // 时间段内有效过的部门（现行的和历史上的）；同一部门取时间段内最后的一段
+            string sql = "select distinct on (oid) * from (select oid, parentoid, shortname, longname, isgroup, levelno, orderid, " +
+                "createtime as begindate, cast(null as timestamp) as enddate from eng_department where isdeleted = 0 " +
+                "union all select * from eng_departmenthis) h where " + InRange;
+            if (!string.IsNullOrEmpty(strWhere) && strWhere.Trim() != "")
+            {
+                sql += " and (" + strWhere + ")";
+            }
+            return DbAccess.Query("select * from (" + sql + " order by oid, enddate desc nulls first) t order by levelno, orderid, oid",
+                null, startDate, endDate); // InRange 用 :p1、:p2
         }
 
         public DataTable GetPostByDepOid(long strDepOid)
@@ -55,7 +68,12 @@ namespace norviNia.Web.OracleDAL.Console
 
         public DataTable GetHistroyPostByDepOid(long strDepOid, string startDate, string endDate, int levelno)
         {
-            throw new NotSupportedException("岗位的历史记录不在本系统的数据库中。");
+            // 时间段内部门中有效过的岗位，基本岗位级别不高于 levelno
+            return DbAccess.Query("select distinct on (h.oid) h.*, d.shortname as parentname from (select oid, departmentoid, name, " +
+                "superioroid, underlyingpostoid, createtime as begindate, cast(null as timestamp) as enddate from eng_actualpost " +
+                "where isdeleted = 0 union all select * from eng_actualposthis) h left join eng_underlyingpost u on h.underlyingpostoid = u.oid " +
+                "left join eng_department d on h.departmentoid = d.oid where h.departmentoid = :p0 and coalesce(u.levelno, 0) <= :p3 and " +
+                InRange + " order by h.oid, h.enddate desc nulls first", strDepOid, startDate, endDate, levelno);
         }
 
         public DataTable GetDepinfoDepOid(long strDepOid)
@@ -131,13 +149,13 @@ namespace norviNia.Web.OracleDAL.Console
 
         public DataTable GetBizPlanByDepOid(long DepOid)
         {
-            throw new NotSupportedException("部门业务计划的统计不在本系统的数据库中。");
+            return DbAccess.Query("select * from eng_deptbusinesscatalog where departmentoid = :p0 order by orderid, oid", DepOid);
         }
 
         public DataTable GetDeptLeader(long DepOid)
         {
             // 部门主管：部门内没有本部门上级岗位的岗位上的用户
-            return DbAccess.Query("select u.oid, u.id, u.name, ap.oid as postoid, ap.name as postname from eng_actualpost ap " +
+            return DbAccess.Query("select u.oid, u.oid as useroid, u.id, u.name, u.name as username, ap.oid as postoid, ap.name as postname from eng_actualpost ap " +
                 "inner join eng_userpost up on up.postoid = ap.oid inner join eng_user u on up.useroid = u.oid and u.delflag = 0 " +
                 "where ap.departmentoid = :p0 and ap.isdeleted = 0 and not exists (select 1 from eng_actualpost s " +
                 "where s.oid = ap.superioroid and s.departmentoid = ap.departmentoid and s.isdeleted = 0) order by u.orderid", DepOid);
@@ -145,7 +163,10 @@ namespace norviNia.Web.OracleDAL.Console
 
         public DataTable GetretransmitPostUser(long DepOid)
         {
-            throw new NotSupportedException("收发文员岗位的设置不在本系统的数据库中。");
+            return DbAccess.Query("select u.oid as useroid, u.id, u.name as username, ap.oid as postoid, ap.name as postname " +
+                "from con_retransmitpost r inner join eng_actualpost ap on r.postoid = ap.oid and ap.isdeleted = 0 " +
+                "inner join eng_userpost up on up.postoid = ap.oid inner join eng_user u on up.useroid = u.oid and u.delflag = 0 " +
+                "where r.depoid = :p0 order by up.userpriority, u.orderid", DepOid);
         }
 
         public void GetDepCount(long depoid, ref int subdep, ref int subgroup, ref int subuser, ref int subpost)

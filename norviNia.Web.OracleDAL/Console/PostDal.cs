@@ -61,22 +61,40 @@ namespace norviNia.Web.OracleDAL.Console
 
         public DataTable GetHistroyUserByPost(long PostOID, string startDate, string endDate)
         {
-            throw new NotSupportedException("岗位用户的历史记录不在本系统的数据库中。");
+            return DbAccess.Query("select distinct u.oid, u.id, u.name, u.orderid from (select useroid, postoid, userpriority, " +
+                "createtime as begindate, cast(null as timestamp) as enddate from eng_userpost union all select * from eng_userposthis) h " +
+                "inner join eng_user u on h.useroid = u.oid where h.postoid = :p0 and " + DepDal.InRange + " order by u.orderid, u.oid",
+                PostOID, startDate, endDate);
         }
 
+        /// <summary>从岗位列表中选出与参照岗位同部门的岗位（次序不变）</summary>
         public long[] GetDealPostList(long[] OriginalPostList, long ReferencePostOid)
         {
-            throw new NotSupportedException("岗位的办理范围不在本系统的数据库中。");
+            DataTable dt = DbAccess.Query("select p.oid from eng_actualpost p inner join eng_actualpost r on p.departmentoid = r.departmentoid " +
+                "where r.oid = :p0 and p.oid = any(:p1) and p.isdeleted = 0", ReferencePostOid, OriginalPostList);
+            List<long> list = new List<long>();
+            foreach (long oid in OriginalPostList)
+            {
+                if (dt.Select("oid = " + oid).Length > 0)
+                {
+                    list.Add(oid);
+                }
+            }
+            return list.ToArray();
         }
 
         public DataTable GetPostBusByPostOID(long PostOID)
         {
-            throw new NotSupportedException("岗位的业务范围不在本系统的数据库中。");
+            return DbAccess.Query("select b.* from eng_business b inner join eng_actualpost p on b.departmentoid = p.departmentoid " +
+                "where p.oid = :p0 order by b.orderid, b.oid", PostOID);
         }
 
+        /// <summary>岗位及其所有上级岗位所在的部门</summary>
         public DataTable GetBetweenDeptsByPostOID(long PostOID)
         {
-            throw new NotSupportedException("岗位层级中的部门集合不在本系统的数据库中。");
+            return DbAccess.Query("with recursive p as (select oid, superioroid, departmentoid from eng_actualpost where oid = :p0 " +
+                "union select s.oid, s.superioroid, s.departmentoid from eng_actualpost s inner join p on s.oid = p.superioroid and s.isdeleted = 0) " +
+                "select d.* from eng_department d where d.oid in (select departmentoid from p) order by d.levelno, d.orderid", PostOID);
         }
 
         public DataTable GetPostDepAllPath(long PostOID)
@@ -118,7 +136,7 @@ namespace norviNia.Web.OracleDAL.Console
 
         public DataTable GetBizPlanByPostOID(long PostOID)
         {
-            throw new NotSupportedException("岗位业务计划的统计不在本系统的数据库中。");
+            return new DepDal().GetBizPlanByDepOid(GetDeptOIDByPostOID(PostOID));
         }
 
         public long GetDeptOIDByPostOID(long PostOID)

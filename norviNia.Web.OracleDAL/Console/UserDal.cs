@@ -149,17 +149,30 @@ namespace norviNia.Web.OracleDAL.Console
 
         public DataTable GetBizSystemInfo(string UserLoginID)
         {
-            throw new NotSupportedException("业务系统映射不在本系统的数据库中。");
+            return DbAccess.Query("select s.oid, s.name, s.url, m.mappinguserid from con_bizsystemuser m " +
+                "inner join con_bizsystem s on m.bizsystemoid = s.oid inner join eng_user u on m.useroid = u.oid " +
+                "where lower(u.id) = lower(:p0) order by s.orderid, s.oid", UserLoginID);
         }
 
+        /// <summary>MappingUserID 传入本系统的登录ID，返回其在业务系统中的映射用户ID</summary>
         public bool GetOtherInfoByBizOID(long BizSystemOID, ref string MappingUserID, ref string URL)
         {
-            throw new NotSupportedException("业务系统映射不在本系统的数据库中。");
+            DataTable dt = DbAccess.Query("select s.url, m.mappinguserid from con_bizsystemuser m inner join con_bizsystem s on m.bizsystemoid = s.oid " +
+                "inner join eng_user u on m.useroid = u.oid where s.oid = :p0 and lower(u.id) = lower(:p1)", BizSystemOID, MappingUserID);
+            if (dt.Rows.Count == 0)
+            {
+                return false;
+            }
+            MappingUserID = dt.Rows[0]["mappinguserid"].ToString();
+            URL = dt.Rows[0]["url"].ToString();
+            return true;
         }
 
         public string MappingUserCheck(string UserCode, long BizSysID)
         {
-            throw new NotSupportedException("业务系统映射不在本系统的数据库中。");
+            object o = DbAccess.Scalar("select u.id from con_bizsystemuser m inner join eng_user u on m.useroid = u.oid " +
+                "where m.bizsystemoid = :p0 and m.mappinguserid = :p1 and (u.delflag <> 0 or coalesce(u.islocked, 0) = 1)", BizSysID, UserCode);
+            return o == null || o == DBNull.Value ? "" : o.ToString();
         }
 
         public DataTable GetTopDepBizCatalog(long userOid)
@@ -174,9 +187,38 @@ namespace norviNia.Web.OracleDAL.Console
             return _lastError;
         }
 
+        /// <summary>
+        /// 欢迎页的工作数：待签收、在办、挂起、超时、发起在办、待阅通知、发出待回执督办、待回执督办、被拒督办、代理的工作
+        /// </summary>
         public string GetUserCurWork(long UserOID)
         {
-            throw new NotSupportedException("欢迎页的工作任务由 CurWork 模块提供。");
+            DataTable dt = DbAccess.Query("select " +
+                "(select count(*) from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
+                "where a.performeroid = :p0 and a.state = 1 and p.state = 2) as 待签收工作, " +
+                "(select count(*) from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
+                "where a.performeroid = :p0 and a.state = 2 and p.state = 2) as 在办工作, " +
+                "(select count(*) from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
+                "where a.performeroid = :p0 and a.state = 3 and p.state = 2) as 挂起工作, " +
+                "(select count(*) from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
+                "where a.performeroid = :p0 and a.state in (1, 2, 3) and p.state = 2 and b.limitdate < now()) as 超时工作, " +
+                "(select count(*) from eng_process where initiatoroid = :p0 and state = 2) as 发起在办, " +
+                "(select count(*) from frm_noticeuser where useroid = :p0 and readtime is null) as 待阅通知, " +
+                "(select count(*) from frm_hastninfo where senderoid = :p0 and state = 0) as 发出待回执督办, " +
+                "(select count(*) from frm_hastninfo where accepteroid = :p0 and state = 0) as 待回执督办, " +
+                "(select count(*) from frm_hastninfo where senderoid = :p0 and state = 1) as 被拒督办, " +
+                "(select count(*) from eng_assignment a inner join frm_consignreg c on a.performeroid = c.useroid and a.postoid = c.userpostoid " +
+                "where c.replaceuseroid = :p0 and c.state = 1 and a.state in (1, 2)) as 代理工作", UserOID);
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement root = doc.CreateElement("CurWork");
+            doc.AppendChild(root);
+            foreach (DataColumn col in dt.Columns)
+            {
+                System.Xml.XmlElement item = doc.CreateElement("Item");
+                item.SetAttribute("Name", col.ColumnName);
+                item.InnerText = dt.Rows[0][col].ToString();
+                root.AppendChild(item);
+            }
+            return doc.OuterXml;
         }
 
         public int SetConfirmCode(long userOid, int isSet, string confirmCode)
