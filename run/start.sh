@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the site: PostgreSQL, the database (db/create.sh), fastcgi-mono-server4 and nginx, all on
 # 127.0.0.1, and prints the site's address. run/stop.sh stops what this started, by process id.
-# ECOS_PORT (default 8080) is the site's port; ECOS_FCGI_PORT (default 9000) the FastCGI port.
+# ECOS_PORT (default 8080) is the site's port; ECOS_FCGI_PORT (default 9000) the FastCGI port;
+# ECOS_KEEP_DB=1 keeps the database as it is instead of re-creating it.
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
 state=$top/run/state
@@ -13,7 +14,7 @@ mkdir -p "$state"
 ver=$(ls /etc/postgresql | sort -n | tail -1)
 pg_ctlcluster "$ver" main start 2>/dev/null || true
 until pg_isready -q -h 127.0.0.1 -p 5432; do sleep 1; done
-bash "$top/db/create.sh"
+[ -n "$ECOS_KEEP_DB" ] || bash "$top/db/create.sh"
 
 # the site under Mono's FastCGI server
 mkdir -p "$top/web/upload/temp"

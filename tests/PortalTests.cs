@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Http;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace norviNia.Tests
@@ -12,37 +9,24 @@ namespace norviNia.Tests
     /// </summary>
     public class PortalTests
     {
-        private const string AdminId = "admin";
-        private const string AdminPwd = "ecos123";
+        private const string AdminId = SiteClient.AdminId;
+        private const string AdminPwd = SiteClient.AdminPwd;
 
-        private static readonly string Root = Environment.GetEnvironmentVariable("ECOS_URL") ?? "http://127.0.0.1:8080/";
-
-        private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Root) };
+        private readonly SiteClient site = new SiteClient();
 
         private string Get(string url)
         {
-            return client.GetStringAsync(url).Result;
+            return site.Get(url);
         }
 
-        /// <summary>Posts the page's form back with its hidden fields and the given values.</summary>
         private string PostBack(string url, Dictionary<string, string> values)
         {
-            string page = Get(url);
-            var form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-            {
-                form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-            }
-            foreach (var kv in values)
-            {
-                form[kv.Key] = kv.Value;
-            }
-            return client.PostAsync(url, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+            return site.PostBack(url, values);
         }
 
         private string SignIn(string user, string pwd)
         {
-            return PostBack("Login.aspx", new Dictionary<string, string> { { "txtUserName", user }, { "txtPwd", pwd }, { "btnLogin", "登录" } });
+            return site.SignIn(user, pwd);
         }
 
         private string ChangePassword(string oldPwd, string newPwd)
@@ -98,7 +82,7 @@ namespace norviNia.Tests
         [Fact]
         public void AdministratorOpensTheSystemAdminConsole()
         {
-            string login = PostBack("MngLogin.aspx", new Dictionary<string, string> { { "txtUserName", AdminId }, { "txtPwd", AdminPwd }, { "btnLogin", "登录" } });
+            string login = site.SignInConsole(AdminId, AdminPwd);
             Assert.Contains("SysAdmin/index.aspx", login);
             Assert.Contains("系统管理员", Get("SysAdmin/index.aspx"));
             Assert.Contains("Menu.aspx", Get("SysAdmin/Frame.aspx"));
