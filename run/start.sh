@@ -5,7 +5,7 @@
 # ECOS_KEEP_DB=1 keeps the database as it is instead of re-creating it.
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
-state=$top/run/state
+state=$top/run/state/${ECOS_PORT:-8080}
 port=${ECOS_PORT:-8080}
 fcgi=${ECOS_FCGI_PORT:-9000}
 mkdir -p "$state"

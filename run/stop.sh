@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
-# Stops what run/start.sh started (nginx and fastcgi-mono-server4), by process id.
+# Stops what run/start.sh started (nginx and fastcgi-mono-server4), by process id (ECOS_PORT as for the start).
 top=$(cd "$(dirname "$0")/.." && pwd)
-state=$top/run/state
+state=$top/run/state/${ECOS_PORT:-8080}
 for f in nginx fastcgi; do
   if [ -f "$state/$f.pid" ]; then
     kill "$(cat "$state/$f.pid")" 2>/dev/null
