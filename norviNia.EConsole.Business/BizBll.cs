@@ -3,7 +3,7 @@ namespace norviNia.EConsole.Business
     /// <summary>
     /// 控制台业务层（登录页从其程序集取界面资源）
     /// </summary>
-    public class BizBll
+    public partial class BizBll
     {
     }
 }

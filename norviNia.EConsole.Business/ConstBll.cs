@@ -3,7 +3,7 @@ namespace norviNia.EConsole.Business
     /// <summary>
     /// 控制台的常量
     /// </summary>
-    public class ConstBll
+    public partial class ConstBll
     {
         /// <summary>系统管理员的用户OID</summary>
         public static long GetSysAdminOid()

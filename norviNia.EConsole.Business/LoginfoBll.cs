@@ -7,7 +7,7 @@ namespace norviNia.EConsole.Business
     /// <summary>
     /// 控制台的登录日志
     /// </summary>
-    public class LoginfoBll
+    public partial class LoginfoBll
     {
         /// <summary>增加登录日志，返回日志OID（失败为-1）</summary>
         public object Add(LoginfoData model)

@@ -6,7 +6,7 @@ namespace norviNia.EConsole.Business
     /// <summary>
     /// 系统码表（CON_TABLES）
     /// </summary>
-    public class TablesBll
+    public partial class TablesBll
     {
         /// <summary>码表列表；strWhere 为空时取全部</summary>
         public DataSet GetList(string strWhere)

@@ -8,7 +8,7 @@ namespace norviNia.EConsole.Business
     /// <summary>
     /// 控制台的用户登录
     /// </summary>
-    public class UserBll
+    public partial class UserBll
     {
         /// <summary>以明文密码登录：成功返回空串，否则返回提示消息</summary>
         public string Login(string userId, string password, bool isReplace)

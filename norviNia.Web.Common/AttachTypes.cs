@@ -12,14 +12,22 @@ namespace norviNia.Web.Common
         /// <summary>the extension with its dot, e.g. ".doc"</summary>
         public string FileExt { get; private set; }
 
+        /// <summary>the kind of file (column filetype, the number of an AttachedFileType)</summary>
+        public AttachedFileType FileType { get; private set; }
+
+        /// <summary>the mime type the file is sent with (column mimetype)</summary>
+        public string MimeType { get; private set; }
+
         public AttachType(DataRow row)
         {
             FileExt = row["fileext"].ToString().Trim();
+            FileType = (AttachedFileType)int.Parse(row["filetype"].ToString());
+            MimeType = row["mimetype"].ToString().Trim();
         }
     }
 
     /// <summary>the attachment types of files\configs\attachtypes.xml, loaded once and on Load()</summary>
-    public class AttachTypes
+    public partial class AttachTypes
     {
         private static readonly AttachTypes _instance = new AttachTypes();
 

@@ -18,7 +18,8 @@ until pg_isready -q -h 127.0.0.1 -p 5432; do sleep 1; done
 
 # the site under Mono's FastCGI server
 mkdir -p "$top/web/upload/temp"
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$top/web/" /socket=tcp:127.0.0.1:$fcgi \
+mkdir -p "$state/tmp"
+TMPDIR="$state/tmp" MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$top/web/" /socket=tcp:127.0.0.1:$fcgi \
   /logfile="$state/fastcgi.log" /loglevels=Standard /printlog=false > "$state/fastcgi.out" 2>&1 &
 echo $! > "$state/fastcgi.pid"
 

@@ -77,7 +77,7 @@ namespace norviNia.Tests
         [InlineData("select case when convert(datetime, (convert(varchar(10), convert(datetime, '2024-03-05', 20), 20)+' '+'08:30'+':00'), 20) = '2024-03-05 08:30' then 'y' end", "y")]
         [InlineData("select [shortname] from eng_department where oid = 5000", "总部")]
         [InlineData("with t(n) as (select 1 union all select n + 1 from t where n < 4) select sum(n) from t", "10")]
-        [InlineData("select count(*) from dbo.PKG_CON_COMMON_msfunGetDeptTree(5000, 2, 0)", "1")]
+        [InlineData("select namepath from dbo.PKG_CON_COMMON_msfunGetDeptTree(5000, 2, 0) where level = 1", "\\总部")]
         [InlineData("select year(getdate()) - year(getdate()) + month(convert(datetime, '2024-03-05', 20))", "3")]
         [InlineData("select to_char(oid) from eng_user where oid = 10000", "10000")]
         [InlineData("select case when seq_con_exception.nextval > 0 then 'y' end", "y")]

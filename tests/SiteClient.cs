@@ -19,6 +19,23 @@ namespace norviNia.Tests
 
         private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Root) };
 
+        /// <summary>The session's HTTP client (cookies kept), for requests the helpers below don't make.</summary>
+        public HttpClient Http
+        {
+            get { return client; }
+        }
+
+        /// <summary>Form values from name, value pairs.</summary>
+        public static Dictionary<string, string> Form(params string[] pairs)
+        {
+            var form = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                form[pairs[i]] = pairs[i + 1];
+            }
+            return form;
+        }
+
         public string Get(string url)
         {
             return client.GetStringAsync(url).Result;
@@ -27,7 +44,12 @@ namespace norviNia.Tests
         /// <summary>Posts the page's form back with its hidden fields and the given values.</summary>
         public string PostBack(string url, Dictionary<string, string> values)
         {
-            string page = Get(url);
+            return PostBack(url, Get(url), values);
+        }
+
+        /// <summary>Posts back a page already received (the answer of an earlier post).</summary>
+        public string PostBack(string url, string page, Dictionary<string, string> values)
+        {
             var form = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
             {

@@ -24,7 +24,7 @@ using norviNia.Web.Business.Console.TotalScheme;
 /// <summary>
 /// 页面的基类
 /// </summary>
-public class BasePage : System.Web.UI.Page
+public partial class BasePage : System.Web.UI.Page
 {
     public BasePage()
     {

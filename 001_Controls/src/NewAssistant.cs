@@ -39,7 +39,7 @@ using norviNia.EProcess.Common;
 /// <summary>
 /// NewAssistant 的摘要说明
 /// </summary>
-public class NewAssistant
+public partial class NewAssistant
 {
     private static DatabaseHelper _dbHelper = new DatabaseHelper(SysBizString.Instance.DBCommandTimeout);
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using norviNia.Core.Utility;
 using norviNia.Core.Database;
 using norviNia.Utility;
 using System.Web;

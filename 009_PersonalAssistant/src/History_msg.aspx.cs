@@ -8,31 +8,8 @@ using System.Web.UI.WebControls;
 using norviNia.Web.Business.PersonalAssistant;
 using norviNia.Utility;
 
-public class PersonalAssistant_IMManageHistory : BasePage
+public partial class PersonalAssistant_IMManageHistory : BasePage
 {
-    protected HtmlHead Head1;
-    protected Panel Panel1;
-    protected RadioButtonList radMessageType;
-    protected RadioButtonList RadioButtonList1;
-    protected Label Lab_Start;
-    protected TextBox txtStartTime;
-    protected Label Lab_End;
-    protected TextBox txtEndTime;
-    protected Button btnArcSearch;
-    protected Panel Panel2;
-    protected Panel Panel5;
-    protected GridView CtrlGrid;
-    protected Label lblPageNavigate;
-    protected ImageButton btnFirstPage;
-    protected ImageButton btnPriorPage;
-    protected ImageButton btnNextPage;
-    protected ImageButton btnLastPage;
-    protected HtmlInputText txtGoToPage;
-    protected ImageButton btnGotoPage;
-    protected HtmlGenericControl CustomPager;
-    protected Panel Panel6;
-    protected HtmlForm form1;
-
     private MessageBll msg;
 
     protected long userOid;

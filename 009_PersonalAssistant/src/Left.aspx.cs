@@ -7,8 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using norviNia.Web.Business.PersonalAssistant;
-using norviNia.Core.Globalization;
-using norviNia.Core.Utility;
 
 public partial class PersonalAssistant_Left : BasePage
 {

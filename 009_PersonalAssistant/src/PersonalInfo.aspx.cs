@@ -12,7 +12,6 @@ using norviNia.Web.DataEntity.PersonalAssistant;
 using norviNia.Web.Business.PersonalAssistant;
 using norviNia.Core.Database;
 using norviNia.Utility;
-using norviNia.Core.Model;
 using norviNia.Core.Meta.Objects;
 using norviNia.Web.Business.Console;
 using norviNia.Core;

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using norviNia.Utility;
 using norviNia.Web.Business.PersonalAssistant;
 using norviNia.Core.Database;
-using DBConstNameDefine;
 using System.Data.SqlClient;
 
 public partial class PersonalAssistant_PersonalLoginHistory : BasePage

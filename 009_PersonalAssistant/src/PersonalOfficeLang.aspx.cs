@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using norviNia.Web.Business;
 using norviNia.Web.Business.PersonalAssistant;
-using norviNia.Core.Utilities;
 
 public partial class PersonalAssistant_PersonalOfficeLang : BasePage 
 {

@@ -48,7 +48,7 @@ public partial class LogManage_LoginLog : BasePage
 
         if (d == "")
         {
-            if (GetParaValue("userOid") == ConstData.GetSysAdminOid().ToString())
+            if (GetParaValue("userOid") == ConstBll.GetSysAdminOid().ToString())
             {
                 data = ConstData.GetDepRoot();
             }

@@ -35,7 +35,7 @@ public class LogManage_OpeLog : BasePage, IRequiresSessionState
     {
         if (GetParaValue("PostDep") == "")
         {
-            if (GetParaValue("userOid") == ConstData.GetSysAdminOid().ToString())
+            if (GetParaValue("userOid") == ConstBll.GetSysAdminOid().ToString())
             {
                 data = ConstData.GetDepRoot();
             }

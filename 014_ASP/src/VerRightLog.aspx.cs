@@ -20,7 +20,7 @@ public partial class Common_LogManage_VerRightLog : BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (GetParaValue("PostDep") == "" && GetParaValue("userOid") == ConstData.GetSysAdminOid().ToString())
+        if (GetParaValue("PostDep") == "" && GetParaValue("userOid") == ConstBll.GetSysAdminOid().ToString())
         {
             data = ConstData.GetDepRoot();
 

@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using norviNia.EConsole.Common.DataBaseHelper;
+using static norviNia.EConsole.Common.DataBaseHelper;
 using norviNia.EConsole.Entity;
 
 public partial class MessageManage_Index :BasePage
@@ -14,7 +14,7 @@ public partial class MessageManage_Index :BasePage
     protected long data;
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (GetParaValue("PostDep") == "" && GetParaValue("userOid") == ConstData.GetSysAdminOid().ToString())
+        if (GetParaValue("PostDep") == "" && GetParaValue("userOid") == norviNia.EConsole.Business.ConstBll.GetSysAdminOid().ToString())
         {
             data = ConstData.GetDepRoot();
         }

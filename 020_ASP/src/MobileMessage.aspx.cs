@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 using norviNia.EConsole.Business;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using norviNia.EConsole.Common.DataBaseHelper;
+using static norviNia.EConsole.Common.DataBaseHelper;
 using norviNia.EConsole.Entity;
 using norviNia.Core.Database;
 
@@ -21,7 +21,7 @@ public partial class Common_MessageManage_MobileMessage : BasePage
     protected long data;
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (GetParaValue("PostDep") == "" && GetParaValue("userOid") == ConstData.GetSysAdminOid().ToString())
+        if (GetParaValue("PostDep") == "" && GetParaValue("userOid") == ConstBll.GetSysAdminOid().ToString())
         {
             data = ConstData.GetDepRoot();
         }

@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Text;
 using norviNia.Utility;
 using norviNia.Core.Database;
-using norviNia.Core.Utility;
 using norviNia.Core;
 
 

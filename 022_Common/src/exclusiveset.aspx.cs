@@ -25,7 +25,7 @@ public partial class Common_exclusiveset : BasePageV3
         }
 
         if (NewAssistant.CurrentAdminPostOID != norviNia.EConsole.Entity.ConstData.GetCorpAdminOid()
-            && NewAssistant.CurrentUserOID != norviNia.EConsole.Entity.ConstData.GetSysAdminOid())
+            && NewAssistant.CurrentUserOID != norviNia.EConsole.Business.ConstBll.GetSysAdminOid())
         {
             NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
             return;

@@ -23,7 +23,7 @@ public class Common_GetOnLineUser_update : System.Web.UI.Page
         {
             if (Session != null && Session["UserOid"] != null)
             {
-                var eData = new norviNia.EConsole.Entity.OnlineuserData();
+                var eData = new norviNia.Web.DataEntity.OnlineUser.OnlineuserData();
                 eData.Useroid = Convert.ToInt64(Session["UserOid"].ToString());
                 eData.Ip = GetAddressForClient();
                 eData.Incustombrowse = 0;

@@ -6,11 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using norviNia.Business.Security;
-using norviNia.Business.Process;
-using norviNia.Business.Repository;
-using norviNia.Business.Workflow;
-using norviNia.DataEntity;
 
 /// <summary>
 /// Page behind the pending-messages list. The protected fields are bound by ID to the markup

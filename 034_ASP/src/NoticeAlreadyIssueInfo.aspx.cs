@@ -12,7 +12,6 @@ using System.Text;
 
 using norviNia.Web.Business.BulletinNotice;
 using norviNia.Web.Business.CurWork;
-using norviNia.Web.Business.UserManage;
 using norviNia.Web.DataEntity.BulletinNotice;
 using norviNia.Core.Database;
 using norviNia.Web.Common.SysBizInfo;

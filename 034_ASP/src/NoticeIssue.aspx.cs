@@ -1,10 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using norviNia.Core.Utility;
-using norviNia.Core.Security;
-using norviNia.Core.ExceptionHandling;
-using norviNia.Core.Caching;
 using norviNia.Core.Database;
 using System.Web;
 using System.Web.Security;
@@ -15,20 +11,11 @@ using System.Web.UI.HtmlControls;
 using norviNia.Web.Business.BulletinNotice;
 using norviNia.Web.DataEntity.BulletinNotice;
 using norviNia.Web.Business.CurWork;
-using norviNia.Web.DataEntity.Public;
 using System.Linq.Expressions;
-using norviNia.Core.Utility.JsonUtility;
-using norviNia.Web.Business.WorkFlow;
-using norviNia.Web.DataEntity.WorkFlow;
-using norviNia.Web.DataEntity.CurWork;
-using norviNia.Web.Business.Public;
 using norviNia.Web.Common.SysBizInfo;
-using norviNia.Web.Business.eLetter;
-using norviNia.Web.DataEntity.eLetter;
 using norviNia.Web.DataEntity;
 using norviNia.Web.Business;
 using norviNia.Web.Business.IMMessage;
-using norviNia.Core.Database.ADOExpression;
 public partial class BulletinNotice_NoticeIssue : BasePage
 {
     BulletinNoticeBll notic;

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using norviNia.Web.Business.BulletinNotice;
-using norviNia.Web.Common.Utility;
 public class ElecInfoManage_NoticeShowAttachFile : BasePage
 {
     protected HtmlForm form1;

@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using norviNia.Web.Business.ConsignReg;
 using norviNia.Web.DataEntity.ConsignReg;
 using norviNia.Web.Business.IMMessage;
-using norviNia.Core.Utility;
 
 /// <summary>
 /// 注销委托关系

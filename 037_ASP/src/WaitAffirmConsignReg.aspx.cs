@@ -5,11 +5,10 @@ using System.Web.UI.WebControls;
 using System.Data;
 using norviNia.Web.Common;
 using norviNia.Utility;
-using norviNia.Core.Utility;
 using norviNia.Core.Meta;
 using norviNia.Web.Business;
-using System.Data.SqlClient;
-using TALDEVEL.SysAcc.DataEntity;
+using norviNia.Web.Business.Console;
+using norviNia.Web.Business.ConsignReg;
 
 public partial class ConsignReg_WaitAffirmConsignReg : Page
 {
@@ -31,12 +30,7 @@ public partial class ConsignReg_WaitAffirmConsignReg : Page
     /// </summary>
     private void Bind_GViewInfo()
     {
-        string oid = ((LoginDataEntity)HttpContext.Current.Session["loginSysMark"]).User;
-        string sqlWhere = " A.REMARK = '' ";
-        // Single quotes are doubled to keep the user id inside the SQL string literal. A null user
-        // becomes an empty string.
-        sqlWhere += " AND A.ENTRUSTUSERTO ='" + (oid ?? string.Empty).Replace("'", "''") + "'";
-        DataView dv = new PageDal("ce_sys_vi_entrustaction A LEFT JOIN cf_usr_vi_human B ON A.ENTRUSTUSERFROM = B.Oid", "A.ENTRUSTUSERFROM as OID ,B.name ,A.ENTRUSTUSERPOST as userpostoid ,A.ENTRUSTREASON as REASON ,A.createdate", sqlWhere, "A.ENTRUSTUSERFROM").GetDataView();
+        DataTable dv = new ConsignRegBll().GetWaitAffirm(NewAssistant.CurrentUserOID);
         this.GViewInfo.DataSource = dv;
         this.GViewInfo.DataBind();
     }
@@ -46,19 +40,8 @@ public partial class ConsignReg_WaitAffirmConsignReg : Page
     /// </summary>
     private void Bind_AffirmedConsignReg()
     {
-         string oid = ((LoginDataEntity)HttpContext.Current.Session["loginSysMark"]).User;
-           
-        // The established list shows states 1 and 2.
-        string strWhere = " A.entrustuserto ='" + (oid ?? string.Empty).Replace("'", "''") + "' AND (A.state=2 or A.state=1) ";
-        DataView dv = (new PageDal(
-            "ce_sys_vi_entrustaction A LEFT JOIN cf_usr_vi_human B ON A.ENTRUSTUSERFROM =B.Oid ",
-            "A.entrustuserfrom as OID, B.NAME, A.ENTRUSTUSERPOST as userpostoid, A.ENTRUSTREASON as REASON,A.createdate,A.Confirmdate" +
-               @",CASE 
-            WHEN a.Grantright LIKE '机构查询%' THEN '机构查询' 
-            WHEN a.Grantright LIKE '受权岗位%' THEN '受权岗位'
-            WHEN a.Grantright LIKE '受权人员%' THEN '受权人员'
-            END as cb", 
-            strWhere, "A.entrustuserfrom", "", "", false, true)).GetDataView();
+        // The established list shows the confirmed delegations (state 1).
+        DataTable dv = new ConsignRegBll().GetAffirmedConsign(NewAssistant.CurrentUserOID);
         this.AffirmedConsignReg.DataSource = dv;
         this.AffirmedConsignReg.DataBind();
     }
@@ -85,16 +68,14 @@ public partial class ConsignReg_WaitAffirmConsignReg : Page
         string oid = string.Empty;
         for (int i = 0; i < this.GViewInfo.Rows.Count; i++)
         {
-            // The checkbox ToolTip holds the applicant OID written in GViewInfo_RowDataBound. Only
+            // The checkbox ToolTip holds the delegation OID written in GViewInfo_RowDataBound. Only
             // rows on the current grid page are visited, so ticked rows on other pages are never
             // submitted.
             oid = ((CheckBox)GViewInfo.Rows[i].FindControl("CBox_Select")).ToolTip;
             if (((CheckBox)GViewInfo.Rows[i].FindControl("CBox_Select")).Checked)
             {
-                EntrustActionInfo.UpateIsConsign(oid);
-                // The confirm time is the server's local clock, formatted like 2024-03-05
-                // 14:07:00.
-                EntrustActionInfo.UpdateState(" state = '" + (int)EntrustActionInfo.StateType.状态两 + "', confirmdate = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'", oid);
+                // Accepted: state 1, confirmed now by the current user.
+                new ConsignRegBll().ConfirmConsignReg(long.Parse(oid), 1, NewAssistant.CurrentUserOID, "");
             }
         }
         // Both grids are rebound so decided rows leave the pending list and the established list
@@ -110,8 +91,7 @@ public partial class ConsignReg_WaitAffirmConsignReg : Page
             oid = ((CheckBox)GViewInfo.Rows[i].FindControl("CBox_Select")).ToolTip;
             if (((CheckBox)GViewInfo.Rows[i].FindControl("CBox_Select")).Checked)
             {
-                EntrustActionInfo.UpateIsConsign(oid);
-                EntrustActionInfo.UpdateState(" state = '" + (int)EntrustActionInfo.StateType.状态三 + "', confirmdate = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'", oid);
+                new ConsignRegBll().ConfirmConsignReg(long.Parse(oid), 3, NewAssistant.CurrentUserOID, "");
             }
         }
         this.Bind_GViewInfo();
@@ -133,12 +113,10 @@ public partial class ConsignReg_WaitAffirmConsignReg : Page
     {
     }
 
-    //根据用户OId获取用户职位信息
+    //根据岗位OId获取岗位名称
     protected string GetUserPostInfo(object oid)
     {
-        HumanInfo _human = new HumanInfo(oid.ToString());
-        DataBll _db = new DataBll();
-        return _db.GetPostName(_human.ParentPost);
+        return PostBll.GetPostNameByOID(Convert.ToInt64(oid));
     }
 
     //后台截取显示字符串方法

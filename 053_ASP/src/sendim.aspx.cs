@@ -114,7 +114,7 @@ public partial class common_sendim : BasePageV3
                     DeptPath = NewAssistant.CurrentUserDeptPathName,
                     IsInECOS = false,
                     IP = BaseHelper.GetClientIPInHttpRequest(Request),
-                    IsFromWan = SysBizString.Instance.isFromWan,
+                    IsFromWan = norviNia.EConsole.Common.Utility.isFromWan,
                     Location = "协作门户"
                 };
                 IMCommonMethod comm = new IMCommonMethod();
@@ -124,7 +124,7 @@ public partial class common_sendim : BasePageV3
             else
             {
                 PublicAssistant.InsertMessage2(NewAssistant.CurrentUserOID, 0, otherUserOID,
-                    (int)norviNia.Utility.MessageType.SysMsg, txtMsg.Text, DateTime.Now, false, 0, 0, 0,
+                    (int)norviNia.InstanceMessage.Common.MessageType.SysMsg, txtMsg.Text, DateTime.Now, false, 0, 0, 0,
                     (int)norviNia.Utility.MessageCategory.不可取回消息, NewAssistant.CurrentUserOID, 0);
             }
             NewAssistant.CloseWindow(this, null, "1", false);

@@ -55,7 +55,7 @@ public partial class pubfile_getf : BasePageV3, System.Web.SessionState.IRequire
             else
             {
                 AttachType at = AttachTypes.Instance[downFileName.Substring(downFileName.LastIndexOf("."))];
-                BaseHelper.WebWriteFileToHttpResponse(filepath, at.FileType == AttachedFileType.Text ? null : at.MimeType,
+                BaseHelper.WebWriteFileToHttpResponse(filepath, at.FileType == AttachedFileType.PlainText ? null : at.MimeType,
                         NewAssistant.BufferSizeForWriteFile, false);
             }
         }

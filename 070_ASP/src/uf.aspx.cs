@@ -11,7 +11,6 @@ using System.Data.Common;
 
 using norviNia.Core;
 using norviNia.Utility;
-using norviNia.Core.Utility;
 using norviNia.Core.Database;
 public class pubfile_uf : BasePageV3
 {

@@ -3,7 +3,6 @@ using System.Web;
 using norviNia.Utility;
 using System.Data;
 using norviNia.Core;
-using norviNia.Core.Utility;
 
 using norviNia.Core.Database;
 

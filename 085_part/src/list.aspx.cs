@@ -82,7 +82,7 @@ public partial class contacts_list : BasePageV3
             string sql = string.Format("select * from FRM_CONTACTS where useroid={0}", NewAssistant.CurrentUserOID);
             sql += filter;
             int count = 0;
-            DataTable _tb = NewAssistant.GetPagedDataTable(sql,
+            DataTable _tb = PublicAssistant.GetPagedDataTable(sql,
                 _dbHelper.DatabaseType == norviNiaDatabaseType.Oracle ? null : "*",
                 orderBy,
                 ref pageNumber,

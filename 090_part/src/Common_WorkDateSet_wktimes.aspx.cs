@@ -9,13 +9,8 @@ using System.Web.UI.HtmlControls;
 using System.Threading;
 using System.IO.Compression;
 using norviNia.Core;
-using norviNia.Core.Model;
-using norviNia.Core.Utility;
-using norviNia.Core.Security;
-using norviNia.Core.Workflow;
 using norviNia.Core.Database;
 using norviNia.Utility;
-using norviNia.Core.CodeComment;
 
 
 /// <summary>

@@ -13,6 +13,7 @@ namespace norviNia.InstanceMessage.Common
         Consigreg = 1,
         Hastn = 2,
         NoticeElecBulletin = 3,
+        SysMsg = 4,
         Other = 99
     }
 }

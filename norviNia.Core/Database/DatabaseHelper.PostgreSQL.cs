@@ -10,7 +10,7 @@ namespace norviNia.Core.Database
         /// <summary>
         /// PostgreSQL 模式下改写 SQL Server 写法中数据库对象表达不了的部分（getdate()、isnull()、len()、charindex()、
         /// 字符串的 +、dbo.* 表函数等由数据库中的函数与运算符提供，见 db/02_compat.sql）：
-        /// convert(类型, 值[, 样式])、[名称]、不带 RECURSIVE 的 WITH、序列.nextval，以及建表/改表语句中的 identity、datetime、nvarchar、ntext
+        /// convert(类型, 值[, 样式])、[名称]、不带 RECURSIVE 的 WITH、省略 from 的 delete、序列.nextval，以及建表/改表语句中的 identity、datetime、nvarchar、ntext
         /// 与 alter column 列 类型 [null|not null] [default 值]。
         /// 字符串常量与带引号的名称保持不变。
         /// </summary>
@@ -26,6 +26,8 @@ namespace norviNia.Core.Database
             s = Regex.Replace(s, @"\b([A-Za-z_][A-Za-z0-9_]*)\.nextval\b", "nextval('$1')", RegexOptions.IgnoreCase);
             // WITH cte(...) AS (... union all ...) 需要 RECURSIVE
             s = Regex.Replace(s, @"^(\s*with)\s+(?!recursive\b)", "$1 recursive ", RegexOptions.IgnoreCase);
+            // delete 表 where ...（省略 from）
+            s = Regex.Replace(s, @"^(\s*delete)\s+(?!from\b)", "$1 from ", RegexOptions.IgnoreCase);
             // DDL
             if (Regex.IsMatch(s, @"^\s*(create|alter)\s+table\b", RegexOptions.IgnoreCase))
             {

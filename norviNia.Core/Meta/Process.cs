@@ -7,7 +7,7 @@ namespace norviNia.Core.Meta.Objects
     /// 业务（流程实例，ENG_PROCESS 的一行）
     /// </summary>
     [Serializable]
-    public class Process
+    public partial class Process
     {
         private PerformerList _currentPerformers = new PerformerList();
 

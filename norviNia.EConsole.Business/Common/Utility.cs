@@ -5,7 +5,7 @@ namespace norviNia.EConsole.Common
     /// <summary>
     /// 控制台读取站点配置（Web.config 的 appSettings）与密码加密
     /// </summary>
-    public class Utility
+    public partial class Utility
     {
         public static string GetNorviNiaWebCfgVal(string key)
         {

@@ -3,7 +3,7 @@ namespace norviNia.EConsole.Entity
     /// <summary>
     /// 控制台的常量：根机构、部门管理员的基础岗位
     /// </summary>
-    public class ConstData
+    public partial class ConstData
     {
         /// <summary>根机构管理员的称呼</summary>
         public static string RootAdminText = "根机构管理员";

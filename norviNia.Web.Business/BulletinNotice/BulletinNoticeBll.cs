@@ -7,7 +7,7 @@ namespace norviNia.Web.Business.BulletinNotice
     /// <summary>
     /// 通知公告
     /// </summary>
-    public class BulletinNoticeBll
+    public partial class BulletinNoticeBll
     {
         /// <summary>
         /// 取通知公告附件的文件路径：业务附件目录（按业务编号和日期）\标题+扩展名

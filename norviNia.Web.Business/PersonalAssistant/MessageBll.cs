@@ -6,7 +6,7 @@ namespace norviNia.Web.Business.PersonalAssistant
     /// <summary>
     /// 个人消息
     /// </summary>
-    public class MessageBll
+    public partial class MessageBll
     {
         /// <summary>
         /// 取用户所在部门的完整路径

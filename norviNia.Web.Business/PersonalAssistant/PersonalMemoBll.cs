@@ -6,7 +6,7 @@ namespace norviNia.Web.Business.PersonalAssistant
     /// <summary>
     /// 个人备忘
     /// </summary>
-    public class PersonalMemoBll
+    public partial class PersonalMemoBll
     {
         /// <summary>登录时要提醒的备忘</summary>
         public DataTable GetRemindMemoListOnLogin(long userOid)

@@ -32,11 +32,11 @@ namespace norviNia.Web.OracleDAL.OnlineUser
         public DataTable LoadOnlineUserCountByDepForPage(long lDeptOID, ref int lCount, ref int lOnlCount, int pIndex, int pSize, ref int pCount, ref int totalCount)
         {
             LoadOnlineUserCountByDep(lDeptOID, ref lCount, ref lOnlCount);
-            totalCount = lCount;
+            totalCount = lOnlCount;
             pCount = pSize > 0 ? (totalCount + pSize - 1) / pSize : 1;
-            return DbAccess.Query("select u.oid as useroid, u.id, u.name, o.oid, o.logintime, o.location, o.lastactivetime, o.ip, o.serverip, " +
-                "case when o.useroid is null then 0 else 1 end as isonline " + DeptUsers +
-                " order by isonline desc, u.orderid, u.oid limit :p1 offset :p2", lDeptOID, pSize, Math.Max(pIndex - 1, 0) * pSize);
+            return DbAccess.Query("select u.oid, u.id, u.name, o.oid as onlineoid, o.logintime, o.location, o.lastactivetime, o.ip, o.serverip " +
+                DeptUsers.Replace("left join", "inner join") +
+                " order by o.logintime desc, u.oid limit :p1 offset :p2", lDeptOID, pSize, Math.Max(pIndex - 1, 0) * pSize);
         }
 
         public int InsertOrUpdate(OnlineuserData entity)

@@ -1,0 +1,34 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="rcat.aspx.cs" Inherits="pubfile_rcat" %>
+
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+
+<html xmlns="http://www.w3.org/1999/xhtml" >
+<head>
+    <title>重命名目录</title>
+    <base target="_self" />
+    <link href="../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script src="../Js/util.js" type="text/javascript"></script>
+</head>
+<body>
+    <form id="form1" runat="server">
+    <div style="width: 100%; padding-left: 5px; padding-top: 10px; font-size: 9pt;">
+        旧目录名称：
+    </div>
+    <div style="width: 100%; height: 25px; padding-left: 5px; font-size: 9pt;">
+        <asp:TextBox ID="txtOldName" runat="server" ReadOnly="true" CssClass="inputTxtRw95p"></asp:TextBox>
+    </div>
+    <div style="width: 100%; padding-left: 5px; font-size: 9pt;">
+        新目录名称：
+    </div>
+    <div style="width: 100%; height: 25px; padding-left: 5px; font-size: 9pt;">
+        <asp:TextBox ID="txtNewName" runat="server" Width="95%" CssClass="inputbox"></asp:TextBox>
+    </div>
+    <div style="width: 100%; padding-top: 10px; text-align: center;">
+        <asp:Button ID="btnOK" runat="server" CssClass="imgbtn" Text="确  定" 
+            onclick="btnOK_Click" />
+        <asp:Button ID="btnCancel" runat="server" CssClass="imgbtn" 
+            OnClientClick="window.close();return false;" Text="取  消" />
+    </div>
+    </form>
+</body>
+</html>
