@@ -10,8 +10,8 @@ namespace norviNia.Core
         #region trees of tables with OID, PARENTOID and NAME
 
         /// <summary>
-        /// The row rootOID of tableName and all rows below it, parents before children, with the
-        /// column eco_namepath: the names from rootOID down to the row, joined by "\".
+        /// The row rootOID of tableName (rootOID 0: the top rows, whose parentoid is null) and all rows below it,
+        /// parents before children, with the column eco_namepath: the names from the top down to the row, joined by "\".
         /// </summary>
         public static DataTable ecoGetTreeDataTable(string tableName, long rootOID)
         {
@@ -19,7 +19,7 @@ namespace norviNia.Core
             DataTable tree = all.Clone();
             tree.Columns.Add("eco_namepath", typeof(string));
             Queue<DataRow> queue = new Queue<DataRow>();
-            foreach (DataRow row in all.Select(string.Format("oid = {0}", rootOID)))
+            foreach (DataRow row in all.Select(rootOID == 0 ? "parentoid is null" : string.Format("oid = {0}", rootOID)))
             {
                 DataRow node = tree.Rows.Add(row.ItemArray);
                 node["eco_namepath"] = row["name"].ToString();

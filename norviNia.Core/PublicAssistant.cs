@@ -358,14 +358,25 @@ namespace norviNia.Core
         /// </summary>
         public static DataTable GetRootDeptsThatUserHasRight(long userOID, string rightName, string rootRightName)
         {
+            DataTable dt;
             if (!string.IsNullOrEmpty(rootRightName) && IsUserHasRight(userOID, rootRightName))
             {
-                return Query(null, "select oid, parentoid, shortname, levelno, isgroup, isdeleted, orderid from eng_department where oid = @p0", RootDeptOID);
+                dt = Query(null, "select oid, parentoid, shortname, levelno, isgroup, isdeleted, orderid from eng_department where oid = @p0", RootDeptOID);
             }
-            return Query(null, "select distinct d.oid, d.parentoid, d.shortname, d.levelno, d.isgroup, d.isdeleted, d.orderid " +
-                "from eng_department d inner join eng_actualpost ap on ap.departmentoid = d.oid and ap.isdeleted = 0 " +
-                "inner join eng_userpost up on up.postoid = ap.oid inner join con_postright pr on pr.postoid = ap.oid " +
-                "inner join con_right r on r.oid = pr.rightoid where up.useroid = @p0 and r.name = @p1", userOID, rightName);
+            else
+            {
+                dt = Query(null, "select distinct d.oid, d.parentoid, d.shortname, d.levelno, d.isgroup, d.isdeleted, d.orderid " +
+                    "from eng_department d inner join eng_actualpost ap on ap.departmentoid = d.oid and ap.isdeleted = 0 " +
+                    "inner join eng_userpost up on up.postoid = ap.oid inner join con_postright pr on pr.postoid = ap.oid " +
+                    "inner join con_right r on r.oid = pr.rightoid where up.useroid = @p0 and r.name = @p1", userOID, rightName);
+            }
+            // the callers show each department with its full path
+            dt.Columns.Add("deptpath", typeof(string));
+            foreach (DataRow dr in dt.Rows)
+            {
+                dr["deptpath"] = GetDeptPath(Convert.ToInt64(dr["oid"]), true);
+            }
+            return dt;
         }
 
         /// <summary>the user's manager post (level above 10) in the root department with the highest level; 0 when none</summary>

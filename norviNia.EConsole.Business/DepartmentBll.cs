@@ -9,7 +9,7 @@ namespace norviNia.EConsole.Business
     /// <summary>
     /// 机构管理（ENG_DEPARTMENT 中 ISGROUP=0 的行；删除为置 ISDELETED=1，历史由表的触发器记录）
     /// </summary>
-    public class DepartmentBll
+    public partial class DepartmentBll
     {
         private string _error = "";
 

@@ -20,7 +20,7 @@ namespace norviNia.EConsole.Business
         private DataSet Users(string condition, long oid)
         {
             DataSet ds = new DataSet();
-            ds.Tables.Add(DbAccess.Query("select u.oid, u.id, u.name, u.code, u.email, d.shortname as depname from eng_user u " +
+            ds.Tables.Add(DbAccess.Query("select u.oid, u.id, u.name, u.code, u.email, u.mobile, u.confirmcode, u.departmentoid, u.offjoboid, d.shortname as depname from eng_user u " +
                 "left join eng_department d on d.oid = u.departmentoid where u.delflag = 0 and " + condition + " order by u.orderid, u.oid", oid));
             return ds;
         }

@@ -6,7 +6,7 @@ namespace norviNia.EConsole.Business
     /// <summary>
     /// 用户的岗位
     /// </summary>
-    public class UserpostBll
+    public partial class UserpostBll
     {
         /// <summary>用户的岗位（含 POSTOID, DEPARTMENTOID, UNDERLYINGPOSTOID）</summary>
         public DataSet GetPostByuserOId(long userOid)

@@ -5,7 +5,7 @@ namespace norviNia.InstanceMessage.ServerMeta
     /// <summary>
     /// The object the instant-message server publishes over .NET remoting (setting ECOIM.RemotingURL).
     /// </summary>
-    public interface IMsgServer
+    public partial interface IMsgServer
     {
         long SendDialogueMessage(DialogueUserInfo dialogueSenderInfo, long receiverOID, MessageType type, string msg, bool sendSMS);
 

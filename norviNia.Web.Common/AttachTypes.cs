@@ -7,7 +7,7 @@ using norviNia.Web.Common.SysBizInfo;
 namespace norviNia.Web.Common
 {
     /// <summary>a kind of attachment, by file extension (one row of attachtypes.xml)</summary>
-    public class AttachType
+    public partial class AttachType
     {
         /// <summary>the extension with its dot, e.g. ".doc"</summary>
         public string FileExt { get; private set; }
@@ -23,6 +23,7 @@ namespace norviNia.Web.Common
             FileExt = row["fileext"].ToString().Trim();
             FileType = (AttachedFileType)int.Parse(row["filetype"].ToString());
             MimeType = row["mimetype"].ToString().Trim();
+            _row = row;
         }
     }
 

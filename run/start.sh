@@ -18,6 +18,8 @@ until pg_isready -q -h 127.0.0.1 -p 5432; do sleep 1; done
 
 # the site under Mono's FastCGI server
 mkdir -p "$top/web/upload/temp"
+# the file store: the code reads <site root>/../../files, so the checkout's files/ (configs, attachments, archives) is linked there
+[ -e "$top/../files" ] || ln -s "$top/files" "$top/../files"
 mkdir -p "$state/tmp"
 TMPDIR="$state/tmp" MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$top/web/" /socket=tcp:127.0.0.1:$fcgi \
   /logfile="$state/fastcgi.log" /loglevels=Standard /printlog=false > "$state/fastcgi.out" 2>&1 &

@@ -71,7 +71,7 @@ public class BasePageV3 : System.Web.UI.Page
 
 
 //MIS页面基类
-public class BasePageMIS : BasePageV3
+public partial class BasePageMIS : BasePageV3
 {
     public BasePageMIS()
     {

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using norviNia.Web.Common.FileUtility;
 using norviNia.Web.Common;
 using norviNia.Web.Business.CurWork;
 using norviNia.Web.Common.SysBizInfo;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Core;
-using norviNia.Core.Utilities;
 
 using norviNia.Web.Common;
 using norviNia.Utility;

@@ -7,8 +7,6 @@ using norviNia.Core.Database;
 using norviNia.Web.Business.Archives;
 using norviNia.Web.Business.Console;
 using norviNia.Web.Business.CurWork;
-using norviNia.Web.Common.ContextHelper;
-using norviNia.Web.Common.DataDictionary;
 using norviNia.Web.Common.SysBizInfo;
 
 public partial class Archives_ShowDepArcDocAndAttach : BasePage

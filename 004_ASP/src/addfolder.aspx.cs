@@ -7,10 +7,7 @@ using System.Web.UI.WebControls;
 
 using System.Data.Common;
 using norviNia.Core;
-using norviNia.Core.Utility;
-using norviNia.Core.Model;
 using norviNia.Core.Database;
-using norviNia.Utility.SendMail;
 
 public class mis_admin_addfolder : BasePageMIS
 {

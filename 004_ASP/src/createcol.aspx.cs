@@ -9,11 +9,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Text.RegularExpressions;
 using System.Threading;
-using norviNia.Core.Utilities;
 using norviNia.Utility;
 
 using norviNia.Core;
-using norviNia.Core.Model;
 
 public class mis_admin_createcol : BasePageMIS, System.Web.SessionState.IRequiresSessionState
 {
@@ -35,7 +33,7 @@ public class mis_admin_createcol : BasePageMIS, System.Web.SessionState.IRequire
     }
     protected new ASP.global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)base.ApplicationInstance; }
+        get { return (ASP.global_asax)Context.ApplicationInstance; }
     }
     #endregion
 

@@ -1,12 +1,5 @@
 using norviNia.Core;
-using norviNia.Core.Cache;
-using norviNia.Core.Chart;
-using norviNia.Core.Constant;
-using norviNia.Core.DAL;
 using norviNia.Core.Database;
-using norviNia.Core.Model;
-using norviNia.Core.TreeGrid;
-using norviNia.SQLServerDAL;
 using norviNia.Utility;
 using System;
 using System.Data;
@@ -26,7 +19,7 @@ public partial class mis_admin_createtb : BasePageMIS
 	/// <summary>
 	/// 系统表名前缀。
 	/// </summary>
-	protected string tbNamePre = "MISBZ_";
+	protected string tbNamePre = System.Configuration.ConfigurationManager.AppSettings["appPrefix"].ToUpper() + "_TB";
 
 	/// <summary>
 	/// 页面标题。

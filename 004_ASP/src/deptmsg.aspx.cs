@@ -8,10 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Core;
-using norviNia.Core.Utility;
-using norviNia.Core.Model;
 using norviNia.Core.Database;
-using norviNia.Utility.SendMail;
 
 
 public partial class mis_admin_deptmsg : BasePageMIS

@@ -8,11 +8,9 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Threading;
-using norviNia.Core.Utilities;
 using norviNia.Utility;
 using norviNia.Core.Database;
 using norviNia.Core;
-using norviNia.Core.Model;
 
 public class mis_admin_selmistb : BasePageMIS, System.Web.SessionState.IRequiresSessionState
 {
@@ -80,7 +78,7 @@ public class mis_admin_selmistb : BasePageMIS, System.Web.SessionState.IRequires
     }
     protected new ASP.global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)base.ApplicationInstance; }
+        get { return (ASP.global_asax)Context.ApplicationInstance; }
     }
     #endregion
 }

@@ -9,9 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using norviNia.Core.Utility;
 using norviNia.Utility;
-using norviNia.Core.Model;
 using System.Web.Profile;
 
 

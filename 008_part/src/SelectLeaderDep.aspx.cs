@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 
 
 using System.Data;
-using norviNia.Core.Utilities;
 using norviNia.Core;
 using norviNia.Core.Database;
 public partial class SelectOptions_SelectForLeader_SelectLeaderDep : BasePage

@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.IO;
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 using norviNia.Web.Common.SysBizInfo;
 using norviNia.Core;
 using norviNia.Utility;

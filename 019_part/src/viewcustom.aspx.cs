@@ -172,7 +172,7 @@ public partial class docxs_viewcustom : System.Web.UI.Page
         }
         ClientScript.RegisterClientScriptBlock(GetType(), "jsAttachTypeClientFunction", AttachTypes.Instance.GetClientFunctionJS(true));
 
-        if (attachType.FileType == AttachedFileType.Referential)
+        if (attachType.FileType == AttachedFileType.Custom)
             fileTypeString = "文件";
         else
             fileTypeString = attachType.Title + "";

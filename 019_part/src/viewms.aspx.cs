@@ -9,6 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.IO;
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 public partial class docxs_viewms : BasePage, System.Web.SessionState.IRequiresSessionState
 {
@@ -135,7 +136,7 @@ public partial class docxs_viewms : BasePage, System.Web.SessionState.IRequiresS
             return;
         }
 
-        if (at.FileType != norviNia.Web.Common.AttachedFileType.WORD || !at.TrackRevisions)
+        if (at.FileType != norviNia.Web.Common.AttachedFileType.Word || !at.TrackRevisions)
         {
             btnAcceptAll.Visible = false;
         }
@@ -192,7 +193,7 @@ public partial class docxs_viewms : BasePage, System.Web.SessionState.IRequiresS
             }
             allowPrint = 1;
         }
-        if (at.FileType == AttachedFileType.EXCEL || at.FileType == AttachedFileType.PPT || at.FileType == AttachedFileType.PPTX)
+        if (at.FileType == AttachedFileType.Excel || at.FileType == AttachedFileType.PowerPoint || at.FileType == AttachedFileType.PowerPoint)
         {
             attr = "1" + attr.Substring(1);
         }

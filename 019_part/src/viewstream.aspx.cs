@@ -144,7 +144,7 @@ public partial class docxs_viewstream : BasePage
             return;
         }
 
-        if (attachType.FileType == AttachedFileType.文件)
+        if (attachType.FileType == AttachedFileType.Unknown)
         {
             this.attachFileTypeString = "文件";
         }

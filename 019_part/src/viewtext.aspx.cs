@@ -53,7 +53,7 @@ public class docxs_viewtext : BasePage, System.Web.SessionState.IRequiresSession
 
                 if (long.TryParse(Request.QueryString["ntcf"], out lval)) {
                     try {
-                        path = NewAssistant.getNoticeAttachPath(lval, out attachId, true);
+                        path = NewAssistant.getNoticeAttachPath(lval, ref attachId, true);
                         FileInfo fi = new FileInfo(path);
                         atype = AttachTypes.Instance[fi.Extension];
                     } catch (Exception ex) {
@@ -63,7 +63,7 @@ public class docxs_viewtext : BasePage, System.Web.SessionState.IRequiresSession
                     try {
                         // 公共文件
                         isPubFile = true;
-                        path = NewAssistant.getPubFilePath(lval, out attachId, out fileTime, out fileKeyWords, out vwtimes, out dltimes);
+                        path = NewAssistant.getPubFilePath(lval, ref attachId, ref fileTime, ref fileKeyWords, ref vwtimes, ref dltimes);
                         FileInfo fi = new FileInfo(path);
 
                         atype = AttachTypes.Instance[fi.Extension];
@@ -87,16 +87,16 @@ public class docxs_viewtext : BasePage, System.Web.SessionState.IRequiresSession
                         resErrMsg = ex.Message;
                     }
                 } else if (long.TryParse(Request.QueryString["attach"], out lval)) {
-                    resErrMsg = NewAssistant.GetActivityAttachInfo(lval, out attachId, out path, out atype);
+                    resErrMsg = NewAssistant.GetActivityAttachInfo(lval, ref attachId, ref path, ref atype);
                 } else if (long.TryParse(Request.QueryString["proc"], out lval) && !String.IsNullOrEmpty(Request.QueryString["name"])) {
                     attachId = Request.QueryString["name"];
                     bool isArchive = true;
                     if (Request.QueryString["inarc"] == "0") {
                         isArchive = false;
                     }
-                    resErrMsg = NewAssistant.GetProcessAttachInfo(lval, attachId, isArchive, out path, out atype);
+                    resErrMsg = NewAssistant.GetProcessAttachInfo(lval, attachId, isArchive, ref path, ref atype);
                 } else if (long.TryParse(Request.QueryString["arccnt"], out lval)) {
-                    resErrMsg = NewAssistant.GetArchiveAttachInfo(lval, out attachId, out path, out atype);
+                    resErrMsg = NewAssistant.GetArchiveAttachInfo(lval, ref attachId, ref path, ref atype);
                     isArcAtt = Request.QueryString["arcsave"] == "1";
                 }
 

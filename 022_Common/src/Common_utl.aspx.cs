@@ -144,7 +144,7 @@ public partial class Common_utl : System.Web.UI.Page, System.Web.SessionState.IR
 	
 	    private List<selectedUserPost> initusermultisel(string skpre, string allselstr, bool setprop)
 	    {
-	        List<selectedUserPost> ssps = selectedUserPost.getSelectedUserPostList(allselstr);
+	        List<selectedUserPost> ssps = selectedUserPost.createListBySelString(allselstr);
 	        Session[skpre + "seluserposts"] = ssps;
 	        if (ssps.Count == 0 || !setprop) { return ssps; }
 	
@@ -312,7 +312,7 @@ public partial class Common_utl : System.Web.UI.Page, System.Web.SessionState.IR
 	            if (string.IsNullOrEmpty(sep)) { sep = "\r\n"; }
 	
 	            List<selectedUserPost> ssps0 = initusermultisel(skpre, allselstr, true);
-	            string uiUserPosts = selectedUserPost.getSelectedUserPostUITexts(ssps0, sep);
+	            string uiUserPosts = selectedUserPost.getListUITexts(ssps0, sep);
 	            s = string.Format("(共{0}位){1}{2}", ssps0.Count, sep, uiUserPosts);
 	        }
 	        catch (System.Threading.ThreadAbortException) { }

@@ -11,8 +11,7 @@ using System.Data.OracleClient;
 
 using norviNia.EConsole.Entity;
 using norviNia.EConsole.Business;
-using norviNia.EConsole.Common.EC_Class;
-using norviNia.EConsole.Common.DataBaseHelper;
+using static norviNia.EConsole.Common.DataBaseHelper;
 using norviNia.Core.Database;
 
 public partial class FormManage_Main : BasePage

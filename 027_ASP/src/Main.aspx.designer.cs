@@ -5,9 +5,9 @@ public partial class FormManage_Main {
 
     protected global::System.Web.UI.WebControls.Label lblNavigate;
 
-    protected global::ASP.common_usercontrol_aspnetcalendar_ascx txtStartDate;
+    protected global::UserControl_AspnetCalendar txtStartDate;
 
-    protected global::ASP.common_usercontrol_aspnetcalendar_ascx txtEndDate;
+    protected global::UserControl_AspnetCalendar txtEndDate;
 
     protected global::System.Web.UI.WebControls.DropDownList drpFilterType;
 

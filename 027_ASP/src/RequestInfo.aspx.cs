@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using norviNia.EConsole.Common.DataBaseHelper;
+using static norviNia.EConsole.Common.DataBaseHelper;
 
 using norviNia.EConsole.Business;
 using norviNia.EConsole.Common;

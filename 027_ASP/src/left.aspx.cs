@@ -11,9 +11,8 @@ using System.Data.SqlClient;
 
 using norviNia.EConsole.Entity;
 using norviNia.EConsole.Business;
-using norviNia.EConsole.Common.EC_Class;
 using norviNia.Core.Database;
-using norviNia.EConsole.Common.DataBaseHelper;
+using static norviNia.EConsole.Common.DataBaseHelper;
 
 public partial class FormManage_left : BaseLeft
 {

@@ -6,7 +6,6 @@ using System.Data;
 
 using norviNia.Core;
 using norviNia.Core.Database;
-using norviNia.Core.Utility;
 
 using System.IO;
 

@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
-using norviNia.Core.Security;
 using norviNia.Core;
-using norviNia.Core.DAO;
-using norviNia.Core.Model;
 using System.Data;
 
 public partial class mis_data_logs : BasePageMIS

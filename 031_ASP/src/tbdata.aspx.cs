@@ -9,10 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using norviNia.Core;
-using norviNia.Core.Model;
-using norviNia.Core.Utility;
-using norviNia.Core.Model.Context;
-using norviNia.Core.Model.Condition;
 
 public class mis_data_tbdata : BasePageMIS
 {

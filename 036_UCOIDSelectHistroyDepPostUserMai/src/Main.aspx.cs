@@ -7,13 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
-using norviNia.Core.Utils;
 using norviNia.Core.Database;
 using norviNia.Web.Business.Console;
-using norviNia.Web.Common.SysPropSetting;
-using norviNia.Web.Common.SysPropSetting.Post;
-using norviNia.Core.Exception;
-using norviNia.Web.Common.SysInterface;
 
 public partial class SelectOptions_SelectHistroyDepPostUser_Main : BasePage
 {

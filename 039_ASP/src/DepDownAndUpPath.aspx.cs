@@ -3,7 +3,6 @@ using System.Data;
 using System.Web;
 using System.Web.UI.WebControls;
 using norviNia.Web.Business.Console;
-using norviNia.Core.Common;
 using norviNia.Web.Common.SysBizInfo;
 
 public partial class SelectOptions_DepDownAndUpPath : BasePage

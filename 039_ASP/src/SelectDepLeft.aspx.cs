@@ -11,7 +11,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using System.Xml.Linq;
 using norviNia.Web.Common;
-using norviNia.Core.Utility;
 using norviNia.Web.Business;
 using norviNia.Web.Business.Console;
 

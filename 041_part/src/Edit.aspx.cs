@@ -1,9 +1,11 @@
+using System.Text;
 using norviNia.Core.Database;
 using norviNia.EConsole.Business;
 using norviNia.EConsole.Entity;
 using System;
 using System.Data;
 using System.Web;
+using System.Web.UI;
 
 /// <summary>
 /// EDIT 的摘要说明
@@ -115,6 +117,46 @@ public partial class UserManage_UserInfo_Edit : BasePage
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
+    protected void btnUpdate_Click(object sender, EventArgs e)
+    {
+        // The limit is in bytes under the system code page, not characters: with a double-byte
+        // code page, 15 Chinese characters make 30 bytes and pass, but 16 do not.
+        if (Encoding.Default.GetByteCount(txtName.Text.Trim()) > 30)
+        {
+            TipInfo.Text = "用户姓名过长。";
+            return;
+        }
+        UserData entity = new UserData();
+        entity.Oid = long.Parse(GetViewState("USEROID"));
+        entity.Code = txtCode.Text.Trim();
+        entity.Name = txtName.Text.Trim();
+        entity.Departmentoid = long.Parse(GetSelTextCtrl(selTxtParentoid));
+        entity.Id = txtId.Text.Trim();
+        entity.Officetel = txtOfficetel.Text.Trim();
+        entity.Birthdate = null;
+        entity.Mobile = txtMobile.Text.Trim();
+        entity.Email = txtEmail.Text.Trim();
+        entity.Delflag = 0;
+        // The dropdown's index is stored as the lock value, so the order of its items must match
+        // the stored codes.
+        entity.Islocked = this.drpIslocked.SelectedIndex;
+        entity.Creatoroid = this.UserOIdInBase;
+        entity.Memo = txtMemo.Text.Trim();
+        entity.Sex = drpSex.SelectedValue; ;
+
+        UserBll bll = new UserBll();
+        if (bll.Update(entity, NewAssistant.CurrentUserOID) == -1)
+        {
+            TipInfo.Text = bll.GetError();
+            return;
+        }
+
+        TipInfo.Text = "更新成功";
+
+        // The log entry is written only after Update has not returned -1.
+        this.WriteOperateLog("用户管理", "ENG_USER", "更新", string.Format("OID={0}", entity.Oid), string.Format("更新用户：{0}", entity.Id));
+    }
+
     protected void btnReturn_Click(object sender, EventArgs e)
     {
         // Assumes the department selector holds a numeric OID, which is filled by

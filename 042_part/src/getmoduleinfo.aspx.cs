@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Web.Common; //20090327 Added
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 public partial class eco_getmoduleinfo : System.Web.UI.Page
 {
@@ -47,7 +48,7 @@ public partial class eco_getmoduleinfo : System.Web.UI.Page
 
             foreach (DirectoryInfo dir in dirs)
             {
-                string dirname = dir.FullName.Substring(remotedirectory.Length).TrimStart('\\').TrimEnd('\\');
+                string dirname = dir.FullName.Substring(remotedirectory.Length).Trim('\\', '/');
                 DataRow dr = dt.NewRow();
                 dr["filename"] = dirname;
                 dr["remoteurl"] = string.Format("{0}/{1}/{2}/", SysBizInfo.SysBizString.Instance.WebRootFullUrl, path.Replace("\\","/"), dirname);
@@ -72,7 +73,7 @@ public partial class eco_getmoduleinfo : System.Web.UI.Page
                 }
                 else
                 {
-                    dirname = f.DirectoryName.Substring(remotedirectory.Length).TrimStart('\\').TrimEnd('\\');
+                    dirname = f.DirectoryName.Substring(remotedirectory.Length).Trim('\\', '/');
                 }
 
                 DataRow dr = dt.NewRow();

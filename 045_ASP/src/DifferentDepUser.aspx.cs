@@ -12,9 +12,7 @@ using norviNia.Web.Business.WorkStatistic;
 using norviNia.Web.Business.Console;
 using norviNia.Web.Common;
 
-using norviNia.Core.Utility;
 
-using norviNia.Web.BaseClass;
 public partial class WorkInfoTotal_DifferentDepUser : BasePage
 {
 

@@ -7,14 +7,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Core.Database;
-using norviNia.Test;
 using norviNia.Utility;
 using norviNia.Core;
 using norviNia.Web.Common;
 using norviNia.Web.DataEntity;
 using norviNia.Web.Business.WorkStatistic;
 using norviNia.Web.Business.Console;
-using norviNia.Web.DataEntity.CurWork;
 using norviNia.Web.Business.CurWork;
 using norviNia.Web.DataEntity.WorkStatistic;
 

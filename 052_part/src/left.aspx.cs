@@ -11,11 +11,9 @@ using System.Xml.Linq;
 using System.Data.Common;
 using System.Web.UI.WebControls;
 using norviNia.Core;
-using norviNia.Core.Model;
 using norviNia.Core.Database;
-using norviNia.Core.Utility;
 using norviNia.Web.Common;
-using norviNia.Web.Common.AJAXSupport;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 public partial class pubcat_left : BasePage
 {

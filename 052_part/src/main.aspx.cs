@@ -4,11 +4,9 @@ using System.Data.Common;
 using System.Web;
 using System.Web.UI.WebControls;
 using norviNia.Core;
-using norviNia.Core.Model;
 using norviNia.Core.Database;
-using norviNia.Core.Utility;
 using norviNia.Web.Common;
-using norviNia.Web.Common.AJAXSupport;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 public partial class pubcat_main : BasePage
 {
@@ -348,7 +346,7 @@ public partial class pubcat_main : BasePage
         string disPathName = null;
 
         AttachType sysAttachType = null;
-        string exceptionMessage = NewAssistant.GetArchiveAttachInfo(arcContentOID, out filename, out disPathName, out sysAttachType);
+        string exceptionMessage = NewAssistant.GetArchiveAttachInfo(arcContentOID, ref filename, ref disPathName, ref sysAttachType);
         if (exceptionMessage != null)
         {
             base.Alert(exceptionMessage);

@@ -8,8 +8,6 @@ using norviNia.EConsole.Business;
 using norviNia.EConsole.Common;
 using System.Data;
 using norviNia.Core.Database;
-using norviNia.Core.Data;
-using norviNia.EConsole.Common.Path;
 using norviNia.Utility;
 using System.Data.SqlClient;
 
@@ -167,7 +165,7 @@ public class DepAdmin_ActualPost_byrights : BasePage, System.Web.SessionState.IR
             // 列出所有公司／深层部门的岗位列表，确定授权量
 
             string strDepts = "";
-            if (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.SqlServer)
+            if (_dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.SqlServer || _dbHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.PostgreSQL)
             {
                 strDepts = string.Format(
 @"select oid, level, oidpath, namepath from dbo.PKG_CON_COMMON_msfunGetDeptTree2({0}, 2, 0)", 

@@ -10,7 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using norviNia.Core;
-using norviNia.Core.Utility;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
@@ -36,7 +35,7 @@ public partial class Common_seluser_depttree : System.Web.UI.Page
 
         if (NewAssistant.CurrentUserOID <= 0)
         {
-            NewAssistant.ClearResponseAndShowError(Response);
+            NewAssistant.ClearResponseAndShowError(Response, null);
             return;
         }
 
@@ -45,7 +44,7 @@ public partial class Common_seluser_depttree : System.Web.UI.Page
         long.TryParse(Request.QueryString["root"], out rootDeptOID);
         if (rootDeptOID <= 0)
         {
-            NewAssistant.ClearResponseAndShowError(Response);
+            NewAssistant.ClearResponseAndShowError(Response, null);
             return;
         }
 

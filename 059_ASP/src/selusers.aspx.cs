@@ -19,7 +19,7 @@ public partial class Common_seluser_selusers : System.Web.UI.Page
 
         if (NewAssistant.CurrentUserOID <= 0)
         {
-            NewAssistant.ClearResponseAndShowError(Response);
+            NewAssistant.ClearResponseAndShowError(Response, null);
             return;
         }
 
@@ -36,7 +36,7 @@ public partial class Common_seluser_selusers : System.Web.UI.Page
             gvCtrl.DataSource = selectedUserPostList;
             gvCtrl.DataBind();
 
-            hdSelectedUsers.Value = selectedUserPost.getSelectedUserPostString(selectedUserPostList);
+            hdSelectedUsers.Value = selectedUserPost.getLisSelString(selectedUserPostList);
         }
 
     }
@@ -91,7 +91,7 @@ public partial class Common_seluser_selusers : System.Web.UI.Page
         gvCtrl.DataSource = selectedUserPostList;
         gvCtrl.DataBind();
 
-        hdSelectedUsers.Value = selectedUserPost.getSelectedUserPostString(selectedUserPostList);       
+        hdSelectedUsers.Value = selectedUserPost.getLisSelString(selectedUserPostList);       
     }
 
     protected List<selectedUserPost> selectedUserPostList

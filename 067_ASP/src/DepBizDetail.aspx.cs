@@ -389,7 +389,7 @@ public partial class WorkMonitoring_DepBizDetail : BasePage
 
                 string reason = this.txtReason.Value;
                 bool reasonContainsSms = false;
-                reason = NewAssistant.CheckSendSMSInStr(reason, out reasonContainsSms);
+                reason = NewAssistant.CheckSendSMSInStr(reason, ref reasonContainsSms);
 
                 // Cancel and suspend need a reason, and the check runs after any SMS marker has
                 // been stripped out. Resume may go ahead with an empty reason.

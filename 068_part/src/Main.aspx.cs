@@ -84,7 +84,7 @@ public partial class UserManage_UserPost_Main : BasePage
                         }
                         else
                         {
-                            string strTaskInfo = WorkAssistant.IsUserPostUsedInTasks(UserOid, PostOid);
+                            string strTaskInfo = NewAssistant.IsUserPostUsedInTasks(UserOid, PostOid);
                             if (strTaskInfo != null)
                             {
                                 cannotDeleteMessage += string.Format("用户【{0}】【{1}】岗位删除失败，{2}\r\n", strUserName, strPostName, strTaskInfo);
@@ -146,7 +146,7 @@ public partial class UserManage_UserPost_Main : BasePage
             }
             else
             {
-                string strTaskInfo = WorkAssistant.IsUserPostUsedInTasks(UserOid, PostOid);
+                string strTaskInfo = NewAssistant.IsUserPostUsedInTasks(UserOid, PostOid);
                 if (strTaskInfo != null)
                 {
                     ShowMessageBox( string.Format("用户【{0}】【{1}】岗位删除失败，{2}\r\n", strUserName, strPostName, strTaskInfo));

@@ -6,9 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using norviNia.Core.Utilities;
-using EConsole.Business;
-using EConsole.Entity;
 using norviNia.Core;
 using System.Transactions;
 

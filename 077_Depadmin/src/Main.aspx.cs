@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 
 using norviNia.EConsole.Entity;
 using norviNia.EConsole.Business;
-using norviNia.Core.Utility;
 using norviNia.Core.Database;
 
 public partial class UserManage_Main : BasePage

@@ -13,12 +13,10 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Threading;
-using norviNia.Core.Utility;
 using norviNia.Core;
 using norviNia.Utility;
 using norviNia.Core.Database;
 using norviNia.Core.Meta;
-using norviNia.Core.Meta.Customize;
 using System.Reflection;
 
 /*
@@ -478,7 +476,7 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
 
     private List<selectedUserPost> initusermultisel(string skpre, string allselstr, bool setprop)
     {
-        List<selectedUserPost> supList = selectedUserPost.getSelectedUserPostList(allselstr);
+        List<selectedUserPost> supList = selectedUserPost.createListBySelString(allselstr);
         Session[skpre + "seluserposts"] = supList;
         if (supList.Count == 0 || setprop == false)
             return supList;
@@ -771,7 +769,7 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
 
             List<selectedUserPost> supList = initusermultisel(ssk, allselstr, true);
 
-            string txt = selectedUserPost.getSelectedUserPostUITexts(supList, sp);
+            string txt = selectedUserPost.getListUITexts(supList, sp);
 
             text2sendToClient = string.Format("(共{0}位){1}{2}", supList.Count, sp, txt);
         }

@@ -5,9 +5,8 @@ using System.Web;
 using System.Web.UI.WebControls;
 using norviNia.Core;
 using norviNia.Core.Database;
-using norviNia.Core.Model;
-using norviNia.Core.Utils;
 using norviNia.Utility;
+using norviNia.Web.Common;
 
 /// <summary>
 /// 【指定要采集的数据源】功能的相关主体代码在此，包括：

@@ -11,10 +11,7 @@ using System.Data.OleDb;
 using norviNia.Utility;
 using norviNia.Core;
 using norviNia.Core.Database;
-using norviNia.Core.Utils;
-using norviNia.Core.Model;
 
-using NewSessionAssistant;
 
 public partial class mis_admin_misbiz : BasePageV3
 {

@@ -5,6 +5,7 @@ using System.Web.UI.WebControls;
 using norviNia.Core.Database;
 using System.Data;
 using norviNia.Utility;
+using norviNia.Web.Common;
 
 public partial class mis_admin_misbizcol : BasePageV3
 {

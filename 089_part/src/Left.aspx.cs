@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using norviNia.Core.Database;
-using norviNia.Core.Utils;
 using norviNia.Web.Business.Console;
 using norviNia.Web.Common.SysBizInfo;
 

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using norviNia.Core.Utils;
 using norviNia.Web.Business.Console;
 using norviNia.Core.Database;
 

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using norviNia.Core.Utils;
 
 public partial class SelectOptions_SelectForLeader_SelectLeaderManageUser_index : BasePage
 {

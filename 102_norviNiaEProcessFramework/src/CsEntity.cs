@@ -307,7 +307,7 @@ namespace norviNia.EProcess.Framework
         public virtual DialogResult ShowPropertyDialog()
         {
             // Gradient color is not in the dialog and is left unchanged by it.
-            DlgEntityProp dlg = new DlgEntityProp();
+            DlgEntityProps dlg = new DlgEntityProps();
             dlg.EntityForeColor = this.ForeColor;
             dlg.EntityPenStyle = this.PenDashStyle;
             dlg.EntityPenWidth = this.PenWidth;
@@ -395,7 +395,7 @@ namespace norviNia.EProcess.Framework
 
             // NULL fill mode draws nothing. Solid fill with a transparent back color is skipped.
             // Any other mode is drawn as a hatch of HatchColor over BackColor.
-            if (this.FillMode == EntityFillMode.NULL)
+            if (this.FillMode == EntityFillMode.None)
                 return;
             if (this.FillMode == EntityFillMode.Solid)
             {
@@ -616,7 +616,7 @@ namespace norviNia.EProcess.Framework
         /// Defaults give no fill; the constructor then overwrites them with EntityDefaultProperty
         /// values.
         /// </summary>
-        private EntityFillMode fillMode = EntityFillMode.NULL;
+        private EntityFillMode fillMode = EntityFillMode.None;
         private Color backColor = Color.Transparent;
         private Color gradientBackColor = Color.Transparent;
         private Color hatchColor = Color.Black;

@@ -320,7 +320,7 @@ namespace norviNia.EProcess.Framework
 		/// Writes only the values the dialog left non-null, so a mixed property the user did not
 		/// set keeps each member's own value. Recurses into nested groups so every leaf is changed.
 		/// </summary>
-		public void ApplyPropertyChanges(CsGroupEntity group, DlgEntityProp dlg)
+		public void ApplyPropertyChanges(CsGroupEntity group, DlgEntityProps dlg)
 		{
 			foreach(IEntity entity in group.GroupedEntities)
 			{
@@ -466,7 +466,7 @@ namespace norviNia.EProcess.Framework
 		{
 			if(pickupedEntity == null)
 			{
-				DlgEntityProp dlg = new DlgEntityProp();
+				DlgEntityProps dlg = new DlgEntityProps();
 				dlg.EntityForeColor = GetForeColor(this);
 				dlg.EntityPenStyle = GetPenDashStyle(this);
 				dlg.EntityPenWidth = GetPenWidth(this);

@@ -18,7 +18,7 @@ namespace norviNia.EProcess.Framework
 
 		EntityCollection Groups{get;}
 		EntityCollection SelectedGroups{get;}
-		norviNia.EProcess.Framework.Entities.CsGroupEntity SelectedGroup{get;}
+		CsGroupEntity SelectedGroup{get;}
 		bool HaveGroupsSelected{get;}
 
 		//Command Control

@@ -97,7 +97,13 @@ namespace norviNia.EProcess.Framework
 	/// Serializable so stored shapes keep their kind.
 	/// </summary>
 	[Serializable]
-	public enum EntityType: short {Normal, FlowEntity, FlowStartEntity, FlowEndEntity, FlowNavgation}
+	public enum EntityType: short {Normal, FlowEntity, FlowStartEntity, FlowEndEntity, FlowNavgation, psUnknown,
+		// the names the flow shapes of norviNia.EProcess.Core use for the same kinds: a plain shape
+		// (no process entity), an activity, the start, the end and a navigation line
+		CS_ENTITY_NON_PROCESS = psUnknown, Unknow = psUnknown,
+		Activity = FlowEntity, WfActivity = FlowEntity, BasicSymbol = FlowEntity, Event = FlowEntity, CS_ENTITY_NON_MAPPED = FlowEntity,
+		Start = FlowStartEntity, FlowEnd = FlowEndEntity,
+		Navigation = FlowNavgation, CS_ENTITY_NAVIGATION = FlowNavgation, CsLinkLine = FlowNavgation}
 
 	// Command And LookUP Actions
 	public enum ECommandType : short
@@ -129,6 +135,7 @@ namespace norviNia.EProcess.Framework
 		JointExamine=30,		//联合审核点
 		SubFlow=31,				//子流程
 		Navigation=32,			//导航
+		EndNode=33,				//结束
 	}
 	
 	/// <summary>
@@ -146,13 +153,6 @@ namespace norviNia.EProcess.Framework
 	}
 	// **************************************************************************************
 
-	public delegate void MouseDownOnEntity(IEntity entity, IDocument document, MouseEventArgs e);
-	public delegate void MouseUpOnEntity(IEntity entity, IDocument document, MouseEventArgs e);
-	public delegate void MouseClickOnEntity(IEntity entity, IDocument document, MouseEventArgs e);
-	public delegate void MouseDoubleClickOnEntity(IEntity entity, IDocument document, MouseEventArgs e);
-	public delegate void MouseMoveOnEntity(IEntity entity, IDocument document, MouseEventArgs e);
-	public delegate void MouseWheel(IEntity entity, IDocument document, MouseEventArgs e);
-	public delegate void PaintOnEntity(IEntity entity, IDocument document, PaintEventArgs e);
 	
 	//其它delegate事件定义
 	public delegate void EntityChangingHandler(IEntity entity, object changing);

@@ -6,7 +6,7 @@ namespace norviNia.EConsole.Entity
     /// 用户（ENG_USER）
     /// </summary>
     [Serializable]
-    public class UserData
+    public partial class UserData
     {
         public long Oid { get; set; }
         public string Id { get; set; }

@@ -7,7 +7,7 @@ namespace norviNia.Web.Business.Archives
     /// <summary>
     /// 归档资料
     /// </summary>
-    public class ArchivesBll
+    public partial class ArchivesBll
     {
         /// <summary>
         /// 根据附件OId获取附件数据：附件标题、扩展名、所属业务及归档时间

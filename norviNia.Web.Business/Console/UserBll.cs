@@ -7,7 +7,7 @@ namespace norviNia.Web.Business.Console
     /// <summary>
     /// 用户
     /// </summary>
-    public class UserBll
+    public partial class UserBll
     {
         private static IUser Dal
         {

@@ -7,7 +7,7 @@ namespace norviNia.Web.Business.IMMessage
     /// <summary>
     /// 经即时消息服务器（ECOIM.RemotingURL）发送消息
     /// </summary>
-    public class IMCommonMethod
+    public partial class IMCommonMethod
     {
         /// <summary>向 receiverOID 发一条对话消息；服务器未设置或不可达时返回 -1</summary>
         public long SendDialogueMessage(DialogueUserInfo from, long receiverOID, MessageType type, string msg, bool sendSMS)

@@ -11,7 +11,7 @@ namespace norviNia.Web.Common.SysBizInfo
     /// The site's business settings, read from the appSettings of Web.config (key = property name);
     /// a missing or unreadable value gives the default named at each property.
     /// </summary>
-    public class SysBizString
+    public partial class SysBizString
     {
         private static readonly SysBizString _instance = new SysBizString();
 

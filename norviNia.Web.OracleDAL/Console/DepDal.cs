@@ -10,7 +10,7 @@ namespace norviNia.Web.OracleDAL.Console
     /// </summary>
     public class DepDal : IDep
     {
-        private const string OnlineUsers = "select distinct u.oid, u.id, u.name, u.orderid, u.departmentoid, " +
+        private const string OnlineUsers = "select distinct u.oid, u.id, u.name, u.orderid, u.departmentoid, u.offjoboid, o.oid as oloid, o.incustombrowser as isinecos, " +
             "case when o.useroid is null then 0 else 1 end as isonline from eng_user u left join con_onlineuser o on o.useroid = u.oid ";
 
         /// <summary>历史记录的一段有效期与 :p1（开始日期）到 :p2（结束日期，含当天）相交；日期为空时不限</summary>
@@ -19,7 +19,7 @@ namespace norviNia.Web.OracleDAL.Console
 
         public DataTable GetDepPostUsersWithOnlineInfo(long deptOID)
         {
-            return DbAccess.Query("select u.oid, u.id, u.name, u.orderid, ap.oid as postoid, ap.name as postname, " +
+            return DbAccess.Query("select u.oid, u.id, u.name, u.orderid, u.offjoboid, o.oid as oloid, o.incustombrowser as isinecos, up.userpriority, ap.oid as postoid, ap.name as postname, " +
                 "case when o.useroid is null then 0 else 1 end as isonline from eng_actualpost ap " +
                 "inner join eng_userpost up on up.postoid = ap.oid inner join eng_user u on up.useroid = u.oid and u.delflag = 0 " +
                 "left join con_onlineuser o on o.useroid = u.oid where ap.departmentoid = :p0 and ap.isdeleted = 0 " +

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using norviNia.EProcess.Framework;
+using norviNia.EProcess.Core.Entities;
 
 namespace norviNia.EProcess.Core.Base
 {
@@ -490,7 +491,7 @@ namespace norviNia.EProcess.Core.Base
                         norviNia.EProcess.Core.Entities.CsNavigation nav = navigations[j];
                         if (nav.StartActivityID == act.FlowEntity.ActivityItemInfo.ID)
                         {
-                            if (nav.ActivityItemInfo.ActivityNavigation == NavigationType.Activity
+                            if (nav.ActivityItemInfo.ActivityNavigation == NavigationType.NextActivity
                                 || nav.ActivityItemInfo.ActivityNavigation == NavigationType.NavigationFilter)
                             {
                                 act.ForwardNavigations.Add(nav);

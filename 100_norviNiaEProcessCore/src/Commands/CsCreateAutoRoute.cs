@@ -24,7 +24,7 @@ namespace norviNia.EProcess.Core.Commands
       : base(document)
     {
       this.commandStep = 0;
-      this.commandType = ECommandType.CreateAutoRoute;
+      this.commandType = ECommandType.AutoRoute;
     }
 
     public override void EntityCancel(Graphics g)

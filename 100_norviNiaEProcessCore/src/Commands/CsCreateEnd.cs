@@ -8,7 +8,6 @@ using norviNia.EProcess.Core.Entities;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Properties;
 using norviNia.EProcess.Framework;
-using norviNia.EProcess.Framework.Base;
 
 
 

@@ -23,7 +23,7 @@ namespace norviNia.EProcess.Core.Commands
             : base(document)
         {
             commandStep = 0;
-            commandType = ECommandType.CREATE_JOIN_AUDITING;
+            commandType = ECommandType.JointExamine;
         }
         #endregion
 

@@ -35,7 +35,7 @@ namespace norviNia.EProcess.Core.Commands
             : base(document)
         {
             base.commandStep = 0;
-            base.commandType = ECommandType.CreateManualTrans;
+            base.commandType = ECommandType.ManualTransaction;
         }
         #endregion
 

@@ -33,7 +33,7 @@ namespace norviNia.EProcess.Core.Commands
         public CsCreateNavigation(IDocument document) : base(document)
 		{
 			this.commandStep	= 0;
-			this.commandType	= ECommandType.CreateLine;
+			this.commandType	= ECommandType.Navigation;
 		}
 
 		public void ReMoveAll()

@@ -25,7 +25,7 @@ namespace norviNia.EProcess.Core.Commands
             : base(document)
         {
             commandStep = 0;
-            commandType = ECommandType.CREATE_ORIGINATION;
+            commandType = ECommandType.ctFlowOriginate;
         }
         #endregion
 

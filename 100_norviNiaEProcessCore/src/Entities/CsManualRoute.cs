@@ -13,7 +13,6 @@ using norviNia.EProcess.Core.Properties;
 using norviNia.EProcess.Framework;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Forms;
-using norviNia.EProcess.Core.Delegates;
 #endregion
 namespace norviNia.EProcess.Core.Entities
 {

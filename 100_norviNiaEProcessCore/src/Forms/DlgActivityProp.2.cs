@@ -7,8 +7,6 @@ using norviNia.EProcess.Framework;
 using norviNia.EProcess.Core.Common;
 using norviNia.EProcess.Core.WfActivityModel;
 using norviNia.EProcess.Common;
-using norviNia.EProcess.Core.WfToolModel;
-using norviNia.EProcess.Core.WfProcess;
 
 namespace norviNia.EProcess.Core.Forms
 {

@@ -289,14 +289,14 @@ namespace norviNia.EProcess.Core.Forms
             // The same CsListItem instance goes into both the read and write variable lists, and
             // likewise into all three form lists. Any change to one item shows up in every list
             // that holds it.
-            foreach (ProcessVariableItem var in this.ProcessItemInfo.ProcessDefItem.VariableList)
+            foreach (ProcessVariableItem var in ProcessItemInfo.ProcessDefItem.VariableList)
             {
                 CsListItem ls = new CsListItem(var.Name, var.ID);
                 this.comboRVar.Items.Add(ls);
                 this.comboWVar.Items.Add(ls);
             }
 
-            foreach (ProcessFormItem form in this.ProcessItemInfo.ProcessDefItem.FormList)
+            foreach (ProcessFormItem form in ProcessItemInfo.ProcessDefItem.FormList)
             {
                 // The item value is the form OID. The handlers below parse it back with
                 // long.Parse, so it must always format as a plain integer.

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using norviNia.EProcess.Core.WfActivityModel;
 using norviNia.EProcess.Core.WfProcessModel;
 using norviNia.EProcess.Framework.Controls;
-using VariableType = norviNia.EProcess.Core.WfProcessModel.VariableType;
+using VariableType = norviNia.EProcess.Core.VariableType;
 using norviNia.EProcess.Core.Common;
 using norviNia.EProcess.Core.Entities;
 using norviNia.EProcess.Framework;

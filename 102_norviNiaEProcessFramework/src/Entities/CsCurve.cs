@@ -121,16 +121,16 @@ namespace norviNia.EProcess.Framework.Entities
             {
                 if (this.FillMode == EntityFillMode.Solid)
                 {
-                    g.FillClosedCurve(new SolidBrush(BackColor), pts, FillMode.Alternate, this.tension);
-                    g.DrawClosedCurve(this.pen, pts, this.tension, FillMode.Alternate);
+                    g.FillClosedCurve(new SolidBrush(BackColor), pts, System.Drawing.Drawing2D.FillMode.Alternate, this.tension);
+                    g.DrawClosedCurve(this.pen, pts, this.tension, System.Drawing.Drawing2D.FillMode.Alternate);
 
                 }
                 else
                 {
                     g.FillClosedCurve(new HatchBrush(this.HatchStyle,
                         this.HatchColor,
-                        this.BackColor), pts, FillMode.Alternate, this.tension);
-                    g.DrawClosedCurve(this.pen, pts, this.tension, FillMode.Alternate);
+                        this.BackColor), pts, System.Drawing.Drawing2D.FillMode.Alternate, this.tension);
+                    g.DrawClosedCurve(this.pen, pts, this.tension, System.Drawing.Drawing2D.FillMode.Alternate);
                 }
 
             }

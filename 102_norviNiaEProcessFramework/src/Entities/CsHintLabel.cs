@@ -7,7 +7,6 @@
 	using System.Runtime.Serialization;
 	using norviNia.EProcess.Framework.Utilities;
 	using norviNia.EProcess.Framework.Forms;
-	using norviNia.EProcess.Framework.Actions;
 
 	namespace norviNia.EProcess.Framework.Entities
 	{
@@ -602,7 +601,7 @@
 			//显示属性对话框
 			public override DialogResult ShowPropertyDialog()
 			{
-				DlgLabelProp dlgLabelProp = new DlgLabelProp();
+				DlgEntityProps dlgLabelProp = new DlgEntityProps();
 				dlgLabelProp.LabelText = this.text;
 				dlgLabelProp.LabelFont = this.font;
 				dlgLabelProp.LabelForeColor = brush.Color;

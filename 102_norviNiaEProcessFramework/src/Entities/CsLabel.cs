@@ -245,7 +245,7 @@ namespace norviNia.EProcess.Framework.Entities
         #region 得到属性 修改属性
         public override DialogResult ShowPropertyDialog()
         {
-            DlgLabelProp dlgLabelProp = new DlgLabelProp();
+            DlgEntityProps dlgLabelProp = new DlgEntityProps();
             dlgLabelProp.LabelText = this.text;
             dlgLabelProp.LabelFont = this.font;
             dlgLabelProp.LabelForeColor = this.brush.Color;

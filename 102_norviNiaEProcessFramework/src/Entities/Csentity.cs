@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
-using norviNia.EProcess.Framework.Properties;
 using norviNia.EProcess.Framework.Utilities;
 using norviNia.EProcess.Framework.Forms;
-using norviNia.EProcess.Framework.Base;
 namespace norviNia.EProcess.Framework.Entities
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using norviNia.EProcess.Framework.Controls;
-using norviNia.EProcess.Framework.EntityMetaStructure;
 
 namespace norviNia.EProcess.Framework.Forms
 {
@@ -298,6 +297,18 @@ namespace norviNia.EProcess.Framework.Forms
                 ddlColor.SelectedColor = value;
                 PreviewText();
             }
+        }
+
+        public Color LabelBackColor
+        {
+            get { return clDdlBackColor.SelectedColor; }
+            set { clDdlBackColor.SelectedColor = value; }
+        }
+
+        public bool AutoFitBoundRectangle
+        {
+            get { return chkAutoFit.Checked; }
+            set { chkAutoFit.Checked = value; }
         }
 
         public StringAlignment LabelAlignMent

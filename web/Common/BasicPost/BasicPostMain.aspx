@@ -5,9 +5,7 @@
 <head id="Head1" runat="server">
     <title>基础岗位管理</title>
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
-    <script language="javascript" type="text/javascript">
-    <!--#include file="../../JS/GridControl.js"-->
-    </script>
+    <script language="javascript" type="text/javascript" src="../../JS/GridControl.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -7,8 +7,8 @@
     <title>业务规划业务信息</title>
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
 
+    <script language="javascript" type="text/javascript" src="../../JS/GridControl.js"></script>
     <script language="javascript" type="text/javascript">
-    <!--#include file="../../JS/GridControl.js"-->
     function CheckAll()
     {
         var all = document.getElementById("chkAll");

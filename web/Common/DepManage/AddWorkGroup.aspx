@@ -5,9 +5,7 @@
 <head id="Head1" runat="server">
     <title>添加工作组</title>
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
-    <script language="javascript" type="text/javascript">
-        <!-- #include file="../../JS/ENG_DEPARTMENT.js" -->
-    </script>
+    <script language="javascript" type="text/javascript" src="../../JS/ENG_DEPARTMENT.js"></script>
 </head>
 <body>
     <form id="form1" runat="server" defaultbutton="btnAdd">

@@ -5,8 +5,8 @@
 <head runat="server">
     <title>无标题页</title>
     <link href="../../CSS/Main.css" rel="stylesheet" type="text/css" />
+    <script language="javascript" type="text/javascript" src="../../JS/GridControl.js"></script>
     <script language="javascript">
-        <!--#include file="../../JS/GridControl.js"-->
     </script>
 </head>
 <body>

@@ -6,8 +6,8 @@
     <title>无标题页</title>
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
 
+    <script language="javascript" type="text/javascript" src="../../JS/ENG_DEPARTMENT.js"></script>
     <script language="javascript" type="text/javascript">
-        <!-- #include file="../../JS/ENG_DEPARTMENT.js" -->
         var dc = document.getElementById.bind(document);
         function SelDep(Parentoid) { var s; s = vbsSelectByTreeCheck(); dc(Parentoid).value = s; dc(Parentoid + "Value").value = s; }
         function vbsSelectByTreeCheck() { return window.showModalDialog('../custom/selectsingledepartment.aspx', 'menubar=no;toolbar=no;location=no;status=no;scrollbars=no;width:300;height:500px;', '_blank'); }

@@ -1,0 +1,5 @@
+public partial class SelectOptions_DepDownAndUpPath
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.WebControls.TreeView CtrlTree;
+}

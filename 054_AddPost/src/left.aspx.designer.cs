@@ -1,0 +1,8 @@
+public partial class UserManage_UserPost_AddPost_left
+{
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.WebControls.TextBox txtFindValue;
+    protected global::System.Web.UI.WebControls.ImageButton btnFind;
+    protected global::System.Web.UI.WebControls.TreeView CtrlTree;
+}

@@ -1,0 +1,8 @@
+public partial class ActualPost_ShowUser
+{
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.WebControls.Button btnDelete;
+    protected global::System.Web.UI.WebControls.Button btnReturn;
+    protected global::System.Web.UI.WebControls.GridView CtrlGrid;
+}

@@ -1,0 +1,4 @@
+public partial class SysAdmin_VerPostSet_Main
+{
+    protected global::System.Web.UI.WebControls.GridView CtrlGrid;
+}

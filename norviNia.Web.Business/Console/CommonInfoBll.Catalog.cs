@@ -1,0 +1,13 @@
+using norviNia.Web.DALFactory.Console;
+
+namespace norviNia.Web.Business.Console
+{
+    public partial class CommonInfoBll
+    {
+        /// <summary>归档分类的名称</summary>
+        public static string GetCatalogName(long CatalogOID)
+        {
+            return CommonInfoDFactory.CreateInstance().GetCatalogName(CatalogOID);
+        }
+    }
+}

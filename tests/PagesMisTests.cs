@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using norviNia.Core;
+using norviNia.Core.Database;
+using Xunit;
+
+namespace norviNia.Tests
+{
+    /// <summary>
+    /// Data management over HTTP against the running site: the console's catalogs and tables (mis/admin) and the
+    /// work with a table's records (mis/data). The catalog 8147001 and the table ECO_TBQ47T belong to these tests.
+    /// </summary>
+    public class PagesMisTests : IDisposable
+    {
+        private const long Cat = 8147001;
+        private const string Tb = "ECO_TBQ47T";
+
+        private readonly SiteClient site = new SiteClient();
+
+        public PagesMisTests()
+        {
+            Dispose();
+            // the console sign-in sets the department the data pages check rights for
+            site.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
+        }
+
+        public void Dispose()
+        {
+            Db().ExecuteNonQuery("drop table if exists eco_tbq47t");
+            Db().ExecuteNonQuery("delete from mis_tbcol where upper(tablename) = 'ECO_TBQ47T'");
+            Db().ExecuteNonQuery("delete from mis_tb where upper(tablename) = 'ECO_TBQ47T'");
+            Db().ExecuteNonQuery("delete from mis_tbcatdeptright where catoid = 8147001");
+            Db().ExecuteNonQuery("delete from mis_tbcatalog where oid = 8147001 or name like 'Q47%'");
+        }
+
+        private static DatabaseHelper Db()
+        {
+            return new DatabaseHelper();
+        }
+
+        /// <summary>a catalog whose table NAME varchar(50), QTY numeric(10,2) the admin's department may see and change</summary>
+        private void CreateTable()
+        {
+            Db().ExecuteNonQuery("insert into mis_tbcatalog (oid, name, orderid) values (8147001, 'Q47目录', 1)");
+            string url = "mis/admin/createtb.aspx?cat=" + Cat;
+            string page = site.PostBack(url, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "NAME|名称|1|50|0|1"));
+            page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "QTY|数量|2|10|2|1"));
+            page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "", "txtBizName", "Q47T", "txtBizCNName", "Q47物品", "__EVENTTARGET", "lnkbtnSave"));
+            Assert.Contains("成功创建表 " + Tb, page);
+            url = "mis/admin/deptright.aspx?cat=" + Cat;
+            page = site.PostBack(url, SiteClient.Form("fieldCmd", "add", "fieldArg", "5000"));
+            page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "rtCANMOD", "fieldArg", "5000", "fieldVal2", "1"));
+            site.PostBack(url, page, SiteClient.Form("fieldCmd", "rtCANDEL", "fieldArg", "5000", "fieldVal2", "1"));
+            // the catalog tree of the data pages lists the tables one may see
+            Assert.Contains("setSelTb(&#39;" + Tb, site.Get("mis/data/def.aspx"));
+        }
+
+        [Fact]
+        public void AdminAddsFolderAndCreatesTableNamedWithAppPrefix()
+        {
+            string page = site.PostBack("mis/admin/addfolder.aspx?poid=0", SiteClient.Form("txtName", "Q47新目录", "btnOK", "确定"));
+            long oid = Db().ExecuteScalarInt64("select oid from mis_tbcatalog where name = 'Q47新目录'");
+            Assert.Contains("window.returnValue='" + oid + "'", page);
+
+            CreateTable();
+            Assert.Equal(Cat, Db().ExecuteScalarInt64("select catalogoid from mis_tb where tablename = 'ECO_TBQ47T'"));
+            Assert.Equal(2, Db().ExecuteScalarInt32("select count(*) from mis_tbcol where tablename = 'ECO_TBQ47T'"));
+            // built-in columns first, then the user's
+            Assert.Equal(7, Db().ExecuteScalarInt32("select count(*) from information_schema.columns where table_name = 'eco_tbq47t'"));
+            Assert.Contains("NAME", site.Get("mis/admin/tbcols.aspx?tb=" + Tb));
+        }
+
+        [Fact]
+        public void UserAddsListsExportsAndDeletesRecords()
+        {
+            CreateTable();
+            string tbdata = "mis/data/tbdata.aspx?tb=" + Tb;
+            site.Get(tbdata);
+            site.PostBack("mis/data/details.aspx?tb=" + Tb + "&o=0", SiteClient.Form("_miscol_NAME", "螺丝", "_miscol_QTY", "12.5", "btnOK", "确定"));
+            string list = site.Get(tbdata);
+            Assert.Contains("螺丝", list);
+            Assert.Contains("12.50", list);
+            Assert.Contains("螺丝", site.Get("mis/data/exp.aspx?tb=" + Tb + "&utf8=1"));
+
+            site.PostBack(tbdata, list, SiteClient.Form("fieldCmd", "del", "fieldArg", "1"));
+            Assert.Equal(0, Db().ExecuteScalarInt32("select count(*) from eco_tbq47t"));
+            Assert.Contains("删除", site.Get("mis/data/logs.aspx"));
+        }
+
+        [Fact]
+        public void UserImportsRowsFromExcel()
+        {
+            CreateTable();
+            site.Get("mis/data/tbdata.aspx?tb=" + Tb);
+            string url = "mis/data/imp.aspx?tb=" + Tb;
+            var form = new MultipartFormDataContent();
+            foreach (Match m in Regex.Matches(site.Get(url), "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+            {
+                form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+            }
+            form.Add(new StringContent("on"), "chkHDR");
+            form.Add(new StringContent(" 导 入 "), "btnUpload");
+            form.Add(new ByteArrayContent(Xlsx(new[] { "名称", "数量" }, new[] { "垫片", "3" }, new[] { "螺母", "4.5" })), "fupFile1", "t.xlsx");
+            string page = site.Http.PostAsync(url, form).Result.Content.ReadAsStringAsync().Result;
+
+            Assert.Contains("成功导入2条记录", page);
+            Assert.Equal(7.5m, Convert.ToDecimal(Db().ExecuteScalar("select sum(qty) from eco_tbq47t")));
+        }
+
+        [Fact]
+        public void DateTimeFilterLeavesOutBoundsWithoutDate()
+        {
+            Assert.Equal("", PublicAssistant.GetColumnDateTimeFilter("a.T", " 00:00", " 23:59"));
+            string both = PublicAssistant.GetColumnDateTimeFilter("a.T", "2026-01-02 08:30", "2026-01-03 00:00");
+            Assert.Contains("a.T >= ", both);
+            Assert.Contains("2026-01-02 08:30:00", both);
+            Assert.Contains(" and a.T <= ", both);
+            Assert.DoesNotContain("<=", PublicAssistant.GetColumnDateTimeFilter("a.T", "2026-01-02 08:30", " 00:00"));
+        }
+
+        /// <summary>a workbook whose first sheet holds the rows (numbers as numbers)</summary>
+        private static byte[] Xlsx(params string[][] rows)
+        {
+            var sheet = new StringBuilder();
+            for (int r = 0; r < rows.Length; r++)
+            {
+                sheet.AppendFormat("<row r=\"{0}\">", r + 1);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    string v = rows[r][c];
+                    string cell = "AB"[c] + (r + 1).ToString();
+                    sheet.Append(decimal.TryParse(v, out decimal d)
+                        ? string.Format("<c r=\"{0}\"><v>{1}</v></c>", cell, v)
+                        : string.Format("<c r=\"{0}\" t=\"inlineStr\"><is><t>{1}</t></is></c>", cell, v));
+                }
+                sheet.Append("</row>");
+            }
+            const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            var parts = new Dictionary<string, string>
+            {
+                { "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>" },
+                { "_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>" },
+                { "xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + rel + "\"><sheets><sheet name=\"S1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>" },
+                { "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>" },
+                { "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>" + sheet + "</sheetData></worksheet>" },
+            };
+            using (var ms = new MemoryStream())
+            {
+                using (var zip = new ZipArchive(ms, ZipArchiveMode.Create))
+                {
+                    foreach (var part in parts)
+                    {
+                        using (var w = new StreamWriter(zip.CreateEntry(part.Key).Open(), new UTF8Encoding(false)))
+                        {
+                            w.Write(part.Value);
+                        }
+                    }
+                }
+                return ms.ToArray();
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using norviNia.Core.Database;
+using Xunit;
+
+namespace norviNia.Tests
+{
+    /// <summary>
+    /// Console jobs 48 (actual posts and their rights: DepAdmin/ActualPost) and 49 (users and the
+    /// posts they hold: DepAdmin/UserManage), over HTTP against the running site.
+    /// </summary>
+    public class PagesPostsUsersTests
+    {
+        private readonly SiteClient site = new SiteClient();
+        private readonly string tag = DateTime.Now.Ticks.ToString().Substring(10);
+        private readonly DatabaseHelper db = new DatabaseHelper("Host=127.0.0.1;Port=5432;Database=ecos;Username=ecos;Password=ecos");
+
+        public PagesPostsUsersTests()
+        {
+            site.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
+        }
+
+        private static string Tip(string page)
+        {
+            return Regex.Match(page, "id=\"TipInfo\"[^>]*>([^<]*)").Groups[1].Value;
+        }
+
+        /// <summary>Adds a post (basic post 职员) to the root department; returns its OID.</summary>
+        private string AddPost(string name, bool oneUser)
+        {
+            var form = SiteClient.Form("txtName", name, "hidUnderlyingPost", "10101", "btnAdd", "添加");
+            if (oneUser)
+            {
+                form["chkAssignFirstUser"] = "on";
+            }
+            Assert.Equal("添加成功", Tip(site.PostBack("DepAdmin/ActualPost/Add1.aspx?OID=5000", form)));
+            return Regex.Match(site.Get("DepAdmin/ActualPost/Main.aspx?OID=5000"), "Edit.aspx\\?OID=(\\d+)&ActualPostName=" + name + "&").Groups[1].Value;
+        }
+
+        /// <summary>Deletes the post of the given name from the post list; returns the page.</summary>
+        private string DeletePost(string name)
+        {
+            string url = "DepAdmin/ActualPost/Main.aspx?OID=5000", page = site.Get(url);
+            string box = Regex.Match(page, "name=\"(CtrlGrid\\$ctl\\d+\\$chkActualPost)\"(?:(?!</tr>).)*ActualPostName=" + name + "&", RegexOptions.Singleline).Groups[1].Value;
+            return site.PostBack(url, page, SiteClient.Form(box, "on", "btnDelete", "删除选择实体岗位"));
+        }
+
+        [Fact]
+        public void PostIsAddedEditedGrantedARightAndDeleted()
+        {
+            string post = AddPost("岗" + tag, false);
+            Assert.Equal("更新成功", Tip(site.PostBack("DepAdmin/ActualPost/Edit.aspx?OID=" + post, SiteClient.Form("txtName", "岗改" + tag, "btnUpdate", "更新"))));
+
+            string url = "DepAdmin/ActualPost/right.aspx?OID=" + post + "&PostOid=10200&ActualPostName=x";
+            site.PostBack(url, SiteClient.Form("__EVENTTARGET", "dlRight$ctl00$chkSetRight", "dlRight$ctl00$chkSetRight", "on"));
+            Assert.Matches("name=\"dlRight\\$ctl00\\$chkSetRight\"[^>]*checked", site.Get(url));
+            Assert.Equal(1L, Convert.ToInt64(db.ExecuteScalar("select count(*) from con_postright where postoid = " + post)));
+
+            DeletePost("岗改" + tag);
+            Assert.DoesNotContain("岗改" + tag, site.Get("DepAdmin/ActualPost/Main.aspx?OID=5000"));
+        }
+
+        [Fact]
+        public void UserIsAddedGivenAPostAndHasPasswordReset()
+        {
+            string res = site.PostBack("DepAdmin/UserManage/UserInfo/Add.aspx?DEPOID=5000", SiteClient.Form("txtId", "u" + tag, "txtName", "用户" + tag, "drpDepartmentoid", "5000", "btnAdd", "添　加"));
+            Assert.Equal("添加成功", Tip(res));
+            string user = Regex.Match(site.Get("DepAdmin/UserManage/Main.aspx?DEPOID=5000"), "Editor.aspx\\?UserOID=(\\d+)&[^>]*>\\s*u" + tag + "\\s*<").Groups[1].Value;
+            Assert.NotEqual("", user);
+
+            string add = "DepAdmin/UserManage/UserPost/AddPost/Main.aspx?UserOID=" + user + "&OID=5000";
+            Assert.Contains("window.close()", site.PostBack(add, SiteClient.Form("rdoPost", "10201", "btnOk", "确定")));
+            Assert.Contains("综合岗", site.Get("DepAdmin/UserManage/UserPost/Main.aspx?USEROID=" + user));
+            Assert.Equal("该用户已担任此岗位", Tip(site.PostBack(add, SiteClient.Form("rdoPost", "10201", "btnOk", "确定"))));
+
+            db.ExecuteScalar("update eng_user set pwd = 'X' where oid = " + user);
+            Assert.Equal("密码重置成功！", Tip(site.PostBack("DepAdmin/UserManage/UserInfo/edit.aspx?USEROID=" + user, SiteClient.Form("btnClearPwd", "重置密码"))));
+            Assert.Equal("E10ADC3949BA59ABBE56E057F20F883E", db.ExecuteScalar("select pwd from eng_user where oid = " + user));
+
+            string list = "DepAdmin/UserManage/Main.aspx?DEPOID=5000", page = site.Get(list);
+            string box = Regex.Match(page, "name=\"(CtrlGrid\\$ctl\\d+\\$CheckBox_Sel)\"(?:(?!</tr>).)*UserOID=" + user + "&", RegexOptions.Singleline).Groups[1].Value;
+            Assert.DoesNotContain("u" + tag, site.PostBack(list, page, SiteClient.Form(box, "on", "btnDelete", "删除用户")));
+        }
+
+        [Fact]
+        public void PostForOneUserTakesOnlyOneAndPostWithUsersIsNotDeleted()
+        {
+            string post = AddPost("单" + tag, true);
+            string url = "WorkGroupManage/Post/AddUser/Main.aspx?PostOId=" + post + "&DepOid=5000";
+            string page = site.Get(url);
+            string box = Regex.Match(page, "name=\"(chkUsers\\$\\d+)\"").Groups[1].Value;
+            Assert.Contains("window.close()", site.PostBack(url, page, SiteClient.Form(box, "on", "btnOk", "确定")));
+            Assert.Contains("该岗位只能添加一名用户", site.PostBack(url, SiteClient.Form(box, "on", "btnOk", "确定")));
+
+            Assert.Contains("该岗位上尚有用户", DeletePost("单" + tag));
+            Assert.Contains("单" + tag, site.Get("DepAdmin/ActualPost/Main.aspx?OID=5000"));
+        }
+    }
+}

@@ -1,0 +1,1 @@
+// Date picker of the data-management record form: the form calls none of its functions.

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="getmoduleinfo.aspx.cs" Inherits="eco_getmoduleinfo" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="updatesms.aspx.cs" Inherits="eco_updatesms" %>

@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="deptright.aspx.cs" Inherits="mis_admin_deptright" %>
+
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <title>mis_admin_deptright</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <input type="hidden" id="fieldArg" name="fieldArg" />
+        <input type="hidden" id="fieldCmd" name="fieldCmd" />
+        <input type="hidden" id="fieldVal1" name="fieldVal1" />
+        <input type="hidden" id="fieldVal2" name="fieldVal2" />
+        <%= dsHtmlString %>
+    </form>
+</body>
+</html>
