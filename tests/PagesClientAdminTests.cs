@@ -51,6 +51,7 @@ namespace norviNia.Tests
             }
 
             Assert.Equal("1:", Post("eco/updatesms.aspx", "caller", "ecos", "ver", "1", "val", "1"));
+            Post("eco/updatesms.aspx", "caller", "ecos", "ver", "1", "val", "0"); // the site's SMS state is shared: put it back
             Assert.Contains("<fileext>", Post("docxs/attachtypes.aspx", "caller", "ecos", "ver", "1", "op", "getcfg"));
         }
 
