@@ -375,7 +375,6 @@ create table eng_business (
     createtime timestamp,
     creatoroid bigint,
     definitionoid bigint,
-    deparentmentoid bigint,
     departmentoid bigint,
     finprocdesc varchar(2000),
     implevel varchar(255),

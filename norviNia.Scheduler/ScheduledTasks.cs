@@ -8,7 +8,7 @@ namespace norviNia.Scheduler
     /// 计划任务（CON_SCHEDULEDTASK，执行人在 CON_SCHEDULEDTASKUSER）。任务所属部门为其业务（ENG_BUSINESS）的部门；
     /// STATE：0 暂停，1 启用，小于 0 已删除。
     /// </summary>
-    public class ScheduledTasks
+    public partial class ScheduledTasks
     {
         private const string Tasks = "select count(*) from con_scheduledtask t left join eng_business b on t.bizoid = b.oid " +
             "where (@p0 = 1 or t.state >= 0) and ";

@@ -7,6 +7,7 @@ using System.Data;
 using norviNia.Core.Meta;
 using norviNia.Core.Meta.Objects;
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 using norviNia.Web.Business.CurWork;
 using norviNia.Utility;
 

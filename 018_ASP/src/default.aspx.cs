@@ -14,8 +14,6 @@ using norviNia.Core;
 using System.Xml.Serialization;
 
 using norviNia.EConsole.Business;
-using norviNia.Core.Utility;
-using norviNia.Core.ExceptionHandling;
 using norviNia.Core.Database;
 
 using norviNia.EConsole.Entity;

@@ -11,7 +11,6 @@ using norviNia.EConsole.Business;
 using norviNia.Utility;
 using Microsoft.Win32;
 
-using norviNia.Core.Utilities;
 using norviNia.EConsole.Common;
 using norviNia.Scheduler;
 

@@ -13,8 +13,6 @@ using System.Net;
 using System.Collections.Generic;
 
 using norviNia.Core;
-using norviNia.Core.Cache;
-using norviNia.Core.Utility;
 using norviNia.Core.Database;
 
 using norviNia.Scheduler;
@@ -640,7 +638,7 @@ where a.oid = {0}", bizOID);
 
             DateTime now = DateTime.Now;
 
-            string str = new Utility().TestTask(taskOID, false, false);
+            string str = TestTask(taskOID, false, false);
 
             long tt = Convert.ToInt64((DateTime.Now - now).TotalSeconds);
 

@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using norviNia.Core;
 using System.Xml.Serialization;
 using norviNia.EConsole.Business;
-using norviNia.Core.Utility;
 using norviNia.Utility;
 
 public class DepAdmin_scheming_todepts : BasePage

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.IO;
 using System.Data.Common;
 using norviNia.Core;
-using norviNia.Core.Utils;
 using norviNia.Core.Database;
 using norviNia.Utility;
 

@@ -9,13 +9,10 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using norviNia.EConsole;
-using norviNia.Core.Utility;
 using norviNia.EConsole.Business;
 using norviNia.EConsole.Entity;
-using norviNia.EConsole.Entity.Const;
-using norviNia.EConsole.Business.ConstData;
-using norviNia.EConsole.Presentation.SessionState;
-using norviNia.Core.Exceptions;
+using Business = norviNia.EConsole.Business;
+using Entity = norviNia.EConsole.Entity;
 
 
 public partial class DepAdmin_DEPTBUSINESSCATALOG_main : BasePage

@@ -14,7 +14,7 @@ using System.Data.SqlClient;
 /// Builds the page markup in code instead of from an .aspx template; the control tree is assembled
 /// once, when the framework initializes the page.
 /// </summary>
-public class eval_default : System.Web.UI.Page
+public partial class eval_default
 {
     protected HtmlForm form1;
     protected TreeView theTree;

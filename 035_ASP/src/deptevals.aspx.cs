@@ -228,12 +228,12 @@ public partial class eval_deptevals:
                         }
                         else
                         {
-                            if (tt >= norviNia.Web.Common.Utility.ColorSequences.Length)
+                            if (tt >= norviNia.EConsole.Common.Utility.ColorSequences.Length)
                             {
                                 tt = 0;
                             }
                             fcfXML.Append(string.Format("<set name='{0}' value='{1}' color='{2}' />",
-                                drv["shortname"].ToString(), NewAssistant.FormatEvalScore(evalTotalScore, Convert.ToSingle(drv["avgscore"])), norviNia.Web.Common.Utility.ColorSequences[tt]));
+                                drv["shortname"].ToString(), NewAssistant.FormatEvalScore(evalTotalScore, Convert.ToSingle(drv["avgscore"])), norviNia.EConsole.Common.Utility.ColorSequences[tt]));
                             tt += 1;
                         }
                     }

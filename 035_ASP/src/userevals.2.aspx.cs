@@ -107,11 +107,11 @@ public partial class eval_userevals : BasePageV3, System.Web.SessionState.IRequi
                             }
                             else
                             {
-                                if (i >= norviNia.Web.Common.Utility.ColorSequences.Length)
+                                if (i >= norviNia.EConsole.Common.Utility.ColorSequences.Length)
                                     i = 0;
                                 s += string.Format("<set name='{0}' value='{1}' color='{2}' link='javascript:showlinechart({3}, \"{4}\");' />", System.Security.SecurityElement.Escape(dr["username"].ToString()),
                                                         NewAssistant.FormatEvalScore(evalTotalScore, Convert.ToSingle(dr["avgscore"])),
-                                                        norviNia.Web.Common.Utility.ColorSequences[i],
+                                                        norviNia.EConsole.Common.Utility.ColorSequences[i],
                                                         dr["useroid"],
                                                         Server.UrlEncode(dr["username"].ToString()));
                                 i++;

@@ -15,6 +15,7 @@ using norviNia.Core.Database;
 using norviNia.Core;
 using norviNia.Utility;
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 using System.Data.OleDb;
 
 public partial class Biz_xbizdata : BasePageV3

@@ -12,6 +12,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Collections.Generic;
 using norviNia.Core.Database;
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 
 public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {

@@ -4,6 +4,7 @@ using System.Data.Common;
 using System.Text.RegularExpressions;
 using norviNia.Core.Database;
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 using norviNia.Utility;
 
 public partial class Biz_bizdata : BasePage

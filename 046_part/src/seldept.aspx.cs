@@ -11,12 +11,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Core;
-using norviNia.Core.Model;
-using norviNia.Core.Utility;
-using norviNia.Core.DAO.Compatible;
-using norviNia.Core.Authentication;
-using norviNia.Core.Cache;
-using norviNia.Core.Exception;
 
 #endregion
 

@@ -10,9 +10,9 @@ using System.Web.UI.HtmlControls;
 using System.Data.Common;
 
 using norviNia.Core;
-using norviNia.Core.Utilities;
 using norviNia.Core.Database;
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 using Ajax;
 

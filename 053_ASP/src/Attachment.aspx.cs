@@ -9,8 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.Common;
 using norviNia.Utility;
 using norviNia.Web.Common.SysBizInfo;
-using norviNia.Core.Security;
-using norviNia.Utility.FlashCommon;
 using norviNia.Core.Database;
 
 public class common_procdelay : BasePage, System.Web.SessionState.IRequiresSessionState

@@ -56,7 +56,7 @@ public class notice_getf : BasePageV3
                 string ext = filename.Substring(filename.LastIndexOf("."));
                 AttachType atp = AttachTypes.Instance[ext];
                 BaseHelper.WebWriteFileToHttpResponse(filepath, 
-                    atp.FileType == AttachedFileType.OtherFiles ? null : atp.MimeType, 
+                    atp.FileType == AttachedFileType.Unknown ? null : atp.MimeType, 
                                                     NewAssistant.BufferSizeForWriteFile, false);
             }
         }

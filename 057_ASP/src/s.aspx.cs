@@ -242,7 +242,7 @@ public partial class notice_s : BasePageV3
             // 发送消息
             try {
                 IMCommonMethod im = new IMCommonMethod();
-                im.SendMessage(NewAssistant.CurrentUserOID, 0, receives.ToArray(), MessageType.NOTICE, messageContent, chkSendSMS.Checked, 0, 0, 0, 70, ntcOID);
+                im.SendMessage(NewAssistant.CurrentUserOID, 0, receives.ToArray(), MessageType.NoticeElecBulletin, messageContent, chkSendSMS.Checked, 0, 0, 0, 70, ntcOID);
             }
             catch (Exception exim) {
                 PublicAssistant.NewException(exim);

@@ -4,10 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using norviNia.Core.Model;
-using norviNia.Core.Utility;
 using norviNia.Core.Database;
-using norviNia.Core.Security;
 using norviNia.Core;
 
 using System.Data;

@@ -56,7 +56,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_bizrptright : BasePageV3
                 // 初始化已添加在录入部门名单里的部门
                 // 类型为“5000”代表指这些用户为"根机构直属"
                 string depts = _dbHelper.ExecuteScalarString(string.Format(@"select BIZRPTDEPTOIDS from ENG_BUSINESSCATALOG where oid={0}", catOID));
-                if (depts != "")
+                if (!string.IsNullOrEmpty(depts))
                 {
                     DataTable tb = _dbHelper.ExecuteDataTable(
                         string.Format(@"select OID, SHORTNAME from ENG_DEPARTMENT where oid in ({0}) order by ORDERID", depts));
@@ -94,7 +94,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_bizrptright : BasePageV3
             }
 
             string oldDepts = _dbHelper.ExecuteScalarString(string.Format(@"select BIZRPTDEPTOIDS from ENG_BUSINESSCATALOG where oid={0}", catOID));
-            if (oldDepts == "")
+            if (string.IsNullOrEmpty(oldDepts))
                 oldDepts = oid.ToString();
             else
                 oldDepts = oldDepts + "," + oid.ToString();

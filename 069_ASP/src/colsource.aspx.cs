@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using System.Drawing;
-using norviNia.Core.Utility;
 using norviNia.Core.Database;
 
 public partial class DepAdmin_BusinessPlan_Catalog_colsource : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Data;
 using norviNia.Utility;
 using norviNia.Core;
-using norviNia.EConsole.Business.Handlers;
 
 using norviNia.Core.Database;
 

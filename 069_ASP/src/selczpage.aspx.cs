@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.IO;
 
-using norviNia.Core.Utilities;
 
 
 

@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using norviNia.Core;
-using norviNia.Core.Utilities;
 using norviNia.Core.Database;
 using norviNia.Utility;
 using System.Text.RegularExpressions;

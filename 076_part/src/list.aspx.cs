@@ -24,7 +24,7 @@ public partial class scheming_list : BasePageV3
         {
             ScheduledTasks tasks = null;
 
-            List<DeptData> dataList = NewAssistant.GetDeptsThatCurrentUserCanManage();
+            List<DeptData> dataList = NewAssistant.GetDeptsThatCurrentUserCanManage(null, null);
             if (dataList.Count > 0 && !dataList[0].isGroup)
             {
                 if (dataList[0].levelNO == 1 || dataList[0].levelNO == 2)

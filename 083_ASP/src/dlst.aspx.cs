@@ -8,27 +8,13 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.IO;
 using norviNia.Utility;
-using norviNia.Core.Utility;
 using norviNia.Core;
-using norviNia.CPImpl.DataAccess;
-using norviNia.ORMapping.ProcessCenter;
-using norviNia.Utility.Ajax;
 using System.Text;
-using norviNia.Core.WorkFlow;
-using norviNia.PortalImpl.WorkFlow;
-using norviNia.ORMapping.Kindergarten;
-using norviNia.CPImpl.BusinessLogic.Kindergarten;
 
 using norviNia.Web.Common;
 using norviNia.Web;
-using norviNia.ORMapping;
 using norviNia.Core.Database;
 using System.Web.Profile;
-using norviNia.Core.CustomConfig;
-using norviNia.Core.ApplicationSetting;
-using norviNia.WebNew.Common;
-using norviNia.CPImpl.DataAccess.AIProvider;
-using norviNia.CPImpl.DataAccess.PPIProvider;
 
 public partial class custbizdata_dlst : System.Web.UI.Page
 {

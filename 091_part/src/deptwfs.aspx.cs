@@ -60,7 +60,7 @@ public partial class Common_ShowDepBusinessCatalog_deptwfs : BasePage
         // Column aliases become the table headings. Column 0 (编码) is never shown, column 1 (名称) is
         // truncated, and the last column (状态) must stay last because it is turned into
         // enabled/disabled text.
-        string query = "select a.code as 编码, a.name as 名称, c.name as 创建人, a.createtime as 创建时间, b.version as 当前版本, d.name as 发布人, b.releasetime as 发布时间, f.name as 所属类别, a.state as 状态 from eng_business a left join eng_businessdefinition b on a.definitionoid = b.oid left join eng_user c on a.creatoroid = c.oid left join eng_user d on b.releaseroid = d.oid left join eng_deptbusinesscatalog f on a.catalogoid = f.oid where a.departmentoid = " + this.deptOID.ToString() + "order by a.name";
+        string query = "select a.code as 编码, a.name as 名称, c.name as 创建人, a.createtime as 创建时间, b.version as 当前版本, d.name as 发布人, b.releasetime as 发布时间, f.name as 所属类别, a.state as 状态 from eng_business a left join eng_businessdefinition b on a.definitionoid = b.oid left join eng_user c on a.creatoroid = c.oid left join eng_user d on b.releaseroid = d.oid left join eng_deptbusinesscatalog f on a.catalogoid = f.oid where a.departmentoid = " + this.deptOID.ToString() + " order by a.name";
         try
         {
             DatabaseHelper db = new DatabaseHelper();

@@ -135,7 +135,7 @@ public partial class flow_bizcounts : BasePageV3, System.Web.SessionState.IRequi
         if (rdlistStates.SelectedIndex > 2)
             chkWaitOrAcceptedOnly.Checked = false; //强制为不只包括等待办和接受办。
         if (chkWaitOrAcceptedOnly.Checked)
-            aStates = new AssignmentState[3] { AssignmentState.初始化, AssignmentState.等待办, AssignmentState.接受办 };
+            aStates = new AssignmentState[3] { AssignmentState.初始化, AssignmentState.未签收, AssignmentState.签收未办 };
 
         // Added here rather than in the query; binddata must run only once per request, because a
         // second Add on the same table would throw on the duplicate column.

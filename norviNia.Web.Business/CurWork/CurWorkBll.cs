@@ -2,6 +2,9 @@ using System;
 using System.Data;
 using norviNia.Web.DALFactory.CurWork;
 using norviNia.Web.OracleDAL;
+using norviNia.Core.Meta;
+using norviNia.Core.Meta.Objects;
+using norviNia.Web.Common.SysBizInfo;
 
 namespace norviNia.Web.Business.CurWork
 {
@@ -20,7 +23,9 @@ namespace norviNia.Web.Business.CurWork
 
         /// <summary>
         /// 业务的审批记录（审批单的行）：序号 ID、环节 ActivityName、处理人 Performer、岗位 PerformerPost、部门 PerformerDept、
-        /// 到达 EnterTime、离开 LeaveTime、状态 State、意见 Opinion，按时间先后；失败返回 null，原因在 ErrMsg 中
+        /// 到达 EnterTime、离开 LeaveTime、状态 State、意见 Opinion，以及流转历史用的 AssignOID、ActivityOID、ActState、ActCancelUserOID、
+        /// 委托人 Consigner、时限 LimitTime、IsDelayed、DelayedMinutesText、DelayReason、StateMemo（退回原因）、WaitingForReturn（转交待返回为 "1"），
+        /// 按时间先后；失败返回 null，原因在 ErrMsg 中
         /// </summary>
         public DataTable GetTraceEntryList(long ProcessOID)
         {
@@ -28,14 +33,25 @@ namespace norviNia.Web.Business.CurWork
             {
                 DataTable src = CurWorkFactory.Create().GetHistroyTraceList(ProcessOID);
                 DataTable dt = new DataTable();
-                foreach (string col in new[] { "ID", "ActivityName", "Performer", "PerformerPost", "PerformerDept", "EnterTime", "LeaveTime", "State", "Opinion" })
+                foreach (string col in new[] { "ID", "ActivityName", "Performer", "PerformerPost", "PerformerDept", "EnterTime", "LeaveTime", "State", "Opinion",
+                    "AssignOID", "ActivityOID", "ActState", "ActCancelUserOID", "Consigner", "LimitTime", "IsDelayed", "DelayedMinutesText", "DelayReason", "StateMemo", "WaitingForReturn" })
                 {
                     dt.Columns.Add(col, typeof(object));
                 }
                 foreach (DataRow r in src.Rows)
                 {
+                    TraceEntry te = new TraceEntry();
+                    te.State = r["state"] == DBNull.Value ? AssignmentState.无 : (AssignmentState)Convert.ToInt32(r["state"]);
+                    te.LimitDate = r["limitdate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["limitdate"]);
+                    te.LeaveTime = r["leavetime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["leavetime"]);
+                    int delayed = te.GetDelayedMinutes((ProcessState)Convert.ToInt32(r["procstate"]));
                     dt.Rows.Add(dt.Rows.Count + 1, r["activityname"], r["performername"], r["postname"], r["depname"], r["entertime"], r["leavetime"],
-                        r["state"] == DBNull.Value ? "" : ((norviNia.Core.Meta.AssignmentState)Convert.ToInt32(r["state"])).ToString(), r["opinion"]);
+                        r["state"] == DBNull.Value ? "" : te.State.ToString(), r["opinion"],
+                        Convert.ToInt64(r["assignoid"]), Convert.ToInt64(r["activityoid"]), r["actstate"] == DBNull.Value ? 0 : Convert.ToInt32(r["actstate"]),
+                        r["canceluseroid"] == DBNull.Value ? 0L : Convert.ToInt64(r["canceluseroid"]), r["consigner"],
+                        te.LimitDate == DateTime.MinValue ? "" : te.LimitDate.ToString(SysBizString.Instance.TimeLimitUIFormat), delayed > 0,
+                        delayed > 0 ? string.Format("{0}天{1}小时{2}分", delayed / 1440, delayed % 1440 / 60, delayed % 60) : "", r["delayreason"], r["rejectreason"],
+                        r["waitingforreturn"] == DBNull.Value ? "" : "1");
                 }
                 return dt;
             }

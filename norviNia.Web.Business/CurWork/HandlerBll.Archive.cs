@@ -17,8 +17,9 @@ namespace norviNia.Web.Business.CurWork
             {
                 return null;
             }
-            DataRow r = DbAccess.Query("select p.initiatorpostoid, p.enderoid, p.enderpostoid, p.limitdate, p.secrecylevel, p.archivescatalogoid " +
-                "from eng_process p where p.oid = :p0", procOID).Rows[0];
+            DataRow r = DbAccess.Query("select p.initiatorpostoid, p.enderoid, p.enderpostoid, p.limitdate, p.secrecylevel, p.archivescatalogoid, " +
+                "(select max(bz.oid) from eng_business bz where bz.definitionoid = p.definitionoid) as bizoid from eng_process p where p.oid = :p0", procOID).Rows[0];
+            p.BizOID = r["bizoid"] == DBNull.Value ? 0 : Convert.ToInt64(r["bizoid"]);
             p.InitiatorPostOID = r["initiatorpostoid"] == DBNull.Value ? 0 : Convert.ToInt64(r["initiatorpostoid"]);
             p.EnderOID = r["enderoid"] == DBNull.Value ? 0 : Convert.ToInt64(r["enderoid"]);
             p.EnderPostOID = r["enderpostoid"] == DBNull.Value ? 0 : Convert.ToInt64(r["enderpostoid"]);

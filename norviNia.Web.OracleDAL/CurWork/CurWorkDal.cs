@@ -98,8 +98,11 @@ namespace norviNia.Web.OracleDAL.CurWork
         public DataTable GetHistroyTraceList(long ProcessOID)
         {
             return DbAccess.Query("select a.oid as assignoid, b.oid as activityoid, b.activityname, a.performeroid, u.name as performername, " +
-                "a.postoid, ap.name as postname, ap.departmentoid, d.shortname as depname, a.entertime, a.leavetime, a.state, a.signopinion as opinion " +
-                "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid left join eng_user u on a.performeroid = u.oid " +
+                "a.postoid, ap.name as postname, ap.departmentoid, d.shortname as depname, a.entertime, a.leavetime, a.state, a.signopinion as opinion, " +
+                "b.state as actstate, b.limitdate, b.canceluseroid, a.delayreason, a.rejectreason, p.state as procstate, " +
+                "(select max(1) from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.activityoid = a.activityoid and t.state in (1, 2, 3)) as waitingforreturn, " +
+                "(select max(cu.name) from frm_consignreg c inner join eng_user cu on c.useroid = cu.oid where c.replaceuseroid = a.performeroid and c.userpostoid = a.postoid) as consigner " +
+                "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid left join eng_user u on a.performeroid = u.oid " +
                 "left join eng_actualpost ap on a.postoid = ap.oid left join eng_department d on ap.departmentoid = d.oid " +
                 "where b.processoid = :p0 order by a.entertime, a.oid", ProcessOID);
         }

@@ -1,9 +1,0 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Index.aspx.cs" Inherits="BusinessPlan_Catalog_Index" %>
-
-<html xmlns="http://www.w3.org/1999/xhtml" >
-<head runat="server">
-<title>无标题页</title>
-</head>
-<body>
-</body>
-</html>

@@ -1,0 +1,6 @@
+public partial class UserControl_BusinessRightCatalogSelect
+{
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head2;
+    protected global::System.Web.UI.WebControls.TreeView CtrlTree;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form2;
+}

@@ -1,0 +1,6 @@
+public partial class Common_ShowDepBusinessCatalog_ShowDepCBWF
+{
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.WebControls.GridView CtrlGrid;
+}

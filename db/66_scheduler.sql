@@ -1,0 +1,26 @@
+-- Scheduled tasks (DepAdmin/scheming, scheming): the schedule, executors, reminders of CON_SCHEDULEDTASK.
+alter table con_scheduledtask add column if not exists tasktype integer;
+alter table con_scheduledtask add column if not exists useroids varchar(4000);
+alter table con_scheduledtask add column if not exists isanyuser integer;
+alter table con_scheduledtask add column if not exists startdate timestamp;
+alter table con_scheduledtask add column if not exists enddate timestamp;
+alter table con_scheduledtask add column if not exists tasktime varchar(20);
+alter table con_scheduledtask add column if not exists intervaltype integer;
+alter table con_scheduledtask add column if not exists intervals varchar(255);
+alter table con_scheduledtask add column if not exists monthintervaltype integer;
+alter table con_scheduledtask add column if not exists monthintervals varchar(100);
+alter table con_scheduledtask add column if not exists passholiday integer;
+alter table con_scheduledtask add column if not exists nexttime timestamp;
+alter table con_scheduledtask add column if not exists autodraft integer;
+alter table con_scheduledtask add column if not exists multiinstancemode integer;
+alter table con_scheduledtask add column if not exists touseroids varchar(4000);
+alter table con_scheduledtask add column if not exists preinformtime varchar(50);
+alter table con_scheduledtask add column if not exists preinformmsg varchar(1000);
+alter table con_scheduledtask add column if not exists preinforminterval integer;
+alter table con_scheduledtask add column if not exists delaymsg varchar(1000);
+alter table con_scheduledtask add column if not exists delayuseroids varchar(4000);
+alter table con_scheduledtask add column if not exists delaymsg2 varchar(1000);
+alter table con_scheduledtask add column if not exists sendsms integer;
+alter table con_scheduledtask add column if not exists sendemail integer;
+alter table con_scheduledtask add column if not exists creatoroid bigint;
+alter table con_scheduledtask add column if not exists createtime timestamp;

@@ -1,0 +1,92 @@
+using System;
+using norviNia.Core.Database;
+using Xunit;
+
+namespace norviNia.Tests
+{
+    /// <summary>
+    /// Business data query (Biz/*) and statistics (custbizdata/*) over HTTP against the running site. The catalog and
+    /// template 8153001, the process 8153001 and the table XBIZ_R3T (two rows: 甲号 10.50 running, 乙号 20.00 finished)
+    /// belong to these tests.
+    /// </summary>
+    public class PagesBizDataTests : IDisposable
+    {
+        private const string Data = "Biz/xbizdata.aspx?type=0&name=XBIZ_R3T&ft=1&ftoid=5000&psize=20&_sk=r3t_&pstate=";
+        private readonly SiteClient site = new SiteClient();
+
+        public PagesBizDataTests()
+        {
+            Dispose();
+            Exec("insert into eng_businesscatalog (oid, name, orderid) values (8153001, 'R3目录', 1)");
+            Exec("create table xbiz_r3t (oid bigint primary key, procoid bigint, postdeptoid bigint, creatoroid bigint, createtime timestamp, state integer, amount numeric(10,2), title varchar(100))");
+            Exec("insert into xbiz_r3t values (1, 0, 5000, 10000, now(), 2, 10.5, '甲号'), (2, 8153001, 5000, 10000, now(), 10, 20, '乙号')");
+            Exec("insert into eng_xbiztable (tablename, catalogoid, cnname, defaultvisible, hasoidpk, ispublic) values ('XBIZ_R3T', 8153001, 'R3数据', 1, 1, 1)");
+            Exec("insert into eng_xbiztablecolumn (tablename, columnname, cnname, orderid, hidecol, sumcol, avgcol, colvaltype) values ('XBIZ_R3T', 'TITLE', '标题', 1, 0, 0, 0, 0), ('XBIZ_R3T', 'AMOUNT', '金额', 2, 0, 1, 1, 0)");
+            Exec("insert into eng_userxbiz (xbizname, useroid, deptoids, enablerowfilter, xbiztype) values ('XBIZ_R3T', 10000, '5000+', 0, 0)");
+            Exec("insert into eng_process (oid, state, starttime) values (8153001, 10, now())");
+            Exec("insert into con_bizrpttemp (oid, name, tablename, periodtype, groupcols, sumcols, avgcols, showtotals, orderid, ctproctimes) values (8153001, 'R3统计', 'XBIZ_R3T', 3, 'TITLE', 'AMOUNT', '', 1, 1, 0)");
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+        }
+
+        public void Dispose()
+        {
+            Exec("drop table if exists xbiz_r3t");
+            Exec("delete from eng_xbiztablecolumn where tablename = 'XBIZ_R3T'");
+            Exec("delete from eng_xbiztable where tablename = 'XBIZ_R3T'");
+            Exec("delete from eng_userxbiz where xbizname = 'XBIZ_R3T'");
+            Exec("delete from eng_businesscatalog where oid = 8153001");
+            Exec("delete from eng_process where oid = 8153001");
+            Exec("delete from con_bizrptsaved where tempoid = 8153001");
+            Exec("delete from con_bizrpttemp where oid = 8153001");
+        }
+
+        private static void Exec(string sql)
+        {
+            new DatabaseHelper().ExecuteNonQuery(sql);
+        }
+
+        [Fact]
+        public void QueryBusinessData()
+        {
+            Assert.Contains("R3数据", site.Get("biz/xbizdataindex.aspx"));
+            string page = site.Get(Data + "0");
+            Assert.Contains("甲号", page);
+            Assert.Contains("乙号", page);
+            Assert.Contains("30.50", page);
+            Assert.Contains("15.250", page);
+        }
+
+        [Fact]
+        public void DataStateAndCustomFilterNarrowTheRows()
+        {
+            // state 2: finished rows (STATE = 10) only
+            string page = site.Get(Data + "2");
+            Assert.DoesNotContain("甲号", page);
+            Assert.Contains("乙号", page);
+            // a filter set in the filter dialog applies on the next query of the same session key
+            page = site.Get(Data + "0");
+            string url = "Biz/xbizfilter.aspx?tb=XBIZ_R3T&_sk=r3t_";
+            string dlg = site.PostBack(url, SiteClient.Form("ddlCol1", "TITLE", "__EVENTTARGET", "ddlCol1"));
+            site.PostBack(url, dlg, SiteClient.Form("ddlCol1", "TITLE", "ddlOP1", "=", "txtVal1", "甲号", "btnOK", "确 定"));
+            page = site.PostBack(Data + "0", page, SiteClient.Form("__EVENTTARGET", "lnkbtnFilters"));
+            Assert.Contains("甲号", page);
+            Assert.DoesNotContain("乙号", page);
+        }
+
+        [Fact]
+        public void RunAndSaveBusinessDataStatistics()
+        {
+            Assert.Contains("R3统计", site.Get("custbizdata/frm.aspx"));
+            string url = "custbizdata/st.aspx?o=8153001&_a1ts=8153";
+            string page = site.PostBack(url, SiteClient.Form("ddlYear", DateTime.Now.Year.ToString(), "btnOK", "统 计"));
+            // only rows of finished processes started in the year are counted
+            Assert.Contains("乙号", page);
+            Assert.DoesNotContain("甲号", page);
+            page = site.PostBack(url, page, SiteClient.Form("ddlYear", DateTime.Now.Year.ToString(), "btnSave", "保 存"));
+            Assert.Contains("保存成功", page);
+            object oid = new DatabaseHelper().ExecuteScalar("select oid from con_bizrptsaved where tempoid = 8153001");
+            Assert.Contains("R3统计", site.Get("custbizdata/logs.aspx"));
+            Assert.Contains("乙号", site.Get("custbizdata/logdetail.aspx?o=" + oid));
+        }
+    }
+}

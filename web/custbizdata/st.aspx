@@ -1,0 +1,35 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="custbizdata_st.aspx.cs" Inherits="custbizdata_st" %>
+<%@ Register TagPrefix="msp" Namespace="MSPractice.Web.UI.WebControls" Assembly="MSPractice.Web" %>
+
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <title>业务数据统计</title>
+    <link href="../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+        function onok() {
+            return true;
+        }
+        function ondl() {
+            window.open("dlst.aspx?o=<%= Request.QueryString["o"] %>&ticks=<%= ticks %>");
+            return false;
+        }
+    </script>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Label ID="lbSelTip" runat="server" />
+        <asp:DropDownList ID="ddlYear" runat="server" />
+        <asp:DropDownList ID="ddlMonth" runat="server" />
+        <msp:MspCalendar ID="calStart" runat="server" AutoPosition="true" />
+        <asp:Label ID="lbCal" runat="server" Text="至" Font-Size="9pt" Visible="false" />
+        <msp:MspCalendar ID="calEnd" runat="server" AutoPosition="true" />
+        <asp:DropDownList ID="ddlBizCols" runat="server" Font-Size="9pt" />
+        <asp:TextBox ID="txtSearchText" runat="server" CssClass="inputbox" />
+        <asp:Button ID="btnOK" runat="server" CssClass="imgbtn" Text="统 计" OnClientClick="return onok()" OnClick="btnOK_Click" />
+        <asp:Button ID="btnSave" runat="server" CssClass="imgbtn" Text="保 存" OnClientClick="return confirm('确定要保存吗？')" OnClick="btnSave_Click" />
+        <asp:Button ID="btnDownload" runat="server" CssClass="imgbtn" Text="下 载" OnClientClick="return ondl()" />
+        <div id="fc1div"></div>
+        <%= dsHtmlString %>
+    </form>
+</body>
+</html>
