@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using norviNia.Utility;
+using norviNia.Web.Common;
 
 public partial class DepAdmin_BusinessPlan_Catalog_selcolfortemp : BasePageV3
 {

@@ -5,6 +5,12 @@
     <title>选择固定流程</title>
     <base target="_self" />
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+    function setSelBiz(oid, name, path, deptOID, deptName) {
+        window.returnValue = oid == null ? null : [oid, name, path, deptOID, deptName];
+        window.close();
+    }
+    </script>
 </head>
 <body scroll="no">
     <form id="form1" runat="server">

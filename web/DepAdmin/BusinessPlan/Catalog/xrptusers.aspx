@@ -1,4 +1,4 @@
-<%@ Page language="C#" Inherits="DepAdmin_BusinessPlan_Catalog_xrptusers" CodeFile="xrptusers.aspx.cs" %>
+<%@ Page language="C#" Inherits="DepAdmin_BusinessPlan_Catalog_xrptusers" CodeBehind="xrptusers.aspx.cs" %>
 <%@ Import Namespace="norviNia.Core" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
@@ -12,6 +12,8 @@
     <script language="JavaScript" type="text/javascript" src="../../../Js/grid.js"></script>
     <script language="JavaScript" type="text/javascript" src="../../../Js/common.js"></script>
     <script type="text/javascript">
+        function openModal(url, title, w, h) { return window.showModalDialog(url, title, 'dialogWidth:' + w + 'px;dialogHeight:' + h + 'px'); }
+        function setfieldCmd(cmd) { document.forms[0].fieldCmd.value = cmd; }
         function onclear() {
             return confirm("确定要清空所有授权用户吗？");
         }
