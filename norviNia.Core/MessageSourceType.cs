@@ -6,6 +6,13 @@ namespace norviNia.Core
     public enum MessageSourceType
     {
         /// <summary>个人信息（电子邮件地址验证）</summary>
-        PERSONINFO
+        PERSONINFO,
+        /// <summary>工作已提交给下一步（提醒新的处理人）</summary>
+        CurEmail,
+        /// <summary>工作被拒签（提醒呈送人）</summary>
+        RejectStep,
+        /// <summary>工作被分发或改派（提醒新的处理人）</summary>
+        ReAssign,
+        WorkReassign
     }
 }

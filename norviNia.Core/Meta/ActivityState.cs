@@ -9,6 +9,8 @@ namespace norviNia.Core.Meta
         /// <summary>已建立，尚无人签收</summary>
         Ready = 1,
         Running = 2,
+        /// <summary>办理完毕，已离开</summary>
+        Completed = 10,
         /// <summary>被取消，取消人在 ENG_ACTIVITY.CANCELUSEROID</summary>
         Terminated = 14
     }

@@ -14,6 +14,8 @@ namespace norviNia.Core.Meta
         挂起未办 = 3,
         /// <summary>已建立，等待其余前驱提交后到达</summary>
         初始化 = 4,
+        /// <summary>拟办：发起人尚未送出的草稿</summary>
+        拟办 = 5,
         已转交 = 10,
         转交返回 = 11,
         退回提交 = 12,
@@ -23,7 +25,9 @@ namespace norviNia.Core.Meta
         管理员回退 = 16,
         管理员撤销 = 17,
         管理员改派 = 18,
-        管理员跳转 = 19
+        管理员跳转 = 19,
+        /// <summary>已删除（删除草稿、撤销）</summary>
+        已删除 = 20
     }
 }
 
@@ -44,6 +48,11 @@ namespace norviNia.Core.Meta.Objects
         public norviNia.Core.Meta.AssignmentState Action { get; set; }
         /// <summary>办理时限，DateTime.MinValue 表示无时限</summary>
         public DateTime LimitDate { get; set; }
+        public string Opinion { get; set; }
+        /// <summary>拒签的原因</summary>
+        public string RejectReason { get; set; }
+        /// <summary>工作项因别人的办理而随之结束</summary>
+        public bool IsActionPassive { get; set; }
 
         /// <summary>
         /// 当前处理人的工作是否超过办理时限
@@ -60,26 +69,100 @@ namespace norviNia.Core.Meta.Objects
     }
 
     /// <summary>
-    /// 用户的一项工作（工作项）
+    /// 用户的一项工作（工作项，ENG_ASSIGNMENT 的一行）及其环节、业务的情况
     /// </summary>
     [Serializable]
     public class WorkItem
     {
         private PerformerList _fromPerformers = new PerformerList();
+        private PerformerList _otherPerformers = new PerformerList();
+        private PerformerList _toPerformers = new PerformerList();
+        private PerformerList _reAssigners = new PerformerList();
 
         public long AssignOID { get; set; }
-        public long ProcessOID { get; set; }
-        public string Subject { get; set; }
-        public norviNia.Core.Meta.WorkImportance Importance { get; set; }
+        public norviNia.Core.Meta.AssignmentState State { get; set; }
+        public long PerformerOID { get; set; }
+        public long PerformerPostOID { get; set; }
+        /// <summary>代理办理时的委托人及其岗位（没有时为 0）</summary>
+        public long ConsignerOID { get; set; }
+        public long ConsignerPostOID { get; set; }
         public DateTime EnterTime { get; set; }
+        /// <summary>离开时间，DateTime.MinValue 表示尚未离开</summary>
+        public DateTime LeaveTime { get; set; }
+        public string Opinion { get; set; }
+        /// <summary>拒签的原因</summary>
+        public string RejectReason { get; set; }
+        public string DelayReason { get; set; }
+
+        public long ActivityOID { get; set; }
+        /// <summary>环节定义的 ID</summary>
+        public string ActivityID { get; set; }
+        public string ActivityName { get; set; }
+        public norviNia.Core.Meta.ActivityType ActivityType { get; set; }
+        public norviNia.Core.Meta.ActivityState ActState { get; set; }
         /// <summary>活动时限，DateTime.MinValue 表示无时限</summary>
         public DateTime ActivityLimitDate { get; set; }
+        public bool IsActivityFirst { get; set; }
+        /// <summary>环节可直接结束业务</summary>
+        public bool IsActivityLast { get; set; }
+        /// <summary>环节之后还有可提交的环节</summary>
+        public bool HasForwardActivity { get; set; }
+        public bool CanNotBack { get; set; }
+        public bool CanNotReject { get; set; }
+
+        public long ProcessOID { get; set; }
+        public string Subject { get; set; }
+        public norviNia.Core.Meta.ProcessState ProcState { get; set; }
+        public norviNia.Core.Meta.WorkImportance Importance { get; set; }
+        /// <summary>业务定义，自由流程为 0</summary>
+        public long BizDefOID { get; set; }
+        /// <summary>业务定义所属的业务（ENG_BUSINESS），自由流程为 0</summary>
+        public long BizOID { get; set; }
+        public long DeptCatalogOID { get; set; }
+        public long ArchivesCatalogOID { get; set; }
+        public long InitiatorOID { get; set; }
+        public long InitiatorPostOID { get; set; }
+        public DateTime ProcessStartTime { get; set; }
+        /// <summary>业务时限，DateTime.MinValue 表示无时限</summary>
+        public DateTime ProcessLimitDate { get; set; }
+        public norviNia.Core.Meta.BusinessSecrecyLevel SecrecyLevel { get; set; }
         /// <summary>业务已超过其办理时限</summary>
         public bool IsProcessDelayed { get; set; }
+
+        /// <summary>管理员改派前的处理人及岗位、改派的原因、改派人与时间</summary>
+        public long FormerUserOID { get; set; }
+        public long FormerPostOID { get; set; }
+        public string ReassignReason { get; set; }
+        public long ReassignUserOID { get; set; }
+        public DateTime ReassignTime { get; set; }
+
         /// <summary>把工作发来的人</summary>
         public PerformerList FromPerformers
         {
             get { return _fromPerformers; }
+        }
+        /// <summary>同一环节的其他处理人</summary>
+        public PerformerList OtherPerformers
+        {
+            get { return _otherPerformers; }
+        }
+        /// <summary>本工作提交或分发给的人</summary>
+        public PerformerList ToPerformers
+        {
+            get { return _toPerformers; }
+        }
+        /// <summary>把工作分发来的人</summary>
+        public PerformerList ReAssigners
+        {
+            get { return _reAssigners; }
+        }
+
+        /// <summary>
+        /// 工作是否超过活动时限（未办的算到现在，已办的算到离开时间）
+        /// </summary>
+        public bool IsDelayed(norviNia.Core.Meta.ProcessState procState)
+        {
+            return TraceEntry.DelayedMinutes(State, ActivityLimitDate, LeaveTime, procState) > 0;
         }
     }
 }

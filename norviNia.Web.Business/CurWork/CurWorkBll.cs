@@ -11,7 +11,7 @@ namespace norviNia.Web.Business.CurWork
     /// <summary>
     /// 业务的性质与分类
     /// </summary>
-    public class CurWorkBll
+    public partial class CurWorkBll
     {
         private string _errMsg = "";
 

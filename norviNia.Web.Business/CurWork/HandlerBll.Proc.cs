@@ -1,7 +1,5 @@
-using System;
-using System.Data;
+using norviNia.Core.Engine.EAPI;
 using norviNia.Core.Meta.Objects;
-using norviNia.Web.OracleDAL;
 
 namespace norviNia.Web.Business.CurWork
 {
@@ -13,49 +11,21 @@ namespace norviNia.Web.Business.CurWork
         /// </summary>
         public Process getproc(long procOID, bool getBizTableData, bool getCurrentPerformers, bool waitOrAcceptedOnly)
         {
-            try
+            ProcessController pc = new ProcessController();
+            Process p = pc.GetProcess(procOID, getBizTableData, getCurrentPerformers, waitOrAcceptedOnly);
+            if (p == null)
             {
-                DataTable dt = DbAccess.Query("select * from eng_process where oid = :p0", procOID);
-                if (dt.Rows.Count == 0)
-                {
-                    _error = string.Format("业务【{0}】不存在。", procOID);
-                    return null;
-                }
-                DataRow r = dt.Rows[0];
-                Process p = new Process();
-                p.Oid = procOID;
-                p.Subject = Convert.ToString(r["subject"]);
-                p.State = (norviNia.Core.Meta.ProcessState)Convert.ToInt32(r["state"]);
-                p.BizDefOID = r["definitionoid"] == DBNull.Value ? 0 : Convert.ToInt64(r["definitionoid"]);
-                p.DeptCatalogOID = r["deptcatalogoid"] == DBNull.Value ? 0 : Convert.ToInt64(r["deptcatalogoid"]);
-                p.InitiatorOID = r["initiatoroid"] == DBNull.Value ? 0 : Convert.ToInt64(r["initiatoroid"]);
-                p.StartTime = r["starttime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["starttime"]);
-                p.EndTime = r["endtime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["endtime"]);
-                if (getCurrentPerformers)
-                {
-                    DataTable performers = DbAccess.Query("select a.oid, a.performeroid, a.postoid, a.state, b.activityname, b.limitdate " +
-                        "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where b.processoid = :p0 and a.state in (1, 2, :p1) order by a.oid",
-                        procOID, waitOrAcceptedOnly ? 2 : 3);
-                    foreach (DataRow a in performers.Rows)
-                    {
-                        p.CurrentPerformers.Add(new Performer
-                        {
-                            AssignOID = Convert.ToInt64(a["oid"]),
-                            UserOID = Convert.ToInt64(a["performeroid"]),
-                            PostOID = a["postoid"] == DBNull.Value ? 0 : Convert.ToInt64(a["postoid"]),
-                            Action = (norviNia.Core.Meta.AssignmentState)Convert.ToInt32(a["state"]),
-                            ActivityName = Convert.ToString(a["activityname"]),
-                            LimitDate = a["limitdate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(a["limitdate"])
-                        });
-                    }
-                }
-                return p;
+                _error = pc.LastError;
             }
-            catch (Exception ex)
-            {
-                _error = ex.Message;
-                return null;
-            }
+            return p;
+        }
+
+        /// <summary>
+        /// 读取业务及其结束人、发起与结束岗位、时限、保密级别与归档分类；没有时返回 null，原因在 Error 中
+        /// </summary>
+        public Process getproc(long procOID)
+        {
+            return getproc(procOID, false, false, false);
         }
     }
 }

@@ -1,0 +1,63 @@
+namespace norviNia.Core.Meta
+{
+    /// <summary>
+    /// 环节类型，值即 ENG_ACTIVITYDEFINITION.ACTIVITYTYPE（流程编辑器的 ActivityType：1 人工办理，5 人工路由，9 会签；0 为自由流程的环节）
+    /// </summary>
+    public enum ActivityType
+    {
+        Free = 0,
+        Manual = 1,
+        /// <summary>路由：由提交人在其后续环节中选择</summary>
+        Route = 5,
+        /// <summary>会签：多人同时办理，全部提交后环节才结束</summary>
+        MultiPerformer = 9
+    }
+
+    /// <summary>
+    /// 环节的流向，值即 ENG_ACTIVITYDEFINITION.FLOWPATTERN（流程编辑器的 FlowPattern）：
+    /// 并行时同时进入其全部后续环节，汇聚时等到全部能到达它的分支都到达后才开始
+    /// </summary>
+    public enum FlowPattern
+    {
+        Sequential = 1,
+        Parallel = 11,
+        SynchronousJoin = 21,
+        SynchronousJoinParallel = 31
+    }
+
+    /// <summary>
+    /// 环节参与者类型，值即 ENG_ACTIVITYDEFINITION.PARTICIPANTTYPE（流程编辑器的 ParticipantType），
+    /// PARTICIPANTDATA 为逗号分隔的 OID
+    /// </summary>
+    public enum ParticipantType
+    {
+        /// <summary>指定的人员（PARTICIPANTDATA 为"岗位OID:用户OID"）</summary>
+        Performers = 1,
+        /// <summary>业务发起人</summary>
+        Initiator = 5,
+        /// <summary>指定的岗位（PARTICIPANTDATA 为岗位 OID）</summary>
+        SupPost = 7,
+        /// <summary>发起人岗位的上级岗位</summary>
+        UpPostParent = 9,
+        /// <summary>上一步办理人岗位的上级岗位</summary>
+        UpPostCurrent = 11,
+        /// <summary>全部部门的人员中选取（PARTICIPANTDATA 为可选取的部门 OID）</summary>
+        AllPerformers = 13,
+        /// <summary>指定部门的人员中选取（PARTICIPANTDATA 为部门 OID）</summary>
+        PTChoice = 15,
+        /// <summary>指定的若干岗位（PARTICIPANTDATA 为岗位 OID），按参与者范围过滤</summary>
+        KeyWordString = 17
+    }
+
+    /// <summary>
+    /// 参与者范围，值即 ENG_ACTIVITYDEFINITION.PARTICIPANTBOUND（流程编辑器的 ParticipantBound）
+    /// </summary>
+    public enum ParticipantBound
+    {
+        None = 0,
+        /// <summary>与上一步办理人岗位同部门</summary>
+        WorkOwner = 2,
+        /// <summary>与发起人岗位同部门</summary>
+        ProcStarter = 4
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using System.IO;
+using norviNia.Core;
+using norviNia.Web.Common.SysBizInfo;
+using norviNia.Web.OracleDAL;
+
+namespace norviNia.Web.Business.FileOperation
+{
+    /// <summary>
+    /// 附件文件的操作（文件存放位置见 files/configs/fileio.xml）
+    /// </summary>
+    public class FileWrite
+    {
+        /// <summary>
+        /// 把一个环节的附件带到另一个环节：登记（FRM_ACTIVITYATTACH）与文件（{业务附件目录}\{环节OID}\{标题}{扩展名}）
+        /// </summary>
+        public void CopyFiles(long fromActivityOID, long toActivityOID)
+        {
+            DataTable files = DbAccess.Query("select a.*, b.processoid, p.starttime from frm_activityattach a inner join eng_activity b on a.activityoid = b.oid " +
+                "inner join eng_process p on b.processoid = p.oid where a.activityoid = :p0 order by a.oid", fromActivityOID);
+            foreach (DataRow f in files.Rows)
+            {
+                long procOID = Convert.ToInt64(f["processoid"]);
+                DateTime start = Convert.ToDateTime(f["starttime"]);
+                string name = f["title"].ToString() + f["fileext"];
+                string src = Path.Combine(PublicAssistant.GetActivityAttachFilePath(SysBizString.Instance.FSConfigFilePath, procOID, fromActivityOID, start), name);
+                string destDir = PublicAssistant.GetActivityAttachFilePath(SysBizString.Instance.FSConfigFilePath, procOID, toActivityOID, start);
+                if (File.Exists(src))
+                {
+                    Directory.CreateDirectory(destDir);
+                    File.Copy(src, Path.Combine(destDir, name), true);
+                }
+                DbAccess.Execute("insert into frm_activityattach (oid, activityoid, existsinproc, fileext, ismodified, title, state, uploaderoid) " +
+                    "values (:p0, :p1, :p2, :p3, 0, :p4, :p5, :p6)", PublicAssistant.NewObjectID("FRM_ACTIVITYATTACH"), toActivityOID,
+                    f["existsinproc"], f["fileext"], f["title"], f["state"], f["uploaderoid"]);
+            }
+        }
+    }
+}
