@@ -26,3 +26,11 @@ alter table eng_assignment add column if not exists formerpostoid bigint;
 alter table eng_assignment add column if not exists reassignuseroid bigint;
 alter table eng_assignment add column if not exists reassigntime timestamp;
 alter table eng_assignment add column if not exists reassignreason varchar(500);
+
+-- a work item's forms (ENG_ACTIVITYFORM per activity; REMOVEASSIGNOID: the work item that removed it) and the table of
+-- business data a form of an activity or a definition shows (XBIZTBNAME), as the given SQL reads them
+alter table eng_activityform add column if not exists activityoid bigint;
+alter table eng_activityform add column if not exists removeassignoid bigint;
+alter table eng_activitydefxform add column if not exists xbiztbname varchar(255);
+alter table eng_businessdefxform add column if not exists xbiztbname varchar(255);
+alter table eng_assignment add column if not exists accepttime timestamp;

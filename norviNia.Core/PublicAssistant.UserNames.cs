@@ -27,5 +27,27 @@ namespace norviNia.Core
             }
             return Array.ConvertAll(userOIDs, oid => names[oid]);
         }
+
+        public static string[] GetUserNames(DbCommand comm, long userOID)
+        {
+            return GetUserNames(comm, new long[] { userOID });
+        }
+
+        /// <summary>{ the post's name, the path of its department } ("" for an unknown post)</summary>
+        public static string[] GetPostNameAndDeptPath(DbCommand comm, long postOID, bool includeRoot)
+        {
+            DataTable post = Query(comm, "select name, departmentoid from eng_actualpost where oid = @p0", postOID);
+            if (post.Rows.Count == 0)
+            {
+                return new string[] { "", "" };
+            }
+            return new string[] { post.Rows[0]["name"].ToString(), GetDeptPath(comm, Convert.ToInt64(post.Rows[0]["departmentoid"]), includeRoot) };
+        }
+
+        /// <summary>the department tree (as GetDeptTreeData) of the level-2 department that holds the post</summary>
+        public static DataSet GetDeptTreeDataByPostOID(long postOID, int treeMode, bool includeDeleted, bool withNamePath, bool groupsOnly, bool ordered)
+        {
+            return GetDeptTreeData(Convert.ToInt64(GetTopDeptOIDByPostOID2(postOID)[0]), treeMode, includeDeleted, withNamePath, groupsOnly, ordered);
+        }
     }
 }

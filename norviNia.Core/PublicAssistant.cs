@@ -429,27 +429,33 @@ namespace norviNia.Core
         /// </summary>
         public static void NewException(string exType, string message)
         {
+            string pageUrl = null;
+            string userIP = null;
+            long userOID = 0;
+            HttpContext ctx = HttpContext.Current;
+            if (ctx != null)
+            {
+                try
+                {
+                    pageUrl = ctx.Request.RawUrl;
+                    userIP = ctx.Request.UserHostAddress;
+                }
+                catch (HttpException)
+                {
+                }
+                if (ctx.Session != null && ctx.Session["UserOid"] != null)
+                {
+                    long.TryParse(ctx.Session["UserOid"].ToString(), out userOID);
+                }
+            }
+            NewException(userOID, userIP, pageUrl, exType, message);
+        }
+
+        /// <summary>writes an error of the given user, client address and page to the exception log; a failure to write is swallowed</summary>
+        public static void NewException(long userOID, string userIP, string pageUrl, string exType, string message)
+        {
             try
             {
-                string pageUrl = null;
-                string userIP = null;
-                long userOID = 0;
-                HttpContext ctx = HttpContext.Current;
-                if (ctx != null)
-                {
-                    try
-                    {
-                        pageUrl = ctx.Request.RawUrl;
-                        userIP = ctx.Request.UserHostAddress;
-                    }
-                    catch (HttpException)
-                    {
-                    }
-                    if (ctx.Session != null && ctx.Session["UserOid"] != null)
-                    {
-                        long.TryParse(ctx.Session["UserOid"].ToString(), out userOID);
-                    }
-                }
                 Query(null, "insert into con_exception(oid, extype, message, pageurl, userip, useroid, extime) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
                     NewObjectID("CON_EXCEPTION"), exType, message, pageUrl, userIP, userOID, DateTime.Now);
             }

@@ -192,7 +192,7 @@ namespace norviNia.Tests
             Submit(b, "A4", new[] { UserA });
             long waiting = Item(draft.ProcessOID, "A4", UserA);
             Assert.Equal((int)AssignmentState.初始化, State("eng_assignment", waiting));
-            Assert.Equal((int)ActivityState.Ready, (int)DbAccess.ScalarInt64("select state from eng_activity where processoid = :p0 and activityid = 'A4'", draft.ProcessOID));
+            Assert.Equal((int)ActivityState.初始化, (int)DbAccess.ScalarInt64("select state from eng_activity where processoid = :p0 and activityid = 'A4'", draft.ProcessOID));
             Assert.Equal(0L, DbAccess.ScalarInt64("select count(*) from eng_assignment where performeroid = :p0 and state = 1", UserA));
 
             Assert.True(Assert.Single(wlh.GetSubmitInstruction(c).ActivityInstructions).NoOtherRunningActCanReachThisWaitingJointAct);
@@ -245,6 +245,24 @@ namespace norviNia.Tests
             Assert.True(pc.DeleteDraft(draft.AssignOID), pc.LastError);
             Assert.Equal(20, State("eng_process", draft.ProcessOID));
             Assert.Equal(20, State("eng_assignment", draft.AssignOID));
+        }
+
+        [Fact]
+        public void SubmittedWorkIsTakenBackOnlyBeforeItIsAccepted()
+        {
+            long def = Define(8800801, "A1,A2,END", "A1:拟稿:5::1:1:0", "A2:审批:7:" + PostB + ":1:1:1");
+            WorkItem draft = Start(def);
+            Submit(draft.AssignOID, "A2", new[] { UserB });
+            long b = Item(draft.ProcessOID, "A2", UserB);
+            Assert.True(wlh.TakeBack(draft.AssignOID, false), wlh.LastError);
+            Assert.Equal(20, State("eng_assignment", b));
+            Assert.Equal((int)AssignmentState.签收未办, State("eng_assignment", draft.AssignOID));
+
+            Submit(draft.AssignOID, "A2", new[] { UserB });
+            b = Item(draft.ProcessOID, "A2", UserB);
+            Assert.True(wlh.Accept(b));
+            Assert.False(wlh.TakeBack(draft.AssignOID, false));
+            Assert.Contains("已被接收人签收", wlh.LastError);
         }
     }
 }

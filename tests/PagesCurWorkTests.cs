@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using norviNia.Core.Meta.EAPI;
 using norviNia.Web.Business.CurWork;
@@ -97,6 +98,49 @@ namespace norviNia.Tests
             Assert.Contains("改派成功", site.PostBack(cfm, SiteClient.Form("txtReason", "出差", "btnOK", "确  定")));
             Assert.DoesNotContain(tag + "改派", b.Get("CurWork/WorkWait.aspx?subject=" + Uri.EscapeDataString(tag)));
             Assert.Contains("出差", site.Get("common/reassignedinfo.aspx?assign=" + moved));
+        }
+
+        // Opens a work page as the lists do: the request is registered first, once.
+        private static string Open(SiteClient c, long assignOID)
+        {
+            Assert.Equal("1", c.Get("Common/utl.aspx?cmd=regrequest&sk=" + assignOID + "wkitem"));
+            return c.Get("CurWork/main.aspx?assign=" + assignOID + "&source=wkitem");
+        }
+
+        [Fact]
+        public void WorkItemIsOpenedAcceptedAndHandled()
+        {
+            long draft = Draft(tag + "办理");
+            Assert.Contains("Timeout.", site.Get("CurWork/main.aspx?assign=" + draft + "&source=wkitem"));
+            string main = Open(site, draft);
+            Assert.Contains("拟办【" + tag + "办理】", main);
+            Assert.Contains("actions.aspx?assign=" + draft, main);
+            string act = "CurWork/actions.aspx?assign=" + draft + "&source=wkitem";
+            Assert.Equal(new[] { "lnkbtnSubmit" }, Regex.Matches(site.Get(act), "id=\"(lnkbtn(?!Eval)\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
+
+            long proc = DbAccess.ScalarInt64("select b.processoid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where a.oid = :p0", draft);
+            string imp = "CurWork/modwkimp.aspx?proc=" + proc + "&oldimp=0";
+            Assert.Contains("window.close", site.PostBack(imp, SiteClient.Form("ddlWorkImportance", "2", "btnOK", "确 定")));
+            Assert.Equal(2L, DbAccess.ScalarInt64("select importance from eng_process where oid = :p0", proc));
+
+            long item = SendToB(draft);
+            SiteClient b = new SiteClient();
+            b.SignIn("shenpi", "ecos123");
+            Assert.Contains("非法访问", Open(site, item));
+            act = "CurWork/actions.aspx?assign=" + item + "&source=wkitem";
+            string page = b.Get(act);
+            Assert.Contains("lnkbtnAccept", page);
+            Assert.Contains("lnkbtnReject", page);
+            Assert.Contains("top.onaction('acceptok'", b.PostBack(act, page, SiteClient.Form("__EVENTTARGET", "lnkbtnAccept", "__EVENTARGUMENT", "")));
+            page = b.Get(act);
+            Assert.Contains("lnkbtnFinish", page);
+            Assert.DoesNotContain("lnkbtnSubmit", page);
+            Assert.Contains("工作办理【" + tag + "办理】", Open(b, item));
+
+            string accepted = b.Get("CurWork/AcceptedWork.aspx?subject=" + Uri.EscapeDataString(tag));
+            string row = Row(accepted, tag + "办理");
+            Assert.Contains("winopen(" + item + ")", row);
+            Assert.Contains("系统管理员", row);
         }
     }
 }

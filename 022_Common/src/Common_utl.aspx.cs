@@ -65,6 +65,11 @@ public partial class Common_utl : System.Web.UI.Page, System.Web.SessionState.IR
 	                    case "clearsessions":
 	                        s = exec_clearsessions();
 	                        break;
+	                    case "regrequest":
+	                        // Registers the one-shot request a work page checks (regRequest{oid}{source}: main.aspx, smain.aspx, wkagent.aspx).
+	                        Session["regRequest" + Request.QueryString["sk"]] = DateTime.Now;
+	                        s = "1";
+	                        break;
 	                    default:
 	                        break;
 	                }

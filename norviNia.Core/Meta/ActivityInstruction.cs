@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using norviNia.Core.Meta.Extended;
 
-namespace norviNia.Core.Meta.Extended
+namespace norviNia.Core.Meta.EAPI
 {
     /// <summary>
     /// 环节的参与者设置：参与者类型、范围及附加数据（岗位、部门等的 OID）
@@ -15,10 +14,7 @@ namespace norviNia.Core.Meta.Extended
         /// <summary>ENG_ACTIVITYDEFINITION.PARTICIPANTDATA 中的 OID</summary>
         public long[] AdditionalData { get; set; }
     }
-}
 
-namespace norviNia.Core.Meta.EAPI
-{
     /// <summary>
     /// 提交工作时对下一活动的指示：环节、其处理人及时限
     /// </summary>

@@ -6,12 +6,19 @@ namespace norviNia.Core.Meta
     public enum ActivityState
     {
         RESERVED = 0,
-        /// <summary>已建立，尚无人签收</summary>
-        Ready = 1,
+        /// <summary>已建立，等待其余能到达它的分支（汇聚）</summary>
+        初始化 = 1,
         Running = 2,
         /// <summary>办理完毕，已离开</summary>
         Completed = 10,
         /// <summary>被取消，取消人在 ENG_ACTIVITY.CANCELUSEROID</summary>
-        Terminated = 14
+        Terminated = 14,
+        已删除 = 20,
+
+        // The names the pages use for the same states.
+        Ready = Running,
+        ActivityRunning = Running,
+        ActivityCommitted = Terminated,
+        ActivityDeleted = 已删除
     }
 }

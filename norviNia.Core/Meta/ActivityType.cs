@@ -10,7 +10,11 @@ namespace norviNia.Core.Meta
         /// <summary>路由：由提交人在其后续环节中选择</summary>
         Route = 5,
         /// <summary>会签：多人同时办理，全部提交后环节才结束</summary>
-        MultiPerformer = 9
+        MultiPerformer = 9,
+
+        // The names the pages use for the same types.
+        Count_Sign = MultiPerformer,
+        Multiple = MultiPerformer
     }
 
     /// <summary>
@@ -46,7 +50,9 @@ namespace norviNia.Core.Meta
         /// <summary>指定部门的人员中选取（PARTICIPANTDATA 为部门 OID）</summary>
         PTChoice = 15,
         /// <summary>指定的若干岗位（PARTICIPANTDATA 为岗位 OID），按参与者范围过滤</summary>
-        KeyWordString = 17
+        KeyWordString = 17,
+        /// <summary>由应用程序给出处理人</summary>
+        Custom = 41
     }
 
     /// <summary>

@@ -14,6 +14,10 @@ namespace norviNia.Core.Meta.Objects
         public norviNia.Core.Meta.BusinessSecrecyLevel SecrecyLevel { get; set; }
         /// <summary>归档分类</summary>
         public long ArchivesCatalogOID { get; set; }
+        /// <summary>流程使用简约界面（ENG_BUSINESS.USESMPUI）</summary>
+        public bool UseSimplifiedUI { get; set; }
+        /// <summary>流程的重要级别（ENG_BUSINESS.IMPLEVEL）</summary>
+        public string ImpLevel { get; set; }
 
         /// <summary>有时限且结束（未结束时为当前）晚于时限</summary>
         public bool IsDelayed

@@ -8,7 +8,18 @@ namespace norviNia.Core.Meta
         运行中 = 2,
         Suspended = 4,
         正常结束 = 10,
-        Abandoned = 14
+        Abandoned = 14,
+        已删除 = 20,
+
+        // The names the pages use for the same states.
+        Running = 运行中,
+        ProcessRunning = 运行中,
+        ProcessSuspended = Suspended,
+        Completed = 正常结束,
+        ProcessFinished = 正常结束,
+        Cancelled = Abandoned,
+        ProcessRestartFinished = Abandoned,
+        ProcessDeleted = 已删除
     }
 
     /// <summary>

@@ -27,7 +27,24 @@ namespace norviNia.Core.Meta
         管理员改派 = 18,
         管理员跳转 = 19,
         /// <summary>已删除（删除草稿、撤销）</summary>
-        已删除 = 20
+        已删除 = 20,
+
+        // The names the pages use for the same states.
+        Assigned = 未签收,
+        InProgress = 签收未办,
+        WorkItemReady = 签收未办,
+        WaitWhileSuspended = 签收未办,
+        Ready = 拟办,
+        WorkItemCreated = 拟办,
+        Submited = 已转交,
+        WorkItemFinished = 已转交,
+        ProcessFinished = 退回提交,
+        ProcessRestartFinished = 退回返回,
+        Reassigned = 已改派,
+        TransactionComplex = 已改派,
+        TransactionCommitted = 拒绝改派,
+        TransactionUnCommited = 拒绝改派,
+        AssignmentDeleted = 已删除
     }
 }
 
@@ -44,6 +61,10 @@ namespace norviNia.Core.Meta.Objects
         /// <summary>处理人的工作项（当前处理人时）</summary>
         public long AssignOID { get; set; }
         public string ActivityName { get; set; }
+        /// <summary>工作项所在环节定义的 ID</summary>
+        public string ActivityID { get; set; }
+        /// <summary>代理办理时的委托人（没有时为 0）</summary>
+        public long ConsignerOID { get; set; }
         /// <summary>工作项的状态</summary>
         public norviNia.Core.Meta.AssignmentState Action { get; set; }
         /// <summary>办理时限，DateTime.MinValue 表示无时限</summary>
@@ -128,6 +149,10 @@ namespace norviNia.Core.Meta.Objects
         public norviNia.Core.Meta.BusinessSecrecyLevel SecrecyLevel { get; set; }
         /// <summary>业务已超过其办理时限</summary>
         public bool IsProcessDelayed { get; set; }
+        /// <summary>流程使用简约界面（ENG_BUSINESS.USESMPUI）</summary>
+        public bool UseSimplifiedUI { get; set; }
+        /// <summary>流程的重要级别（ENG_BUSINESS.IMPLEVEL）</summary>
+        public string ImpLevel { get; set; }
 
         /// <summary>管理员改派前的处理人及岗位、改派的原因、改派人与时间</summary>
         public long FormerUserOID { get; set; }

@@ -7,7 +7,7 @@ namespace norviNia.Web.Business.Console
     /// <summary>
     /// 岗位
     /// </summary>
-    public class PostBll
+    public partial class PostBll
     {
         private static IPost Dal
         {

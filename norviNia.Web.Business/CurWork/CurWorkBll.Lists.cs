@@ -44,13 +44,14 @@ namespace norviNia.Web.Business.CurWork
         }
 
         private const string WorkSql =
-            "select a.oid as assignoid, a.state, a.entertime, a.activityoid, a.performeroid, b.activityname, b.limitdate as activitylimitdate, " +
+            "select a.oid as assignoid, a.state, a.entertime, a.accepttime, a.activityoid, a.performeroid, b.activityname, b.limitdate as activitylimitdate, " +
             "p.oid as processoid, p.subject, p.importance, p.limitdate as processlimitdate, coalesce(p.definitionoid, 0) as bizdefoid, p.secrecylevel, " +
             "p.bizcharacter, p.state as procstate, p.starttime, coalesce(ad.cannotreject, 0) as cannotreject, " +
             "coalesce((select max(bz.oid) from eng_business bz where bz.definitionoid = p.definitionoid " +
             "or bz.name = (select d.name from eng_businessdefinition d where d.oid = p.definitionoid)), 0) as bizoid, " +
             "(select max(cu.name) from frm_consignreg c inner join eng_user cu on c.useroid = cu.oid where c.state = 1 and c.useroid = a.performeroid " +
-            "and c.userpostoid = a.postoid and c.replaceuseroid = :p0) as consigner " +
+            "and c.userpostoid = a.postoid and c.replaceuseroid = :p0) as consigner, " +
+            "(select max(t.rejectreason) from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.state = 15) as rejectreason " +
             "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
             "left join eng_activitydefinition ad on ad.bizdefoid = p.definitionoid and ad.activityid = b.activityid " +
             "where p.state in (2, 4) and b.state = 2 and a.state = :p1";
@@ -106,6 +107,9 @@ namespace norviNia.Web.Business.CurWork
             dt.Columns.Add("ActivityLimitDate", typeof(object));
             dt.Columns.Add("LimitDays", typeof(string));
             dt.Columns.Add("EnterTime", typeof(DateTime));
+            dt.Columns.Add("AcceptTime", typeof(object));
+            dt.Columns.Add("RejectReason", typeof(string));
+            dt.Columns.Add("BackReason", typeof(string));
             dt.Columns.Add("ProcessStartTime", typeof(DateTime));
             dt.Columns.Add("SecrecyLevel", typeof(string));
             dt.Columns.Add("BizCharacter", typeof(string));
@@ -137,6 +141,9 @@ namespace norviNia.Web.Business.CurWork
                 n["ActivityLimitDate"] = r["activitylimitdate"];
                 n["LimitDays"] = r["activitylimitdate"] == DBNull.Value ? "" : Convert.ToDateTime(r["activitylimitdate"]).ToString(SysBizString.Instance.TimeLimitUIFormat);
                 n["EnterTime"] = r["entertime"];
+                n["AcceptTime"] = r["accepttime"];
+                n["RejectReason"] = r["rejectreason"] == DBNull.Value ? "" : "被拒签：" + r["rejectreason"];
+                n["BackReason"] = "";
                 n["ProcessStartTime"] = r["starttime"];
                 n["SecrecyLevel"] = r["secrecylevel"] == DBNull.Value || Convert.ToInt32(r["secrecylevel"]) == 0 ? "" : "密";
                 n["BizCharacter"] = "";
@@ -144,7 +151,7 @@ namespace norviNia.Web.Business.CurWork
                 n["SuspendString"] = Convert.ToInt32(r["procstate"]) == (int)ProcessState.Suspended ? "业务已暂停" : "";
                 n["ErrorMsg"] = "";
                 n["Consigner"] = r["consigner"] == DBNull.Value ? "" : "受[" + r["consigner"] + "]委托";
-                n["State"] = ((AssignmentState)Convert.ToInt32(r["state"])).ToString();
+                n["State"] = HandlerBll.GetAssignStateString2((AssignmentState)Convert.ToInt32(r["state"]));
                 n["RejectLinkDisplay"] = Convert.ToInt32(r["cannotreject"]) == 1 ? "none" : "inline";
                 List<string> names = new List<string>(), depts = new List<string>(), opinions = new List<string>(), consigners = new List<string>(), reassigners = new List<string>();
                 if (withSenders)

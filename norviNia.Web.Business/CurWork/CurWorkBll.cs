@@ -46,7 +46,7 @@ namespace norviNia.Web.Business.CurWork
                     te.LeaveTime = r["leavetime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["leavetime"]);
                     int delayed = te.GetDelayedMinutes((ProcessState)Convert.ToInt32(r["procstate"]));
                     dt.Rows.Add(dt.Rows.Count + 1, r["activityname"], r["performername"], r["postname"], r["depname"], r["entertime"], r["leavetime"],
-                        r["state"] == DBNull.Value ? "" : te.State.ToString(), r["opinion"],
+                        r["state"] == DBNull.Value ? "" : HandlerBll.GetAssignStateString2(te.State), r["opinion"],
                         Convert.ToInt64(r["assignoid"]), Convert.ToInt64(r["activityoid"]), r["actstate"] == DBNull.Value ? 0 : Convert.ToInt32(r["actstate"]),
                         r["canceluseroid"] == DBNull.Value ? 0L : Convert.ToInt64(r["canceluseroid"]), r["consigner"],
                         te.LimitDate == DateTime.MinValue ? "" : te.LimitDate.ToString(SysBizString.Instance.TimeLimitUIFormat), delayed > 0,
@@ -73,6 +73,19 @@ namespace norviNia.Web.Business.CurWork
         {
             object o = DbAccess.Scalar("select name from eng_deptbusinesscatalog where oid = :p0", long.Parse(DepCatalogOID));
             return o == null || o == DBNull.Value ? "" : o.ToString();
+        }
+
+        /// <summary>工作项所处状态的动作名称：提交、退回、分发、拒签，其余为空串</summary>
+        public string getAssignActionName1(AssignmentState state)
+        {
+            switch (state)
+            {
+                case AssignmentState.已转交: return "提交";
+                case AssignmentState.退回提交: return "退回";
+                case AssignmentState.已改派: return "分发";
+                case AssignmentState.拒绝改派: return "拒签";
+                default: return "";
+            }
         }
     }
 }

@@ -4,11 +4,9 @@
 <head id="Head1" runat="server">
     <title>工作草稿</title>
     <link href="../Css/Main.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
     <script type="text/javascript">
     var newassign = "<%= newassign %>";
-    function winopen(AssignOID) {
-        window.open("main.aspx?assign=" + AssignOID + "&source=wkitem", "_blank");
-    }
     function opennewassign() {
         if (newassign != "") winopen(newassign);
     }

@@ -56,8 +56,8 @@ namespace norviNia.Core.Engine.EAPI
             {
                 using (EngineSession s = new EngineSession(_configFilePath, false))
                 {
-                    DataRow r = s.Row("select p.*, (select max(bz.oid) from eng_business bz where bz.definitionoid = p.definitionoid " +
-                        "or bz.name = (select d.name from eng_businessdefinition d where d.oid = p.definitionoid)) as bizoid from eng_process p where p.oid = :p0", procOID);
+                    DataRow r = s.Row("select p.*, bz.oid as bizoid, bz.usesmpui, bz.implevel from eng_process p left join eng_business bz on bz.oid = " +
+                        WorkListHandler.BizOfProcess + " where p.oid = :p0", procOID);
                     if (r == null)
                     {
                         throw new Exception(string.Format("业务【{0}】不存在。", procOID));
@@ -79,6 +79,8 @@ namespace norviNia.Core.Engine.EAPI
                     p.LimitDate = EngineSession.T(r["limitdate"]);
                     p.SecrecyLevel = (BusinessSecrecyLevel)EngineSession.I(r["secrecylevel"]);
                     p.ArchivesCatalogOID = EngineSession.L(r["archivescatalogoid"]);
+                    p.UseSimplifiedUI = EngineSession.I(r["usesmpui"]) == 1;
+                    p.ImpLevel = r["implevel"] == DBNull.Value ? null : r["implevel"].ToString();
                     if (withCurrentPerformers)
                     {
                         foreach (DataRow a in s.Query("select a.oid, a.performeroid, a.postoid, a.state, b.activityname, b.limitdate " +

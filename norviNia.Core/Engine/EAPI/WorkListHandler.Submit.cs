@@ -35,7 +35,7 @@ namespace norviNia.Core.Engine.EAPI
                         {
                             ai.HasSomeActivityRunning = running.Rows.Count > 0;
                             ai.ActivityOID = s.Int64("select max(oid) from eng_activity where processoid = :p0 and activityid = :p1 and state = :p2",
-                                wi.ProcessOID, ai.ActivityID, (int)ActivityState.Ready);
+                                wi.ProcessOID, ai.ActivityID, (int)ActivityState.初始化);
                             foreach (DataRow r in running.Rows)
                             {
                                 if (def.CanReach(r["activityid"].ToString(), ai.ActivityID))
@@ -147,7 +147,7 @@ namespace norviNia.Core.Engine.EAPI
                     wait |= def.CanReach(r["activityid"].ToString(), ai.ActivityID);
                 }
                 actOID = s.Int64("select max(oid) from eng_activity where processoid = :p0 and activityid = :p1 and state = :p2",
-                    from.ProcessOID, ai.ActivityID, (int)ActivityState.Ready);
+                    from.ProcessOID, ai.ActivityID, (int)ActivityState.初始化);
             }
             DateTime limit = ai.LimitDate;
             if (limit == DateTime.MinValue && ai.ActTimeLimitSetting.HasTimeLimit)
@@ -160,7 +160,7 @@ namespace norviNia.Core.Engine.EAPI
                 actOID = s.NewOID("ENG_ACTIVITY");
                 s.Execute("insert into eng_activity (oid, activityid, activityname, limitdate, processoid, state) values (:p0, :p1, :p2, :p3, :p4, :p5)",
                     actOID, ai.ActivityID, ai.ActivityName, EngineSession.DbDate(limit), from.ProcessOID,
-                    (int)(wait ? ActivityState.Ready : ActivityState.Running));
+                    (int)(wait ? ActivityState.初始化 : ActivityState.Running));
             }
             else if (!wait)
             {
@@ -235,6 +235,42 @@ namespace norviNia.Core.Engine.EAPI
                     toUserOID, toPostOID, byUserOID, DateTime.Now, reason, assignOID);
             });
             return ok ? null : _lastError;
+        }
+
+        /// <summary>
+        /// 收回：已提交（reassigned 时为已分发）而接收人都还未签收的工作，接收人的工作项删除，本工作项恢复为在办（分发的恢复为待签收）
+        /// </summary>
+        public bool TakeBack(long assignOID, bool reassigned)
+        {
+            return Run(s =>
+            {
+                WorkItem wi = ReadWorkItem(s, assignOID, false, false, true);
+                if (wi.ProcState != ProcessState.运行中)
+                {
+                    throw new Exception("业务不在运行中，不能收回。");
+                }
+                if (wi.State != (reassigned ? AssignmentState.已改派 : AssignmentState.已转交) || wi.ToPerformers.Count == 0)
+                {
+                    throw new Exception(string.Format("工作【{0}】不能收回。", wi.Subject));
+                }
+                foreach (Performer p in wi.ToPerformers)
+                {
+                    if (p.Action != AssignmentState.未签收 && p.Action != AssignmentState.初始化)
+                    {
+                        throw new Exception(string.Format("工作【{0}】已被接收人签收，不能收回。", wi.Subject));
+                    }
+                }
+                foreach (Performer p in wi.ToPerformers)
+                {
+                    s.Execute("update eng_assignment set state = :p0, leavetime = :p1 where oid = :p2", (int)AssignmentState.已删除, DateTime.Now, p.AssignOID);
+                    s.Execute("update eng_activity set state = :p0 where oid = (select activityoid from eng_assignment where oid = :p1) and oid <> :p2 " +
+                        "and not exists (select 1 from eng_assignment a where a.activityoid = eng_activity.oid and a.state in (1, 2, 3, 4))",
+                        (int)ActivityState.已删除, p.AssignOID, wi.ActivityOID);
+                }
+                s.Execute("update eng_assignment set state = :p0, leavetime = null where oid = :p1",
+                    (int)(reassigned ? AssignmentState.未签收 : AssignmentState.签收未办), assignOID);
+                s.Execute("update eng_activity set state = :p0 where oid = :p1", (int)ActivityState.Running, wi.ActivityOID);
+            });
         }
 
         /// <summary>

@@ -40,13 +40,16 @@ namespace norviNia.Core.Engine.EAPI
             return new EngineSession(_configFilePath, transactional);
         }
 
+        // The flow (ENG_BUSINESS) a process belongs to: the one whose enabled version it runs, else one of the same name.
+        internal const string BizOfProcess = "(select max(bz.oid) from eng_business bz where bz.definitionoid = p.definitionoid " +
+            "or bz.name = (select d.name from eng_businessdefinition d where d.oid = p.definitionoid))";
+
         private const string ItemSql =
             "select a.*, b.activityid, b.activityname, b.state as actstate, b.limitdate as actlimitdate, b.processoid, " +
             "p.subject, p.state as procstate, p.importance, p.definitionoid, p.deptcatalogoid, p.archivescatalogoid, p.initiatoroid, " +
-            "p.initiatorpostoid, p.starttime, p.limitdate as proclimitdate, p.secrecylevel, " +
-            "(select max(bz.oid) from eng_business bz where bz.definitionoid = p.definitionoid " +
-            "or bz.name = (select d.name from eng_businessdefinition d where d.oid = p.definitionoid)) as bizoid " +
-            "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid where a.oid = :p0";
+            "p.initiatorpostoid, p.starttime, p.limitdate as proclimitdate, p.secrecylevel, bz.oid as bizoid, bz.usesmpui, bz.implevel " +
+            "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
+            "left join eng_business bz on bz.oid = " + BizOfProcess + " where a.oid = :p0";
 
         /// <summary>
         /// 读取工作项；withFromPerformers 时带上发来（及分发来）的人，withOtherPerformers 时带上同环节的其他处理人，
@@ -108,6 +111,8 @@ namespace norviNia.Core.Engine.EAPI
             wi.ProcessStartTime = EngineSession.T(r["starttime"]);
             wi.ProcessLimitDate = EngineSession.T(r["proclimitdate"]);
             wi.SecrecyLevel = (BusinessSecrecyLevel)EngineSession.I(r["secrecylevel"]);
+            wi.UseSimplifiedUI = EngineSession.I(r["usesmpui"]) == 1;
+            wi.ImpLevel = r["implevel"] == DBNull.Value ? null : r["implevel"].ToString();
             wi.IsProcessDelayed = wi.ProcessLimitDate != DateTime.MinValue && DateTime.Now > wi.ProcessLimitDate;
             if (wi.BizDefOID > 0)
             {
@@ -129,8 +134,8 @@ namespace norviNia.Core.Engine.EAPI
             }
             if (withFrom)
             {
-                foreach (DataRow f in s.Query("select f.* from eng_assignlog l inner join eng_assignment f on l.fromassignoid = f.oid " +
-                    "where l.assignoid = :p0 order by f.oid", assignOID).Rows)
+                foreach (DataRow f in s.Query("select f.*, b.activityid, b.activityname from eng_assignlog l inner join eng_assignment f on l.fromassignoid = f.oid " +
+                    "inner join eng_activity b on f.activityoid = b.oid where l.assignoid = :p0 order by f.oid", assignOID).Rows)
                 {
                     Performer p = ToPerformer(f);
                     (p.Action == AssignmentState.已改派 ? wi.ReAssigners : wi.FromPerformers).Add(p);
@@ -138,7 +143,8 @@ namespace norviNia.Core.Engine.EAPI
             }
             if (withOther)
             {
-                foreach (DataRow o in s.Query("select * from eng_assignment where activityoid = :p0 and oid <> :p1 and state <> :p2 order by oid",
+                foreach (DataRow o in s.Query("select o.*, b.activityid, b.activityname from eng_assignment o inner join eng_activity b on o.activityoid = b.oid " +
+                    "where o.activityoid = :p0 and o.oid <> :p1 and o.state <> :p2 order by o.oid",
                     wi.ActivityOID, assignOID, (int)AssignmentState.已删除).Rows)
                 {
                     wi.OtherPerformers.Add(ToPerformer(o));
@@ -146,8 +152,8 @@ namespace norviNia.Core.Engine.EAPI
             }
             if (withTo)
             {
-                foreach (DataRow t in s.Query("select t.* from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid " +
-                    "where l.fromassignoid = :p0 and t.state <> :p1 order by t.oid", assignOID, (int)AssignmentState.已删除).Rows)
+                foreach (DataRow t in s.Query("select t.*, b.activityid, b.activityname from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid " +
+                    "inner join eng_activity b on t.activityoid = b.oid where l.fromassignoid = :p0 and t.state <> :p1 order by t.oid", assignOID, (int)AssignmentState.已删除).Rows)
                 {
                     wi.ToPerformers.Add(ToPerformer(t));
                 }
@@ -165,6 +171,8 @@ namespace norviNia.Core.Engine.EAPI
             p.Opinion = r["signopinion"].ToString();
             p.RejectReason = r["rejectreason"].ToString();
             p.IsActionPassive = EngineSession.I(r["isactionpassive"]) == 1;
+            p.ActivityID = r["activityid"].ToString();
+            p.ActivityName = r["activityname"].ToString();
             return p;
         }
 
@@ -218,7 +226,7 @@ namespace norviNia.Core.Engine.EAPI
                 {
                     throw new Exception(string.Format("工作【{0}】不在待签收状态，不能签收。", wi.Subject));
                 }
-                SetState(s, assignOID, AssignmentState.签收未办, false);
+                s.Execute("update eng_assignment set state = :p0, accepttime = :p1 where oid = :p2", (int)AssignmentState.签收未办, DateTime.Now, assignOID);
             });
         }
 

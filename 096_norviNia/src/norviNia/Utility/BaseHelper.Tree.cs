@@ -18,12 +18,34 @@ namespace norviNia.Utility
             string keyColumn, string parentColumn, string rootValue, bool ignoreCase, string textColumn, string valueColumn,
             string selectedValue, short treeStyle)
         {
+            StringComparison cmp = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
             DataView dv = new DataView(table, rowFilter, sort, DataViewRowState.CurrentRows);
-            AddTreeLevel(ddl, dv, keyColumn ?? valueColumn, parentColumn, rootValue, ignoreCase, textColumn, valueColumn, selectedValue, "", 0);
+            AddTreeLevel(ddl, dv, keyColumn ?? valueColumn, parentColumn, rootValue, ignoreCase, valueColumn, delegate(DataRowView row)
+            {
+                string value = row[valueColumn].ToString();
+                ListItem li = new ListItem(row[textColumn].ToString(), value);
+                li.Selected = selectedValue != null && string.Equals(value, selectedValue, cmp) && ddl.SelectedIndex <= 0;
+                return li;
+            }, "", 0);
+        }
+
+        /// <summary>makes the drop-down item of a row of the tree table (its text is indented after)</summary>
+        public delegate ListItem CreateItemForTreeDropDownListDelegate(DataRowView drv);
+
+        /// <summary>
+        /// As above, the items made by createItem; a row is a child of the row whose keyColumn (valueColumn when null) equals its
+        /// parentColumn
+        /// </summary>
+        public static void WebBindTreeInDropDownListRecursive(DropDownList ddl, DataTable table, string rowFilter, string sort,
+            string keyColumn, string parentColumn, string rootValue, bool ignoreCase, string valueColumn, short treeStyle,
+            CreateItemForTreeDropDownListDelegate createItem)
+        {
+            DataView dv = new DataView(table, rowFilter, sort, DataViewRowState.CurrentRows);
+            AddTreeLevel(ddl, dv, keyColumn ?? valueColumn, parentColumn, rootValue, ignoreCase, valueColumn, createItem, "", 0);
         }
 
         private static void AddTreeLevel(DropDownList ddl, DataView dv, string keyColumn, string parentColumn, string parentValue, bool ignoreCase,
-            string textColumn, string valueColumn, string selectedValue, string indent, int depth)
+            string valueColumn, CreateItemForTreeDropDownListDelegate createItem, string indent, int depth)
         {
             StringComparison cmp = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
             System.Collections.Generic.List<DataRowView> children = new System.Collections.Generic.List<DataRowView>();
@@ -38,11 +60,10 @@ namespace norviNia.Utility
             for (int i = 0; i < children.Count; i++)
             {
                 bool last = i == children.Count - 1;
-                string value = children[i][valueColumn].ToString();
-                ListItem li = new ListItem(indent + (last ? "└" : "├") + children[i][textColumn], value);
-                li.Selected = selectedValue != null && string.Equals(value, selectedValue, cmp) && ddl.SelectedIndex <= 0;
+                ListItem li = createItem(children[i]);
+                li.Text = indent + (last ? "└" : "├") + li.Text;
                 ddl.Items.Add(li);
-                AddTreeLevel(ddl, dv, keyColumn, parentColumn, children[i][keyColumn].ToString(), ignoreCase, textColumn, valueColumn, selectedValue,
+                AddTreeLevel(ddl, dv, keyColumn, parentColumn, children[i][keyColumn].ToString(), ignoreCase, valueColumn, createItem,
                     indent + (last ? "　" : "│"), depth + 1);
             }
         }

@@ -1,0 +1,13 @@
+/// <summary>
+/// What a work page shows: a work item (assign=) or a process (proc=, archive=); Unknown/Disable before the query string
+/// is read
+/// </summary>
+public enum WkUIType
+{
+    Unknown,
+    Disable,
+    Assign,
+    Proc,
+    WorkItem,
+    ProcItem
+}

@@ -1,0 +1,75 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CurWork-actions.aspx.cs" Inherits="CurWork_actions" %>
+
+<html xmlns="http://www.w3.org/1999/xhtml" >
+<head runat="server">
+    <title>办公操作</title>
+    <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+    var assignOID = "<%= assignOID %>", jsfrmUrl = "<%= jsfrmUrl %>";
+    function confirmAndCover(msg) {
+        return confirm(msg);
+    }
+    // Opens a dialog page; when it closes with a result the work page hears of the action.
+    function showDialog(url, width, height, action, count) {
+        var w = window.open(url, "wkdlg" + assignOID, "width=" + width + ",height=" + height + ",resizable=yes,scrollbars=yes");
+        var t = window.setInterval(function () {
+            if (w && w.closed) {
+                window.clearInterval(t);
+                if (w.returnValue) top.onaction(action, true);
+            }
+        }, 500);
+    }
+    function onSubmit() {
+        document.getElementById("formdatas").value = top.getformdatas ? top.getformdatas() : "";
+        return true;
+    }
+    function onReject() {
+        showDialog("RejectWork.aspx?assign=" + assignOID, 480, 320, "rejectok", 0);
+        return false;
+    }
+    function onReAssign() {
+        return true;
+    }
+    function onBack() {
+        showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=bizback.aspx&sborbk=0", 600, 400, "backok", 0);
+        return false;
+    }
+    function onFinish() {
+        showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=finishwk.aspx&sborbk=2", 500, 460, "finishok", 0);
+        return false;
+    }
+    function onTackBack() {
+        return confirm("确定要收回此项工作吗？");
+    }
+    function onGoHome() {
+        top.location.href = "../index.aspx";
+        return false;
+    }
+    function onEval() {
+        return false;
+    }
+    </script>
+    <style type="text/css">.hideel { display: none; } form a { margin-left: 8px; }</style>
+</head>
+<body scroll="no" style="background-color: <%= bkcolor %>;">
+    <form id="form1" runat="server">
+    <input id="formdatas" name="formdatas" type="hidden"/>
+    <table border="0" cellpadding="0" cellspacing="0" style="width: 100%; height: 100%">
+        <tr>
+            <td align="right" style="padding-right: 5px; min-width: <%= barminwidth %>px;">
+                <asp:LinkButton ID="lnkbtnEval" runat="server" CssClass="hideel" OnClientClick="return onEval()">评分</asp:LinkButton>
+                <asp:LinkButton ID="lnkbtnAccept" runat="server" CssClass="actionaccept" Visible="false" OnClientClick="return confirmAndCover('确定要签收此项工作吗？')" OnClick="lnkbtnAccept_Click">签收</asp:LinkButton>
+                <asp:LinkButton ID="lnkbtnReject" runat="server" CssClass="actionreject" Visible="false" OnClientClick="return onReject()">拒签</asp:LinkButton>
+                <asp:LinkButton ID="lnkbtnReAssign" runat="server" CssClass="actionreassign" Visible="false" OnClientClick="return onReAssign()" OnClick="lnkbtnReAssign_Click">分发</asp:LinkButton>
+                <asp:LinkButton ID="lnkbtnBack" runat="server" CssClass="actionback" Visible="false" OnClientClick="return onBack()">退回</asp:LinkButton>
+                <asp:LinkButton ID="lnkbtnSubmit" runat="server" CssClass="actionsubmit" Visible="false" OnClientClick="return onSubmit()" OnClick="lnkbtnSubmit_Click">提交</asp:LinkButton>
+                <asp:LinkButton ID="lnkbtnFinish" runat="server" CssClass="actionfinish" Visible="false" OnClientClick="return onFinish()">完成</asp:LinkButton>
+                <asp:LinkButton ID="lnkbtnTackBack" runat="server" CssClass="actiontackBack" Visible="false" OnClientClick="return onTackBack()" OnClick="lnkbtnTackBack_Click">收回</asp:LinkButton>
+                <asp:LinkButton ID="lnkbtnGoHome" runat="server" CssClass="actionGoHome" Visible="false" OnClientClick="return onGoHome()">进入首页</asp:LinkButton>
+                <asp:HyperLink ID="lnkTips" runat="server" Font-Size="10pt" Visible="false" />
+            </td>
+        </tr>
+    </table>
+    </form>
+</body>
+</html>
