@@ -14,7 +14,7 @@ namespace norviNia.Tests
     {
         private readonly SiteClient site = new SiteClient();
         private readonly string tag = DateTime.Now.Ticks.ToString().Substring(10);
-        private readonly DatabaseHelper db = new DatabaseHelper("Host=127.0.0.1;Port=5432;Database=ecos;Username=ecos;Password=ecos");
+        private readonly DatabaseHelper db = new DatabaseHelper();
 
         public PagesPostsUsersTests()
         {
