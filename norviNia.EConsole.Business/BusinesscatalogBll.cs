@@ -98,7 +98,8 @@ namespace norviNia.EConsole.Business
         public int Delete(long oid)
         {
             if (DbAccess.ScalarInt64("select (select count(*) from eng_businesscatalog where parentoid = :p0) + (select count(*) from eng_formdefinition where catalogoid = :p0) + " +
-                "(select count(*) from eng_biztable where catalogoid = :p0) + (select count(*) from eng_business where catalogoid = :p0)", oid) > 0)
+                "(select count(*) from eng_biztable where catalogoid = :p0) + (select count(*) from eng_xbiztable where catalogoid = :p0) + " +
+                "(select count(*) from eng_business where catalogoid = :p0)", oid) > 0)
             {
                 _error = "该目录下有子目录、表单、数据表或业务，不能删除";
                 return -1;

@@ -84,7 +84,7 @@ namespace norviNia.Tests
         {
             long oid = AddCategory("R1建表" + tag, null);
             string url = Cat + "createtb.aspx?cat=" + oid;
-            string page = site.PostBack(url, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "OID||2|19|0|0"));
+            string page = site.PostBack(url, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "OID||20|19|0|0"));
             page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "R1NAME|名称|1|50|0|1"));
             site.PostBack(url, page, SiteClient.Form("__EVENTTARGET", "lnkbtnSave", "txtBizName", "R1T" + tag, "txtBizCNName", "表" + tag));
 

@@ -50,7 +50,7 @@ namespace norviNia.Tests
             Db().ExecuteNonQuery("insert into mis_tbcatalog (oid, name, orderid) values (8147001, 'Q47目录', 1)");
             string url = "mis/admin/createtb.aspx?cat=" + Cat;
             string page = site.PostBack(url, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "NAME|名称|1|50|0|1"));
-            page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "QTY|数量|2|10|2|1"));
+            page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "QTY|数量|20|10|2|1"));
             page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "", "txtBizName", "Q47T", "txtBizCNName", "Q47物品", "__EVENTTARGET", "lnkbtnSave"));
             Assert.Contains("成功创建表 " + Tb, page);
             url = "mis/admin/deptright.aspx?cat=" + Cat;

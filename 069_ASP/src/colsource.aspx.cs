@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using System.Drawing;
 using norviNia.Core.Database;
+using norviNia.Web.Common;
 
 public partial class DepAdmin_BusinessPlan_Catalog_colsource : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
@@ -109,13 +110,13 @@ public partial class DepAdmin_BusinessPlan_Catalog_colsource : System.Web.UI.Pag
                             = NewAssistant.parseRefCol(refCol, refTable);
                         refCol = colInfo.refcol;
                         this.ddlSource.SelectedIndex = 1;
-                        if (colInfo.filterType == refColFilterType.CaseValue)
+                        if (colInfo.filterType == refColFilterType.SomeValue)
                         {
                             this.ddlColFilter.SelectedIndex = this.ddlColFilter.Items.Count - 1;
                             this.txtColFilterValue.Text = colInfo.filterValue;
                             this.chkColFilterRecursively.Checked = colInfo.recursively;
                         }
-                        else if (colInfo.filterType == refColFilterType.RefCol)
+                        else if (colInfo.filterType == refColFilterType.OtherCol)
                         {
                             ListItem li = this.ddlColFilter.Items.FindByValue(colInfo.filterValue.ToUpper());
                             if (li != null)
@@ -129,13 +130,13 @@ public partial class DepAdmin_BusinessPlan_Catalog_colsource : System.Web.UI.Pag
                             = NewAssistant.parseRefCol(refCol, refTable);
                         refCol = colInfo.refcol;
                         this.ddlSource.SelectedIndex = 2;
-                        if (colInfo.filterType == refColFilterType.CaseValue)
+                        if (colInfo.filterType == refColFilterType.SomeValue)
                         {
                             this.ddlColFilter.SelectedIndex = this.ddlColFilter.Items.Count - 1;
                             this.txtColFilterValue.Text = colInfo.filterValue;
                             this.chkColFilterRecursively.Checked = colInfo.recursively;
                         }
-                        else if (colInfo.filterType == refColFilterType.RefCol)
+                        else if (colInfo.filterType == refColFilterType.OtherCol)
                         {
                             ListItem li = this.ddlColFilter.Items.FindByValue(colInfo.filterValue.ToUpper());
                             if (li != null)
@@ -155,7 +156,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_colsource : System.Web.UI.Pag
                         ListItem li = this.ddlSource.Items.FindByValue(refTable);
                         if (li != null)
                             this.ddlSource.SelectedIndex = this.ddlSource.Items.IndexOf(li);
-                        if (colInfo.filterType == refColFilterType.CaseValue)
+                        if (colInfo.filterType == refColFilterType.SomeValue)
                         {
                             this.txtColFilterValue.Text = colInfo.filterValue;
                         }

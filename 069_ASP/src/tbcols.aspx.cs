@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using norviNia.Core;
 using norviNia.Core.Database;
+using norviNia.Web.Common;
 using norviNia.Utility;
 using System.Text.RegularExpressions;
 
@@ -202,7 +203,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
                 refTblColName = colInfo.refcol;
                 refSource = string.Format("码表【{0}】", refTblColName);
                 string filterValue = "";
-                if (colInfo.filterType == refColFilterType.DERIVEDFROMRELATED)
+                if (colInfo.filterType == refColFilterType.OtherCol)
                 {
                     DataRow[] relaColRows = dataTable.Select(string.Format("columnname='{0}'", colInfo.filterValue.ToUpper()));
                     if (relaColRows.Length == 0)
@@ -246,7 +247,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
                     refSource = "系统数据【二级组织机构标识】";
                 }
                 string filterValue = "";
-                if (colInfo.filterType == refColFilterType.DERIVEDFROMRELATED)
+                if (colInfo.filterType == refColFilterType.OtherCol)
                 {
                     DataRow[] relaColRows = dataTable.Select(string.Format("columnname='{0}'", colInfo.filterValue.ToUpper()));
                     if (relaColRows.Length == 0)

@@ -13,14 +13,15 @@ namespace norviNia.Core.Database
 
     /// <summary>
     /// 参数数据类型，也是列的ECO数据类型（字符、数值、日期……）
-    /// The numbers are fixed: pages send them back as text (e.g. the column editor of the table designer).
+    /// The numbers are fixed: pages send them back as text (the column editor createcol.aspx answers 1, 20 or 31
+    /// and the table designer reads that as this type).
     /// </summary>
     public enum norviNiaDataType
     {
         Unknown = 0,
         String = 1,
-        Numeric = 2,
-        DateTime = 3,
+        Numeric = 20,
+        DateTime = 31,
         Int32 = 4,
         BigInt = 5,
         Cursor = 6,

@@ -6,18 +6,18 @@
     <title><%= pageTitle %></title>
     <link href="../../../Css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
-        function dc(id) { return document.getElementById(id); }
         function post(cmd, arg, col) { var f = document.forms[0]; f.fieldCmd.value = cmd; f.fieldArg.value = arg; f.modcolname.value = col; f.submit(); }
-        function colArg() { return [dc('colName').value.toUpperCase(), dc('colCnName').value, dc('colType').value, dc('colSize').value, dc('colScale').value, dc('colNullable').checked ? 1 : 0].join('|'); }
-        function addcol() { post('addcol', colArg(), ''); return false; }
-        function modcol() { post('modifycol', colArg(), dc('colName').getAttribute('data-col')); return false; }
+        // the column editor createcol.aspx checks the column (and changes an existing table) and answers
+        // name|Chinese name|type|size|scale|nullable
+        function colDlg(q) { return window.showModalDialog('createcol.aspx?xbiz=<%= xbizName %>&xbizpre=<%= xbizPre %>' + q, '', 'dialogWidth:420px;dialogHeight:300px'); }
+        function addcol() { var v = colDlg(''); if (v) post('addcol', v, ''); return false; }
         function onmodifycol(name, cnname, type, size, scale, nullable, ispk) {
-            dc('colName').value = name; dc('colName').setAttribute('data-col', name); dc('colCnName').value = unescape(cnname);
-            dc('colType').value = type; dc('colSize').value = size; dc('colScale').value = scale; dc('colNullable').checked = nullable == 1;
+            var v = colDlg('&n=' + name + '&cn=' + cnname + '&t=' + type + '&cz=' + size + '&cs=' + scale + '&null=' + nullable + '&ispk=' + ispk);
+            if (v) post('modifycol', v, name);
         }
         function oncheckcol(cmd, name) { post(cmd, (event.srcElement || event.target).checked ? '1' : '0', name); }
         function ondelcol(name, cnname) { if (confirm('确认要删除【' + name + '】吗?')) post('delcol', '', name); }
-        function readdcol() { dc('colName').value = ''; dc('colCnName').value = ''; dc('colName').focus(); }
+        function readdcol() { addcol(); }
     </script>
 </head>
 <body>
@@ -32,11 +32,7 @@
                 <asp:Label ID="lbErr" runat="server"></asp:Label></td>
         </tr>
         <tr>
-            <td>字段：<input id="colName" type="text" style="width: 100px" /> 中文名称：<input id="colCnName" type="text" style="width: 100px" />
-                <select id="colType"><option value="1">字符</option><option value="2">数值</option><option value="3">日期/时间</option></select>
-                长度：<input id="colSize" type="text" style="width: 40px" value="50" /> 小数：<input id="colScale" type="text" style="width: 30px" value="0" />
-                <input id="colNullable" type="checkbox" checked="checked" />允许空
-                <a href="#" onclick="return addcol();">添加字段</a> <a href="#" onclick="return modcol();">修改字段</a> (共 <%= colListCount %> 个字段)</td>
+            <td><a href="#" onclick="return addcol();">添加字段</a> (共 <%= colListCount %> 个字段)</td>
         </tr>
         <tr>
             <td>

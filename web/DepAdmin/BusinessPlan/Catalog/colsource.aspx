@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="colsource.aspx.cs" Inherits="DepAdmin_BusinessPlan_Catalog_colsource" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="colsource.aspx.cs" Inherits="DepAdmin_BusinessPlan_Catalog_colsource" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head runat="server">
