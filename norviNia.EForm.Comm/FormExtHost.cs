@@ -11,10 +11,16 @@ namespace norviNia.EForm.Comm
 	public class FormExtHost
 	{
 		private DomainCollection _domainList = new DomainCollection();
+		private CtrlDataSourceCollection _ctrlDataSourceList = new CtrlDataSourceCollection();
 
 		public DomainCollection DomainList
 		{
 			get { return _domainList; }
+		}
+
+		public CtrlDataSourceCollection CtrlDataSourceList
+		{
+			get { return _ctrlDataSourceList; }
 		}
 
 		/// <summary>

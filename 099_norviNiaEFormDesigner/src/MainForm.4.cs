@@ -9,7 +9,6 @@ using System.Data;
 using norviNia.EForm.Designer.ControlAttribute;
 using norviNia.EForm.Designer.Helper;
 using norviNia.Studio.ModuleMeta;
-using norviNia.EForm.Comm.DataHelper;
 using Microsoft.Win32;
 namespace norviNia.EForm.Designer
 {

@@ -40,12 +40,12 @@ namespace norviNia.EForm.Designer
                 {
                     // The server delete runs before the node is removed. If it throws, the tree
                     // keeps the node and the message is shown.
-                    this.IServer.DELETEBiztable(tag.TableName);
+                    IServer.DELETEBiztable(tag.TableName);
                     parent.Nodes.Remove(this._selTableNode);
                     this._selTableNode = null;
                     // The log entry is written only after both the server delete and the tree
                     // update succeed.
-                    this.IServer.WriteOperatorLog("表单设计器", "", "删除数据表", tag.TableName, "确认信息", long.Parse(this._login), this._machineIp);
+                    IServer.WriteOperatorLog("表单设计器", "", "删除数据表", tag.TableName, "确认信息", long.Parse(this._login), this._machineIp);
                 }
             }
             catch (Exception exception)
@@ -193,7 +193,7 @@ namespace norviNia.EForm.Designer
                 // Activator.GetObject only builds a proxy to the URL and does not contact the
                 // server here, so a wrong address or a server that is down fails on the first
                 // IServer call, not in this method.
-                this.IServer = (IFormData) Activator.GetObject(typeof(IFormData), url);
+                IServer = (IFormData) Activator.GetObject(typeof(IFormData), url);
                 return true;
             }
             catch (Exception exception)
@@ -701,7 +701,7 @@ namespace norviNia.EForm.Designer
         {
             try
             {
-                DataSet businessTop = this.IServer.GetBusinessTop();
+                DataSet businessTop = IServer.GetBusinessTop();
                 if (businessTop != null)
                 {
                     // Both trees are cleared only when the server returns data, so a null result

@@ -7,27 +7,17 @@ using System.Windows.Forms;
 using System.Net.Mime;
 
 using norviNia.EForm.Designer.Helper;
-using norviNia.EForm.Comm.Document;
 
 using norviNia.EForm.ServerMeta;
 using norviNia.EForm.Comm;
-using RemoteObject;
-using norviNia.EForm.Comm.MetaXML;
-using norviNia.EForm.Comm.Spells;
 
-using Com.Wps.API;
-using Com.Wps.Enum;
 
-using Microsoft.Office.Interop.Word;
-using Application = Microsoft.Office.Interop.Word._Application;
-using Document = Microsoft.Office.Interop.Word._Document;
 
 using norviNia.EForm.Designer.Properties;
 
 using norviNia.EForm.HTMLControl;
 using ICSharpCode.TextEditor.Document;
 using mshtml;
-using ICSharpCode.Windows.Core;
 using System.Resources;
 using norviNia.EForm.Designer;
 

@@ -8,7 +8,6 @@ using norviNia.EForm.Designer.Helper;
 using System.Data.Common;
 using mshtml;
 using ICSharpCode.TextEditor.Document;
-using ICSharpCode.TextEditor.Actions;
 
 namespace norviNia.EForm.Designer
 {

@@ -12,7 +12,7 @@ namespace OfficeFramer
     /// it.
     /// </summary>
     [ComImport, Guid("82323931-7060-423B-9D06-AD1700706F1E"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("OfficeFramer._DFramerCtlEvents\0\0")]
-    public class FramerControlClass : _FramerControl, FramerControl, _DFramerCtlEvents_Event
+    public partial class FramerControlClass : _FramerControl, FramerControl, _DFramerCtlEvents_Event
     {
         /// <summary>
         /// Every extern here is dispatched by DispId, not by order, so each DispId must match the

@@ -136,6 +136,9 @@ namespace norviNia.EForm.Designer.Controls
         }
 
         [RefreshProperties(RefreshProperties.All)]
+        public ColorCollection WebColors { get; } = new ColorCollection();
+        public ColorCollection AllColors { get; } = new ColorCollection();
+
         public new ColorCollection Items
         {
             get

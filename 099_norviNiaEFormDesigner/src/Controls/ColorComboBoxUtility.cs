@@ -18,7 +18,7 @@ namespace norviNia.EForm.Designer.Controls
     /// </summary>
     public enum ColorComboBoxViewTypes
     {
-        System,
+        Name,
         Web,
         RGB,
         HTML

@@ -1,0 +1,45 @@
+using System.Data;
+using norviNia.Core.Database;
+using norviNia.EForm.Comm;
+using norviNia.EForm.Server;
+using Xunit;
+
+namespace norviNia.Tests
+{
+    /// <summary>
+    /// The form designer's server: a form created, saved with its HTML, tables and extension settings, and loaded again.
+    /// </summary>
+    public class FormDesignerTests
+    {
+        private readonly FormData _server = new FormData(new DatabaseHelper());
+
+        [Fact]
+        public void SavedFormLoadsWithSameHtmlTablesAndBindings()
+        {
+            string oid = _server.PRC_ENG_FORMDEFINITION_INSERT(new[] { "请假单T", "QJT", "tester", "10000", "2024-01-02 03:04:05", "79001", "" });
+            var host = new FormExtHost();
+            host.CtrlDataSourceList.AddTableName("BIZ_LEAVE");
+            host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TEXT_TableField, HtmlControlID = "123", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.APPLICANT", FieldCNName = "请假单.申请人" });
+            byte[] data; string msg;
+            Assert.True(host.Serialize(out data, out msg));
+            string html = "<HTML><HEAD></HEAD>\r\n<BODY><TABLE><TBODY><TR><TD><SPAN id=1>申请人</SPAN></TD><TD><INPUT id=123></TD></TR></TBODY></TABLE></BODY></HTML>";
+
+            Assert.True(_server.SaveForm3(oid, html, host.CtrlDataSourceList.TableNameList, data), _server.LastError);
+
+            DataTable dt = _server.GetFormFields(oid);
+            Assert.Equal(html, dt.Rows[0]["DEFINITION"].ToString());
+            FormExtHost loaded = new FormExtHost().Deserialize((byte[])dt.Rows[0]["DATAOBJECT"], out msg);
+            Assert.Equal("", msg);
+            Assert.Equal("BIZ_LEAVE.APPLICANT", loaded.CtrlDataSourceList.CtrlDbSourceList[0].FieldName);
+            Assert.Equal("BIZ_LEAVE", _server.ExecuteDataTable("select inputtables from eng_formdefinition where oid = " + oid).Rows[0][0]);
+            Assert.Equal("0", _server.GetBussinessForm(79001).Tables[0].Select("oid = " + oid)[0]["STATE"].ToString());
+        }
+
+        [Fact]
+        public void SavingAFormThatIsNotThereFailsWithItsReason()
+        {
+            Assert.False(_server.SaveForm3("-5", "<HTML></HTML>", new string[0], new byte[0]));
+            Assert.Contains("-5", _server.LastError);
+        }
+    }
+}
