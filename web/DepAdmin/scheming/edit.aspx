@@ -5,17 +5,28 @@
 <head runat="server">
     <title>计划任务</title>
     <script language="javascript" type="text/javascript" src="../../js/util.js"></script>
+    <script type="text/javascript" src="../../Js/Calendar.js"></script>
+    <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
+    <script type="text/javascript" src="edit.js"></script>
+    <script type="text/javascript">var selUserRootDeptOID = <%= selUserRootDeptOID %>;</script>
     <link href="./edit.css" type="text/css" rel="stylesheet" />
 </head>
 <body>
     <form id="form1" runat="server">
-    <asp:TextBox ID="txtToDeptOIDs" runat="server" />
-    <asp:TextBox ID="txtToUserOIDs" runat="server" />
+    <div style="display: none">
+        <asp:TextBox ID="txtToDeptOIDs" runat="server" />
+        <asp:TextBox ID="txtToUserOIDs" runat="server" />
+        <input type="hidden" id="txtSelBiz" name="txtSelBiz" />
+        <input type="hidden" id="txtUserToAdd" name="txtUserToAdd" />
+        <input type="hidden" id="txtDelayUserToAdd" name="txtDelayUserToAdd" />
+        <input type="hidden" id="txtAttachToAdd" name="txtAttachToAdd" />
+        <input type="hidden" id="clearlastdraft" name="clearlastdraft" />
+    </div>
     <asp:Button ID="btnPreview" runat="server" OnClientClick="return confirmpreview()" CssClass="buttoncss" Text="预 览" Width="70px" OnClick="btnPreview_Click" />
     <asp:Button ID="btnSave" runat="server" OnClientClick="return confirmsave()" CssClass="buttoncss" Text="保 存" Width="70px" OnClick="btnSave_Click" />
     <asp:Label ID="lbError" runat="server" Text="" />
     <asp:Panel ID="panelUsersAndFlow" runat="server" CssClass="panelDiv" GroupingText="基本设置" Width="390px">
-        <asp:LinkButton ID="lkbtnSelBiz" runat="server" OnClientClick="return selbiz()" OnClick="lkbtnSelBiz_Click" />
+        <asp:LinkButton ID="lkbtnSelBiz" runat="server" OnClientClick="return selbiz()" OnClick="lkbtnSelBiz_Click">点击选择流程：</asp:LinkButton>
         <asp:TextBox ID="txtBiz" runat="server" Width="280px" ReadOnly="true" />
         <asp:Button ID="btnAddUser" runat="server" ToolTip="添加用户" OnClientClick="return addtaskuser()" CssClass="minibuttoncss" Text="+" OnClick="btnAddUser_Click" />
         <asp:Button ID="btnRemoveUser" runat="server" ToolTip="移除用户" OnClientClick="return removetaskuser()" CssClass="minibuttoncss" Text="-" OnClick="btnRemoveUser_Click" />
@@ -40,6 +51,7 @@
         <asp:DropDownList ID="ddlEveryWeekCount" runat="server" />
         <asp:RadioButton ID="rdEveryMonth" runat="server" onclick="setIntervalType(2)" Text="每月" GroupName="rdsTimeIntervalType" />
         <asp:CheckBox ID="chkPassHoliday" runat="server" Text="遇节假日顺延" Checked="false" />
+        <div id="divMonthSettings" style="display: <%= monthSettingsDisplay %>">
         <asp:CheckBoxList ID="chkListMonths" runat="server" RepeatColumns="6" />
         <asp:RadioButton ID="rdDayInMonth" runat="server" onclick="setMonthDayType(0)" Text="在每月的" GroupName="rdsMonthIntervalType" Checked="true" />
         <asp:DropDownList ID="ddlDayOfMonth" runat="server" />
@@ -49,6 +61,7 @@
             <asp:ListItem>最后一个</asp:ListItem>
         </asp:DropDownList>
         <asp:DropDownList ID="ddlMonthWeeks" runat="server" />
+        </div>
     </asp:Panel>
     <asp:Panel ID="panelAutoDraft" runat="server" CssClass="panelDiv" GroupingText="自动发起" Width="355px">
         <asp:CheckBox ID="chkAutoDraft" runat="server" Text="自动发起" Checked="true" AutoPostBack="true" OnCheckedChanged="chkAutoDraft_CheckedChanged" />

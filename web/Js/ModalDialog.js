@@ -1,0 +1,50 @@
+// In-page dialog windows: createMDIWindow(title, width, height) gives a window over the page that show() opens
+// on the address of setURL. The page in it (or a frame of it) closes it as the site's dialog pages do: it sets
+// window.returnValue and calls window.close(), or calls closeWin(value) (Js/iframedlgclose.js). The handler of
+// setCloseHandler then gets the dialog and the value (undefined when the dialog was closed by its × button).
+function createMDIWindow(title, width, height) {
+    var dlg = { url: "about:blank", mask: false, onclose: null, div: null, timer: null };
+    dlg.setURL = function (url) { dlg.url = url; };
+    dlg.setMask = function (mask) { dlg.mask = mask; };
+    dlg.setResizable = function (resizable) { };
+    dlg.setMaximize = function (maximize) { };
+    dlg.setCloseHandler = function (handler) { dlg.onclose = handler; };
+    dlg.show = function () {
+        dlg.div = document.createElement("div");
+        dlg.div.style.cssText = "position:fixed;left:0;top:0;width:100%;height:100%;z-index:1000;" + (dlg.mask ? "background:rgba(0,0,0,0.2);" : "");
+        dlg.div.innerHTML = "<div style='position:absolute;left:50%;top:50%;margin-left:-" + width / 2 + "px;margin-top:-" + height / 2 +
+            "px;width:" + width + "px;background:#fff;border:1px solid #2C73AB;'><div style='background:#2C73AB;color:#fff;padding:3px;font-size:12px;'>" +
+            "<a href='javascript:' style='float:right;color:#fff;text-decoration:none;'>×</a><span></span></div>" +
+            "<iframe frameborder='0' style='width:100%;height:" + (height - 24) + "px;'></iframe></div>";
+        dlg.div.getElementsByTagName("span")[0].textContent = title;
+        dlg.div.getElementsByTagName("a")[0].onclick = function () { dlg.close(); };
+        document.body.appendChild(dlg.div);
+        dlg.div.getElementsByTagName("iframe")[0].src = dlg.url;
+        dlg.timer = setInterval(function () { watch(dlg.div.getElementsByTagName("iframe")[0].contentWindow); }, 200);
+    };
+    dlg.close = function (value) {
+        if (dlg.div == null) return;
+        clearInterval(dlg.timer);
+        document.body.removeChild(dlg.div);
+        dlg.div = null;
+        if (dlg.onclose) dlg.onclose(dlg, value);
+    };
+    // Every window of the dialog: a returnValue set closes the dialog; close() is taken over to close it.
+    function watch(w) {
+        try {
+            if (w.returnValue !== undefined) {
+                dlg.close(w.returnValue);
+                return true;
+            }
+            if (!w.mdiCloseTaken) {
+                w.mdiCloseTaken = true;
+                w.close = function () { dlg.close(w.returnValue); };
+            }
+            for (var i = 0; i < w.frames.length; i++) {
+                if (watch(w.frames[i])) return true;
+            }
+        } catch (e) { }
+        return false;
+    }
+    return dlg;
+}
