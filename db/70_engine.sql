@@ -17,6 +17,7 @@ alter table eng_activitydefinition add column if not exists considerworktimesett
 alter table eng_activitydefinition add column if not exists isparallelpathoptional integer not null default 0;
 alter table eng_activitydefinition add column if not exists minparallelpaths integer not null default 0;
 alter table eng_activitydefinition add column if not exists maxparallelpaths integer not null default 0;
+alter table eng_activitydefinition add column if not exists isparallelpathdynamic integer not null default 0;
 alter table eng_activitydefinition add column if not exists cannotback integer not null default 0;
 alter table eng_activitydefinition add column if not exists cannotreject integer not null default 0;
 alter table eng_activitydefinition add column if not exists forceeval integer not null default 0;

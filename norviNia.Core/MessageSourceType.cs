@@ -13,6 +13,9 @@ namespace norviNia.Core
         RejectStep,
         /// <summary>工作被分发或改派（提醒新的处理人）</summary>
         ReAssign,
-        WorkReassign
+        WorkReassign,
+        Submit = CurEmail,
+        SubmitBizWork = CurEmail,
+        ToApproval = CurEmail
     }
 }

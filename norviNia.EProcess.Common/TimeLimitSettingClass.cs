@@ -7,7 +7,9 @@ namespace norviNia.EProcess.Common
     /// </summary>
     public enum TimeLimitType
     {
-        InAbsolute = 0
+        InAbsolute = 0,
+        /// <summary>按工作时间计的时长</summary>
+        WorkTime = 1
     }
 
     /// <summary>

@@ -31,6 +31,9 @@ namespace norviNia.Tests
             DbAccess.Execute("delete from eng_assignment where activityoid in (select b.oid from eng_activity b inner join eng_process p on b.processoid = p.oid where p.subject like :p0)", tag + "%");
             DbAccess.Execute("delete from eng_activity where processoid in (select oid from eng_process where subject like :p0)", tag + "%");
             DbAccess.Execute("delete from eng_process where subject like :p0", tag + "%");
+            DbAccess.Execute("delete from eng_activitydefinition where bizdefoid between 8810000 and 8819999");
+            DbAccess.Execute("delete from eng_businessdefinition where oid between 8810000 and 8819999");
+            DbAccess.Execute("delete from eng_business where oid between 8810000 and 8819999");
         }
 
         // Drafts a process of the two-step flow from the start page; returns the draft's work item.
@@ -141,6 +144,83 @@ namespace norviNia.Tests
             string row = Row(accepted, tag + "办理");
             Assert.Contains("winopen(" + item + ")", row);
             Assert.Contains("系统管理员", row);
+        }
+
+        // The dialog page the work page's submit opens (through submitbkfrm.aspx).
+        private static string SubmitDialog(SiteClient c, long assignOID)
+        {
+            string act = "CurWork/actions.aspx?assign=" + assignOID + "&source=wkitem";
+            string page = c.PostBack(act, c.Get(act), SiteClient.Form("__EVENTTARGET", "lnkbtnSubmit", "__EVENTARGUMENT", "", "formdatas", ""));
+            string frm = c.Get("CurWork/" + System.Net.WebUtility.HtmlDecode(Regex.Match(page, "showDialog\\('(submitbkfrm[^']*)'").Groups[1].Value));
+            return "CurWork/" + System.Net.WebUtility.HtmlDecode(Regex.Match(frm, "id=\"cntfrm\" name=\"cntfrm\" src=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        [Fact]
+        public void WorkIsSubmittedToTheNextPostAndFinished()
+        {
+            long draft = Draft(tag + "提交");
+            string dialog = SubmitDialog(site, draft);
+            Assert.StartsWith("CurWork/BizWorkSubmit3.aspx?assignOID=" + draft + "&UserOID=7030&PostOID=7020", dialog);
+            string page = site.Get(dialog);
+            Assert.Contains("审批人【业务部：审批岗】", page);
+
+            string choose = Regex.Replace(dialog, "&UserOID=\\d+&PostOID=\\d+", "");
+            Assert.Contains("请选择下一步处理人。", site.PostBack(choose, SiteClient.Form("btnSave", "提  交")));
+            Assert.Equal(5L, DbAccess.ScalarInt64("select state from eng_assignment where oid = :p0", draft));
+            Assert.Contains("ShowMessage('工作已提交至：\\n\\n环节【审批】：审批人", site.PostBack(dialog, page, SiteClient.Form("btnSave", "提  交")));
+            Assert.Equal(10L, DbAccess.ScalarInt64("select state from eng_assignment where oid = :p0", draft));
+
+            long item = DbAccess.ScalarInt64("select assignoid from eng_assignlog where fromassignoid = :p0", draft);
+            SiteClient b = new SiteClient();
+            b.SignIn("shenpi", "ecos123");
+            Assert.True(new HandlerBll().act(item));
+            string frm = b.Get("CurWork/submitbkfrm.aspx?AssignOID=" + item + "&cnturl=_finishwk");
+            Assert.Contains("src=\"finishwk.aspx?assign=" + item + "\"", frm);
+            string finish = "CurWork/finishwk.aspx?assign=" + item;
+            Assert.Contains("window.returnValue='1'", b.PostBack(finish, SiteClient.Form("ddlResult", "0", "btnOK", "确  定")));
+            long proc = DbAccess.ScalarInt64("select b.processoid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where a.oid = :p0", item);
+            Assert.Equal(10L, DbAccess.ScalarInt64("select state from eng_process where oid = :p0", proc));
+            Assert.Equal(0L, DbAccess.ScalarInt64("select procresult from eng_process where oid = :p0", proc));
+            Assert.Equal(1L, DbAccess.ScalarInt64("select count(*) from frm_archives where processoid = :p0", proc));
+            DbAccess.Execute("delete from frm_archives where processoid = :p0", proc);
+
+            string trace = site.Get("CurWork/TraceEntryList.aspx?proc=" + proc);
+            Assert.True(trace.IndexOf("拟稿") < trace.IndexOf("审批"));
+            Assert.Equal(2, Regex.Matches(trace, ">已转交<").Count);
+        }
+
+        [Fact]
+        public void RouteIsChosenAndParallelBranchesAreSubmittedFromTheDialogs()
+        {
+            Dispose();
+            DbAccess.Execute("insert into eng_businessdefinition (oid, name, version, state, forwardpaths2) values " +
+                "(8810001, 'P8选择', 1, 1, 'A1,A2,END' || chr(10) || 'A1,A3,END'), (8810002, 'P8并行', 1, 1, 'A1,A2,A4,END' || chr(10) || 'A1,A3,A4,END')");
+            DbAccess.Execute("insert into eng_activitydefinition (bizdefoid, activityid, activityname, isfirst, islast, participanttype, participantdata, activitytype, flowpattern) values " +
+                "(8810001, 'A1', '拟稿', 1, 0, 5, null, 1, 1), (8810001, 'A2', '甲审', 0, 1, 7, '7020', 1, 1), (8810001, 'A3', '乙审', 0, 1, 17, '7020,10201', 1, 1), " +
+                "(8810002, 'A1', '拟稿', 1, 0, 5, null, 1, 11), (8810002, 'A2', '甲', 0, 0, 7, '7020', 1, 1), (8810002, 'A3', '乙', 0, 0, 7, '10201', 1, 1), " +
+                "(8810002, 'A4', '汇总', 0, 1, 5, null, 1, 21)");
+            DbAccess.Execute("insert into eng_business (oid, name, definitionoid, catalogoid, departmentoid, state, orderid) values " +
+                "(8810011, 'P8选择', 8810001, 7040, 5000, 1, 9), (8810012, 'P8并行', 8810002, 7040, 5000, 1, 9)");
+
+            string page = site.PostBack("CurWork/NewBizWork.aspx", SiteClient.Form("txtSubject", tag + "选择", "txtSelBizOID", "8810011", "btnSave", " 下一步 "));
+            long route = long.Parse(Regex.Match(page, "var newassign = \"(\\d+)\"").Groups[1].Value);
+            string dialog = SubmitDialog(site, route);
+            Assert.StartsWith("CurWork/SelectHandler/SelectActivity.aspx", dialog);
+            page = site.Get(dialog);
+            string[] buttons = Regex.Matches(page, "name=\"(dlProcess\\$ctl\\d+\\$btnSubmit)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            Assert.Equal(2, buttons.Length);
+            Assert.Contains("请为所要执行的环节选择处理人！", site.PostBack(dialog, page, SiteClient.Form(buttons[1], "提交到此环节")));
+            Assert.Contains("ShowMessage('工作已提交至：\\n\\n环节【甲审】：审批人", site.PostBack(dialog, page, SiteClient.Form(buttons[0], "提交到此环节")));
+
+            page = site.PostBack("CurWork/NewBizWork.aspx", SiteClient.Form("txtSubject", tag + "并行", "txtSelBizOID", "8810012", "btnSave", " 下一步 "));
+            long split = long.Parse(Regex.Match(page, "var newassign = \"(\\d+)\"").Groups[1].Value);
+            dialog = SubmitDialog(site, split);
+            Assert.StartsWith("CurWork/SelectHandler/ParallelActs3.aspx", dialog);
+            page = site.PostBack(dialog, SiteClient.Form("ParallelSubmit.x", "5", "ParallelSubmit.y", "5", "actchk0", "on", "actchk1", "on"));
+            Assert.Contains("环节【乙】：系统管理员", page);
+            Assert.Contains("已自动签收", page);
+            Assert.Equal(new long[] { 1, 2 }, DbAccess.Query("select a.state from eng_assignlog l inner join eng_assignment a on l.assignoid = a.oid " +
+                "where l.fromassignoid = :p0 order by a.state", split).Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt64(r[0])).ToArray());
         }
     }
 }

@@ -4,4 +4,6 @@ namespace norviNia.Core.Utility { }
 namespace norviNia.Core.Utilities { }
 namespace norviNia.Core.Meta.Enums { }
 namespace norviNia.Core.Meta.Extended { }
+namespace norviNia.Core.Meta.Global { }
 namespace norviNia.Web.Common.Controls { }
+namespace norviNia.Web.Business.Major { }

@@ -1978,6 +1978,14 @@ public partial class NewAssistant
     /// <summary>
     /// 尝试结束修改工作，并向客户端提供相应客户端信息
     /// </summary>
+    public static string TryEndEditWork(norviNia.Web.Business.CurWork.HandlerBll hdbll, long assignOID, bool cleareditflag)
+    {
+        return TryEndEditWork(hdbll, assignOID, cleareditflag, false);
+    }
+
+    /// <summary>
+    /// 尝试结束修改工作，并向客户端提供相应客户端信息
+    /// </summary>
     public static string TryEndEditWork(long assignOID, bool cleareditflag, bool alwaysClearState)
     {
         return TryEndEditWork(new norviNia.Web.Business.CurWork.HandlerBll(), assignOID, cleareditflag, alwaysClearState);

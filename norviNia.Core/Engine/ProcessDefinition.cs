@@ -26,6 +26,7 @@ namespace norviNia.Core.Engine
         public bool IsParallelPathOptional;
         public int MinParallelPaths;
         public int MaxParallelPaths;
+        public bool IsParallelPathDynamic;
         public bool CanNotBack;
         public bool CanNotReject;
 
@@ -82,6 +83,7 @@ namespace norviNia.Core.Engine
                 a.IsParallelPathOptional = EngineSession.I(r["isparallelpathoptional"]) == 1;
                 a.MinParallelPaths = EngineSession.I(r["minparallelpaths"]);
                 a.MaxParallelPaths = EngineSession.I(r["maxparallelpaths"]);
+                a.IsParallelPathDynamic = EngineSession.I(r["isparallelpathdynamic"]) == 1;
                 a.CanNotBack = EngineSession.I(r["cannotback"]) == 1;
                 a.CanNotReject = EngineSession.I(r["cannotreject"]) == 1;
                 def.Activities[a.ID] = a;

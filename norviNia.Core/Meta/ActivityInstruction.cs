@@ -4,6 +4,11 @@ using System.Collections.Generic;
 namespace norviNia.Core.Meta.EAPI
 {
     /// <summary>
+    /// 业务结束时把所给的附件文件归档（由结束业务的调用者给出）
+    /// </summary>
+    public delegate void ArchiveFilesDelegate(long processOID, string[] files);
+
+    /// <summary>
     /// 环节的参与者设置：参与者类型、范围及附加数据（岗位、部门等的 OID）
     /// </summary>
     [Serializable]
@@ -24,7 +29,7 @@ namespace norviNia.Core.Meta.EAPI
         private norviNia.EProcess.Common.TimeLimitSettingClass _actTimeLimitSetting = new norviNia.EProcess.Common.TimeLimitSettingClass();
         private PerformerInstructionList _performerInstructions = new PerformerInstructionList();
         private ActivityParticipantSettings _participantSettings = new ActivityParticipantSettings();
-        private List<string> _otherActsCanReachThisAct = new List<string>();
+        private string[] _otherActsCanReachThisAct = new string[0];
 
         /// <summary>环节定义的 ID（ENG_ACTIVITYDEFINITION.ACTIVITYID）</summary>
         public string ActivityID { get; set; }
@@ -64,14 +69,15 @@ namespace norviNia.Core.Meta.EAPI
         /// <summary>汇聚环节：业务中还有别的运行中的环节</summary>
         public bool HasSomeActivityRunning { get; set; }
         /// <summary>汇聚环节：运行中的别的环节中能到达本环节的（环节名称）</summary>
-        public List<string> OtherActsCanReachThisAct
+        public string[] OtherActsCanReachThisAct
         {
             get { return _otherActsCanReachThisAct; }
+            set { _otherActsCanReachThisAct = value ?? new string[0]; }
         }
         /// <summary>汇聚环节：没有别的运行中的环节能到达本环节，提交后即开始办理</summary>
         public bool NoOtherRunningActCanReachThisWaitingJointAct
         {
-            get { return _otherActsCanReachThisAct.Count == 0; }
+            get { return _otherActsCanReachThisAct.Length == 0; }
         }
 
         public ActivityInstruction Clone()
@@ -83,7 +89,7 @@ namespace norviNia.Core.Meta.EAPI
             {
                 ai._performerInstructions.Add(pi.Clone());
             }
-            ai._otherActsCanReachThisAct = new List<string>(_otherActsCanReachThisAct);
+            ai._otherActsCanReachThisAct = (string[])_otherActsCanReachThisAct.Clone();
             return ai;
         }
     }

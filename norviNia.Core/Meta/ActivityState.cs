@@ -9,6 +9,8 @@ namespace norviNia.Core.Meta
         /// <summary>已建立，等待其余能到达它的分支（汇聚）</summary>
         初始化 = 1,
         Running = 2,
+        /// <summary>随业务暂停</summary>
+        Suspended = 4,
         /// <summary>办理完毕，已离开</summary>
         Completed = 10,
         /// <summary>被取消，取消人在 ENG_ACTIVITY.CANCELUSEROID</summary>

@@ -14,7 +14,10 @@ namespace norviNia.Core.Meta
 
         // The names the pages use for the same types.
         Count_Sign = MultiPerformer,
-        Multiple = MultiPerformer
+        Multiple = MultiPerformer,
+        MultipleSelection = MultiPerformer,
+        CounterSign = MultiPerformer,
+        JointCounterSign = MultiPerformer
     }
 
     /// <summary>
@@ -26,7 +29,12 @@ namespace norviNia.Core.Meta
         Sequential = 1,
         Parallel = 11,
         SynchronousJoin = 21,
-        SynchronousJoinParallel = 31
+        SynchronousJoinParallel = 31,
+
+        // The names the pages use for the same patterns.
+        SplitAnd = Parallel,
+        JoinUndecidedTrigger = SynchronousJoin,
+        JoinUndecidedNofMThenTrigger = SynchronousJoinParallel
     }
 
     /// <summary>
@@ -52,7 +60,32 @@ namespace norviNia.Core.Meta
         /// <summary>指定的若干岗位（PARTICIPANTDATA 为岗位 OID），按参与者范围过滤</summary>
         KeyWordString = 17,
         /// <summary>由应用程序给出处理人</summary>
-        Custom = 41
+        Custom = 41,
+        /// <summary>上一步的发送人</summary>
+        Current = 3,
+        /// <summary>发起人的上级、同级、下级岗位中选取</summary>
+        InitiatorSuperiorPost = 19,
+        InitiatorSamePost = 21,
+        InitiatorSubordinatePost = 23,
+        /// <summary>上一步办理人的上级、同级、下级岗位中选取</summary>
+        PerformerSuperiorPost = 25,
+        PerformerSamePost = 27,
+        PerformerSubordinatePost = 29,
+        /// <summary>发起人所在二级部门、其上级部门（一至五级）的人员中选取</summary>
+        InitiatorCurrentDept = 30,
+        InitiatorUpDeptOne = 33,
+        InitiatorUpDeptTwo = 34,
+        InitiatorUpDeptThree = 35,
+        InitiatorUpDeptFour = 36,
+        InitiatorUpDeptFive = 37,
+
+        // The names the pages use for the same types.
+        InitiatorDirectSuperior = UpPostParent,
+        PerformerDirectSuperior = UpPostCurrent,
+        Dept = PTChoice,
+        OrgDept = PTChoice,
+        BizDefOrBaseLine = AllPerformers,
+        OrgMainDept = AllPerformers
     }
 
     /// <summary>
@@ -64,6 +97,10 @@ namespace norviNia.Core.Meta
         /// <summary>与上一步办理人岗位同部门</summary>
         WorkOwner = 2,
         /// <summary>与发起人岗位同部门</summary>
-        ProcStarter = 4
+        ProcStarter = 4,
+
+        // The names the pages use for the same bounds.
+        Performer = WorkOwner,
+        Initiator = ProcStarter
     }
 }

@@ -17,6 +17,8 @@ namespace norviNia.Core.Meta.Objects
         public long PerformerOID { get; set; }
         public long PerformerPostOID { get; set; }
         public AssignmentState State { get; set; }
+        /// <summary>工作项所在环节的状态</summary>
+        public ActivityState ActState { get; set; }
         public DateTime EnterTime { get; set; }
         /// <summary>离开时间，DateTime.MinValue 表示尚未离开</summary>
         public DateTime LeaveTime { get; set; }

@@ -130,6 +130,11 @@ namespace norviNia.Core.Meta.Objects
         public bool HasForwardActivity { get; set; }
         public bool CanNotBack { get; set; }
         public bool CanNotReject { get; set; }
+        /// <summary>并行环节：各分支可选，至少、至多选几个分支（0 为不限），分支由提交人在运行时确定</summary>
+        public bool IsParallelPathOptional { get; set; }
+        public int MinParallelPaths { get; set; }
+        public int MaxParallelPaths { get; set; }
+        public bool IsParallelPathDynamic { get; set; }
 
         public long ProcessOID { get; set; }
         public string Subject { get; set; }

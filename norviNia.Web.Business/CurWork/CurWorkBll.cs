@@ -87,5 +87,40 @@ namespace norviNia.Web.Business.CurWork
                 default: return "";
             }
         }
+
+        /// <summary>
+        /// 提交到的环节及其处理人的说明，每个环节一行："环节【名称】：处理人、处理人"（withTip 时说明用 \n 分行，供提示框）
+        /// </summary>
+        public string FromatWorkTip(norviNia.Core.Meta.EAPI.ActivityInstructionList activities, bool withTip)
+        {
+            string tip = "";
+            foreach (norviNia.Core.Meta.EAPI.ActivityInstruction ai in activities)
+            {
+                System.Collections.Generic.List<long> users = new System.Collections.Generic.List<long>();
+                foreach (norviNia.Core.Meta.EAPI.PerformerInstruction pi in ai.PerformerInstructions)
+                {
+                    users.Add(pi.PerformerOID);
+                }
+                tip += string.Format("环节【{0}】：{1}\\n", ai.ActivityName, string.Join("、", norviNia.Core.PublicAssistant.GetUserNames(users.ToArray())));
+            }
+            return tip;
+        }
+
+        public string FromatWorkTip(norviNia.Core.Meta.EAPI.ActivityInstructionList activities)
+        {
+            return FromatWorkTip(activities, false);
+        }
+
+        /// <summary>环节类型的名称</summary>
+        public string FormatActivityType(ActivityType type)
+        {
+            switch (type)
+            {
+                case ActivityType.Route: return "路由";
+                case ActivityType.MultiPerformer: return "会签";
+                case ActivityType.Free: return "自由";
+                default: return "办理";
+            }
+        }
     }
 }

@@ -36,5 +36,31 @@ namespace norviNia.Web.Business.FileOperation
                     f["existsinproc"], f["fileext"], f["title"], f["state"], f["uploaderoid"]);
             }
         }
+
+        /// <summary>
+        /// 归档结束的业务（FRM_ARCHIVES，归档于业务的归档部门，没有时于结束人的部门）及所给的附件文件
+        /// （FRM_ARCHIVESCONTENT，文件复制到 {归档目录}\{业务OID}）
+        /// </summary>
+        public void ArchiveFiles(long processOID, string[] files)
+        {
+            DataRow p = DbAccess.Query("select p.endtime, p.enderoid, coalesce(p.archivescatalogoid, u.departmentoid) as catalogoid from eng_process p " +
+                "left join eng_user u on p.enderoid = u.oid where p.oid = :p0", processOID).Rows[0];
+            DateTime end = Convert.ToDateTime(p["endtime"]);
+            long archiveOID = PublicAssistant.NewObjectID("FRM_ARCHIVES");
+            DbAccess.Execute("insert into frm_archives (oid, archivestime, isdeleted, processoid, catalogoid, createuseroid) values (:p0, :p1, 0, :p2, :p3, :p4)",
+                archiveOID, end, processOID, p["catalogoid"], p["enderoid"]);
+            string dir = PublicAssistant.GetArchiveAttachFilePath(SysBizString.Instance.FSConfigFilePath, processOID, end);
+            foreach (string file in files)
+            {
+                if (!File.Exists(file))
+                {
+                    continue;
+                }
+                Directory.CreateDirectory(dir);
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)), true);
+                DbAccess.Execute("insert into frm_archivescontent (oid, archivesoid, attachext, attachtype, isattach, isfileok, title) values (:p0, :p1, :p2, 0, 1, 1, :p3)",
+                    PublicAssistant.NewObjectID("FRM_ARCHIVESCONTENT"), archiveOID, Path.GetExtension(file), Path.GetFileNameWithoutExtension(file));
+            }
+        }
     }
 }

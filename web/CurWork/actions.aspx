@@ -31,11 +31,11 @@
         return true;
     }
     function onBack() {
-        showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=bizback.aspx&sborbk=0", 600, 400, "backok", 0);
+        showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=_bizback&sborbk=1&isbk=1", 600, 400, "backok", 0);
         return false;
     }
     function onFinish() {
-        showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=finishwk.aspx&sborbk=2", 500, 460, "finishok", 0);
+        showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=_finishwk", 500, 460, "finishok", 0);
         return false;
     }
     function onTackBack() {

@@ -36,13 +36,15 @@ namespace norviNia.Core.Engine.EAPI
                             ai.HasSomeActivityRunning = running.Rows.Count > 0;
                             ai.ActivityOID = s.Int64("select max(oid) from eng_activity where processoid = :p0 and activityid = :p1 and state = :p2",
                                 wi.ProcessOID, ai.ActivityID, (int)ActivityState.初始化);
+                            List<string> others = new List<string>();
                             foreach (DataRow r in running.Rows)
                             {
                                 if (def.CanReach(r["activityid"].ToString(), ai.ActivityID))
                                 {
-                                    ai.OtherActsCanReachThisAct.Add(r["activityname"].ToString());
+                                    others.Add(r["activityname"].ToString());
                                 }
                             }
+                            ai.OtherActsCanReachThisAct = others.ToArray();
                         }
                     }
                     return action;

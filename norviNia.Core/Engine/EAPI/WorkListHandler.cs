@@ -124,6 +124,10 @@ namespace norviNia.Core.Engine.EAPI
                 wi.HasForwardActivity = def.Next(a.ID).Count > 0;
                 wi.CanNotBack = a.CanNotBack;
                 wi.CanNotReject = a.CanNotReject;
+                wi.IsParallelPathOptional = a.IsParallelPathOptional;
+                wi.MinParallelPaths = a.MinParallelPaths;
+                wi.MaxParallelPaths = a.MaxParallelPaths;
+                wi.IsParallelPathDynamic = a.IsParallelPathDynamic;
             }
             else
             {
