@@ -10,7 +10,7 @@ using norviNia.Web.OracleDAL;
 
 /// <summary>
 /// 发起工作（~/CurWork/NewBizWork.aspx）：选岗位、固定流程（在流程树中选一个已启用的流程）或自由流程（选部门业务分类，
-/// 下一步选表单）、归档分类、保密与主题，建立业务，发起人在其第一个环节中有一项拟办的工作，然后到草稿列表打开它。
+/// 下一步选表单）、归档部门（默认为岗位所在的部门）、保密与主题，建立业务，发起人在其第一个环节中有一项拟办的工作，然后到草稿列表打开它。
 /// 编译的视图（007_ASP/src/ASP/App_Web_1z-kd2au.15.cs）只有控件树，本页的代码不在其中
 /// </summary>
 public class CurWork_NewBizWork : BasePage, System.Web.SessionState.IRequiresSessionState
@@ -94,9 +94,9 @@ public class CurWork_NewBizWork : BasePage, System.Web.SessionState.IRequiresSes
                 liMemo.Items.Add(r["memo"].ToString());
             }
             ddlArchivesCatalog.Items.Add(new ListItem("", "0"));
-            foreach (DataRow r in DbAccess.Query("select oid, name from eng_businesscatalog order by orderid, oid").Rows)
+            foreach (DataRow r in DbAccess.Query("select oid, shortname from eng_department where isdeleted = 0 and isgroup = 0 order by levelno, orderid, oid").Rows)
             {
-                ddlArchivesCatalog.Items.Add(new ListItem(r["name"].ToString(), r["oid"].ToString()));
+                ddlArchivesCatalog.Items.Add(new ListItem(r["shortname"].ToString(), r["oid"].ToString()));
             }
             ddlPost_SelectedIndexChanged(null, null);
         }
@@ -105,6 +105,10 @@ public class CurWork_NewBizWork : BasePage, System.Web.SessionState.IRequiresSes
     protected void ddlPost_SelectedIndexChanged(object sender, EventArgs e)
     {
         txtDeptByPost.Value = DbAccess.ScalarInt64("select departmentoid from eng_actualpost where oid = :p0", long.Parse(ddlPost.SelectedValue)).ToString();
+        if (ddlArchivesCatalog.Items.FindByValue(txtDeptByPost.Value) != null)
+        {
+            ddlArchivesCatalog.SelectedValue = txtDeptByPost.Value;
+        }
         BindBizTree();
     }
 

@@ -61,7 +61,7 @@
             </tr>
             <% } %>
             <tr class="TableRowAlert">
-                <td align="right">归档分类</td>
+                <td align="right">归档部门</td>
                 <td align="left">
                     <asp:DropDownList ID="ddlArchivesCatalog" runat="server" />
                 </td>

@@ -9,10 +9,16 @@
         function getObj(id) {
             return document.getElementById(id);
         }
-        // The dialog page in the frame closes this window: its close() closes it, handing on its returnValue.
+        // The dialog page in the frame closes this window: a returnValue it sets, or its close(), closes it and
+        // hands the value on.
         function takeclose() {
             var w = getObj("cntfrm").contentWindow;
             try {
+                if (w && w.returnValue !== undefined && w.returnValue !== null && w.returnValue !== "") {
+                    window.returnValue = w.returnValue;
+                    window.close();
+                    return;
+                }
                 if (w && !w.bkfrmCloseTaken) {
                     w.bkfrmCloseTaken = true;
                     w.close = function () { window.returnValue = w.returnValue; window.close(); };

@@ -24,3 +24,7 @@ function winopen(assignOID) {
 function viewtitle(caption, el) {
     alert(caption + "：\r\n" + (el.title || ""));
 }
+
+// Covers the page while a request runs (the lists call it before posting back); nothing to cover here.
+function coverDocBody2(root) {
+}
