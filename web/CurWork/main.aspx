@@ -129,7 +129,7 @@
             <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">发起时间：</td>
             <td class="wktdContentRight" style="height: 25px;"><asp:Label ID="lbStartTime" runat="server" CssClass="wktdContentSpan" /></td>
         </tr>
-        <% if (uitype == WkUIType.WorkItem && wkItem.FromPerformers.Count > 0) { %>
+        <% if (uitype == WkUIType.WorkItem && wkItem != null && wkItem.FromPerformers.Count > 0) { %>
         <tr>
             <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">呈送人：</td>
             <td class="wktdContent" style="width: 30%; height: 25px;">
@@ -140,7 +140,7 @@
             <td class="wktdContentRight" style="height: 25px;"><asp:Label ID="lbEnterTime" runat="server" CssClass="wktdContentSpan" /></td>
         </tr>
         <% } %>
-        <% if (uitype == WkUIType.WorkItem) { %>
+        <% if (uitype == WkUIType.WorkItem && wkItem != null) { %>
         <tr>
             <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">当前处理人：</td>
             <td class="wktdContent" style="width: 30%; height: 25px;"><asp:Label ID="lbPerformer" runat="server" CssClass="wktdContentSpan" /></td>
@@ -162,7 +162,7 @@
         </tr>
         <% } %>
         <% } %>
-        <% if (uitype == WkUIType.ProcItem && procItem.State == norviNia.Core.Meta.ProcessState.Completed) { %>
+        <% if (uitype == WkUIType.ProcItem && procItem != null && procItem.State == norviNia.Core.Meta.ProcessState.Completed) { %>
         <tr>
             <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">结束人：</td>
             <td class="wktdContent" style="width: 30%; height: 25px;"><asp:Label ID="lbEndUser" runat="server" CssClass="wktdContentSpan" /></td>
