@@ -16,6 +16,7 @@ namespace norviNia.Core
         WorkReassign,
         Submit = CurEmail,
         SubmitBizWork = CurEmail,
-        ToApproval = CurEmail
+        ToApproval = CurEmail,
+        FreeWork = CurEmail
     }
 }

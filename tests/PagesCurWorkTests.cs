@@ -222,5 +222,23 @@ namespace norviNia.Tests
             Assert.Equal(new long[] { 1, 2 }, DbAccess.Query("select a.state from eng_assignlog l inner join eng_assignment a on l.assignoid = a.oid " +
                 "where l.fromassignoid = :p0 order by a.state", split).Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt64(r[0])).ToArray());
         }
+
+        [Fact]
+        public void FreeFlowIsStartedAndSubmittedToTheChosenUser()
+        {
+            string start = "CurWork/NewBizWork.aspx", page = site.Get(start);
+            page = site.PostBack(start, page, SiteClient.Form("__EVENTTARGET", "rblBizCharacter$1", "__EVENTARGUMENT", "", "rblBizCharacter", "2"));
+            page = site.PostBack(start, page, SiteClient.Form("txtSubject", tag + "自由", "rblBizCharacter", "2", "btnSave", " 下一步 "));
+            Assert.Contains("id=\"btnSubmit\"", page);
+            page = site.PostBack(start, page, SiteClient.Form("btnSubmit", " 下一步 "));
+            long draft = long.Parse(Regex.Match(page, "var newassign = \"(\\d+)\"").Groups[1].Value);
+            Assert.Equal(0L, DbAccess.ScalarInt64("select coalesce(p.definitionoid, 0) from eng_assignment a inner join eng_activity b on a.activityoid = b.oid " +
+                "inner join eng_process p on b.processoid = p.oid where a.oid = :p0", draft));
+
+            string dialog = SubmitDialog(site, draft);
+            Assert.Equal("CurWork/FreeWorkMultiSubmit.aspx?insbfrm=1&assign=" + draft, dialog);
+            Assert.Contains("环节【办理】：审批人", site.PostBack(dialog, SiteClient.Form("txtOID", "7020:7030", "btnSubmit", "提交")));
+            Assert.Equal(1L, DbAccess.ScalarInt64("select a.state from eng_assignlog l inner join eng_assignment a on l.assignoid = a.oid where l.fromassignoid = :p0", draft));
+        }
     }
 }

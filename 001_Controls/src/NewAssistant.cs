@@ -1978,6 +1978,14 @@ public partial class NewAssistant
     /// <summary>
     /// 尝试结束修改工作，并向客户端提供相应客户端信息
     /// </summary>
+    public static string TryEndEditWork(norviNia.Web.Business.CurWork.HandlerBll hdbll, long assignOID)
+    {
+        return TryEndEditWork(hdbll, assignOID, true, false);
+    }
+
+    /// <summary>
+    /// 尝试结束修改工作，并向客户端提供相应客户端信息
+    /// </summary>
     public static string TryEndEditWork(norviNia.Web.Business.CurWork.HandlerBll hdbll, long assignOID, bool cleareditflag)
     {
         return TryEndEditWork(hdbll, assignOID, cleareditflag, false);
@@ -4235,6 +4243,11 @@ public partial class NewAssistant
     /// <param name="chkSMS">短信复选框</param>
     /// <param name="chkEmail">邮件复选框</param>
     /// <param name="assignOID">活动执行单编号</param>
+    public static void initSMSAndEmailCheckBoxState(CheckBox chkSMS, CheckBox chkEmail)
+    {
+        initSMSAndEmailCheckBoxState(chkSMS, chkEmail, 0);
+    }
+
     public static void initSMSAndEmailCheckBoxState(CheckBox chkSMS, CheckBox chkEmail, long assignOID)
     {
         if (chkSMS == null && chkEmail == null)

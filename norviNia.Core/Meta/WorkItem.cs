@@ -159,6 +159,10 @@ namespace norviNia.Core.Meta.Objects
         /// <summary>流程的重要级别（ENG_BUSINESS.IMPLEVEL）</summary>
         public string ImpLevel { get; set; }
 
+        /// <summary>工作标记给的用户及其岗位（没有时为 0）</summary>
+        public long TagUserOID { get; set; }
+        public long TagUserPostOID { get; set; }
+
         /// <summary>管理员改派前的处理人及岗位、改派的原因、改派人与时间</summary>
         public long FormerUserOID { get; set; }
         public long FormerPostOID { get; set; }

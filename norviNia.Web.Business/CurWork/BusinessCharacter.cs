@@ -5,6 +5,15 @@ namespace norviNia.Web.Business.CurWork
     /// </summary>
     public enum BusinessCharacter
     {
-        Notice = 3
+        /// <summary>委托办理</summary>
+        Delegate = 1,
+        /// <summary>分派</summary>
+        Allocation = 2,
+        /// <summary>通知公告</summary>
+        Notice = 3,
+        /// <summary>撤销流程</summary>
+        CancelFlow = 4,
+        /// <summary>仅作标记</summary>
+        OnlyTag = 5
     }
 }

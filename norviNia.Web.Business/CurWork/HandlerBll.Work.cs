@@ -82,7 +82,21 @@ namespace norviNia.Web.Business.CurWork
             return Done(_wlh.Submit(assignOID, activities, copyFiles)) && NotifyNew(assignOID, sendSMS);
         }
 
-        public string checkAndAutoAccept(long assignOID)
+/// <summary>
+        /// 提交自由流程的工作：每个指示一个新环节（各有其处理人）；nextAssignOIDs 为新建的工作项
+        /// </summary>
+        public bool SubmitFree(long assignOID, ActivityInstructionList activities, bool sendSMS, CopyFilesDelegate copyFiles, ref long[] nextAssignOIDs)
+        {
+            if (!SubmitBizWork(assignOID, activities, sendSMS, copyFiles))
+            {
+                return false;
+            }
+            WorkItem wi = _wlh.GetWorkItem(assignOID, false, false, true);
+            nextAssignOIDs = wi == null ? new long[0] : wi.ToPerformers.ConvertAll(p => p.AssignOID).ToArray();
+            return true;
+        }
+
+                public string checkAndAutoAccept(long assignOID)
         {
             return checkAndAutoAccept(assignOID, false);
         }

@@ -124,8 +124,14 @@ namespace norviNia.Core.Engine.EAPI
                     return;
                 }
                 s.Execute("update eng_activity set state = :p0 where oid = :p1", (int)ActivityState.Completed, wi.ActivityOID);
+                long n = s.Int64("select count(*) from eng_activity where processoid = :p0", wi.ProcessOID);
                 foreach (ActivityInstruction ai in activities)
                 {
+                    if (def == null)
+                    {
+                        ai.ActivityID = "A" + (++n);
+                        ai.ActivityName = string.IsNullOrEmpty(ai.ActivityName) ? "办理" : ai.ActivityName;
+                    }
                     long actOID = EnterActivity(s, def, wi, ai);
                     if (copyFiles != null)
                     {

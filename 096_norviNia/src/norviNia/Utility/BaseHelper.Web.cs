@@ -307,6 +307,11 @@ namespace norviNia.Utility
         }
 
         /// <summary>text for alert('...'): backslash, quotes and line breaks escaped</summary>
+        public static string WebGetJsAlertMsgString(string msg)
+        {
+            return WebGetJsAlertMsgString(msg, false);
+        }
+
         public static string WebGetJsAlertMsgString(string msg, bool noCarriageReturn)
         {
             msg = (msg ?? "").Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"");
