@@ -17,6 +17,7 @@ namespace norviNia.Core
         Submit = CurEmail,
         SubmitBizWork = CurEmail,
         ToApproval = CurEmail,
-        FreeWork = CurEmail
+        FreeWork = CurEmail,
+        SendPostEmail = CurEmail
     }
 }

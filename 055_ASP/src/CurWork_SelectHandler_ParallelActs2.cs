@@ -29,7 +29,7 @@ public partial class CurWork_SelectHandler_ParallelActs2 : BasePage
     protected string acthtml = "";
 
     //TipInfo为页面的一个Label，用来显示系统提示
-    private SysBizString cfg = SysBizInfo.SysBizString.Instance;
+    private norviNia.Web.Common.SysBizInfo.SysBizString cfg = norviNia.Web.Common.SysBizInfo.SysBizString.Instance;
     protected string submitTips = "";//显示选择提示
     protected string submitTipsDisplay = "none";//submitTips是否显示可用
     protected string insbfrm = "0";

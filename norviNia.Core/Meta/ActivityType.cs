@@ -17,7 +17,8 @@ namespace norviNia.Core.Meta
         Multiple = MultiPerformer,
         MultipleSelection = MultiPerformer,
         CounterSign = MultiPerformer,
-        JointCounterSign = MultiPerformer
+        JointCounterSign = MultiPerformer,
+        MultiSelectRelay = MultiPerformer
     }
 
     /// <summary>
@@ -34,7 +35,9 @@ namespace norviNia.Core.Meta
         // The names the pages use for the same patterns.
         SplitAnd = Parallel,
         JoinUndecidedTrigger = SynchronousJoin,
-        JoinUndecidedNofMThenTrigger = SynchronousJoinParallel
+        JoinUndecidedNofMThenTrigger = SynchronousJoinParallel,
+        JointTypeWaiting = SynchronousJoin,
+        JointTypeWaiting2 = SynchronousJoinParallel
     }
 
     /// <summary>
@@ -63,6 +66,8 @@ namespace norviNia.Core.Meta
         Custom = 41,
         /// <summary>上一步的发送人</summary>
         Current = 3,
+        /// <summary>上一步发送人岗位的上级岗位（可改选其他机构的人员）</summary>
+        DynamicCustomDependentUpPost = 12,
         /// <summary>发起人的上级、同级、下级岗位中选取</summary>
         InitiatorSuperiorPost = 19,
         InitiatorSamePost = 21,
@@ -85,7 +90,11 @@ namespace norviNia.Core.Meta
         Dept = PTChoice,
         OrgDept = PTChoice,
         BizDefOrBaseLine = AllPerformers,
-        OrgMainDept = AllPerformers
+        OrgMainDept = AllPerformers,
+        Role = SupPost,
+        StakeholderRole = KeyWordString,
+        DeptLeader = PTChoice,
+        PostLeader = AllPerformers
     }
 
     /// <summary>
