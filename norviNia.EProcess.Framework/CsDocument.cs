@@ -3,6 +3,8 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using norviNia.EProcess.Framework;
@@ -106,6 +108,19 @@ namespace norviNia.EProcess
 		public bool HaveGroupsSelected
 		{
 			get { return SelectedGroups.Count > 0; }
+		}
+
+		/// <summary>
+		/// Set by the editor: answers whether the flow is a released one (its activities then stay
+		/// as they are). Not serialized.
+		/// </summary>
+		[NonSerialized]
+		private IsHaveRealseActivity isHaveRealseFlowActivity;
+
+		public IsHaveRealseActivity IsHaveRealseFlowActivity
+		{
+			get { return isHaveRealseFlowActivity; }
+			set { isHaveRealseFlowActivity = value; }
 		}
 
 		private static EntityCollection GroupsIn(EntityCollection list)
@@ -305,6 +320,38 @@ namespace norviNia.EProcess
 				if (selectedEntities.Contains(entities[i]) && !selectedEntities.Contains(entities[i - 1]))
 					Swap(i, i - 1);
 			}
+		}
+
+		/// <summary>Some selected entity has an unselected one drawn above it.</summary>
+		public bool CanToTopLayer()
+		{
+			for (int i = 0; i < entities.Count - 1; i++)
+			{
+				if (selectedEntities.Contains(entities[i]) && !selectedEntities.Contains(entities[i + 1]))
+					return true;
+			}
+			return false;
+		}
+
+		public bool CanLayerUp()
+		{
+			return CanToTopLayer();
+		}
+
+		/// <summary>Some selected entity has an unselected one drawn below it.</summary>
+		public bool CanToBottomLayer()
+		{
+			for (int i = 1; i < entities.Count; i++)
+			{
+				if (selectedEntities.Contains(entities[i]) && !selectedEntities.Contains(entities[i - 1]))
+					return true;
+			}
+			return false;
+		}
+
+		public bool CanLayerDown()
+		{
+			return CanToBottomLayer();
 		}
 
 		private void Swap(int i, int j)
@@ -636,6 +683,30 @@ namespace norviNia.EProcess
 			catch (Exception ex)
 			{
 				err = ex.Message;
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// The document in the binary form it is saved and sent in; false with the reason in msg
+		/// when it can't be serialized.
+		/// </summary>
+		public bool Serialize(out byte[] buffer, out string msg)
+		{
+			buffer = null;
+			msg = null;
+			try
+			{
+				using (MemoryStream ms = new MemoryStream())
+				{
+					new BinaryFormatter().Serialize(ms, this);
+					buffer = ms.ToArray();
+				}
+				return true;
+			}
+			catch (Exception ex)
+			{
+				msg = ex.Message;
 				return false;
 			}
 		}

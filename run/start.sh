@@ -1,6 +1,8 @@
 #!/usr/bin/env bash
 # Starts the site: PostgreSQL, the database (db/create.sh), fastcgi-mono-server4 and nginx, all on
-# 127.0.0.1, and prints the site's address. run/stop.sh stops what this started, by process id.
+# 127.0.0.1, and the services host (build/bin/ECOServices.exe, when built: the desktop programs' servers, on the
+# address and port of build/ECOServices.config), and prints the site's address. run/stop.sh stops what this
+# started, by process id.
 # ECOS_PORT (default 8080) is the site's port; ECOS_FCGI_PORT (default 9000) the FastCGI port;
 # ECOS_KEEP_DB=1 keeps the database as it is instead of re-creating it.
 set -e
@@ -24,6 +26,12 @@ mkdir -p "$state/tmp"
 TMPDIR="$state/tmp" MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$top/web/" /socket=tcp:127.0.0.1:$fcgi \
   /logfile="$state/fastcgi.log" /loglevels=Standard /printlog=false > "$state/fastcgi.out" 2>&1 &
 echo $! > "$state/fastcgi.pid"
+
+# the services host beside the site
+if [ -f "$top/build/bin/ECOServices.exe" ]; then
+  MONO_IOMAP=all nohup mono "$top/build/bin/ECOServices.exe" > "$state/ecoservices.out" 2>&1 &
+  echo $! > "$state/ecoservices.pid"
+fi
 
 # nginx in front of it
 cat > "$state/nginx.conf" <<CONF

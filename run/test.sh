@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds everything (dotnet build of ecos.slnx), starts the site (run/start.sh), runs the tests with
-# xunit's console runner under Mono, stops the site and prints "N passed, N failed".
+# xunit's console runner under Mono (under Xvfb: the process editor's tests create its forms), stops the site and
+# prints "N passed, N failed".
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
 cd "$top"
@@ -10,7 +11,7 @@ export ECOS_URL=http://127.0.0.1:${ECOS_PORT:-8080}/
 trap 'bash "$top/run/stop.sh"' EXIT
 runner=${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 set +e
-MONO_IOMAP=all mono "$runner" tests/bin/norviNia.Tests.dll -noshadow -parallel none -xml run/state/tests.xml
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/norviNia.Tests.dll -noshadow -parallel none -xml run/state/tests.xml
 rc=$?
 set -e
 python3 - run/state/tests.xml <<'PY'

@@ -74,7 +74,15 @@ namespace norviNia.EProcess.Core
 
         AppAgent = 41,
 
-        System = 43
+        System = 43,
+
+        // the names the process editor (101) uses for the same types
+        AssignUser = SpecifiedHuman, ARRANGEMENT_PARTICIPANT_LIST = SpecifiedHuman,
+        AssignPrivileges = SpecifiedPost, ARRANGEMENT_PARTICIPANT_VARIABLE = SpecifiedPost,
+        ChoseInDepartment = SomeOfSpecifiedDepartments, COLLABORATION_PARTICIPANT_ASSIST = SomeOfSpecifiedDepartments,
+        ChoseInPrivileges = SomeOfSpecifiedPosts, COLLABORATION_PARTICIPANT_VARIABLE = SomeOfSpecifiedPosts,
+        ChoseInAllDepartment = SomeOfAllDepartments, AllParticipant = SomeOfAllDepartments, AllMembers = SomeOfAllDepartments,
+        DeliverPrivilege = DelivererOfPreviousActivity
     }
 
     /// <summary>
@@ -102,7 +110,10 @@ namespace norviNia.EProcess.Core
 
         HalfOrMajority = 2,
 
-        Majority = 3
+        Majority = 3,
+
+        // the name the process editor (101) uses for the default, "all of them"
+        Every = Default
     }
 
     [Serializable]
@@ -117,6 +128,9 @@ namespace norviNia.EProcess.Core
 
         Date = 21,
 
-        Boolean = 23
+        Boolean = 23,
+
+        // the names the process editor's flow properties (101) use
+        NUMBER = Decimal, STRING = String, DATE = Date, BOOLEAN = Boolean
     }
 }

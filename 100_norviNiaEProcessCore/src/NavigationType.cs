@@ -11,7 +11,11 @@ public enum NavigationType
 	NavigationFilter = 1,
 	ReturnActivity = 2,
 	FilterReturn = 3,
-	Other = 9
+	Other = 9,
+	// the names the process editor (101) uses for the same kinds
+	None = NextActivity, Forward = NextActivity, Custom = NavigationFilter, Unconditional = NavigationFilter,
+	Back = ReturnActivity, Backwards = ReturnActivity, konwnNextstep = ReturnActivity,
+	BackCustom = FilterReturn, Queried = FilterReturn, unKnownNextstep = FilterReturn
 };
 #endregion
 }

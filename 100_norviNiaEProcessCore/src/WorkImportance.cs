@@ -9,6 +9,9 @@ namespace norviNia.EProcess.Core
 
         Low = 1,
 
-        High = 2
+        High = 2,
+
+        // the names the process editor (101) uses for the same values
+        low = Normal, middle = Low, Important = Low, high = High, VeryImportant = High
     }
 }

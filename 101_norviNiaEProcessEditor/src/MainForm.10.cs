@@ -10,16 +10,10 @@ using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Entities;
 using norviNia.EProcess.Core.WfActivityModel;
-using norviNia.EProcess.Entity;
-using norviNia.EProcess.Entity.Common;
-using norviNia.EProcess.Editor.App;
 using norviNia.EProcess.Framework;
 using norviNia.EProcess.Framework.Controls;
-using norviNia.EProcess.Framework.Docking;
-using norviNia.EProcess.Framework.Utility;
 using norviNia.EProcess.ServerMeta;
 using System.Diagnostics;
-using norviNia.EProcess.Common.Status;
 using System.Management;
 
 namespace norviNia.EProcess.Editor

@@ -20,9 +20,6 @@ namespace norviNia.EProcess.Editor
 	public partial class MainForm : System.Windows.Forms.Form
 	{
        
-        private norviNia.EProcess.Framework.Controls.CsDrawingPanel drawingPanel;
-        private DataGridView buildGrid;
-        private DataTable _buildTable;
 
         #region 检查算法
         /// <summary>

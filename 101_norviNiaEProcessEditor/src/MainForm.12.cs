@@ -19,6 +19,8 @@ using norviNia.EProcess.Editor.Common;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Entities;
 using norviNia.Studio.ModuleMeta;
+using CsListItem = norviNia.EProcess.Core.Common.CsListItem;
+using CsActivity = norviNia.EProcess.Core.Base.CsFlowEntity;
 namespace norviNia.EProcess.Editor
 {
 	public partial class MainForm : System.Windows.Forms.Form

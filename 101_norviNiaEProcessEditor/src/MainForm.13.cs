@@ -10,10 +10,10 @@ using System.Security.Principal;
 using System.ComponentModel;
 using norviNia.EProcess.Framework.Utilities;
 using norviNia.EProcess.Framework;
-using norviNia.EProcess.Framework.Factory;
 using norviNia.EProcess.Framework.Controls;
 using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.Base;
+using WfActivityModel = norviNia.EProcess.Core.WfActivityModel;
 using System.Management;
 
 namespace norviNia.EProcess.Editor

@@ -18,11 +18,8 @@ namespace norviNia.EProcess.Editor
     using norviNia.EProcess.Framework.Utilities;
     using norviNia.EProcess.Core;
     using norviNia.EProcess.Core.Base;
-    using norviNia.EProcess.Core.PrintUtils;
     using norviNia.EProcess.Core.WfActivityModel;
     using norviNia.EProcess.Core.WfProcessModel;
-    using norviNia.EProcess.Core.Xpdl;
-    using norviNia.EProcess.Framework.Editor.Dialog;
     using norviNia.EProcess.ServerMeta;
     using norviNia.EForm.Handler;
     using Microsoft.Win32;
@@ -31,32 +28,8 @@ namespace norviNia.EProcess.Editor
     using System.Runtime.Remoting.Channels.Http;
     using System.Runtime.Remoting.Channels.Tcp;
     using System.Data;
-    using norviNia.EProcess.ServerMeta.Vo;
-    using norviNia.ecos.ServerMeta;
-    using norviNia.EProcess.ServerMeta.VO;
-    using norviNia.EProcess.ServerMeta.Constants;
-    using norviNia.EProcess.Editor.Dialog;
-    using norviNia.EProcess.ServerMeta.VO.Parameter;
     using System.Collections.Generic;
-    using norviNia.EProcess.Framework.Editor.Dialog.Patrameter; 
-    using norviNia.EProcess.Framework.Editor.Dialog.ProcParamDialog;
-    using norviNia.EProcess.Editor.ProcParamDialog;
-    using norviNia.EProcess.Editor.ActParamDialog;
-    using norviNia.EProcess.Editor.CustomParamDialog;
-    using norviNia.EProcess.Framework.Editor.Dialog.ActParamDialog;
-    using norviNia.EProcess.Core.Data.Xpdl;
-    using norviNia.EProcess.Framework.Editor.Dialog.ActParamDialog.SMS;
-    using norviNia.EProcess.Framework.Editor.Dialog.ActParamDialog.Router;
-    using norviNia.EProcess.Framework.Editor.Dialog.ActParamDialog.CallEdocImport;
-    using norviNia.EProcess.Framework.Editor.Dialog.ActParamDialog.CallMail;
-    using norviNia.EProcess.Framework.Editor.Dialog.PreProcess;
-    using norviNia.EProcess.Framework.Editor.Dialog.Patrameter.VO;
-    using norviNia.EProcess.Framework.Editor.Dialog.PostProcess;
-    using norviNia.EProcess.Framework.Editor.Dialog.Timeparam;
-    using norviNia.EProcess.Framework.Editor.Dialog.ActParamDialog.Meeting;
     using norviNia.Studio.ModuleMeta;
-    using norviNia.EForm.Handler.ProWord;
-    using norviNia.EProcess.Framework.Editor.Dialog.ActParamDialog.ArchiveParam;
     
 
     public partial class MainForm : System.Windows.Forms.Form

@@ -8,14 +8,10 @@ using System.Runtime.Remoting;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using norviNia.EProcess.Editor.Common;
-using norviNia.EProcess.Editor.Commons;
 using norviNia.EProcess.Framework;
 using norviNia.EProcess.Framework.Commands;
-using norviNia.EProcess.Framework.Common;
 using norviNia.EProcess.Framework.Controls;
 using norviNia.EProcess.Framework.Entities;
-using norviNia.Studio.Framework.Utility;
-using norviNia.Utility.Web.Service;
 using norviNia.Utility;
 using System.Management;
 

@@ -8,23 +8,11 @@ using System.Windows.Forms;
 using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Entities;
-using norviNia.EProcess.Core.WebResource;
 using norviNia.EProcess.Editor.Common;
-using norviNia.EProcess.Editor.Controls;
-using norviNia.EProcess.Editor.Editor.collaborationChart;
-using norviNia.EProcess.Editor.Editor.processChart;
 using norviNia.EProcess.Editor.Forms;
-using norviNia.EProcess.Editor.Misc;
-using norviNia.EProcess.ErrorHandler;
 using norviNia.EProcess.Framework;
 using norviNia.EProcess.Framework.Controls;
-using norviNia.EProcess.Framework.Design;
-using norviNia.EProcess.Framework.Design.Dimension;
-using norviNia.EProcess.Framework.Design.Shapes;
-using norviNia.EProcess.Framework.Misc;
 using norviNia.EProcess.Framework.Utilities;
-using norviNia.EProcess.Framework.Utilities.Feedback;
-using norviNia.EProcess.Framework.Utilities.FlowHelper;
 using DataTable = System.Data.DataTable;
 namespace norviNia.EProcess.Editor
 {

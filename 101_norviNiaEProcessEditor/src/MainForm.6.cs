@@ -14,10 +14,9 @@ using norviNia.EProcess.Core.Commands;
 using norviNia.EProcess.Editor.Common;
 using norviNia.EProcess.Framework.Commands;
 using norviNia.EProcess.Framework.Utilities;
-using norviNia.EProcess.Editor.Grapheditors;
 using norviNia.EProcess.Editor.Forms;
 using norviNia.EProcess.Framework.Forms;
-using norviNia.EProcess.UI.Catalogue;
+using DlgEntityProp = norviNia.EProcess.Framework.Forms.DlgEntityProps;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Common;
 using norviNia.Utility;
@@ -25,8 +24,6 @@ using System.Diagnostics;
 using norviNia.EProcess.Editor.Properties;
 using System.Security.Cryptography;
 using norviNia.EForm.Handler;
-using norviNia.EProcess.Core.Server;
-using norviNia.EProcess.Core.triggerEvent;
 
 
 namespace norviNia.EProcess.Editor
@@ -643,7 +640,7 @@ namespace norviNia.EProcess.Editor
 
         #region 为了提高性能，将保存到数据库时开始计算的机器绘图还坐标转换
         //在触发保存动作之前，计算一下所有图元的机器像素位置，避免每次刷新页面的时候都会计算，减少刷新界面显示的性能消耗
-        private void CalculateEntityPixelPosition(norviNia.EProcess.Framework.CsDocument csdoc)
+        private void CalculateEntityPixelPosition(norviNia.EProcess.CsDocument csdoc)
         {
             if (csdoc == null)
             {

@@ -13,17 +13,11 @@ using System.Windows.Forms;
 using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Common;
-using norviNia.EProcess.Common.Serializable;
-using norviNia.EProcess.Editor.Controls;
 using norviNia.EProcess.Editor.Common;
-using norviNia.EForm.Core;
 using norviNia.EForm.Handler;
 using norviNia.EProcess.Framework;
-using norviNia.EProcess.Framework.DrawingTools;
 using norviNia.EProcess.Framework.Controls;
 using norviNia.EProcess.Framework.Utilities;
-using norviNia.EProcess.Framework.Exceptions;
-using norviNia.EProcess.Editor.Utilities;
 
 namespace norviNia.EProcess.Editor
 {

@@ -10,25 +10,18 @@ namespace norviNia.EProcess.Editor
 	using System.Drawing.Drawing2D;
 	using System.Management;
 	using System.Security.Cryptography;
-	using Core.ProcessItemInfo;
-	using ePbo_Workflow_App;
-	using ePbo_Workflow_App.ServerMeta;
+	using static norviNia.EProcess.Core.ProcessItemInfo;
 	using Framework;
-	using Framework.Base;
 	using Framework;
 	using Framework.Controls;
 	using Framework.Entities;
-	using Framework.Events;
-	using Framework.Tools;
 	using Framework.Utilities;
 	using Core;
 	using Core.Entities;
 	using Core.WfActivityModel;
 	using Core.Base;
-	using EProcess.Editor.Configurator;
 	using Common;
 	using Properties;
-	using norviNiaStudio.Base;
     using core = Core;
 	
 	#region FlowEditor窗体

@@ -103,7 +103,13 @@ namespace norviNia.EProcess.Framework
 		CS_ENTITY_NON_PROCESS = psUnknown, Unknow = psUnknown,
 		Activity = FlowEntity, WfActivity = FlowEntity, BasicSymbol = FlowEntity, Event = FlowEntity, CS_ENTITY_NON_MAPPED = FlowEntity,
 		Start = FlowStartEntity, FlowEnd = FlowEndEntity,
-		Navigation = FlowNavgation, CS_ENTITY_NAVIGATION = FlowNavgation, CsLinkLine = FlowNavgation}
+		Navigation = FlowNavgation, CS_ENTITY_NAVIGATION = FlowNavgation, CsLinkLine = FlowNavgation,
+		// the names the process editor (101) uses for the same kinds
+		None = psUnknown, CsDocument = psUnknown, DesignerHost = psUnknown, Rectangle = psUnknown, GraphEntity = psUnknown, Origination = psUnknown,
+		Common = FlowEntity, csActivity = FlowEntity, ProcessActivityEntity = FlowEntity,
+		Begin = FlowStartEntity, Split = FlowStartEntity, csStart = FlowStartEntity, ActivityOriginate = FlowStartEntity,
+		End = FlowEndEntity, Join = FlowEndEntity, ActivityEnd = FlowEndEntity,
+		csNavigation = FlowNavgation, Transition = FlowNavgation, DockLine = Normal, SubFlowEntity = Normal}
 
 	// Command And LookUP Actions
 	public enum ECommandType : short

@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using norviNia.EProcess.Editor.Common;
+using CsListItem = norviNia.EProcess.Core.Common.CsListItem;
 
 namespace norviNia.EProcess.Editor.Forms
 {

@@ -2,18 +2,15 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using norviNia.Studio.Module;
-using norviNia.Studio.Core;
-using norviNia.Studio.Core.UIManager;
 using norviNia.EProcess.Core.WfProcessModel;
 using norviNia.EProcess.Editor.Common;
 using norviNia.EProcess.Common;
 using norviNia.EProcess.Core;
 using norviNia.Utility;
-using norviNia.EProcess.Editor.SysCommon;
 using System.Drawing;
 using norviNia.EProcess.ServerMeta;
 using norviNia.EForm.Handler;
+using CsListItem = norviNia.EProcess.Core.Common.CsListItem;
 
 /// <winsummary>
 /// 流程属性定义

@@ -7,10 +7,10 @@ using System.Windows.Forms;
 using norviNia.EProcess.Core;
 using norviNia.EProcess.Common;
 using norviNia.EProcess.Editor.Common;
-using Studio.Common;
-using norviNia.EProcess.ProcessHandle;
-using norviNia.EProcess.Core.ProcessItemInfo;
-using Studio.Meta.FrameWorkHandle;
+using static norviNia.EProcess.Core.ProcessItemInfo;
+using WfProcessModel = norviNia.EProcess.Core.WfProcessModel;
+using WfActivityModel = norviNia.EProcess.Core.WfActivityModel;
+using CsListItem = norviNia.EProcess.Core.Common.CsListItem;
 
 namespace norviNia.EProcess.Editor.Forms
 {
@@ -60,13 +60,11 @@ namespace norviNia.EProcess.Editor.Forms
         /// <summary>
         /// 流程图属性
         /// </summary>
-        private WfProcessModel.ProcessDefinition workFlowProp;
         public WfProcessModel.ProcessDefinition WorkFlowProp
         {
             get { return workFlowProp; }
             set { workFlowProp = value; }
         }
-        private bool _isRelease = false;
         public bool IsRelease
         {
             get { return _isRelease; }
@@ -95,7 +93,6 @@ namespace norviNia.EProcess.Editor.Forms
             set { _MsgFlowUserList = value; }
         }
 
-        private bool isClearAllActionDll = false;
         public bool IsClearAllActionDll
         {
             get { return isClearAllActionDll; }

@@ -6,8 +6,8 @@ using System.IO;
 using norviNia.EProcess.Common;
 using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.WfProcessModel;
-using norviNia.EProcess.Common.Utility;
 using norviNia.EProcess.Editor.Common;
+using CsListItem = norviNia.EProcess.Core.Common.CsListItem;
 
 namespace norviNia.EProcess.Editor.Forms
 {

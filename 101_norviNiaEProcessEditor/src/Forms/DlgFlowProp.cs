@@ -7,19 +7,14 @@ using System.Linq;
 using System.Windows.Forms;
 
 using norviNia.EProcess.Framework;
-using norviNia.EProcess.Framework.Xml;
-using norviNia.EProcess.Framework.Serialization;
-using norviNia.EProcess.Framework.Diagrams;
 using norviNia.EProcess.Framework.Utilities;
-using norviNia.EProcess.Framework.Processes;
-using norviNia.EProcess.Framework.Activities;
-using norviNia.EProcess.Handler.BPM;
 using norviNia.EProcess.Editor.Common;
 using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.WfActivityModel;
 using norviNia.EProcess.Core.WfProcessModel;
 using norviNia.EProcess.Common;
 using norviNia.EProcess.Core.Forms;
+using CsListItem = norviNia.EProcess.Core.Common.CsListItem;
 
 namespace norviNia.EProcess.Editor.Forms
 {
@@ -789,18 +784,12 @@ namespace norviNia.EProcess.Editor.Forms
         /// <summary>
         /// long.MinValue serves as the "no business definition" value.
         /// </summary>
-        private long _bizDefOID = long.MinValue;
 
-        List<string> _MsgUserList = new List<string>();
-        List<string> _MsgFlowUserList = new List<string>();
 
         DataTable dtFlowResult = new DataTable("FlowResult");//流程结果条件表
 
         List<string> InputBizTables = new List<string>();
-        List<string> InputBizTablesChecked = new List<string>();
         DataTable dtForm = new DataTable("XForms");//表单表
-        List<string> _XSingleForm_TableNames = new List<string>();
-        List<long> _XBizForm_TableOids = new List<long>();
 
         /// <summary>
         /// The limit is in kilobytes: 10 * 1024 KB = 10 MB.

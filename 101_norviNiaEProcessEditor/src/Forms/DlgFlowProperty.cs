@@ -3,11 +3,9 @@ using System.Windows.Forms;
 using System.Web;
 
 using norviNia.EProcess.Core.WfProcessModel;
-using norviNia.EProcess.Core.WfRuntime;
 using norviNia.EProcess.Framework;
 using norviNia.EProcess.Common;
 using norviNia.EProcess.Core;
-using norviNia.EProcess.Controls.Flowchart;
 using norviNia.EProcess.Editor.Properties;
 
 namespace norviNia.EProcess.Editor.Forms

@@ -11,7 +11,9 @@ namespace norviNia.EProcess.Framework.Entities
     /// Serializable because these values are stored with shapes.
     /// </summary>
     [Serializable]
-    public enum ArrowType : short { ArrowUp, ArrowDown, ArrowLeft, ArrowRight }
+    public enum ArrowType : short { ArrowUp, ArrowDown, ArrowLeft, ArrowRight,
+        // the names the process editor (101) uses
+        UpArrow = ArrowUp, DownArrow = ArrowDown, LeftArrow = ArrowLeft, RightArrow = ArrowRight }
 
     [Serializable]
     public enum RectEntityType : short

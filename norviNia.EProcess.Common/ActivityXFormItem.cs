@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace norviNia.EProcess.Core.WfActivityModel
+namespace norviNia.EProcess.Common
 {
 	/// <summary>
 	/// 活动关联的表单：表单、可增加/编辑/删除数据的权限、显示顺序和可操作的数据域

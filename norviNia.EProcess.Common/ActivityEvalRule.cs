@@ -1,6 +1,6 @@
 using System;
 
-namespace norviNia.EProcess.Core.WfActivityModel
+namespace norviNia.EProcess.Common
 {
 	/// <summary>
 	/// 活动的考核规则：考核属性、说明、所占分值（百分比）和顺序
