@@ -107,6 +107,37 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void ScoreStatisticsShowTheDepartmentsChartsThroughTheStandIn()
+        {
+            SiteClient site = new SiteClient();
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            Defines(WithScripts(site, "eval/default.aspx"), "ondeptclk", "cleansks");
+
+            string url = "eval/deptevals.aspx?dept=5000&n=root&sdt=2024-01-31&edt=2024-12-31&prop=&propn=&op=&ts=s14&pw=800";
+            string graph = site.PostBack(url, SiteClient.Form("fieldCmd", "showgraph", "fieldArg", ""));
+            Defines(WithScripts(site, url), "docmd", "FusionCharts");
+            Assert.Contains("new FusionCharts('../fcf/FCF_Line.swf', 'fcf1div'", graph);
+            Assert.StartsWith("<graph", site.Get(url + "&fcfxml=L").Trim());
+        }
+
+        [Fact]
+        public void OtherPagesDefineWhatTheirButtonsCall()
+        {
+            SiteClient site = new SiteClient();
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            Defines(WithScripts(site, "PersonalAssistant/PersonalChangePassword.aspx"), "CheckData");
+            Defines(WithScripts(site, "PersonalAssistant/IMManageHistory.aspx"), "CheckSubmit", "viewtitle", "LoadCss");
+            Defines(WithScripts(site, "scheming/uf.aspx?o=1"), "setFileTitle", "RemoveInvalidCharsInTextBox", "onadd", "onclosewin");
+            Defines(WithScripts(site, "Common/ShowDepBusinessCatalog/Main.aspx"), "ShowDepFixedWF");
+
+            SiteClient console = new SiteClient();
+            console.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
+            Defines(WithScripts(console, "DepAdmin/UserManage/UserInfo/edit.aspx?USEROID=10000"), "CheckData", "SelDep", "createMDIWindow");
+            Defines(WithScripts(console, "DepAdmin/scheming/todepts.aspx"), "onadd", "createMDIWindow");
+            Defines(WithScripts(console, "SelectOptions/SelectDepPostUserSingleMain.aspx?OID=5000&ShortName=root"), "Checkradio", "onsearchtxtclk");
+        }
+
+        [Fact]
         public void ScheduledTaskIsSetUpOnTheFlowAndExecutorThePickersAnswer()
         {
             SiteClient site = new SiteClient();

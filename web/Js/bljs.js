@@ -1,4 +1,4 @@
-// Page helpers shared by the portal pages (included by BasePage).
+// Page helpers shared by the pages of BasePageV3 (included by BasePageV3): windows, and the score statistics.
 
 // Opens a page in a new window of the given size.
 function openwindow(url, name, width, height) {
@@ -17,4 +17,35 @@ function openWin(url, title, size, flag) {
 // Closes the dialog window opened by openWin.
 function CloseModalWin() {
     window.close();
+}
+
+// Score statistics (eval/default.aspx): the scores of a department of the tree (ondeptclk(null): the one
+// clicked) for the chosen months, item and score filter, shown under the filters (deptevals.aspx). The
+// statistics keep their data in the session under evalTS; cleansks gives it up when the page is left.
+var evalTS = "";
+function ondeptclk(id) {
+    var dept = id ? document.getElementById(id) : window.event.target;
+    var frm = document.getElementById("evalfrm");
+    if (!frm) {
+        frm = document.createElement("iframe");
+        frm.id = "evalfrm";
+        frm.frameBorder = "0";
+        frm.style.cssText = "width:100%;height:480px;";
+        document.forms[0].appendChild(frm);
+    }
+    var op = document.getElementById("ddlOP").value;
+    if (op == "<" || op == ">") op += " " + (parseFloat(document.getElementById("txtOPVal").value) || 0);
+    var prop = document.getElementById("ddlProperty");
+    cleansks();
+    evalTS = String(new Date().getTime());
+    frm.src = "deptevals.aspx?dept=" + dept.getAttribute("value") + "&n=" + encodeURIComponent(dept.title) +
+        "&sdt=" + document.getElementById("ddlStartDay").value + "&edt=" + document.getElementById("ddlEndDay").value +
+        "&prop=" + prop.value + "&propn=" + encodeURIComponent(prop.options[prop.selectedIndex].text) +
+        "&op=" + encodeURIComponent(op) + "&ts=" + evalTS + "&pw=" + frm.clientWidth;
+}
+
+function cleansks() {
+    try {
+        if (evalTS != "") eval_default.RemoveEvalDataSessions(evalTS);
+    } catch (e) { }
 }

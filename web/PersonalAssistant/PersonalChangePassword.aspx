@@ -8,6 +8,22 @@
         window.onload = function () {
             document.body.scroll = "no";
         }
+        // the old password, and the new one typed twice alike (the page sets the second)
+        function CheckData() {
+            if (document.getElementById("txtPrePwd").value == "") {
+                alert("请输入原始密码！");
+                return false;
+            }
+            if (document.getElementById("txtPwd").value == "") {
+                alert("请输入新密码！");
+                return false;
+            }
+            if (document.getElementById("txtPwd").value != document.getElementById("txtRePwd").value) {
+                alert("两次输入的新密码不一致！");
+                return false;
+            }
+            return true;
+        }
     </script>
 </head>
 <body scroll="no">

@@ -166,6 +166,14 @@
         </table>
      <script language="javascript" type="text/javascript">
             LoadCss("../","Main.css");
+            // a memo has a title
+            function check() {
+                if (document.getElementById("txtMEMONAME").value.replace(/^\s+|\s+$/g, "") == "") {
+                    alert("标题不能为空！");
+                    return false;
+                }
+                return true;
+            }
      </script>
     </form>
 </body>

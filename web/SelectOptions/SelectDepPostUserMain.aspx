@@ -7,6 +7,13 @@
     <link href="../Css/Main.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
         function CheckData() { return document.getElementById("txtUserNameCn").value.replace(/\s/g, "") != ""; }
+        // Enter in the search box searches (dosearch is the page's postback of btnByUser)
+        function onsearchtxtclk() {
+            if (window.event.keyCode == 13) {
+                window.event.preventDefault();
+                if (CheckData()) dosearch();
+            }
+        }
     </script>
 </head>
 <body>

@@ -4,6 +4,28 @@
 <head id="Head1" runat="server">
     <title>根据岗位选择人</title>
     <link href="../Css/Main.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+        function CheckData() {
+            if (document.getElementById("txtUserNameCn").value.replace(/\s/g, "") == "") {
+                alert("请输入要查找的用户名！");
+                return false;
+            }
+            return true;
+        }
+        // Enter in the search box searches (dosearch is the page's postback of btnByUser)
+        function onsearchtxtclk() {
+            if (window.event.keyCode == 13) {
+                window.event.preventDefault();
+                if (CheckData()) dosearch();
+            }
+        }
+        function Checkradio() {
+            var r = document.getElementsByName("userrad");
+            for (var i = 0; i < r.length; i++) if (r[i].checked) return true;
+            alert("请选择用户！");
+            return false;
+        }
+    </script>
 </head>
 <body scroll="no">
     <form id="form1" runat="server">

@@ -10,7 +10,12 @@
     {
         if (parseInt("<%=evalViewMode%>", 10) == g)
             return;
-        document.getElementById("hdnEvalViewMode").value = g;
+        docmd(g == 1 ? 'showgraph' : 'showdata', '');
+    }
+    function docmd(cmd, arg)
+    {
+        document.getElementById("fieldCmd").value = cmd;
+        document.getElementById("fieldArg").value = arg;
         document.form1.submit();
     }
     var currViewMode = parseInt("<%=evalViewMode%>", 10);
@@ -18,7 +23,8 @@
 </head>
 <body scroll="no">
     <form id="form1" runat="server">
-    <input type="hidden" id="hdnEvalViewMode" name="hdnEvalViewMode" />
+    <input type="hidden" id="fieldCmd" name="fieldCmd" />
+    <input type="hidden" id="fieldArg" name="fieldArg" />
     <table id="MAINTABLE">
         <tr id="TRCNTTITLE1">
             <td id="TDCNTLT">

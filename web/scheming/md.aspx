@@ -17,6 +17,15 @@
             text-align: center;
         }
     </style>
+    <script type="text/javascript">
+        function onok() {
+            return true;
+        }
+        function onsaved() {
+            if (window.opener && !window.opener.closed) window.opener.location.reload();
+            window.close();
+        }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">

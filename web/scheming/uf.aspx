@@ -5,6 +5,23 @@
     <title>添加计划任务附件</title>
     <base target="_self" />
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/CurWork/Include_Script0.js"></script>
+    <script type="text/javascript">
+        // the file's name is the attachment's title until one is typed
+        function setFileTitle() {
+            var title = document.getElementById("txtTitle");
+            if (title.value == "") title.value = document.getElementById("file1").value.replace(/^.*[\\\/]/, "");
+            RemoveInvalidCharsInTextBox(title, "@[]()-_.");
+        }
+        function onadd() {
+            if (document.getElementById("file1").value == "" || document.getElementById("txtTitle").value == "") {
+                alert("请选择文件并填写标题！");
+                return false;
+            }
+            return true;
+        }
+        function onclosewin(name) { window.returnValue = name; window.close(); }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -6,6 +6,7 @@
 <head id="Head1" runat="server">
     <title>无标题页</title>
     <link href="../../Css/Main.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="main.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -5,6 +5,18 @@
     <base target="_self" />
     <title>设置接收部门</title>
     <script type="text/javascript" src="../../js/util.js"></script>
+    <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
+    <script type="text/javascript">
+        var picked = false;
+        function onadd() {
+            if (picked) { picked = false; return true; }
+            var dlg = createMDIWindow("选择部门", 300, 420);
+            dlg.setURL("../../Common/UserControl/DepSelect.aspx");
+            dlg.setCloseHandler(function (d, v) { if (v) { document.getElementById("txtHideArg").value = v; picked = true; document.getElementById("btnAdd").click(); } });
+            dlg.show();
+            return false;
+        }
+    </script>
     <link href="./edit.css" type="text/css" rel="stylesheet" />
 </head>
 <body>

@@ -5,6 +5,18 @@
     <base target="_self" />
     <title>设置接收人</title>
     <script type="text/javascript" src="../../js/util.js"></script>
+    <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
+    <script type="text/javascript">
+        var picked = false;
+        function onadd() {
+            if (picked) { picked = false; return true; }
+            var dlg = createMDIWindow("选择用户", 600, 420);
+            dlg.setURL("../../Common/UserControl/SelectUser/Index.aspx");
+            dlg.setCloseHandler(function (d, v) { if (v) { document.getElementById("txtHideArg").value = v.split(",").length < 3 ? v + "," : v; picked = true; document.getElementById("btnAdd").click(); } });
+            dlg.show();
+            return false;
+        }
+    </script>
     <link href="./edit.css" type="text/css" rel="stylesheet" />
 </head>
 <body>

@@ -5,6 +5,9 @@
     <title>添加计划任务附件</title>
     <base target="_self" />
     <link href="./edit.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+        function onclosewin(name) { window.returnValue = name; window.close(); }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server" enctype="multipart/form-data">

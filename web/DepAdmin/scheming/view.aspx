@@ -5,6 +5,10 @@
     <title>计划任务详情</title>
     <base target="_self" />
     <link href="./list.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+        function confirmcacl() { return confirm("确定要重新计算下次执行时间吗？"); }
+        function confirmskip() { return confirm("确定要跳过下次执行时间一次吗？"); }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -201,3 +201,13 @@ function onlynumber() {
 function ShowDepFixedWF(deptOID, deptName) {
     openwindow("deptwfs.aspx?oid=" + deptOID + "&name=" + encodeURIComponent(deptName), "", 800, 500);
 }
+
+// Keeps letters, digits, Chinese characters and the characters given in a text box.
+function RemoveInvalidCharsInTextBox(obj, allowed) {
+    var text = "";
+    for (var i = 0; i < obj.value.length; i++) {
+        var c = obj.value.charAt(i);
+        if (/[0-9A-Za-z\u4e00-\u9fa5]/.test(c) || allowed.indexOf(c) >= 0) text += c;
+    }
+    obj.value = text;
+}

@@ -5,6 +5,15 @@
 <head id="Head1" runat="server">
     <title>根据岗位选择人</title>
     <link href="../../Css/Main.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+        function CheckData() {
+            if (document.getElementById("txtUserNameCn").value.replace(/\s/g, "") == "") {
+                alert("请输入要查找的用户名！");
+                return false;
+            }
+            return true;
+        }
+    </script>
 </head>
 <body scroll="auto">
     <form id="form1" runat="server">

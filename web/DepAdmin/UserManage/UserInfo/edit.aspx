@@ -7,7 +7,19 @@
     <title>无标题页</title>
     <link type="text/css" rel="stylesheet" href="../../../Css/Main.css" />
 
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script language="javascript" type="text/javascript">
+        // the user's department, from the department picker ("name:oid"): its name shows, the OID is posted
+        function SelDep(id) {
+            var dlg = createMDIWindow("选择部门", 300, 420);
+            dlg.setURL("../../../Common/UserControl/DepSelect.aspx");
+            dlg.setCloseHandler(function (d, v) {
+                if (!v) return;
+                document.getElementById(id).value = v.split(":")[0];
+                document.getElementById(id + "Value").value = v.split(":")[1];
+            });
+            dlg.show();
+        }
        function recbizdata(a)
        	 {
 		  var Ids=""+document.getElementById("txtId").value;
@@ -20,6 +32,14 @@
 			 e_curWindow.focus()
 			}
        	 }
+        // a user has a name
+        function CheckData() {
+            if (document.getElementById("txtName").value.replace(/^\s+|\s+$/g, "") == "") {
+                alert("用户姓名不能为空！");
+                return false;
+            }
+            return true;
+        }
         function initbizdata(e)
         {
 	        try{eval("singleinitbizdata();");}
