@@ -36,6 +36,9 @@ function LoadCss(root, name) {
 // drafts block shows only to users who may start processes (draftLinkAttr of Menu.aspx).
 var MenuItems = {
     "menu.aspx": [
+        [0, "新建工作", "CurWork/NewBizWork.aspx", true],
+        [0, "草稿箱", "CurWork/WorkDraft.aspx", true],
+        [2, "待签收工作", "CurWork/WorkWait.aspx"],
         [0, "个人助理", "PersonalAssistant/Index.aspx"],
         [0, "通知公告", "BulletinNotice/Index.aspx"],
         [0, "公告栏", "notice/def.aspx"],
