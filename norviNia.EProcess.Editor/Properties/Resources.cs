@@ -5,7 +5,7 @@ using System.Resources;
 namespace norviNia.EProcess.Editor.Properties
 {
     /// <summary>
-    /// 流程编辑器的资源（编译结果列表的图标）。资源文件 Resources.resx 不带图片，取到的图标为 null。
+    /// 流程编辑器的资源（编译结果列表的图标）。仓库中没有这些图标，资源中为空白的占位图。
     /// </summary>
     internal class Resources
     {

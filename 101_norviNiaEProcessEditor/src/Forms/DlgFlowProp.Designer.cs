@@ -257,7 +257,6 @@ namespace norviNia.EProcess.Editor.Forms
             this.rbCertificateType.SetBounds(120, 10, 100, 20);
             this.dgCertificate.AllowUserToAddRows = false;
             this.dgCertificate.SetBounds(10, 36, 470, 380);
-            this.dgCertificate.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgCertificate_CellContentClick);
             this.certPage.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbCertificate, this.rbCertificateType, this.dgCertificate });
             this.printPage.Text = "打印";
             this.ckFormPrint.Text = "打印表单";
@@ -273,8 +272,6 @@ namespace norviNia.EProcess.Editor.Forms
             this.formPage.Text = "表单";
             this.dgForm.AllowUserToAddRows = false;
             this.dgForm.SetBounds(10, 10, 390, 200);
-            this.dgForm.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgForm_DataError);
-            this.dgForm.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgForm_CellContentClick);
             this.butAddForm.Text = "添加表单";
             this.butAddForm.SetBounds(405, 10, 75, 24);
             this.butAddForm.Click += new System.EventHandler(this.butAddForm_Click);
@@ -306,8 +303,8 @@ namespace norviNia.EProcess.Editor.Forms
             // varPage: 变量
             // 
             this.varPage.Text = "变量";
+            this.dgVariable.AllowUserToAddRows = false;
             this.dgVariable.SetBounds(10, 10, 470, 406);
-            this.dgVariable.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgVariable_CellContentClick);
             this.varPage.Controls.Add(this.dgVariable);
             // 
             // msgPage: 消息
@@ -392,7 +389,6 @@ namespace norviNia.EProcess.Editor.Forms
             this.butFlowResultAdd.Click += new System.EventHandler(this.butFlowResultAdd_Click);
             this.dgResultMode.AllowUserToAddRows = false;
             this.dgResultMode.SetBounds(10, 72, 470, 344);
-            this.dgResultMode.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgResultMode_CellContentClick);
             this.tabPage1.Controls.AddRange(new System.Windows.Forms.Control[] { this.label21, this.cbResultMode, this.cbRelation, this.cbVariant, this.cbNumRation, this.tbValue, this.butFlowResultAdd, this.dgResultMode });
             // 
             // tabPage2: 事件
