@@ -75,7 +75,7 @@ namespace norviNia.Tests
             Assert.Equal("该用户已担任此岗位", Tip(site.PostBack(add, SiteClient.Form("rdoPost", "10201", "btnOk", "确定"))));
 
             db.ExecuteScalar("update eng_user set pwd = 'X' where oid = " + user);
-            Assert.Equal("密码重置成功！", Tip(site.PostBack("DepAdmin/UserManage/UserInfo/edit.aspx?USEROID=" + user, SiteClient.Form("btnClearPwd", "重置密码"))));
+            Assert.Equal("密码重置成功！", Tip(site.PostBack("DepAdmin/UserManage/UserInfo/Edit.aspx?USEROID=" + user, SiteClient.Form("btnClearPwd", "重置密码"))));
             Assert.Equal("E10ADC3949BA59ABBE56E057F20F883E", db.ExecuteScalar("select pwd from eng_user where oid = " + user));
 
             string list = "DepAdmin/UserManage/Main.aspx?DEPOID=5000", page = site.Get(list);

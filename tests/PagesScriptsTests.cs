@@ -132,7 +132,7 @@ namespace norviNia.Tests
 
             SiteClient console = new SiteClient();
             console.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
-            Defines(WithScripts(console, "DepAdmin/UserManage/UserInfo/edit.aspx?USEROID=10000"), "CheckData", "SelDep", "createMDIWindow");
+            Defines(WithScripts(console, "DepAdmin/UserManage/UserInfo/Edit.aspx?USEROID=10000"), "CheckData", "SelDep", "createMDIWindow");
             Defines(WithScripts(console, "DepAdmin/scheming/todepts.aspx"), "onadd", "createMDIWindow");
             Defines(WithScripts(console, "SelectOptions/SelectDepPostUserSingleMain.aspx?OID=5000&ShortName=root"), "Checkradio", "onsearchtxtclk");
         }
