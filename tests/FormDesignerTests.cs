@@ -1,6 +1,8 @@
 using System.Data;
 using norviNia.Core.Database;
 using norviNia.EForm.Comm;
+using norviNia.EForm.Designer;
+using norviNia.EForm.Designer.ControlAttribute;
 using norviNia.EForm.Server;
 using Xunit;
 
@@ -40,6 +42,23 @@ namespace norviNia.Tests
         {
             Assert.False(_server.SaveForm3("-5", "<HTML></HTML>", new string[0], new byte[0]));
             Assert.Contains("-5", _server.LastError);
+        }
+
+        [Fact]
+        public void InitialisedFormMarksBoundControlsWithTheirColumnAndType()
+        {
+            MainForm.IServer = _server;
+            var host = new FormExtHost();
+            host.CtrlDataSourceList.AddTableName("BIZ_LEAVE");
+            host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TextBox, HtmlControlID = "7", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.DAYS", FieldCNName = "请假单.天数" });
+            string html = "<HTML><HEAD><TITLE></TITLE></HEAD>\r\n<BODY><FORM id=form1><TABLE><TBODY><TR><TD><SPAN id=6>天数</SPAN></TD><TD><INPUT type=text id=7></TD><TD><INPUT type=text id=8></TD></TR></TBODY></TABLE></FORM></BODY></HTML>";
+
+            string result = new GetInitialForm().GetInitialFormData(html, "请假单", host);
+
+            Assert.Contains("<TITLE>请假单</TITLE>", result);
+            Assert.Matches("<INPUT[^>]* id=7[^>]*tbcolname=BIZ_LEAVE.DAYS", result);
+            Assert.Matches("<INPUT[^>]* id=7[^>]*DATATYPE=number", result);
+            Assert.DoesNotMatch("<INPUT[^>]* id=8[^>]*tbcolname", result);
         }
     }
 }

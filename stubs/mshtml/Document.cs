@@ -154,7 +154,17 @@ namespace mshtml
 		public IHTMLElementCollection all { get { return new HTMLElementCollection(new[] { _html }.Concat(_html.Descendants())); } }
 		public IHTMLElement activeElement { get; internal set; }
 		public IHTMLSelectionObject selection { get { return new HTMLSelectionClass(this); } }
-		public string title { get; set; }
+		/// <summary>The text of the head's TITLE element, which the browser creates when a title is set.</summary>
+		public string title
+		{
+			get { var t = _html.Descendants().FirstOrDefault(e => e.tag == "TITLE"); return t == null ? "" : t.innerText; }
+			set
+			{
+				var t = _html.Descendants().FirstOrDefault(e => e.tag == "TITLE");
+				if (t == null) { t = HTMLElementNode.Create("TITLE", this); _html.nodes.OfType<HTMLElementNode>().First(n => n.tag == "HEAD").Append(t); }
+				t.innerText = value;
+			}
+		}
 		public string designMode { get; set; }
 		public string charset { get; set; } = "gb2312";
 		public IHTMLWindow2 parentWindow { get { return _window; } }
