@@ -19,6 +19,7 @@ namespace norviNia.ECOServices
         public static readonly object[][] Servers =
         {
             new object[] { typeof(norviNia.EProcess.Server.GdFlowData), "GdFlowData" },   // 流程编辑器
+            new object[] { typeof(norviNia.EForm.Server.FormData), "FormData" },   // 表单设计器
         };
 
         public static void Main(string[] args)
