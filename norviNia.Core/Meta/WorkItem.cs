@@ -130,6 +130,11 @@ namespace norviNia.Core.Meta.Objects
         public bool HasForwardActivity { get; set; }
         public bool CanNotBack { get; set; }
         public bool CanNotReject { get; set; }
+        /// <summary>并行环节：各分支可选，至少、至多选几个分支（0 为不限），分支由提交人在运行时确定</summary>
+        public bool IsParallelPathOptional { get; set; }
+        public int MinParallelPaths { get; set; }
+        public int MaxParallelPaths { get; set; }
+        public bool IsParallelPathDynamic { get; set; }
 
         public long ProcessOID { get; set; }
         public string Subject { get; set; }
@@ -153,6 +158,10 @@ namespace norviNia.Core.Meta.Objects
         public bool UseSimplifiedUI { get; set; }
         /// <summary>流程的重要级别（ENG_BUSINESS.IMPLEVEL）</summary>
         public string ImpLevel { get; set; }
+
+        /// <summary>工作标记给的用户及其岗位（没有时为 0）</summary>
+        public long TagUserOID { get; set; }
+        public long TagUserPostOID { get; set; }
 
         /// <summary>管理员改派前的处理人及岗位、改派的原因、改派人与时间</summary>
         public long FormerUserOID { get; set; }
