@@ -13,6 +13,12 @@ namespace norviNia.Core
         RejectStep,
         /// <summary>工作被分发或改派（提醒新的处理人）</summary>
         ReAssign,
-        WorkReassign
+        WorkReassign,
+        /// <summary>工作被退回（提醒退回给的人）</summary>
+        WorkItemReject,
+        /// <summary>自由流程的工作被退回（提醒退回给的人）</summary>
+        FreeBack,
+        /// <summary>由上游流程发起了下游流程（提醒下游流程的发起人）</summary>
+        CURWORK_SUBPROC
     }
 }

@@ -5,3 +5,9 @@ namespace norviNia.Core.Utilities { }
 namespace norviNia.Core.Meta.Enums { }
 namespace norviNia.Core.Meta.Extended { }
 namespace norviNia.Web.Common.Controls { }
+namespace norviNia.Web.Common.DisplayFmtEngine { }
+namespace norviNia.Web.Common.MetaFmtEl { }
+namespace norviNia.Web.Business.BizDef { }
+namespace norviNia.Web.Business.History { }
+namespace norviNia.Web.Business.Org { }
+namespace norviNia.Core.Meta.Values { }

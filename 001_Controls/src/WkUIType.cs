@@ -9,5 +9,9 @@ public enum WkUIType
     Assign,
     Proc,
     WorkItem,
-    ProcItem
+    ProcItem,
+
+    // the names wktrace uses
+    ByAssign = Assign,
+    ByProc = Proc
 }

@@ -266,9 +266,6 @@ public partial class CurWork_wktrace : BasePageV3, System.Web.SessionState.IRequ
                             case AssignmentState.Committed:
                                 cancelActName = "提交";
                                 break;
-                            case AssignmentState.Finished:
-                                cancelActName = "完成";
-                                break;
                             case AssignmentState.Rejected:
                                 cancelActName = "退回";
                                 break;
@@ -276,9 +273,6 @@ public partial class CurWork_wktrace : BasePageV3, System.Web.SessionState.IRequ
                                 cancelActName = "分发";
                                 break;
                             case AssignmentState.RejectYet:
-                                cancelActName = "拒签";
-                                break;
-                            case AssignmentState.Rejected1:
                                 cancelActName = "拒签";
                                 break;
                             case AssignmentState.Deleted:

@@ -355,7 +355,7 @@ public partial class CurWork_subproc : BasePage, System.Web.SessionState.IRequir
         string userNameAndPostName = goal[2];
         if (userNameAndPostName.IndexOf("\\") < 0)
         {
-            norviNia.Core.PublicAssistant.asDeptPostUserInfo deptPostUserInfo = norviNia.Core.PublicAssistant.GetDeptPostUserInfo(postOID, userOID, false);
+            norviNia.Core.PublicAssistant.asDeptPostUserInfo deptPostUserInfo = norviNia.Core.PublicAssistant.GetDeptPostUserInfo(userOID, postOID, false);
             userNameAndPostName = string.Format("{0}\\{1}({2})", deptPostUserInfo.postDeptPath, deptPostUserInfo.userName, deptPostUserInfo.postName);
         }
         txtSTUser.Text = string.Format("{0},{1}", userOID, postOID);
@@ -464,7 +464,7 @@ public partial class CurWork_subproc : BasePage, System.Web.SessionState.IRequir
                 if (defCfg == null) throw new Exception(hdbll.Error);
 
                 //取一下发起人当前在岗岗位所在部门
-                cmd.CommandText = string.Format("select departmentoid from eng_actualpost where oid = {0}", initPosUserOID);
+                cmd.CommandText = string.Format("select departmentoid from eng_actualpost where oid = {0}", initPostOID);
                 object postsDeptOID = cmd.ExecuteScalar();
                 if (postsDeptOID == null) throw new Exception("找不到发起人岗位所属部门。");
                 long bizSTDeptOID = long.Parse(postsDeptOID.ToString());
@@ -615,7 +615,7 @@ public partial class CurWork_subproc : BasePage, System.Web.SessionState.IRequir
                 else
                 {
                     var dd = (Dictionary<string, string>)obj;
-                    txtSTUser.Text = string.Format("{0},{1}", dd["postOID"], dd["userOID"]);
+                    txtSTUser.Text = string.Format("{0},{1}", dd["userOID"], dd["postOID"]);
                     lnkbtnSTUser.Text = string.Format("{0}\\{1}({2})", dd["deptName"], dd["userName"], dd["postName"]);
                 }
             }

@@ -37,7 +37,7 @@ public class CurWork_evallist : BasePageV3
     {
         get
         {
-            return ((System.Web.Profile.DefaultProfile)(base.Profile));
+            return ((System.Web.Profile.DefaultProfile)(Context.Profile));
         }
     }
 
@@ -45,7 +45,7 @@ public class CurWork_evallist : BasePageV3
     {
         get
         {
-            return ((ASP.global_asax)(base.ApplicationInstance));
+            return ((ASP.global_asax)(Context.ApplicationInstance));
         }
     }
 

@@ -49,7 +49,7 @@ public partial class common_cancelact : BasePage
             DbConnection connection = null;
             try
             {
-                norviNia.Core.Meta.Objects.WorkItem wi = hdbll.GetWorkItem(long.Parse(Request.QueryString["assign"]), false, false, false);
+                norviNia.Core.Meta.Objects.WorkItem wi = hdbll.GetWorkItem(long.Parse(Request.QueryString["assign"]), false, true, false);
                 if (wi == null)
                 {
                     NewAssistant.ClearResponseAndShowError(Response, hdbll.Error);

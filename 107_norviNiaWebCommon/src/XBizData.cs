@@ -1234,7 +1234,9 @@ namespace norviNia.Web.Common
         Zip=45,
         Audio=50,
         Video=55,
-        Custom=90
+        Custom=90,
+        // the name subproc uses for the documents that archiving cleans (attachtype 2 of FRM_ARCHIVESCONTENT)
+        SPEC = Word
     };
 
 }

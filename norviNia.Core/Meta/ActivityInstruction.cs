@@ -61,6 +61,9 @@ namespace norviNia.Core.Meta.EAPI
         /// <summary>定义指定的处理人可以改选</summary>
         public bool IsCustomizedPerformersChangeable { get; set; }
 
+        /// <summary>退回时：本工作由该环节直接呈送而来</summary>
+        public bool IsPrecedingActivity { get; set; }
+
         /// <summary>汇聚环节：业务中还有别的运行中的环节</summary>
         public bool HasSomeActivityRunning { get; set; }
         /// <summary>汇聚环节：运行中的别的环节中能到达本环节的（环节名称）</summary>

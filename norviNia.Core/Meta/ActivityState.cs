@@ -9,6 +9,8 @@ namespace norviNia.Core.Meta
         /// <summary>已建立，等待其余能到达它的分支（汇聚）</summary>
         初始化 = 1,
         Running = 2,
+        /// <summary>暂停（引擎暂停业务时不改环节的状态）</summary>
+        Suspended = 3,
         /// <summary>办理完毕，已离开</summary>
         Completed = 10,
         /// <summary>被取消，取消人在 ENG_ACTIVITY.CANCELUSEROID</summary>
@@ -19,6 +21,12 @@ namespace norviNia.Core.Meta
         Ready = Running,
         ActivityRunning = Running,
         ActivityCommitted = Terminated,
-        ActivityDeleted = 已删除
+        ActivityDeleted = 已删除,
+        Unknown = RESERVED,
+        Working = Running,
+        TemporarySuspended = Suspended,
+        Aborted = Terminated,
+        cancaled = Terminated,
+        Cancelled = Terminated
     }
 }

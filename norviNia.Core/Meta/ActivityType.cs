@@ -11,10 +11,13 @@ namespace norviNia.Core.Meta
         Route = 5,
         /// <summary>会签：多人同时办理，全部提交后环节才结束</summary>
         MultiPerformer = 9,
+        /// <summary>子流程</summary>
+        Subflow = 11,
 
         // The names the pages use for the same types.
         Count_Sign = MultiPerformer,
-        Multiple = MultiPerformer
+        Multiple = MultiPerformer,
+        Joint = MultiPerformer
     }
 
     /// <summary>
@@ -26,7 +29,10 @@ namespace norviNia.Core.Meta
         Sequential = 1,
         Parallel = 11,
         SynchronousJoin = 21,
-        SynchronousJoinParallel = 31
+        SynchronousJoinParallel = 31,
+
+        // The name the pages use for the same pattern.
+        JoinSplit = SynchronousJoinParallel
     }
 
     /// <summary>
@@ -52,7 +58,14 @@ namespace norviNia.Core.Meta
         /// <summary>指定的若干岗位（PARTICIPANTDATA 为岗位 OID），按参与者范围过滤</summary>
         KeyWordString = 17,
         /// <summary>由应用程序给出处理人</summary>
-        Custom = 41
+        Custom = 41,
+
+        // The names the pages use for the same types.
+        USER = Performers,
+        SELECTED_POST = SupPost,
+        ALL_USERS = AllPerformers,
+        SELECTED_DEPT = PTChoice,
+        INIT_POST_SELECTED_POST = KeyWordString
     }
 
     /// <summary>

@@ -5,6 +5,9 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum BusinessSecrecyLevel
     {
-        NONE = 0
+        NONE = 0,
+
+        // The name the pages use for the same level.
+        Normal = NONE
     }
 }

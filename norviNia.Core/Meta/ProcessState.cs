@@ -19,7 +19,15 @@ namespace norviNia.Core.Meta
         ProcessFinished = 正常结束,
         Cancelled = Abandoned,
         ProcessRestartFinished = Abandoned,
-        ProcessDeleted = 已删除
+        ProcessDeleted = 已删除,
+        Unknown = 0,
+        Finished = 正常结束,
+        Passed = 正常结束,
+        AdminDeleted = Abandoned,
+        Canceled = Abandoned,
+        terminated = Abandoned,
+        suspended = Suspended,
+        actived = 运行中
     }
 
     /// <summary>

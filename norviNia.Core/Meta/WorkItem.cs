@@ -44,7 +44,29 @@ namespace norviNia.Core.Meta
         TransactionComplex = 已改派,
         TransactionCommitted = 拒绝改派,
         TransactionUnCommited = 拒绝改派,
-        AssignmentDeleted = 已删除
+        AssignmentDeleted = 已删除,
+        Unknown = 无,
+        Created = 初始化,
+        Executing = 未签收,
+        WaitingHandling = 未签收,
+        Accepted = 签收未办,
+        Processing = 签收未办,
+        LaunchedAndCountersigned = 签收未办,
+        LaunchedAndConsigned = 初始化,
+        Committed = 已转交,
+        Finished = 已转交,
+        Apply = 已转交,
+        finished = 已转交,
+        processfinshed = 转交返回,
+        Rejected = 退回提交,
+        processreturned = 退回提交,
+        Transferred = 已改派,
+        RejectYet = 拒绝改派,
+        Rejected1 = 拒绝改派,
+        rejected = 拒绝改派,
+        statignored = 管理员跳转,
+        Cancelled = 管理员撤销,
+        Deleted = 已删除
     }
 }
 
@@ -93,7 +115,7 @@ namespace norviNia.Core.Meta.Objects
     /// 用户的一项工作（工作项，ENG_ASSIGNMENT 的一行）及其环节、业务的情况
     /// </summary>
     [Serializable]
-    public class WorkItem
+    public partial class WorkItem
     {
         private PerformerList _fromPerformers = new PerformerList();
         private PerformerList _otherPerformers = new PerformerList();

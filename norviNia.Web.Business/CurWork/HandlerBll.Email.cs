@@ -32,7 +32,7 @@ namespace norviNia.Web.Business.CurWork
         /// <summary>
         /// 为工作项登记提醒邮件：拒签时给呈送人，分发或改派时给现在的处理人，其余给它提交给的人（没有电子邮件地址的不登记）
         /// </summary>
-        public void RegEmail(long assignOID, int actOID, MessageSourceType sourceType)
+        public void RegEmail(long assignOID, long actOID, MessageSourceType sourceType)
         {
             WorkItem wi = _wlh.GetWorkItem(assignOID, true, false, true);
             if (wi == null)
@@ -50,7 +50,7 @@ namespace norviNia.Web.Business.CurWork
                 DataTable u = DbAccess.Query("select id, name, email from eng_user where oid = :p0 and coalesce(email, '') <> ''", p.UserOID);
                 if (u.Rows.Count > 0)
                 {
-                    RegEmail((int)assignOID, actOID, sourceType, p.UserOID, u.Rows[0]["id"].ToString(), u.Rows[0]["name"].ToString(), u.Rows[0]["email"].ToString(), wi.Subject);
+                    RegEmail((int)assignOID, (int)actOID, sourceType, p.UserOID, u.Rows[0]["id"].ToString(), u.Rows[0]["name"].ToString(), u.Rows[0]["email"].ToString(), wi.Subject);
                 }
             }
         }

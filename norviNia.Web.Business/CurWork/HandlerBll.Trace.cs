@@ -47,6 +47,7 @@ namespace norviNia.Web.Business.CurWork
                     if (toAssigns.ContainsKey(te.AssignOID)) te.ToAssignOIDs = toAssigns[te.AssignOID].ToArray();
                     list.Add(te);
                 }
+                FillTraceDetails(procOID, list);
                 return list;
             }
             catch (Exception ex)

@@ -46,6 +46,7 @@ namespace norviNia.Core.Engine.EAPI
 
         private const string ItemSql =
             "select a.*, b.activityid, b.activityname, b.state as actstate, b.limitdate as actlimitdate, b.processoid, " +
+            "b.canceluseroid, b.canceltime, b.cancelreason, " +
             "p.subject, p.state as procstate, p.importance, p.definitionoid, p.deptcatalogoid, p.archivescatalogoid, p.initiatoroid, " +
             "p.initiatorpostoid, p.starttime, p.limitdate as proclimitdate, p.secrecylevel, bz.oid as bizoid, bz.usesmpui, bz.implevel " +
             "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
@@ -98,6 +99,9 @@ namespace norviNia.Core.Engine.EAPI
             wi.ActivityName = r["activityname"].ToString();
             wi.ActState = (ActivityState)EngineSession.I(r["actstate"]);
             wi.ActivityLimitDate = EngineSession.T(r["actlimitdate"]);
+            wi.CancelUserOID = EngineSession.L(r["canceluseroid"]);
+            wi.CancelTime = EngineSession.T(r["canceltime"]);
+            wi.CancelReason = r["cancelreason"].ToString();
             wi.ProcessOID = EngineSession.L(r["processoid"]);
             wi.Subject = r["subject"].ToString();
             wi.ProcState = (ProcessState)EngineSession.I(r["procstate"]);
