@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SelectDepPostUserMain.aspx.cs" Inherits="SelectOptions_SelectDepPostUserMain" %>
+<%@ Page Language="C#" AutoEventWireup="true" ClientIDMode="AutoID" CodeBehind="SelectDepPostUserMain.aspx.cs" Inherits="SelectOptions_SelectDepPostUserMain" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -7,6 +7,13 @@
     <link href="../Css/Main.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
         function CheckData() { return document.getElementById("txtUserNameCn").value.replace(/\s/g, "") != ""; }
+        // Enter in the search box searches (dosearch is the page's postback of btnByUser)
+        function onsearchtxtclk() {
+            if (window.event.keyCode == 13) {
+                window.event.preventDefault();
+                if (CheckData()) dosearch();
+            }
+        }
     </script>
 </head>
 <body>
