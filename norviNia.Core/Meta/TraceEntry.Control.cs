@@ -8,7 +8,6 @@ namespace norviNia.Core.Meta.Objects
 
         public long ActivityOID { get; set; }
         public norviNia.Core.Meta.ActivityType ActivityType { get; set; }
-        public norviNia.Core.Meta.ActivityState ActState { get; set; }
         /// <summary>拒签的原因</summary>
         public string RejectReason { get; set; }
         public string DelayReason { get; set; }

@@ -11,12 +11,12 @@ namespace norviNia.Web.Business.CurWork
 {
     public partial class HandlerBll
     {
-        // The rest of each trace entry: its activity (instance, type, state, who cancelled it), the refusal and delay
+        // The rest of each trace entry: its activity (instance, type, who cancelled it), the refusal and delay
         // reasons, whether it ended passively, the admin's reassignment, and the other performers of its activity.
         private static void FillTraceDetails(long procOID, TraceEntryList list)
         {
             DataTable dt = DbAccess.Query("select a.oid, a.activityoid, a.performeroid, a.postoid, a.state, a.signopinion, a.rejectreason, a.delayreason, " +
-                "coalesce(a.isactionpassive, 0) as isactionpassive, coalesce(a.formeruseroid, 0) as formeruseroid, b.state as actstate, " +
+                "coalesce(a.isactionpassive, 0) as isactionpassive, coalesce(a.formeruseroid, 0) as formeruseroid, " +
                 "coalesce(b.canceluseroid, 0) as canceluseroid, coalesce(d.activitytype, 0) as activitytype " +
                 "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
                 "left join eng_activitydefinition d on d.bizdefoid = p.definitionoid and d.activityid = b.activityid " +
@@ -32,7 +32,6 @@ namespace norviNia.Web.Business.CurWork
                 if (!rows.TryGetValue(te.AssignOID, out r)) continue;
                 te.ActivityOID = Convert.ToInt64(r["activityoid"]);
                 te.ActivityType = (ActivityType)Convert.ToInt32(r["activitytype"]);
-                te.ActState = (ActivityState)Convert.ToInt32(r["actstate"]);
                 te.RejectReason = r["rejectreason"].ToString();
                 te.DelayReason = r["delayreason"].ToString();
                 te.IsActionPassive = Convert.ToInt32(r["isactionpassive"]) == 1;
