@@ -21,6 +21,12 @@ namespace norviNia.Core.Meta
         Ready = Running,
         ActivityRunning = Running,
         ActivityCommitted = Terminated,
-        ActivityDeleted = 已删除
+        ActivityDeleted = 已删除,
+        Unknown = RESERVED,
+        Working = Running,
+        TemporarySuspended = Suspended,
+        Aborted = Terminated,
+        cancaled = Terminated,
+        Cancelled = Terminated
     }
 }

@@ -11,13 +11,16 @@ namespace norviNia.Core.Meta
         Route = 5,
         /// <summary>会签：多人同时办理，全部提交后环节才结束</summary>
         MultiPerformer = 9,
+        /// <summary>子流程</summary>
+        Subflow = 11,
 
         // The names the pages use for the same types.
         Count_Sign = MultiPerformer,
         Multiple = MultiPerformer,
         MultipleSelection = MultiPerformer,
         CounterSign = MultiPerformer,
-        JointCounterSign = MultiPerformer
+        JointCounterSign = MultiPerformer,
+        Joint = MultiPerformer
     }
 
     /// <summary>
@@ -34,7 +37,8 @@ namespace norviNia.Core.Meta
         // The names the pages use for the same patterns.
         SplitAnd = Parallel,
         JoinUndecidedTrigger = SynchronousJoin,
-        JoinUndecidedNofMThenTrigger = SynchronousJoinParallel
+        JoinUndecidedNofMThenTrigger = SynchronousJoinParallel,
+        JoinSplit = SynchronousJoinParallel
     }
 
     /// <summary>
@@ -85,7 +89,12 @@ namespace norviNia.Core.Meta
         Dept = PTChoice,
         OrgDept = PTChoice,
         BizDefOrBaseLine = AllPerformers,
-        OrgMainDept = AllPerformers
+        OrgMainDept = AllPerformers,
+        USER = Performers,
+        SELECTED_POST = SupPost,
+        ALL_USERS = AllPerformers,
+        SELECTED_DEPT = PTChoice,
+        INIT_POST_SELECTED_POST = KeyWordString
     }
 
     /// <summary>
