@@ -9,5 +9,10 @@ public enum WkUIType
     Assign,
     Proc,
     WorkItem,
-    ProcItem
+    ProcItem,
+
+    // the names the attachment pane uses: a work item's view, a process's (monitoring) view, none yet
+    view = WorkItem,
+    monitor = ProcItem,
+    invalid = Unknown
 }

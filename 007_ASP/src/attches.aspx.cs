@@ -24,6 +24,7 @@ using norviNia.Core.EventMessage;
 using norviNia.Web.Business.CurWork;
 using norviNia.Web.Business.FileOperation;
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 using norviNia.Utility;
 

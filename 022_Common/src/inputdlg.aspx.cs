@@ -13,6 +13,7 @@ using norviNia.Core.Web;
 using norviNia.Core.Database;
 
 using norviNia.Core.Utility;
+using norviNia.Web.Common;
 
 public partial class Common_inputdlg : System.Web.UI.Page
 {

@@ -14,6 +14,7 @@ using norviNia.Core.Meta.Objects;
 using norviNia.Web.Business.CurWork;
 using norviNia.Web.Common;
 using norviNia.Web.Common.SysBizInfo;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 public partial class CurWork_oldformcnt : System.Web.UI.Page
 {

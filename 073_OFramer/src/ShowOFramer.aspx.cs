@@ -11,6 +11,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 
 using norviNia.Web.Common;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 
 /// <summary>
 /// 显示在线文档。

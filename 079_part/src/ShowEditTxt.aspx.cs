@@ -216,7 +216,7 @@ public class CurWork_ShowEditTxt : BasePage, System.Web.SessionState.IRequiresSe
         try
         {
              FileWrite fwrite = new FileWrite
-            (Encoding.GetEncoding("gb2312").GetBytes(this.txtCont.Value.ToString()),
+            (Encoding.Default.GetBytes(this.txtCont.Value.ToString()),
              this.attachFile.Title + this.attachFile.FileExt);
 
             HandlerBll curwork = new HandlerBll();

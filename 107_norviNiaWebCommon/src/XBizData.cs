@@ -1234,7 +1234,9 @@ namespace norviNia.Web.Common
         Zip=45,
         Audio=50,
         Video=55,
-        Custom=90
+        Custom=90,
+        // the names the attachment pages use
+        doc = Word, WordFile = Word, xls = Excel, ExcelFile = Excel, ppt = PowerPoint, mpp = Project, jpg = Image
     };
 
 }

@@ -8,6 +8,7 @@ namespace norviNia.Web.Common {
 	{
 		None,
 		OtherCol,
-		SomeValue
+		SomeValue,
+		Assignments = SomeValue
 	}
 }

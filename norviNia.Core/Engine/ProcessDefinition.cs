@@ -28,6 +28,9 @@ namespace norviNia.Core.Engine
         public int MaxParallelPaths;
         public bool CanNotBack;
         public bool CanNotReject;
+        public int AttachUploadMode;
+        public int AttachEditMode;
+        public int AttachDeleteMode;
 
         public bool IsJoin
         {
@@ -84,6 +87,9 @@ namespace norviNia.Core.Engine
                 a.MaxParallelPaths = EngineSession.I(r["maxparallelpaths"]);
                 a.CanNotBack = EngineSession.I(r["cannotback"]) == 1;
                 a.CanNotReject = EngineSession.I(r["cannotreject"]) == 1;
+                a.AttachUploadMode = EngineSession.I(r["attachuploadmode"]);
+                a.AttachEditMode = EngineSession.I(r["attacheditmode"]);
+                a.AttachDeleteMode = EngineSession.I(r["attachdeletemode"]);
                 def.Activities[a.ID] = a;
                 def._next[a.ID] = new List<string>();
             }

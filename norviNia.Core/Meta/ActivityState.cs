@@ -5,6 +5,10 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum ActivityState
     {
+        // The names the attachment pane uses: running, and none read yet.
+        running = Running,
+        invalid = RESERVED,
+
         RESERVED = 0,
         /// <summary>已建立，等待其余能到达它的分支（汇聚）</summary>
         初始化 = 1,

@@ -5,6 +5,9 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum ActivityType
     {
+        // The name the attachment pane uses for the joint review.
+        BundledPush = MultiPerformer,
+
         Free = 0,
         Manual = 1,
         /// <summary>路由：由提交人在其后续环节中选择</summary>

@@ -7,7 +7,7 @@ namespace norviNia.Core.Meta.Objects
     /// 业务或活动中的附件
     /// </summary>
     [Serializable]
-    public class AttachedFile
+    public partial class AttachedFile
     {
         public long OID { get; set; }
         public string Title { get; set; }

@@ -5,6 +5,9 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum BusinessSecrecyLevel
     {
-        NONE = 0
+        // The name the pages use for the level, declared first: it is the name the level is written as, which the
+        // attachment pages compare with "Normal".
+        Normal = 0,
+        NONE = Normal
     }
 }

@@ -5,6 +5,11 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum ProcessState
     {
+        // The names the attachment pages use: running, and none read yet.
+        running = 运行中,
+        Active = 运行中,
+        invalid = 0,
+
         运行中 = 2,
         Suspended = 4,
         正常结束 = 10,

@@ -8,6 +8,22 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum AssignmentState
     {
+        // The names the form, attachment and opinion pages use: a work item in hand (accepted) or a draft, the two
+        // states in which it may be changed, and one a work item is opened in.
+        Accepted = 签收未办,
+        Current = 签收未办,
+        Stopped = 签收未办,
+        LimitAssigned = 签收未办,
+        running = 签收未办,
+        Running = 签收未办,
+        New = 签收未办,
+        Authorized = 拟办,
+        NotStartedYet = 拟办,
+        Actived = 拟办,
+        Forwarded = 拟办,
+        completed = 拟办,
+        Opened = 拟办,
+
         无 = 0,
         未签收 = 1,
         签收未办 = 2,
@@ -93,7 +109,7 @@ namespace norviNia.Core.Meta.Objects
     /// 用户的一项工作（工作项，ENG_ASSIGNMENT 的一行）及其环节、业务的情况
     /// </summary>
     [Serializable]
-    public class WorkItem
+    public partial class WorkItem
     {
         private PerformerList _fromPerformers = new PerformerList();
         private PerformerList _otherPerformers = new PerformerList();

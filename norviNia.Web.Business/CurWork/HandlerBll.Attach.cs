@@ -53,22 +53,13 @@ namespace norviNia.Web.Business.CurWork
         {
             try
             {
-                DataTable dt = DbAccess.Query(
-                    "select a.oid, a.title, a.fileext, a.activityoid, a.existsinproc, a.ismodified, " +
-                    "p.oid as processoid, p.starttime, p.endtime, p.state " +
-                    "from frm_activityattach a inner join eng_activity b on a.activityoid = b.oid " +
-                    "inner join eng_process p on b.processoid = p.oid where a.oid = :p0", attachFileOID);
+                DataTable dt = DbAccess.Query(ActAttachSql + "where a.oid = :p0", attachFileOID);
                 if (dt.Rows.Count == 0)
                 {
                     _error = string.Format("活动附件【{0}】不存在。", attachFileOID);
                     return null;
                 }
-                DataRow row = dt.Rows[0];
-                AttachedFile af = ToAttachedFile(row);
-                af.ActivityOID = Convert.ToInt64(row["activityoid"]);
-                af.ExistsInProc = Convert.ToInt32(row["existsinproc"]) != 0;
-                af.NeverModified = Convert.ToInt32(row["ismodified"]) == 0;
-                return af;
+                return ToActAttachedFile(dt.Rows[0]);
             }
             catch (Exception ex)
             {

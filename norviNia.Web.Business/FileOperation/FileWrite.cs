@@ -10,7 +10,7 @@ namespace norviNia.Web.Business.FileOperation
     /// <summary>
     /// 附件文件的操作（文件存放位置见 files/configs/fileio.xml）
     /// </summary>
-    public class FileWrite
+    public partial class FileWrite
     {
         /// <summary>
         /// 把一个环节的附件带到另一个环节：登记（FRM_ACTIVITYATTACH）与文件（{业务附件目录}\{环节OID}\{标题}{扩展名}）

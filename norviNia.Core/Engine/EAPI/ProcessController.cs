@@ -149,6 +149,7 @@ namespace norviNia.Core.Engine.EAPI
                 long actOID = s.NewOID("ENG_ACTIVITY");
                 s.Execute("insert into eng_activity (oid, activityid, activityname, limitdate, processoid, state) values (:p0, :p1, :p2, :p3, :p4, :p5)",
                     actOID, actID, actName, EngineSession.DbDate(actLimit), procOID, (int)ActivityState.Running);
+                WorkListHandler.NewActivityForms(s, procOID, actOID);
                 long assignOID = WorkListHandler.NewAssignment(s, actOID, userOID, postOID, AssignmentState.拟办, null);
                 wi = WorkListHandler.ReadWorkItem(s, assignOID, false, false, false);
             });

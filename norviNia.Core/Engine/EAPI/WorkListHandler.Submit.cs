@@ -161,6 +161,7 @@ namespace norviNia.Core.Engine.EAPI
                 s.Execute("insert into eng_activity (oid, activityid, activityname, limitdate, processoid, state) values (:p0, :p1, :p2, :p3, :p4, :p5)",
                     actOID, ai.ActivityID, ai.ActivityName, EngineSession.DbDate(limit), from.ProcessOID,
                     (int)(wait ? ActivityState.初始化 : ActivityState.Running));
+                CopyActivityForms(s, from.ActivityOID, actOID);
             }
             else if (!wait)
             {

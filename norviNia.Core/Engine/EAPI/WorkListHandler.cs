@@ -124,6 +124,9 @@ namespace norviNia.Core.Engine.EAPI
                 wi.HasForwardActivity = def.Next(a.ID).Count > 0;
                 wi.CanNotBack = a.CanNotBack;
                 wi.CanNotReject = a.CanNotReject;
+                wi.AttachUploadMode = a.AttachUploadMode;
+                wi.AttachEditMode = a.AttachEditMode;
+                wi.AttachDeleteMode = a.AttachDeleteMode;
             }
             else
             {

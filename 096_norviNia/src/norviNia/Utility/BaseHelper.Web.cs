@@ -105,33 +105,37 @@ namespace norviNia.Utility
         }
 
         /// <summary>
-        /// Cuts str to maxByteLen bytes counting the suffix: a longer string keeps its first
-        /// characters and ends with suffix, the whole result within maxByteLen bytes. A string that
-        /// fits is returned as it is. startByteIndex skips bytes at the start.
+        /// Cuts a long str: its first characters within maxByteLen bytes counting the suffix, the suffix, then its last
+        /// tailByteLen bytes (none when 0). A string that fits in maxByteLen + tailByteLen bytes is returned as it is.
         /// </summary>
-        public static string CutStringByByteLen(string str, int maxByteLen, int startByteIndex, string suffix)
+        public static string CutStringByByteLen(string str, int maxByteLen, int tailByteLen, string suffix)
         {
             if (string.IsNullOrEmpty(str))
             {
                 return "";
             }
             suffix = suffix ?? "";
-            string rest = GetSubStringByByteLen(str, startByteIndex, int.MaxValue, null);
-            int restLen = 0;
-            foreach (char ch in rest)
+            int len = 0;
+            foreach (char ch in str)
             {
-                restLen += CharByteLen(ch);
+                len += CharByteLen(ch);
             }
-            if (restLen <= maxByteLen)
+            if (len <= maxByteLen + tailByteLen)
             {
-                return rest;
+                return str;
             }
             int suffixLen = 0;
             foreach (char ch in suffix)
             {
                 suffixLen += CharByteLen(ch);
             }
-            return GetSubStringByByteLen(rest, 0, maxByteLen - suffixLen, null) + suffix;
+            string tail = "";
+            for (int i = str.Length - 1, n = 0; i >= 0 && n + CharByteLen(str[i]) <= tailByteLen; i--)
+            {
+                n += CharByteLen(str[i]);
+                tail = str[i] + tail;
+            }
+            return GetSubStringByByteLen(str, 0, maxByteLen - suffixLen, null) + suffix + tail;
         }
 
         /// <summary>the part of s after the last occurrence of search; s itself when search is absent</summary>

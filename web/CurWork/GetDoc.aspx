@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetDoc.aspx.cs" Inherits="CurWork_GetDoc" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SaveDoc.aspx.cs" Inherits="CurWork_SaveDoc" %>

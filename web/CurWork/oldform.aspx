@@ -1,0 +1,1 @@
+OldForm.aspx

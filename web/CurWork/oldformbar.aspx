@@ -1,0 +1,82 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="oldformbar.aspx.cs" Inherits="CurWork_oldformbar" %>
+
+<html xmlns="http://www.w3.org/1999/xhtml" >
+<head runat="server">
+    <title>保存表单</title>
+    <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script language="javascript" type="text/javascript">
+    if(window.dialogArguments)
+    {
+        window.opener = window.dialogArguments;
+    }
+    function onsave()
+    {
+        if(parent.ecocansaveoldform === false)
+            return false;
+        try
+        {
+            return parent.onsaveoldform();
+        }
+        catch(ev)
+        {
+            return false;
+        }
+    }
+    function onprint()
+    {
+        if("<%=cansaveoldform %>"=="0") 
+            return true;
+        var title="<%=HttpUtility.JavaScriptStringEncode(formTitle)%>";
+        if(title.length<=0) title="<模块>表单";
+        if(parent.onextprintoldform)
+        {
+            parent.onextprintoldform("assign=<%=assignOID %>&form=<%=formOID %>&title=" + title, "<%=NewAssistant.WebSiteRootFullUrl %>", "<%=HttpUtility.JavaScriptStringEncode(urlQuery) %>");
+        }
+        else
+        {
+            window.showModalDialog("./oldformprt.aspx?<%=HttpUtility.JavaScriptStringEncode(urlQuery) %>", "", "dialogWidth:950px;dialogHeight:474px;status:0;help:0;scroll:0");
+        }
+        return false;
+    }
+    function ondlfm()
+    {
+        try
+        {
+            parent.ondloldform("<%=HttpUtility.JavaScriptStringEncode(urlQuery) %>");
+        }
+        catch(ev)
+        {
+        }
+        return false;
+    }
+    window.onload = function()
+    {
+        try
+        {
+            var lb = document.getElementById("lbErr");
+            var el = parent.document.getElementById("<%=System.Configuration.ConfigurationManager.AppSettings["ecoErrorElementID"] %>");
+            if(lb && el && lb.innerHTML.length > 0)
+                el.innerHTML = lb.innerHTML;
+        }
+        catch(ev)
+        {
+        }
+    }
+    </script>
+</head>
+<body scroll="no" style="background-color: Transparent;">
+    <form id="form1" runat="server">
+    <div id="titlebar" style="float: left; overflow: hidden; padding-left: 5px;">
+        <asp:ImageButton ID="imgbtnSave" runat="server" BorderStyle="None"
+            ImageUrl="~/images/works/btn_save.gif" OnClientClick="return onsave()" OnClick="imgbtnSave_Click" />
+        <asp:ImageButton ID="imgbtnPrint" runat="server" BorderStyle="None"
+            ImageUrl="~/images/works/btn_print.gif" OnClientClick="return onprint()" />
+        <asp:ImageButton ID="imgbtnDownload" runat="server" BorderStyle="None"
+            ImageUrl="~/images/works/eval_dl.gif" OnClientClick="return ondlfm()" />
+    </div>
+    <div style="float: left; overflow: hidden; padding-left: 5px; padding-top: 7px; font-size: 9pt;">
+        <asp:Label ID="lbErr" runat="server" Font-Bold="True" Font-Size="9pt" ForeColor="Crimson" Visible="False"></asp:Label>
+    </div>
+    </form>
+</body>
+</html>

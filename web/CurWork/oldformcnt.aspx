@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="oldformcnt.aspx.cs" Inherits="CurWork_oldformcnt" %>

@@ -1,0 +1,1 @@
+ShowOFramer.aspx
