@@ -13,5 +13,9 @@ public enum WkUIType
 
     // the names wktrace uses
     ByAssign = Assign,
-    ByProc = Proc
+    ByProc = Proc,
+    // the names the attachment pane uses: a work item's view, a process's (monitoring) view, none yet
+    view = WorkItem,
+    monitor = ProcItem,
+    invalid = Unknown
 }

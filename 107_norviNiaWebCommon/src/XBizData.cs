@@ -1236,7 +1236,9 @@ namespace norviNia.Web.Common
         Video=55,
         Custom=90,
         // the name subproc uses for the documents that archiving cleans (attachtype 2 of FRM_ARCHIVESCONTENT)
-        SPEC = Word
+        SPEC = Word,
+        // the names the attachment pages use
+        doc = Word, WordFile = Word, xls = Excel, ExcelFile = Excel, ppt = PowerPoint, mpp = Project, jpg = Image
     };
 
 }

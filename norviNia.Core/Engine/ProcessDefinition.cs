@@ -29,6 +29,9 @@ namespace norviNia.Core.Engine
         public bool IsParallelPathDynamic;
         public bool CanNotBack;
         public bool CanNotReject;
+        public int AttachUploadMode;
+        public int AttachEditMode;
+        public int AttachDeleteMode;
 
         public bool IsJoin
         {
@@ -86,6 +89,9 @@ namespace norviNia.Core.Engine
                 a.IsParallelPathDynamic = EngineSession.I(r["isparallelpathdynamic"]) == 1;
                 a.CanNotBack = EngineSession.I(r["cannotback"]) == 1;
                 a.CanNotReject = EngineSession.I(r["cannotreject"]) == 1;
+                a.AttachUploadMode = EngineSession.I(r["attachuploadmode"]);
+                a.AttachEditMode = EngineSession.I(r["attacheditmode"]);
+                a.AttachDeleteMode = EngineSession.I(r["attachdeletemode"]);
                 def.Activities[a.ID] = a;
                 def._next[a.ID] = new List<string>();
             }

@@ -8,6 +8,21 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum AssignmentState
     {
+        // The names the form, attachment and opinion pages use: a work item in hand (accepted) or a draft, the two
+        // states in which it may be changed, and one a work item is opened in.
+        Current = 签收未办,
+        Stopped = 签收未办,
+        LimitAssigned = 签收未办,
+        running = 签收未办,
+        Running = 签收未办,
+        New = 签收未办,
+        Authorized = 拟办,
+        NotStartedYet = 拟办,
+        Actived = 拟办,
+        Forwarded = 拟办,
+        completed = 拟办,
+        Opened = 拟办,
+
         无 = 0,
         未签收 = 1,
         签收未办 = 2,

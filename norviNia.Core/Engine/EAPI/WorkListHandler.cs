@@ -132,6 +132,9 @@ namespace norviNia.Core.Engine.EAPI
                 wi.MinParallelPaths = a.MinParallelPaths;
                 wi.MaxParallelPaths = a.MaxParallelPaths;
                 wi.IsParallelPathDynamic = a.IsParallelPathDynamic;
+                wi.AttachUploadMode = a.AttachUploadMode;
+                wi.AttachEditMode = a.AttachEditMode;
+                wi.AttachDeleteMode = a.AttachDeleteMode;
             }
             else
             {
