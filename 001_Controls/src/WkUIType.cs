@@ -9,5 +9,13 @@ public enum WkUIType
     Assign,
     Proc,
     WorkItem,
-    ProcItem
+    ProcItem,
+
+    // the names wktrace uses
+    ByAssign = Assign,
+    ByProc = Proc,
+    // the names the attachment pane uses: a work item's view, a process's (monitoring) view, none yet
+    view = WorkItem,
+    monitor = ProcItem,
+    invalid = Unknown
 }

@@ -5,12 +5,17 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum ActivityType
     {
+        // The name the attachment pane uses for the joint review.
+        BundledPush = MultiPerformer,
+
         Free = 0,
         Manual = 1,
         /// <summary>路由：由提交人在其后续环节中选择</summary>
         Route = 5,
         /// <summary>会签：多人同时办理，全部提交后环节才结束</summary>
         MultiPerformer = 9,
+        /// <summary>子流程</summary>
+        Subflow = 11,
 
         // The names the pages use for the same types.
         Count_Sign = MultiPerformer,
@@ -18,7 +23,8 @@ namespace norviNia.Core.Meta
         MultipleSelection = MultiPerformer,
         CounterSign = MultiPerformer,
         JointCounterSign = MultiPerformer,
-        MultiSelectRelay = MultiPerformer
+        MultiSelectRelay = MultiPerformer,
+        Joint = MultiPerformer
     }
 
     /// <summary>
@@ -37,7 +43,8 @@ namespace norviNia.Core.Meta
         JoinUndecidedTrigger = SynchronousJoin,
         JoinUndecidedNofMThenTrigger = SynchronousJoinParallel,
         JointTypeWaiting = SynchronousJoin,
-        JointTypeWaiting2 = SynchronousJoinParallel
+        JointTypeWaiting2 = SynchronousJoinParallel,
+        JoinSplit = SynchronousJoinParallel
     }
 
     /// <summary>
@@ -94,7 +101,12 @@ namespace norviNia.Core.Meta
         Role = SupPost,
         StakeholderRole = KeyWordString,
         DeptLeader = PTChoice,
-        PostLeader = AllPerformers
+        PostLeader = AllPerformers,
+        USER = Performers,
+        SELECTED_POST = SupPost,
+        ALL_USERS = AllPerformers,
+        SELECTED_DEPT = PTChoice,
+        INIT_POST_SELECTED_POST = KeyWordString
     }
 
     /// <summary>

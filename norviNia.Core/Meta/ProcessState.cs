@@ -5,6 +5,11 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum ProcessState
     {
+        // The names the attachment pages use: running, and none read yet.
+        running = 运行中,
+        Active = 运行中,
+        invalid = 0,
+
         运行中 = 2,
         Suspended = 4,
         正常结束 = 10,
@@ -19,7 +24,15 @@ namespace norviNia.Core.Meta
         ProcessFinished = 正常结束,
         Cancelled = Abandoned,
         ProcessRestartFinished = Abandoned,
-        ProcessDeleted = 已删除
+        ProcessDeleted = 已删除,
+        Unknown = 0,
+        Finished = 正常结束,
+        Passed = 正常结束,
+        AdminDeleted = Abandoned,
+        Canceled = Abandoned,
+        terminated = Abandoned,
+        suspended = Suspended,
+        actived = 运行中
     }
 
     /// <summary>

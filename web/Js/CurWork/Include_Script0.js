@@ -36,6 +36,9 @@ function LoadCss(root, name) {
 // drafts block shows only to users who may start processes (draftLinkAttr of Menu.aspx).
 var MenuItems = {
     "menu.aspx": [
+        [0, "新建工作", "CurWork/NewBizWork.aspx", true],
+        [0, "草稿箱", "CurWork/WorkDraft.aspx", true],
+        [2, "待签收工作", "CurWork/WorkWait.aspx"],
         [0, "个人助理", "PersonalAssistant/Index.aspx"],
         [0, "通知公告", "BulletinNotice/Index.aspx"],
         [0, "公告栏", "notice/def.aspx"],
@@ -200,4 +203,14 @@ function onlynumber() {
 // Departments' fixed flows (Common/ShowDepBusinessCatalog/Main.aspx): the flows of one department.
 function ShowDepFixedWF(deptOID, deptName) {
     openwindow("deptwfs.aspx?oid=" + deptOID + "&name=" + encodeURIComponent(deptName), "", 800, 500);
+}
+
+// Keeps letters, digits, Chinese characters and the characters given in a text box.
+function RemoveInvalidCharsInTextBox(obj, allowed) {
+    var text = "";
+    for (var i = 0; i < obj.value.length; i++) {
+        var c = obj.value.charAt(i);
+        if (/[0-9A-Za-z\u4e00-\u9fa5]/.test(c) || allowed.indexOf(c) >= 0) text += c;
+    }
+    obj.value = text;
 }
