@@ -37,9 +37,9 @@ namespace norviNia.Tests
         }
 
         // Drafts a process of the two-step flow from the start page; returns the draft's work item.
-        private long Draft(string subject)
+        private long Draft(string subject, long biz = Biz)
         {
-            string page = site.PostBack("CurWork/NewBizWork.aspx", SiteClient.Form("txtSubject", subject, "txtSelBizOID", Biz.ToString(), "btnSave", " 下一步 "));
+            string page = site.PostBack("CurWork/NewBizWork.aspx", SiteClient.Form("txtSubject", subject, "txtSelBizOID", biz.ToString(), "btnSave", " 下一步 "));
             Assert.Contains(subject, page);
             return long.Parse(Regex.Match(page, "var newassign = \"(\\d+)\"").Groups[1].Value);
         }
@@ -144,6 +144,30 @@ namespace norviNia.Tests
             string row = Row(accepted, tag + "办理");
             Assert.Contains("winopen(" + item + ")", row);
             Assert.Contains("系统管理员", row);
+        }
+
+        [Fact]
+        public void FlowOnTheSimplifiedPageIsHandledThere()
+        {
+            // 简约审批 (db/72_engine_smpui.sql): USESMPUI and one form, so main.aspx turns to smain.aspx
+            long draft = Draft(tag + "简约", 7260);
+            string page = Open(site, draft);
+            Assert.Contains("拟办【" + tag + "简约】", page);
+            Assert.Contains("id=\"suidetails\"", page);
+            Assert.Contains("src=\"actions.aspx?assign=" + draft + "&source=wkitem&insui=1\"", page);
+            Assert.Contains("src=\"wktrace.aspx?assign=" + draft + "&source=wkitem&hlassign=" + draft + "&insui=1\"", page);
+            Assert.Matches("taburls\\[\"oldform\\d+\"\\]=\"oldform.aspx\\?assign=" + draft + "&form=\\d+&title=费用申请单&source=wkitem&cansave=1", page);
+            Assert.Contains("<点击输入处理意见>".Replace("<", "&lt;").Replace(">", "&gt;"), page);
+
+            long item = SendToB(draft);
+            SiteClient b = new SiteClient();
+            b.SignIn("shenpi", "ecos123");
+            string act = "CurWork/actions.aspx?assign=" + item + "&source=wkitem&insui=1";
+            b.PostBack(act, SiteClient.Form("__EVENTTARGET", "lnkbtnAccept", "__EVENTARGUMENT", ""));
+            page = Open(b, item);
+            Assert.Contains("工作办理【" + tag + "简约】", page);
+            Assert.Contains("id=\"suidetails\"", page);
+            Assert.Matches("id=\"lnkFromPerformers\"[^>]*>[^<]*系统管理员", page);
         }
 
         // The dialog page the work page's submit opens (through submitbkfrm.aspx).

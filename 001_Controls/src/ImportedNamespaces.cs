@@ -13,3 +13,4 @@ namespace norviNia.Web.Business.History { }
 namespace norviNia.Web.Business.Org { }
 namespace norviNia.Core.Meta.Values { }
 namespace norviNia.Web.Business.Major { }
+namespace norviNia.Web.Common.CachedObject { }

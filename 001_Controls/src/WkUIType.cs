@@ -17,5 +17,7 @@ public enum WkUIType
     // the names the attachment pane uses: a work item's view, a process's (monitoring) view, none yet
     view = WorkItem,
     monitor = ProcItem,
-    invalid = Unknown
+    invalid = Unknown,
+    // the name the simplified work page uses
+    Undefined = Unknown
 }

@@ -31,6 +31,8 @@ namespace norviNia.Core.Meta
         TemporarySuspended = Suspended,
         Aborted = Terminated,
         cancaled = Terminated,
-        Cancelled = Terminated
+        Cancelled = Terminated,
+        Active = Running,
+        Deleted = 已删除
     }
 }

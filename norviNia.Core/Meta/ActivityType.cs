@@ -24,7 +24,8 @@ namespace norviNia.Core.Meta
         CounterSign = MultiPerformer,
         JointCounterSign = MultiPerformer,
         MultiSelectRelay = MultiPerformer,
-        Joint = MultiPerformer
+        Joint = MultiPerformer,
+        Visa = MultiPerformer
     }
 
     /// <summary>

@@ -32,7 +32,8 @@ namespace norviNia.Core.Meta
         Canceled = Abandoned,
         terminated = Abandoned,
         suspended = Suspended,
-        actived = 运行中
+        actived = 运行中,
+        Deleted = 已删除
     }
 
     /// <summary>

@@ -81,7 +81,16 @@ namespace norviNia.Core.Meta
         rejected = 拒绝改派,
         statignored = 管理员跳转,
         Cancelled = 管理员撤销,
-        Deleted = 已删除
+        Deleted = 已删除,
+
+        // The names the simplified work page (smain) uses: a draft, an item in hand, and the states in which it went on
+        // to other performers.
+        NotBeginInDraft = 拟办,
+        ReceivedDraft = 签收未办,
+        Withdrawn = 拒绝改派,
+        Expired = 已改派,
+        AutoExpired = 退回返回,
+        TransToBiz = 转交返回
     }
 }
 
@@ -121,9 +130,38 @@ namespace norviNia.Core.Meta.Objects
         }
     }
 
+    /// <summary>
+    /// 工作项的前序、同环节、后续处理人（页面把它当作 CollectionBase 读 Count）
+    /// </summary>
     [Serializable]
-    public class PerformerList : List<Performer>
+    public class PerformerList : System.Collections.CollectionBase, IEnumerable<Performer>
     {
+        public Performer this[int index]
+        {
+            get { return (Performer)List[index]; }
+            set { List[index] = value; }
+        }
+
+        public int Add(Performer pf)
+        {
+            return List.Add(pf);
+        }
+
+        public void Remove(Performer pf)
+        {
+            List.Remove(pf);
+        }
+
+        public bool Contains(Performer pf)
+        {
+            return List.Contains(pf);
+        }
+
+        public new IEnumerator<Performer> GetEnumerator()
+        {
+            foreach (object o in InnerList)
+                yield return (Performer)o;
+        }
     }
 
     /// <summary>

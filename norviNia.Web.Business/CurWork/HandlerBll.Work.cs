@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using norviNia.Core;
 using norviNia.Core.Engine.EAPI;
 using norviNia.Core.Meta;
@@ -92,7 +93,7 @@ namespace norviNia.Web.Business.CurWork
                 return false;
             }
             WorkItem wi = _wlh.GetWorkItem(assignOID, false, false, true);
-            nextAssignOIDs = wi == null ? new long[0] : wi.ToPerformers.ConvertAll(p => p.AssignOID).ToArray();
+            nextAssignOIDs = wi == null ? new long[0] : wi.ToPerformers.Select(p => p.AssignOID).ToArray();
             return true;
         }
 

@@ -8,7 +8,7 @@
     <script type="text/javascript">
     var assignOID = <%= assignOID %>, procOID = <%= procOID %>, bizOID = <%= bizOID %>, bizDefOID = <%= bizDefOID %>;
     var isDraft = <%= isDraft %>, sskeyoid = <%= sskeyoid %>, urlQuery = "<%= urlQuery %>", defaulttab = "<%= defaulttab %>";
-    var closeconfirmmsg = "<%= closeconfirmmsg %>";
+    var closeconfirmmsg = "<%= closeconfirmmsg %>", uisource = "<%= HttpUtility.JavaScriptStringEncode(uisource) %>", nwkimp = <%= nwkimp %>;
     var taburls = {};
     // Shows the pane of a tab.
     function ontabclick(id) {
@@ -39,7 +39,7 @@
         if (!name) return;
         try { if (window.opener && window.opener.refreshme) window.opener.refreshme(); } catch (e) { }
         if (name == "acceptok" || name == "tackbackok") {
-            wkreg(sskeyoid, "<%= uisource %>");
+            wkreg(sskeyoid, uisource);
             window.location.reload();
         } else {
             window.close();

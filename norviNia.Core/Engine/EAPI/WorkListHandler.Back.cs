@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using norviNia.Core.Meta;
@@ -90,7 +91,7 @@ namespace norviNia.Core.Engine.EAPI
                         ai.ActivityName = p.ActivityName;
                         ai.ActivityType = ActivityType.Free;
                         ai.ActivityOID = s.Int64("select activityoid from eng_assignment where oid = :p0", p.AssignOID);
-                        ai.IsPrecedingActivity = wi.FromPerformers.Exists(f => f.AssignOID == p.AssignOID);
+                        ai.IsPrecedingActivity = wi.FromPerformers.Any(f => f.AssignOID == p.AssignOID);
                         ai.PerformerInstructions.Add(new PerformerInstruction(p.UserOID, p.PostOID, 0, 0));
                         action.ActivityInstructions.Add(ai);
                         foreach (Performer f in ReadWorkItem(s, p.AssignOID, true, false, false).FromPerformers)
@@ -123,7 +124,7 @@ namespace norviNia.Core.Engine.EAPI
                 {
                     ai.PerformerInstructions.Add(new PerformerInstruction(user, post, 0, 0));
                 }
-                ai.IsPrecedingActivity |= wi.FromPerformers.Exists(f => f.AssignOID == EngineSession.L(r["oid"]));
+                ai.IsPrecedingActivity |= wi.FromPerformers.Any(f => f.AssignOID == EngineSession.L(r["oid"]));
             }
         }
 

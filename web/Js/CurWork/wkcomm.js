@@ -28,3 +28,39 @@ function viewtitle(caption, el) {
 // Covers the page while a request runs (the lists call it before posting back); nothing to cover here.
 function coverDocBody2(root) {
 }
+
+// The links of the work pages' heading (main.aspx, smain.aspx; the page declares assignOID, sskeyoid, uisource and nwkimp).
+// A dialog that closes with a value shows the work page again with the change.
+function wkcomm_dlg(url, width, height) {
+    var w = window.open(url, "wkdlg" + assignOID, "width=" + width + ",height=" + height + ",resizable=yes,scrollbars=yes");
+    var t = window.setInterval(function () {
+        if (w && w.closed) {
+            window.clearInterval(t);
+            if (w.returnValue) {
+                wkreg(sskeyoid, uisource);
+                window.location.reload();
+            }
+        }
+    }, 500);
+}
+function onlnkclick(js) {
+    eval(js);
+}
+function showopinion() {
+    wkcomm_dlg("opinion.aspx?assign=" + assignOID + "&source=" + uisource, 480, 320);
+}
+function showdelayreason(edit) {
+    wkcomm_dlg("opinion.aspx?assign=" + assignOID + "&source=" + uisource + "&d=" + edit, 480, 320);
+}
+function sui_onmodwkimp(procOID) {
+    wkcomm_dlg("modwkimp.aspx?proc=" + procOID + "&oldimp=" + nwkimp, 360, 160);
+}
+function viewFromPerformers() {
+    alert(document.getElementById("hdFromPerformers").value);
+}
+function viewToPerformers() {
+    alert(document.getElementById("hdToPerformers").value);
+}
+function wkcomm_viewactinfo(actOID) {
+    window.open("../common/getCSinfo.aspx?type=AI&act=" + actOID, "actinfo", "width=420,height=300,resizable=yes");
+}

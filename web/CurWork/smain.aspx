@@ -1,0 +1,205 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CurWork_smain.aspx.cs" Inherits="CurWork_smain" %>
+
+<html xmlns="http://www.w3.org/1999/xhtml" >
+<head runat="server">
+    <title><%= pageTitle %></title>
+    <base target="_self" />
+    <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
+    <script type="text/javascript">
+    // The simplified work page: main.aspx turns to it for flows with USESMPUI and one form. The item's few facts and the
+    // action bar stand on top, the form under them, the flow history below the form; the full details fold out.
+    var assignOID = <%= assignOID %>, procOID = <%= procOID %>, bizOID = <%= bizOID %>, bizDefOID = <%= bizDefOID %>;
+    var isDraft = <%= isDraft %>, sskeyoid = <%= sskeyoid %>, nwkimp = <%= nwkimp %>, urlQuery = "<%= urlQuery %>";
+    var uisource = "<%= HttpUtility.JavaScriptStringEncode(uisource) %>", defaulttab = "<%= defaulttab %>";
+    var closeconfirmmsg = "<%= closeconfirmmsg %>";
+    var taburls = {};
+    function ontabclick(id) {
+        if (!taburls[id]) return;
+        document.getElementById("tabfrm").src = taburls[id];
+        for (var k in taburls) {
+            var s = document.getElementById("tabspan_" + k);
+            if (s) s.style.fontWeight = k == id ? "bold" : "normal";
+        }
+    }
+    function loaddefaulttab() {
+        ontabclick(defaulttab);
+    }
+    // The values the actions frame sends before submitting a draft, as in main.aspx.
+    function getformdatas() {
+        if (isDraft != 1) return "";
+        var imp = document.getElementById("ddlWorkImportance"), cat = document.getElementById("ddlDeptBizCatalog");
+        var subject = document.getElementById("txtSubject").value;
+        var catv = cat && cat.value > 0 ? cat.value : "0", impv = imp ? imp.value : "";
+        if (bizDefOID > 0) return catv + "," + impv + "," + subject;
+        var arc = document.getElementById("ddlArchiveCatalog");
+        return (arc && arc.value > 0 ? arc.value : "0") + "," + catv + "," + impv + ",," + subject;
+    }
+    function onaction(name, uncover) {
+        if (!name) return;
+        try { if (window.opener && window.opener.refreshme) window.opener.refreshme(); } catch (e) { }
+        if (name == "acceptok" || name == "tackbackok") {
+            wkreg(sskeyoid, uisource);
+            window.location.reload();
+        } else {
+            window.close();
+        }
+    }
+    function toggledetails() {
+        var d = document.getElementById("suidetails");
+        d.style.display = d.style.display == "none" ? "" : "none";
+    }
+    function confirmclosing() {
+        if (closeconfirmmsg != "") event.returnValue = closeconfirmmsg;
+    }
+    function onmainunload() {
+    }
+    </script>
+</head>
+<body scroll="no" onbeforeunload="confirmclosing()" onunload="onmainunload()">
+    <form id="form1" runat="server">
+    <input id="someMayChanged" name="someMayChanged" type="hidden" value="<%= someMayChanged %>" />
+    <div style="display: none;">
+        <iframe id="utilfrm" name="utilfrm" style="display: none;" src="<%= utilfrmurl %>"></iframe>
+    </div>
+    <table class="wktb" cellpadding="0" cellspacing="0" border="0" width="100%">
+        <tr style="display: <%= sui_proctrdisplay %>">
+            <td class="wktdLeft" style="width: 200px; height: 25px;" align="right">紧急程度：</td>
+            <td class="wktdContent" style="height: 25px;">
+                <asp:HyperLink ID="sui_lnkWorkImportance" runat="server" />
+            </td>
+            <td class="wktdLeft" style="width: 200px; height: 25px;" align="right">业务状态：</td>
+            <td class="wktdContentRight" style="width: 300px; height: 25px; <%= lnkTipsBKColorCss %> ">
+                <asp:HyperLink ID="lnkTips" runat="server" Font-Size="10pt" Visible="false" />
+            </td>
+        </tr>
+        <tr style="display: <%= sui_actiontrdisplay %>">
+            <td colspan="4" style="height: 30px;">
+                <iframe id="actfrm" name="actfrm" src="<%= actionpageurl %>" frameborder="0" height="100%" width="100%" scrolling="no"></iframe>
+            </td>
+        </tr>
+        <tr style="display: <%= sui_assigntrdisplay %>">
+            <td class="wktdLeft" style="width: 200px; height: 25px;" align="right">紧急程度：</td>
+            <td class="wktdContent" style="height: 25px;" title="<%= wkimpTitle %>">
+                <asp:DropDownList ID="ddlWorkImportance" runat="server">
+                    <asp:ListItem Value="0" Selected="True">一般</asp:ListItem>
+                    <asp:ListItem Value="1">紧急</asp:ListItem>
+                    <asp:ListItem Value="2">非常紧急</asp:ListItem>
+                </asp:DropDownList>
+                <asp:HyperLink ID="sui_lnkWorkImportance2" runat="server" />
+            </td>
+            <td class="wktdLeft" style="width: 200px; height: 25px;" align="right">所处环节：</td>
+            <td class="wktdContentRight" style="width: 300px; height: 25px;">
+                <asp:HyperLink ID="lnkActName" runat="server" />
+            </td>
+        </tr>
+        <tr style="display: <%= sui_assigntrdisplay %>">
+            <td class="wktdLeft" style="width: 200px; height: 25px;" align="right">办理时限：</td>
+            <td class="wktdContent" style="height: 25px;">
+                <asp:HyperLink ID="lnkActLimitDate" runat="server" />
+                <asp:HyperLink ID="lnkDelayReason" runat="server" NavigateUrl="javascript:" />
+                <asp:HiddenField ID="hdHasDelayReason" runat="server" />
+            </td>
+            <td class="wktdLeft" style="width: 200px; height: 25px;" align="right">处理意见：</td>
+            <td class="wktdContentRight" style="width: 300px; height: 25px;">
+                <asp:HyperLink ID="lnkPerformerOpinion" runat="server" NavigateUrl="javascript:" />
+                <asp:HiddenField ID="hdHasOpinion" runat="server" />
+            </td>
+        </tr>
+    </table>
+    <table cellpadding="0" cellspacing="0" border="0"><tr>
+        <td id="tabtdl_attach" class="tab25left"></td><td id="tabtdc_attach" title="附件" class="tab25center"><a id="tablnk_attach" href="javascript:"><span id="tabspan_attach" class="tabspan" onclick="ontabclick('attach')">附件</span></a></td><td id="tabtdr_attach" class="tab25right"></td>
+        <%= tabsHtml %>
+        <td style="padding-left: 12px;"><a href="javascript:" onclick="toggledetails()">详细信息</a></td>
+    </tr></table>
+    <iframe id="tabfrm" name="tabfrm" frameborder="0" style="width: 100%; height: 360px;" src="about:blank"></iframe>
+    <iframe id="suitrace" name="suitrace" frameborder="0" style="width: 100%; height: 160px;" src="<%= sui_traceurl %>"></iframe>
+    <div id="suidetails" style="display: none;">
+        <table class="wktb" cellpadding="0" cellspacing="0" border="0" width="100%">
+        <tr>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">工作主题：</td>
+            <td class="wktdContent" colspan="3">
+                <table cellpadding="0" cellspacing="0" border="0" width="100%">
+                    <tr>
+                        <td title="<%= wkimpTitle %>">
+                            <asp:TextBox ID="txtSubject" runat="server" CssClass="inputbox" Width="100%" />
+                            <asp:HyperLink ID="lnkModInfos" runat="server" />
+                        </td>
+                        <td style="width: 100px; display: <%= proctreedisplay %>">
+                            <asp:HyperLink ID="lnkProcTree" runat="server" Visible="false" />
+                        </td>
+                    </tr>
+                </table>
+            </td>
+        </tr>
+        <tr>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">所属流程：</td>
+            <td class="wktdContent" style="width: 30%; height: 25px;">
+                <asp:Label ID="lbFlowName" runat="server" CssClass="wktdContentSpan" />
+                <asp:Label ID="lbImpLevelL" runat="server" CssClass="wktdContentSpan" Visible="false" />
+                <asp:Label ID="lbImpLevel" runat="server" CssClass="wktdContentSpan" Visible="false" />
+                <asp:DropDownList ID="ddlImpLevel" runat="server" Visible="false" />
+                <asp:Label ID="lbImpLevelR" runat="server" CssClass="wktdContentSpan" Text=")" Visible="false" />
+            </td>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">归档分类：</td>
+            <td class="wktdContentRight">
+                <asp:DropDownList ID="ddlArchiveCatalog" runat="server" Visible="false" />
+                <asp:Label ID="lbArchiveCatalog" runat="server" CssClass="wktdContentSpan" Visible="false" />
+            </td>
+        </tr>
+        <tr>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">所属分类：</td>
+            <td class="wktdContentRight" colspan="3">
+                <asp:DropDownList ID="ddlDeptBizCatalog" runat="server" Visible="false" />
+                <asp:Label ID="lbDeptBizCatalog" runat="server" CssClass="wktdContentSpan" Visible="false" />
+            </td>
+        </tr>
+        <tr>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">发起人：</td>
+            <td class="wktdContent" style="width: 30%; height: 25px;"><asp:Label ID="lbStartUser" runat="server" CssClass="wktdContentSpan" /></td>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">发起时间：</td>
+            <td class="wktdContentRight" style="height: 25px;"><asp:Label ID="lbStartTime" runat="server" CssClass="wktdContentSpan" /></td>
+        </tr>
+        <% if (uitype == WkUIType.Assign && wkItem.FromPerformers.Count > 0) { %>
+        <tr>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">呈送人：</td>
+            <td class="wktdContent" style="width: 30%; height: 25px;">
+                <asp:HyperLink ID="lnkFromPerformers" runat="server" />
+                <asp:HiddenField ID="hdFromPerformers" runat="server" />
+            </td>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">呈送时间：</td>
+            <td class="wktdContentRight" style="height: 25px;"><asp:Label ID="lbEnterTime" runat="server" CssClass="wktdContentSpan" /></td>
+        </tr>
+        <% } %>
+        <% if (uitype == WkUIType.Assign) { %>
+        <tr>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">当前处理人：</td>
+            <td class="wktdContent" style="width: 30%; height: 25px;"><asp:Label ID="lbPerformer" runat="server" /></td>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right"></td>
+            <td class="wktdContentRight" style="height: 25px;"></td>
+        </tr>
+        <% if (lnkToPerformers.Text != "") { %>
+        <tr>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">接收人：</td>
+            <td class="wktdContent" style="width: 30%; height: 25px;">
+                <asp:HyperLink ID="lnkToPerformers" runat="server" />
+                <asp:HiddenField ID="hdToPerformers" runat="server" />
+            </td>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right"><%= toPerformersLabelText %></td>
+            <td class="wktdContentRight" style="height: 25px;"><asp:Label ID="lbLeaveTime" runat="server" CssClass="wktdContentSpan" /></td>
+        </tr>
+        <% } %>
+        <% } %>
+        <% if (uitype == WkUIType.Proc && procItem.State == norviNia.Core.Meta.ProcessState.Completed) { %>
+        <tr>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">结束人：</td>
+            <td class="wktdContent" style="width: 30%; height: 25px;"><asp:Label ID="lbEndUser" runat="server" CssClass="wktdContentSpan" /></td>
+            <td class="wktdLeft" style="width: 13%; height: 25px;" align="right">结束时间：</td>
+            <td class="wktdContentRight" style="height: 25px;"><asp:Label ID="lbEndTime" runat="server" CssClass="wktdContentSpan" /></td>
+        </tr>
+        <% } %>
+        </table>
+    </div>
+    </form>
+</body>
+</html>
