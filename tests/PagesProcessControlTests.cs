@@ -140,6 +140,13 @@ namespace norviNia.Tests
             Assert.Contains(tag + "下游", site.Get("CurWork/subproclist.aspx?parent=" + proc));
             Assert.Contains(tag + "下游", b.Get("CurWork/WorkWait.aspx?subject=" + Uri.EscapeDataString(tag)));
             Assert.Contains("1个(点击查看)", site.Get(url));
+
+            string tree = site.PostBack("common/biztree.aspx", SiteClient.Form("txtSubject", tag, "rdlistStates", "-1", "chkUseSubMode", "on", "chkHasSubOnly", "on", "btnSearch", " 查 询 "));
+            Assert.Contains(tag + "上游", tree);
+            Assert.DoesNotContain(tag + "下游", tree);
+            tree = site.PostBack("common/biztree.aspx", tree, SiteClient.Form("chkUseSubMode", "on", "fieldCmd", "sub", "fieldArg", proc.ToString()));
+            Assert.Contains(tag + "下游", Row(tree, tag + "下游"));
+            Assert.Contains("运行中", Row(tree, tag + "下游"));
         }
 
         [Fact]
@@ -178,8 +185,11 @@ namespace norviNia.Tests
             Assert.Contains("window.returnValue='85'", b.PostBack(url, page, SiteClient.Form("gvCtrl$ctl02$txtScore", "50", "gvCtrl$ctl03$txtScore", "35", "btnSave", "保  存")));
             Assert.Equal(85L, DbAccess.ScalarInt64("select evalscore from eng_assignment where oid = :p0", from));
             Assert.Contains("85", b.Get("CurWork/evallist.aspx?assign=" + item));
-            string month = DateTime.Now.ToString("yyyy-MM");
-            Assert.Contains(">85", site.Get(string.Format("eval/deptevals.aspx?dept=5000&sdt={0}-01&edt={0}-28&ts=pc", month)));
+            DateTime now = DateTime.Now;
+            string dept = site.Get(string.Format("eval/deptevals.aspx?dept=5000&sdt={0:yyyy-MM}-01&edt={0:yyyy-MM}-{1}&ts=pc", now, DateTime.DaysInMonth(now.Year, now.Month)));
+            float avg = Convert.ToSingle(DbAccess.Scalar("select round(avg(a.evalscore), 2) from eng_assignment a inner join eng_actualpost b on a.postoid = b.oid " +
+                "where a.evalscore is not null and a.evaltime >= date_trunc('month', localtimestamp)"));
+            Assert.Contains(">" + NewAssistant.FormatEvalScore(100, avg) + "<", dept);
         }
 
         [Fact]
