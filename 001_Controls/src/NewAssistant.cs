@@ -810,14 +810,14 @@ public partial class NewAssistant
             fsConfigDataSet.ReadXml(SysBizString.Instance.FSConfigFilePath);
             foreach (DataRow fsconfigRow in fsConfigDataSet.Tables["AttachLocation"].Rows)
             {
-                if (fullName.StartsWith(fsconfigRow["Path"].ToString().Trim().ToLower()))
+                if (fullName.StartsWith(FSLocationFullPath(fsconfigRow["Path"].ToString()).ToLower()))
                 {
                     return true;
                 }
             }
             foreach (DataRow drArchiveLocation in fsConfigDataSet.Tables["ArchiveLocation"].Rows)
             {
-                if (fullName.StartsWith(drArchiveLocation["Path"].ToString().Trim().ToLower()))
+                if (fullName.StartsWith(FSLocationFullPath(drArchiveLocation["Path"].ToString()).ToLower()))
                 {
                     return true;
                 }
@@ -828,6 +828,17 @@ public partial class NewAssistant
         }
 
         return false;
+    }
+
+    // A location of the file-system config as a full path: a relative one is taken from the config file's folder.
+    private static string FSLocationFullPath(string path)
+    {
+        path = path.Trim();
+        if (!Path.IsPathRooted(path.Replace('\\', '/')))
+        {
+            path = Path.GetDirectoryName(Path.GetFullPath(SysBizString.Instance.FSConfigFilePath)) + "\\" + path;
+        }
+        return new DirectoryInfo(path).FullName;
     }
 
     #endregion

@@ -31,9 +31,10 @@ namespace norviNia.Web.Business.FileOperation
                     Directory.CreateDirectory(destDir);
                     File.Copy(src, Path.Combine(destDir, name), true);
                 }
-                DbAccess.Execute("insert into frm_activityattach (oid, activityoid, existsinproc, fileext, ismodified, title, state, uploaderoid) " +
-                    "values (:p0, :p1, :p2, :p3, 0, :p4, :p5, :p6)", PublicAssistant.NewObjectID("FRM_ACTIVITYATTACH"), toActivityOID,
-                    f["existsinproc"], f["fileext"], f["title"], f["state"], f["uploaderoid"]);
+                DbAccess.Execute("insert into frm_activityattach (oid, activityoid, existsinproc, fileext, ismodified, title, state, uploaderoid, " +
+                    "uploadpostoid, uploadassignoid, uploadtime, ispublic) values (:p0, :p1, :p2, :p3, 0, :p4, :p5, :p6, :p7, :p8, :p9, :p10)",
+                    PublicAssistant.NewObjectID("FRM_ACTIVITYATTACH"), toActivityOID, f["existsinproc"], f["fileext"], f["title"], f["state"],
+                    f["uploaderoid"], f["uploadpostoid"], f["uploadassignoid"], f["uploadtime"], f["ispublic"]);
             }
         }
 

@@ -1,8 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="inputdlg.aspx.cs" Inherits="Common_inputdlg" %>
-<%@ Register Assembly="norviNia.Utility" Namespace="norviNia.Utility.Web" TagPrefix="cc1" %>
 <%@ Import Namespace="System.Data" %>
 <%@ Import Namespace="norviNia.Core.Database" %>
-<%@ Import Namespace="norviNia.Core.Utility" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head runat="server">

@@ -4,6 +4,13 @@
 <head>
     <title>业务数据</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+    // A number box lets only digits be typed, a minus sign when neg, and one point when it has decimals.
+    function IsNumeric(neg, intLen, decLen) {
+        var e = window.event, k = e ? (e.keyCode || e.which) : 0;
+        if (k && (k < 48 || k > 57) && !(decLen > 0 && k == 46) && !(neg && k == 45)) e.returnValue = false;
+    }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">
