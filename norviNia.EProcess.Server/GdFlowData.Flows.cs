@@ -86,10 +86,15 @@ namespace norviNia.EProcess.Server
                 SaveActivityInfo(oid, a.ID, a.Name, (int)a.ParticipantItem, ParticipantData(a), firstIds.Contains(a.ID), a.IsLastActivityItem,
                     a.AttachUploadMode, a.AttachEditMode, a.AttachDeleteMode, (int)a.SubmitMode, (int)a.JointMode, a.IsParallelPathOptional,
                     a.MinParallelPaths, a.MaxParallelPaths, a.ActGuide);
-                Query("update eng_activitydefinition set locationinimage = @p2, hdformoids = @p3, sendsmsmode = @p4, sendemailmode = @p5 " +
+                Query("update eng_activitydefinition set locationinimage = @p2, hdformoids = @p3, sendsmsmode = @p4, sendemailmode = @p5, " +
+                    "activitytype = @p6, flowpattern = @p7, participantbound = @p8, hasforwardactivity = @p9, tmlengthtotalseconds = @p10, " +
+                    "considerworkdaysettings = @p11, considerworktimesettings = @p12, cannotback = @p13, cannotreject = @p14, forceeval = @p15, " +
+                    "isparallelpathdynamic = @p16 " +
                     "where bizdefoid = @p0 and activityid = @p1", oid, a.ID,
                     string.Format("{0},{1},{2},{3}", a.PixelLeft, a.PixelTop, a.PixelRight, a.PixelBottom), a.hidingFormOIDs,
-                    a.sendSMSMode.ToString(), a.sendEMAILMode.ToString());
+                    a.sendSMSMode.ToString(), a.sendEMAILMode.ToString(), (int)a.ActivityTypeItem, (int)a.ActivityPattern, (int)a.ParticipantBoundItem,
+                    a.HasForwardActivity ? 1 : 0, a.actTimeLimitSetting.tmLengthTotalSeconds, a.actTimeLimitSetting.considerWorkDaySettings ? 1 : 0,
+                    a.actTimeLimitSetting.considerWorkTimeSettings ? 1 : 0, a.CanNotBack ? 1 : 0, a.CanNotReject ? 1 : 0, a.ForceEval ? 1 : 0, a.IsParallelPathDynamic ? 1 : 0);
                 foreach (ActivityXFormItem f in a.ActivityXForms)
                 {
                     Query("insert into eng_activitydefxform (bizdefoid, activityid, xformoid, xbiztbname, customtag, canadd, canedit, candelete, orderid, domainnames) " +

@@ -5,6 +5,9 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using norviNia.Core.Database;
+using norviNia.Core.Engine.EAPI;
+using norviNia.Core.Meta.EAPI;
+using norviNia.Core.Meta.Objects;
 using norviNia.EProcess.Common;
 using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.Base;
@@ -138,6 +141,53 @@ namespace norviNia.Tests
 
             Assert.Equal(long.MinValue, server.SaveBussinessInfo(long.MinValue, long.MinValue, "T2", "测试业务" + tag, 1, "", 5000, 10000));
             server.DeleteFlow(oid, false);
+            db.ExecuteNonQuery("delete from eng_business where oid = " + biz);
+        }
+
+        /// <summary>
+        /// What the editor publishes is what the engine runs: the published version is started, 填写 goes to the manual route
+        /// (a route to the engine, by the initiator), the route to 审批 (by the given user), and 审批 ends the process.
+        /// </summary>
+        [Fact]
+        public void PublishedFlowIsStartedAndRunToItsEndByTheEngine()
+        {
+            long biz = NewBusiness();
+            CsFlowDocument doc = NewFlow();
+            doc.ForwardPathsWithoutLoops = new FlowInspector(doc.Entities, 100).GetAllForwardIDPathsWithoutLoops();
+            long oid;
+            Assert.True(server.SaveNewWorkFlow("测试业务" + tag, out oid, "T" + tag, 10000, DateTime.Now, "1.0", "测试", null));
+            CSObject flow = new CSObject(Serialize(doc), true);
+            flow.Oid = oid;
+            server.SaveBizDefAndActDefs(flow);
+            Assert.Null(server.ReleaseWorkFlow(oid, 10000));
+
+            ProcessController pc = new ProcessController();
+            WorkListHandler wlh = new WorkListHandler();
+            WorkItem wi = pc.StartProcess(oid, "编辑器的流程", norviNia.Core.Meta.WorkImportance.General, 10000, 10200, 0, 0, norviNia.Core.Meta.BusinessSecrecyLevel.NONE, 0);
+            Assert.True(wi != null, pc.LastError);
+            Assert.Equal("填写", wi.ActivityName);
+            foreach (string step in new[] { "分流", "审批" })
+            {
+                ActivityInstruction next = Assert.Single(wlh.GetSubmitInstruction(wi.AssignOID).ActivityInstructions);
+                Assert.Equal(step, next.ActivityName);
+                Assert.Equal(10000, Assert.Single(next.PerformerInstructions).PerformerOID);
+                Assert.True(wlh.Submit(wi.AssignOID, new ActivityInstructionList { next }, null), wlh.LastError);
+                long item = Convert.ToInt64(db.ExecuteDataTable("select max(a.oid) from eng_assignment a inner join eng_activity b on a.activityoid = b.oid " +
+                    "where b.processoid = @p0 and b.activityname = @p1", wi.ProcessOID, step).Rows[0][0]);
+                Assert.True(wlh.Accept(item), wlh.LastError);
+                wi = wlh.GetWorkItem(item, false, false, false);
+                Assert.Equal(step == "分流" ? norviNia.Core.Meta.ActivityType.Route : norviNia.Core.Meta.ActivityType.Manual, wi.ActivityType);
+                Assert.True(wi.IsActivityLast);
+            }
+            Assert.True(pc.FinishProcess(wi.AssignOID, 1), pc.LastError);
+            Assert.Equal((int)norviNia.Core.Meta.ProcessState.正常结束, Convert.ToInt32(db.ExecuteDataTable("select state from eng_process where oid = @p0", wi.ProcessOID).Rows[0][0]));
+
+            db.ExecuteNonQuery("delete from eng_assignlog where assignoid in (select a.oid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid " +
+                "where b.processoid = " + wi.ProcessOID + ")");
+            db.ExecuteNonQuery("delete from eng_assignment where activityoid in (select oid from eng_activity where processoid = " + wi.ProcessOID + ")");
+            db.ExecuteNonQuery("delete from eng_activity where processoid = " + wi.ProcessOID);
+            db.ExecuteNonQuery("delete from eng_process where oid = " + wi.ProcessOID);
+            server.DeleteFlow(oid, true);
             db.ExecuteNonQuery("delete from eng_business where oid = " + biz);
         }
     }

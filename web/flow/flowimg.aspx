@@ -21,13 +21,13 @@
         if (show && document.getElementById("ganttimg").src.indexOf("getfile") < 0)
             document.getElementById("ganttimg").src = "<%= ganttImgSource %>";
     }
-    // An activity of the image that was clicked (its location x, y, width, height) shows its information.
+    // An activity of the image that was clicked (its location left, top, right, bottom) shows its information.
     function onimgclick(e) {
         var img = document.getElementById("flowimg"), r = img.getBoundingClientRect();
         var x = e.clientX - r.left, y = e.clientY - r.top;
         for (var i = 0; i < actlocations.length; i++) {
             var a = actlocations[i];
-            if (x >= a[1] && x <= a[1] + a[3] && y >= a[2] && y <= a[2] + a[4]) {
+            if (x >= a[1] && x <= a[3] && y >= a[2] && y <= a[4]) {
                 window.open("../common/getCSinfo.aspx?type=AI&bizdef=<%= bizDefOID %>&proc=<%= procOID %>&actid=" + encodeURIComponent(a[0]), "_blank", "width=420,height=300");
                 return;
             }

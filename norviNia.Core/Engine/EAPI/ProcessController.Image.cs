@@ -12,7 +12,7 @@ namespace norviNia.Core.Engine.EAPI
     public partial class ProcessController
     {
         /// <summary>
-        /// 业务的流程图示（PNG）：业务定义的各环节画在其在图中的位置（ENG_ACTIVITYDEFINITION.LOCATIONINIMAGE 的 x,y,宽,高；没有时按流向自左至右排开），
+        /// 业务的流程图示（PNG）：业务定义的各环节画在其在图中的位置（ENG_ACTIVITYDEFINITION.LOCATIONINIMAGE 的左,上,右,下；没有时按流向自左至右排开），
         /// 其间为定义的流向。已办理过的环节为绿色，运行中的为橙色（waitOrAcceptedOnly 时只标有待签收或在办工作的），被取消的为灰色；
         /// 工作实际走过的流向加粗为蓝色，退回等不在定义中的为红色。失败返回 null
         /// </summary>
@@ -114,9 +114,9 @@ namespace norviNia.Core.Engine.EAPI
                 string[] loc = r["locationinimage"].ToString().Split(',');
                 int[] v = new int[4];
                 if (loc.Length >= 4 && int.TryParse(loc[0].Trim(), out v[0]) && int.TryParse(loc[1].Trim(), out v[1])
-                    && int.TryParse(loc[2].Trim(), out v[2]) && int.TryParse(loc[3].Trim(), out v[3]) && v[2] > 0 && v[3] > 0)
+                    && int.TryParse(loc[2].Trim(), out v[2]) && int.TryParse(loc[3].Trim(), out v[3]) && v[2] > v[0] && v[3] > v[1])
                 {
-                    boxes[r["activityid"].ToString()] = new Rectangle(v[0], v[1], v[2], v[3]);
+                    boxes[r["activityid"].ToString()] = Rectangle.FromLTRB(v[0], v[1], v[2], v[3]);
                 }
             }
             if (boxes.Count == def.Activities.Count)
