@@ -1,10 +1,10 @@
 -- A work item's form, business-data rows, attachments and opinions (issue 9).
 
--- The attachment rights of an activity, as the process editor saves them with the activity (ActivityItem.AttachUploadMode,
+-- The attachment rights of an activity (db/75), as the process editor saves them with the activity (ActivityItem.AttachUploadMode,
 -- AttachEditMode, AttachDeleteMode; 1 by default): upload in the activity, change and delete what earlier activities uploaded.
-alter table eng_activitydefinition add column if not exists attachuploadmode integer not null default 1;
-alter table eng_activitydefinition add column if not exists attacheditmode integer not null default 1;
-alter table eng_activitydefinition add column if not exists attachdeletemode integer not null default 1;
+alter table eng_activitydefinition alter column attachuploadmode set default 1, alter column attacheditmode set default 1,
+    alter column attachdeletemode set default 1;
+update eng_activitydefinition set attachuploadmode = 1, attacheditmode = 1, attachdeletemode = 1 where bizdefoid = 7050;
 
 -- Who uploaded an attachment of an activity, on which post, in which work item and when; ISPUBLIC 1: shown to the others of
 -- the activity (the uploader sees it either way). A form of an activity belongs to it (ACTIVITYOID).

@@ -126,7 +126,7 @@ namespace norviNia.Tests
             Assert.Equal(1350.5m, DbAccess.Scalar("select je from xbiz_fymx where procoid = :p0", proc));
 
             string list = site.PostBack(tb, site.Get(tb), SiteClient.Form("fieldCmd", "delete", "fieldArg", pks));
-            Assert.DoesNotContain("机票", list);
+            Assert.DoesNotContain("onedit('" + pks + "')", list);
             Assert.Equal(0L, DbAccess.ScalarInt64("select count(*) from xbiz_fymx where procoid = :p0", proc));
         }
 
@@ -159,6 +159,7 @@ namespace norviNia.Tests
             Assert.Contains("该业务中已经存在附件【说明.txt】。", Upload(assign, ("说明", "c.txt", new byte[] { 65 })));
 
             string pane = "CurWork/attches.aspx?assign=" + assign + "&source=wkitem", list = site.Get(pane);
+            Assert.Contains("id=\"imgbtnUpLoad\"", list);
             long txt = long.Parse(Regex.Match(list, "viewAttach\\(" + assign + ", (\\d+), '说明.txt', '.txt', 1, 'false'\\)").Groups[1].Value);
             long dat = long.Parse(Regex.Match(list, "docmd\\('download', '(\\d+)\\|数据.zip'\\)").Groups[1].Value);
 
