@@ -33,7 +33,8 @@ namespace norviNia.Web.OracleDAL
                 using (DbCommand cmd = Command(conn, sql, args))
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
-                    DataTable dt = new DataTable();
+                    // named as a data adapter names what it fills, so that a DataView can be bound to it
+                    DataTable dt = new DataTable("Table");
                     dt.Load(reader);
                     return dt;
                 }

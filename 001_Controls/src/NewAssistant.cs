@@ -589,7 +589,7 @@ public partial class NewAssistant
         // Otherwise the public catalog and its whole subtree are excluded.
         if (withPublicDeptCatalog || SysBizString.Instance.PublicDeptCatalogOID <= 0)
         {
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer)
+            if (_dbHelper.DatabaseType != norviNiaDatabaseType.Oracle)
             {
                 sql = "select * from dbo.PKG_CON_COMMON_msfunGetDeptBizCatTreeByDeptOID(5000) order by orderid";
             }
@@ -601,7 +601,7 @@ public partial class NewAssistant
         }
         else
         {
-            if (_dbHelper.DatabaseType == norviNiaDatabaseType.SqlServer)
+            if (_dbHelper.DatabaseType != norviNiaDatabaseType.Oracle)
             {
                 // The left join plus "t2.oid is null" keeps only catalogs outside the public
                 // subtree. oidpath here is just the catalog's own OID, so no tree path is

@@ -9,13 +9,8 @@ using System.Web.UI.HtmlControls;
     /// <summary>
     /// 并行提交
     /// </summary>
-    public partial class CurWork_SelectHandler_ParallelActs : System.Web.UI.Page
+    public partial class CurWork_SelectHandler_ParallelActs
     {
-        protected HtmlForm form1;
-        protected CheckBox chkSendSMS;
-        protected ImageButton ParallelSubmit;
-        protected Label TipInfo;
-
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();

@@ -18,7 +18,7 @@ using norviNia.Core;
 using norviNia.Web.Business.FileOperation;
 using norviNia.Core.Engine.EAPI;
 
-public class CurWork_SelectHandler_ParallelActs : BasePage, System.Web.SessionState.IRequiresSessionState
+public partial class CurWork_SelectHandler_ParallelActs : BasePage, System.Web.SessionState.IRequiresSessionState
 {
     protected CheckBox chkSendSMS;
     protected ImageButton ParallelSubmit;

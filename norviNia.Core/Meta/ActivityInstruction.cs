@@ -71,6 +71,11 @@ namespace norviNia.Core.Meta.EAPI
 
         /// <summary>汇聚环节：业务中还有别的运行中的环节</summary>
         public bool HasSomeActivityRunning { get; set; }
+        /// <summary>汇聚环节（FLOWPATTERN 为汇聚或汇聚后并行）</summary>
+        public bool IsCorrespondingJoinActivity
+        {
+            get { return ActivityFlowPattern == FlowPattern.SynchronousJoin || ActivityFlowPattern == FlowPattern.SynchronousJoinParallel; }
+        }
         /// <summary>汇聚环节：运行中的别的环节中能到达本环节的（环节名称）</summary>
         public string[] OtherActsCanReachThisAct
         {

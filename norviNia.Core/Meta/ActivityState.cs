@@ -33,6 +33,15 @@ namespace norviNia.Core.Meta
         cancaled = Terminated,
         Cancelled = Terminated,
         Active = Running,
-        Deleted = 已删除
+        Deleted = 已删除,
+
+        // The names the older work pages (EditWork, EditNotice) use: an activity in hand or paused with its process,
+        // and one that has left or was cancelled.
+        Incompleted = Running,
+        Forward = Suspended,
+        WaitingForReturn = Suspended,
+        Closed = Completed,
+        Released = Completed,
+        Canceled = Terminated
     }
 }

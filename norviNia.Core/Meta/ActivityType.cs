@@ -25,7 +25,9 @@ namespace norviNia.Core.Meta
         JointCounterSign = MultiPerformer,
         MultiSelectRelay = MultiPerformer,
         Joint = MultiPerformer,
-        Visa = MultiPerformer
+        Visa = MultiPerformer,
+        // The name the older notice page (EditNotice) uses for the route.
+        EventTrigger = Route
     }
 
     /// <summary>
@@ -107,7 +109,20 @@ namespace norviNia.Core.Meta
         SELECTED_POST = SupPost,
         ALL_USERS = AllPerformers,
         SELECTED_DEPT = PTChoice,
-        INIT_POST_SELECTED_POST = KeyWordString
+        INIT_POST_SELECTED_POST = KeyWordString,
+
+        // The names the older work page (EditWork) and the first parallel dialog (ParallelActs) use.
+        Position = SupPost,
+        InitiatorSuperior = UpPostParent,
+        PerformerSuperior = UpPostCurrent,
+        SpecifiedPosition = KeyWordString,
+        SpecifiedPositionUser = PTChoice,
+        SpecifiedBizCharacterPositionUser = AllPerformers,
+        RelevantData = Custom,
+        RelevantDataUser = Performers,
+        UndefinedDept = KeyWordString,
+        DeptPostLevel = DynamicCustomDependentUpPost,
+        DeptPostLevels = AllPerformers
     }
 
     /// <summary>
@@ -123,6 +138,8 @@ namespace norviNia.Core.Meta
 
         // The names the pages use for the same bounds.
         Performer = WorkOwner,
-        Initiator = ProcStarter
+        Initiator = ProcStarter,
+        FromCurworkOwnerPost = WorkOwner,
+        FromInitiatorPost = ProcStarter
     }
 }

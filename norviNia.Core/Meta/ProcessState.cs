@@ -33,7 +33,14 @@ namespace norviNia.Core.Meta
         terminated = Abandoned,
         suspended = Suspended,
         actived = 运行中,
-        Deleted = 已删除
+        Deleted = 已删除,
+
+        // The names the older work pages (EditWork, EditNotice) use.
+        Ready = 运行中,
+        WilfulActive = 运行中,
+        Forward = Suspended,
+        Suspend = Suspended,
+        Ended = 正常结束
     }
 
     /// <summary>

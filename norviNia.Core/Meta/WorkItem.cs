@@ -90,7 +90,14 @@ namespace norviNia.Core.Meta
         Withdrawn = 拒绝改派,
         Expired = 已改派,
         AutoExpired = 退回返回,
-        TransToBiz = 转交返回
+        TransToBiz = 转交返回,
+
+        // The names the older work pages (EditWork, EditNotice) use: a draft, and the states in which an item went to
+        // others or was dropped.
+        Init = 拟办,
+        Renounced = 已改派,
+        Return = 退回提交,
+        Proof = 已删除
     }
 }
 

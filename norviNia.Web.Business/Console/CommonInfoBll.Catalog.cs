@@ -9,5 +9,11 @@ namespace norviNia.Web.Business.Console
         {
             return CommonInfoDFactory.CreateInstance().GetCatalogName(CatalogOID);
         }
+
+        /// <summary>业务（ENG_BUSINESS）的名称</summary>
+        public static string GetBizNameByOID(long BizOID)
+        {
+            return CommonInfoDFactory.CreateInstance().GetBizNameByOID(BizOID);
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace norviNia.Web.Business.CurWork
     /// </summary>
     public partial class CurWorkBll
     {
-        private string _errMsg = "";
+        private string _errMsg;
 
         /// <summary>最后一次失败的原因</summary>
         public string ErrMsg

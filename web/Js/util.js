@@ -9,9 +9,10 @@ function Trim(s) {
 // its content frame (cntfrm).
 var ecocansaveoldform = true;
 
-// The form's HTML with the values typed into its fields written into it, without the field-type map the page added.
-function oldformhtml() {
-    var doc = window.frames["cntfrm"].document;
+// The form's HTML with the values typed into its fields written into it, without the field-type map the page added
+// (the form in the content frame, or the document given).
+function oldformhtml(doc) {
+    doc = doc || window.frames["cntfrm"].document;
     var els = doc.querySelectorAll("input, textarea, select");
     for (var i = 0; i < els.length; i++) {
         var el = els[i], type = (el.type || "").toLowerCase();

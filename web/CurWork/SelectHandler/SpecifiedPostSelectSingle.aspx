@@ -13,6 +13,11 @@
         window.returnValue = 1;
         window.close();
     }
+    // Chosen for a branch of the parallel dialog (Index given): the choice ("post:user:name|...") goes back to it.
+    function ReturnValue(v) {
+        window.returnValue = v;
+        window.close();
+    }
     </script>
 </head>
 <body>

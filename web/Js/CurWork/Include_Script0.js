@@ -19,6 +19,16 @@ function CloseModalWin() {
     window.close();
 }
 
+// Shown by a dialog page after it did its work (the page registers ShowMessage('...')): closes the dialog with a result.
+// Pages that show it otherwise define their own.
+if (!window.ShowMessage) {
+    window.ShowMessage = function (msg) {
+        alert(msg.replace(/\\n/g, "\n"));
+        window.returnValue = 1;
+        window.close();
+    };
+}
+
 // The site's root address, from this script's own (<root>/Js/CurWork/Include_Script0.js).
 var SiteRoot = document.currentScript.src.replace(/Js\/CurWork\/Include_Script0\.js.*$/i, "");
 

@@ -1,7 +1,7 @@
 namespace norviNia.Web.Business.CurWork
 {
     /// <summary>
-    /// 工作性质（工作列表按性质筛选时用）
+    /// 工作性质（工作列表按性质筛选时用；工作项的 BizCharacter，ENG_PROCESS.BIZCHARACTER）
     /// </summary>
     public enum BusinessCharacter
     {
