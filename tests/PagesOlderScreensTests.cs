@@ -28,6 +28,7 @@ namespace norviNia.Tests
         public void Dispose()
         {
             DbAccess.Execute("delete from frm_archives where processoid in (select oid from eng_process where subject like :p0)", tag + "%");
+            DbAccess.Execute("delete from biz_fysq where processoid in (select oid from eng_process where subject like :p0)", tag + "%");
             DbAccess.Execute("delete from eng_assignlog where assignoid in (select a.oid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid " +
                 "inner join eng_process p on b.processoid = p.oid where p.subject like :p0)", tag + "%");
             DbAccess.Execute("delete from eng_assignment where activityoid in (select b.oid from eng_activity b inner join eng_process p on b.processoid = p.oid where p.subject like :p0)", tag + "%");
@@ -89,15 +90,24 @@ namespace norviNia.Tests
             SiteClient b = new SiteClient();
             b.SignIn("shenpi", "ecos123");
             string url = "CurWork/EditWork.aspx?AssignOID=" + item;
-            string saved = b.PostBack(url, "", SiteClient.Form("__EVENTTARGET", "BtnSave", "__EVENTARGUMENT", "", "txtFormCount", "0", "txtOpinion", "同意"));
+            b.PostBack(url, "", SiteClient.Form("__EVENTTARGET", "btnEdit", "__EVENTARGUMENT", "", "txtFormCount", "0"));
+            string frames = b.PostBack(url, "", SiteClient.Form("__EVENTTARGET", "", "__EVENTARGUMENT", "", "txtFormCount", "0"));
+            string form = b.Get("CurWork/" + WebUtility.HtmlDecode(Regex.Match(frames, "id='ifam0'[^>]*src='([^']*)'").Groups[1].Value));
+            Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", form);
+
+            string empty = b.PostBack(url, "", SiteClient.Form("__EVENTTARGET", "BtnSave", "__EVENTARGUMENT", "", "txtFormCount", "1", "txtHtml0", form, "txtOpinion", "同意"));
+            Assert.Contains("不能保存表单：【申请人】", Alerts(empty));
+            string filled = form.Replace("name=\"TEXT1\"", "name=\"TEXT1\" value=\"旧页申请人\"");
+            string saved = b.PostBack(url, "", SiteClient.Form("__EVENTTARGET", "BtnSave", "__EVENTARGUMENT", "", "txtFormCount", "1", "txtHtml0", filled, "txtOpinion", "同意"));
             Assert.Contains("保存成功！", Alerts(saved));
             Assert.Equal("同意", DbAccess.Scalar("select signopinion from eng_assignment where oid = :p0", item));
+            long proc = DbAccess.ScalarInt64("select b.processoid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where a.oid = :p0", item);
+            Assert.Equal("旧页申请人", DbAccess.Scalar("select sqr from biz_fysq where processoid = :p0", proc));
 
             string back = b.PostBack(url, "", SiteClient.Form("__EVENTTARGET", "btnBack", "__EVENTARGUMENT", "", "txtFormCount", "0", "txtOpinion", ""));
             Assert.Contains("ShowTip('退回时请将原因填写在意见栏处!')", back);
 
             string finished = b.PostBack(url, "", SiteClient.Form("__EVENTTARGET", "btnFinish", "__EVENTARGUMENT", "", "txtFormCount", "0", "txtOpinion", "同意"));
-            long proc = DbAccess.ScalarInt64("select b.processoid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where a.oid = :p0", item);
             Assert.Contains("流程正常结束，相关文件已自动归档！", finished);
             Assert.Contains("returnValue='sub" + proc + "'", finished);
             Assert.Equal(10L, DbAccess.ScalarInt64("select state from eng_process where oid = :p0", proc));
@@ -110,7 +120,7 @@ namespace norviNia.Tests
             Dispose();
             DbAccess.Execute("insert into eng_businessdefinition (oid, name, version, state, forwardpaths2) values (8830002, 'P15并行', 1, 1, 'A1,A2,A4,END' || chr(10) || 'A1,A3,A4,END')");
             DbAccess.Execute("insert into eng_activitydefinition (bizdefoid, activityid, activityname, isfirst, islast, participanttype, participantdata, activitytype, flowpattern) values " +
-                "(8830002, 'A1', '拟稿', 1, 0, 5, null, 1, 11), (8830002, 'A2', '甲', 0, 0, 7, '7020', 1, 1), (8830002, 'A3', '乙', 0, 0, 7, '10201', 1, 1), " +
+                "(8830002, 'A1', '拟稿', 1, 0, 5, null, 1, 11), (8830002, 'A2', '甲', 0, 0, 7, '7020', 1, 1), (8830002, 'A3', '乙', 0, 0, 17, '7020,10201', 1, 1), " +
                 "(8830002, 'A4', '汇总', 0, 1, 5, null, 1, 21)");
             DbAccess.Execute("insert into eng_business (oid, name, definitionoid, catalogoid, departmentoid, state, orderid) values (8830012, 'P15并行', 8830002, 7040, 5000, 1, 9)");
             long split = NewAssign(site.PostBack("CurWork/NewBizWork.aspx", SiteClient.Form("txtSubject", tag + "并行", "txtSelBizOID", "8830012", "btnSave", " 下一步 ")));
@@ -119,9 +129,11 @@ namespace norviNia.Tests
 
             string url = "CurWork/SelectHandler/ParallelActs.aspx?AssignOID=" + split;
             string page = site.Get(url);
-            Assert.Contains("id=\"seluserstr1\" name=\"seluserstr1\" type=\"hidden\" value=\"10201:10000:系统管理员\"", page);
-            Assert.Contains("function ShowWindow(url, width, height, fieldID, linkID)", page);
-            string done = site.PostBack(url, page, SiteClient.Form("ParallelSubmit.x", "3", "ParallelSubmit.y", "3"));
+            Assert.Contains("id=\"seluserstr0\" name=\"seluserstr0\" type=\"hidden\" value=\"7020:7030:审批人\"", page);
+            Assert.Contains("javascript:ShowWindow('SpecifiedPostSelectSingle.aspx?forwork=1&AssignOID=" + split + "&Index=1', 450, 350, 'seluserstr1', 'hlseluser1');", page);
+            Assert.Contains("value=\"10201:10000\"", site.Get("CurWork/SelectHandler/SpecifiedPostSelectSingle.aspx?forwork=1&AssignOID=" + split + "&Index=1"));
+            Assert.Contains("请给[必选]环节选择处理人。", site.PostBack(url, page, SiteClient.Form("ParallelSubmit.x", "3", "ParallelSubmit.y", "3")));
+            string done = site.PostBack(url, page, SiteClient.Form("seluserstr1", "10201:10000:系统管理员", "ParallelSubmit.x", "3", "ParallelSubmit.y", "3"));
             Assert.Contains("ShowMessage('工作已提交至：\\n\\n环节【甲】：审批人\\n环节【乙】：系统管理员", done);
             Assert.Equal(2L, DbAccess.ScalarInt64("select count(*) from eng_assignlog where fromassignoid = :p0", split));
         }

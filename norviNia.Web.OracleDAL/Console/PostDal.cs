@@ -11,8 +11,11 @@ namespace norviNia.Web.OracleDAL.Console
     public class PostDal : IPost
     {
         private const string PostUsers = "select u.oid, u.id, u.name, u.orderid, up.postoid, up.userpriority, " +
-            "case when o.useroid is null then 0 else 1 end as isonline from eng_userpost up " +
-            "inner join eng_user u on up.useroid = u.oid and u.delflag = 0 left join con_onlineuser o on o.useroid = u.oid ";
+            "case when o.useroid is null then 0 else 1 end as isonline, u.offjoboid, coalesce(u.offjoboid, 0) as useroffjoboid, " +
+            "o.oid as oloid, o.incustombrowser as isinecos, " +
+            "case when ap.assignfirstuser = '1' then 1 else 0 end as assignfirstuser from eng_userpost up " +
+            "inner join eng_user u on up.useroid = u.oid and u.delflag = 0 left join con_onlineuser o on o.useroid = u.oid " +
+            "left join eng_actualpost ap on ap.oid = up.postoid ";
 
         private string _lastError = "";
 
