@@ -14,6 +14,7 @@ using norviNia.Web.DataEntity.WorkWatch;
 using norviNia.Web.Business.WorkWatch;
 using norviNia.Web.Business.CurWork;
 using norviNia.Utility;
+using SysBizInfo = norviNia.Web.Common.SysBizInfo;
 using AjaxControlToolkit;
 
 public partial class ConsignReg_ConsignRegWorkQuery : BasePage

@@ -111,11 +111,11 @@ public partial class common_bktimes
         txtBackTimes = new TextBox { ID = "txtBackTimes", Width = Unit.Pixel(30), Text = "3" };
         btnOK = new Button { ID = "btnOK", CssClass = "imgbtn", Text = "统 计", OnClientClick = "return checksels()" };
         btnOK.Click += btnOK_Click;
-        Literal queryText = new Literal { Mode = LiteralMode.Encode };
+        Literal queryText = new Literal { Mode = LiteralMode.PassThrough };
         PreRender += delegate { queryText.Text = dsHtmlString; };
         AddToForm(new LiteralControl("<span>统计被退回</span>"), txtBackTimes,
             new LiteralControl("<span>次及以上的用户</span>"), btnOK,
-            new LiteralControl("<div style=\"display: none;\">"), queryText, new LiteralControl("</div>"));
+            new LiteralControl("<div id=\"divList\">"), queryText, new LiteralControl("</div>"));
 
         lnkbtnExport = new LinkButton { ID = "lnkbtnExport", CssClass = "dllinkbtn", Text = "下载数据" };
         lnkbtnExport.Click += lnkbtnExport_Click;

@@ -17,16 +17,11 @@ using norviNia.Web.Common.SysBizInfo;
 using norviNia.Web.Business;
 using norviNia.Web.DataEntity;
 using norviNia.Web.Business.CurWork;
-using norviNia.Web.Business.OrgMgnt;
 using norviNia.Core;
 using norviNia.Core.Meta;
 using norviNia.Core.Database;
-using norviNia.Core.DataEntity;
-using norviNia.Core.SbNews;
-using norviNia.Core.SbNews.Urgency;
 using norviNia.Utility;
 using System.Security.Principal;
-using norviNia.Web.Common.XmlMessageBean;
 
 public partial class common_bktimes : BasePageV3, System.Web.SessionState.IRequiresSessionState
 {

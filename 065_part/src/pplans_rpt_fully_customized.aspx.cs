@@ -5,14 +5,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using norviNia.Core;
-using norviNia.Core.Utility;
-using norviNia.Core.Model;
-using norviNia.Core.Model.Xbiz;
-using norviNia.Core.Model.ExtAttrs;
-using norviNia.Core.WF;
 using norviNia.Core.Database;
 using System.Web.Security;
-using norviNia.Core.Utility.WorkContext;
 using norviNia.Customer.pelnelia;
 
 public partial class Customer_pelnelia_pplans_rpt_fully_customized : System.Web.UI.Page

@@ -11,14 +11,8 @@ using System.Web.UI.WebControls.WebParts;
 using norviNia.Core.Database;
 using norviNia.Core.Meta;
 using norviNia.Core.Meta.Objects;
-using norviNia.Core.Meta.Sops;
 using norviNia.Web.Business;
-using norviNia.Web.Business.Metas;
-using norviNia.Web.Business.Auth;
 using norviNia.Utility;
-using ProcessControllerDefine = norviNia.Core.Meta.ProcessControllerDefine;
-using ProcessTemplateAdmin = norviNia.Core.Meta.Sops.ProcessTemplateAdmin;
-using ProcessMgt = norviNia.Core.Meta.Objects.ProcessMgt;
 
 public class custbiz_frm : BasePageV3
 {

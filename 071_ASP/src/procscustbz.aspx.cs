@@ -8,20 +8,10 @@ using norviNia.Core.Database;
 using norviNia.Core.Meta;
 using norviNia.Core.Meta.Objects;
 using norviNia.Web.Business;
-using norviNia.Web.Business.Auth;
 using norviNia.Web.Business.CurWork;
-using ProcessPermission = norviNia.Web.Business.PermissionControl.SuperModelAssistant.ProcessPermission;
-using GlobalDBFunctionManager = norviNia.Core.Meta.GlobalDBFunctionManager;
-using ImportanceFactory = norviNia.Core.Meta.Factories.ImportanceFactory;
-using OpinionFactory = norviNia.Core.Meta.Factories.OpinionFactory;
-using OpinionSettingFactory = norviNia.Core.Meta.Factories.OpinionSettingFactory;
-using ProcessProcessor = norviNia.Core.Meta.Mops.ProcessProcessor;
-using ProcessTemplateAdmin = norviNia.Core.Meta.Sops.ProcessTemplateAdmin;
-using UserSettingFactory = norviNia.Core.Meta.Factories.UserSettingFactory;
 using norviNia.Utility;
 using System.Data.SqlClient;
 using norviNia.Web.DataEntity;
-using norviNia.Web.DataEntity.Eop.Base;
 
 public class custbiz_procscustbz : BasePageV3
 {

@@ -6,13 +6,10 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Xml.Linq;
-using norviNia.Core.Dev;
 using System.Collections.Generic;
 using System.Text;
-using norviNia.Core.Utility;
 using norviNia.Core;
 using norviNia.Core.Meta;
-using norviNia.Core.WFEngine;
 
 using norviNia.Web.Business.CurWork;
 using norviNia.Web.Common.SysBizInfo;

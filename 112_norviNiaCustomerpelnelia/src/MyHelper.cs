@@ -31,7 +31,7 @@ namespace norviNia.Customer.pelnelia
         /// <summary>
         /// 清除返回值显示错误信息，供其它自定义页面调试输出用
         /// </summary>
-        public static void ClearResponseAndShowError(String err)
+        public static void ClearResponseAndShowError(String err = null)
         {
             try
             {

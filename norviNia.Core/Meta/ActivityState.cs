@@ -19,6 +19,11 @@ namespace norviNia.Core.Meta
         Ready = Running,
         ActivityRunning = Running,
         ActivityCommitted = Terminated,
-        ActivityDeleted = 已删除
+        ActivityDeleted = 已删除,
+        // (the delay statistics and purchase plan)
+        Leave = Running,
+        LeaveWithBiz = 初始化,
+        ActivityExecuting = Running,
+        Active = Running
     }
 }

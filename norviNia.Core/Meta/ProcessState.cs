@@ -19,7 +19,24 @@ namespace norviNia.Core.Meta
         ProcessFinished = 正常结束,
         Cancelled = Abandoned,
         ProcessRestartFinished = Abandoned,
-        ProcessDeleted = 已删除
+        ProcessDeleted = 已删除,
+        // (the lists, statistics, purchase plan and scripts' endpoint)
+        RUNNING = 运行中,
+        Active = 运行中,
+        ProcessExecuting = 运行中,
+        NotCompleted = 运行中,
+        SUSPENDED = Suspended,
+        Suspend = Suspended,
+        Terminated_Suspend = Suspended,
+        Closed = 正常结束,
+        CLOSECOMPLETED = 正常结束,
+        End = 正常结束,
+        Terminated = 正常结束,
+        已完成 = 正常结束,
+        Canceled = Abandoned,
+        ADMINCANCEL = Abandoned,
+        Cancel = Abandoned,
+        Terminated_Calcel = Abandoned
     }
 
     /// <summary>
@@ -29,6 +46,7 @@ namespace norviNia.Core.Meta
     {
         General = 0,
         Emergent = 1,
-        VeryEmergent = 2
+        VeryEmergent = 2,
+        NORMAL = General
     }
 }

@@ -8,7 +8,7 @@ namespace norviNia.Core.Meta.Objects
     /// 业务跟踪记录的一项：一个工作项（ENG_ASSIGNMENT）的处理情况
     /// </summary>
     [Serializable]
-    public class TraceEntry
+    public partial class TraceEntry
     {
         private long[] _toAssignOIDs = new long[0];
 

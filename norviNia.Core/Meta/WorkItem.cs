@@ -44,7 +44,33 @@ namespace norviNia.Core.Meta
         TransactionComplex = 已改派,
         TransactionCommitted = 拒绝改派,
         TransactionUnCommited = 拒绝改派,
-        AssignmentDeleted = 已删除
+        AssignmentDeleted = 已删除,
+        // (the lists, statistics and purchase plan)
+        NotAccept = 未签收,
+        PENDING = 未签收,
+        Waiting = 未签收,
+        WaitRead = 未签收,
+        CreateNewWork = 未签收,
+        待办理 = 未签收,
+        Accepted = 签收未办,
+        INFORMED = 签收未办,
+        Running1 = 签收未办,
+        Running = 签收未办,
+        AssignmentInTodoList = 签收未办,
+        Parked = 签收未办,
+        办理中 = 签收未办,
+        Consigned = 挂起未办,
+        ASSISTING = 挂起未办,
+        Suspended2 = 挂起未办,
+        AlreadyRead = 挂起未办,
+        NewProcess = 挂起未办,
+        Forwarded = 初始化,
+        MONITORING = 初始化,
+        Approving_Vote = 拟办,
+        NEW = 拟办,
+        AssignmentNew = 拟办,
+        NotStarted = 拟办,
+        办理完毕 = 已转交
     }
 }
 

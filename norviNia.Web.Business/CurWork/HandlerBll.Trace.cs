@@ -17,7 +17,7 @@ namespace norviNia.Web.Business.CurWork
         {
             try
             {
-                DataTable dt = DbAccess.Query("select a.oid, b.activityname, a.performeroid, a.postoid, a.state, a.entertime, a.leavetime, b.limitdate, a.signopinion " +
+                DataTable dt = DbAccess.Query("select a.oid, b.activityname, a.performeroid, a.postoid, a.state, a.entertime, a.leavetime, b.limitdate, a.signopinion, a.evalscore " +
                     "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where b.processoid = :p0 and a.state <> 20 and b.state <> 20 " +
                     "order by a.entertime, a.oid", procOID);
                 Dictionary<long, List<long>> toAssigns = new Dictionary<long, List<long>>();
@@ -44,6 +44,7 @@ namespace norviNia.Web.Business.CurWork
                     te.LeaveTime = r["leavetime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["leavetime"]);
                     te.LimitDate = r["limitdate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["limitdate"]);
                     te.Opinion = Convert.ToString(r["signopinion"]);
+                    te.EvalScore = r["evalscore"] == DBNull.Value ? (decimal?)null : Convert.ToDecimal(r["evalscore"]);
                     if (toAssigns.ContainsKey(te.AssignOID)) te.ToAssignOIDs = toAssigns[te.AssignOID].ToArray();
                     list.Add(te);
                 }

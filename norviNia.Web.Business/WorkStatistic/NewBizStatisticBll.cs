@@ -8,7 +8,7 @@ namespace norviNia.Web.Business.WorkStatistic
     /// <summary>
     /// 工作统计：部门、个人在时段内办理的业务（按业务性质、超时、督办）及其明细
     /// </summary>
-    public class NewBizStatisticBll
+    public partial class NewBizStatisticBll
     {
         private INewStatistic Dal = new WorkStatisticDFactory().CreateNewStatisticInstance();
 

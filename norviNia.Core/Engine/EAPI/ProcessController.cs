@@ -8,7 +8,7 @@ namespace norviNia.Core.Engine.EAPI
     /// <summary>
     /// 业务（流程实例）的读取、发起与结束。失败时返回 null/false，原因在 LastError 中
     /// </summary>
-    public class ProcessController
+    public partial class ProcessController
     {
         private readonly string _configFilePath;
         private string _lastError = "";
@@ -79,6 +79,7 @@ namespace norviNia.Core.Engine.EAPI
                     p.LimitDate = EngineSession.T(r["limitdate"]);
                     p.SecrecyLevel = (BusinessSecrecyLevel)EngineSession.I(r["secrecylevel"]);
                     p.ArchivesCatalogOID = EngineSession.L(r["archivescatalogoid"]);
+                    ReadControlInfo(r, p);
                     p.UseSimplifiedUI = EngineSession.I(r["usesmpui"]) == 1;
                     p.ImpLevel = r["implevel"] == DBNull.Value ? null : r["implevel"].ToString();
                     if (withCurrentPerformers)
