@@ -6,6 +6,10 @@
     <base target="_self" />
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
+    function setSelDept(oid, path, name) {
+        window.returnValue = [oid, path, name];
+        window.close();
+    }
     function selme() {
         var deptOID = parseInt('<%= NewAssistant.CurrentUserDeptOID %>', 10);
         setSelDept(deptOID, '<%= HttpUtility.JavaScriptStringEncode(NewAssistant.CurrentUserDeptPathName) %>', '<%= HttpUtility.JavaScriptStringEncode(NewAssistant.CurrentUserDeptName) %>');

@@ -5,6 +5,12 @@
     <title>选择用户</title>
     <base target="_self" />
     <link href="../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+    function selandclose(v) {
+        window.returnValue = v;
+        window.close();
+    }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -11,6 +11,7 @@
         <div><a href="ConsignRegSign.aspx" target="RightWorkWatchFrame">委托登记</a></div>
         <div><a href="WaitAffirmConsignReg.aspx" target="RightWorkWatchFrame">待确认委托</a></div>
         <div><a href="ConsignRegLogOut.aspx" target="RightWorkWatchFrame">注销委托</a></div>
+        <div><a href="ConsignRegWorkQuery.aspx" target="RightWorkWatchFrame">委托工作查询</a></div>
         <asp:HiddenField ID="VFlage" runat="server" />
         <asp:HiddenField ID="hidSetClick" runat="server" />
     </form>

@@ -3,6 +3,8 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">
     <title>流转监控</title>
+    <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
+    <script type="text/javascript" src="../Js/CurWork/wkprocs.js"></script>
 </head>
 <body scroll="auto">
     <form id="form1" runat="server">

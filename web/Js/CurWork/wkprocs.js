@@ -15,6 +15,7 @@ function ShowTraceEntryList(procOID) {
     wkprocs_open("CurWork/TraceEntryList.aspx?proc=" + procOID);
 }
 var OpenTranceDialogs = ShowTraceEntryList;
+var OpenWorkFlowDetialInfo = ShowTraceEntryList;
 
 // The work page of the user's own work item.
 function openwork(assignOID) {

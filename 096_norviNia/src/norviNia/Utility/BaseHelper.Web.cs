@@ -348,6 +348,15 @@ namespace norviNia.Utility
                 string.Format("alert('{0}');", WebGetJsAlertMsgString(msg, false)));
         }
 
+        // Under Mono the page sometimes goes on after Response.End (the request is only completed, or the thread's
+        // abort is lost in the pages' own catch blocks) and renders after the text: what was written is sent first
+        // and the rest of the response is dropped.
+        private static void SendAndDropTheRest(HttpResponse response)
+        {
+            response.Flush();
+            response.SuppressContent = true;
+        }
+
         /// <summary>clears what the response holds, writes err in red and ends the response</summary>
         public static void WebClearResponseAndShowError(string err)
         {
@@ -361,6 +370,7 @@ namespace norviNia.Utility
                 {
                     response.Write(string.Format(@"<span style=""font-size: 11pt; color: Red"">{0}</span>", WebReplaceForInnerText(err)));
                 }
+                SendAndDropTheRest(response);
                 response.End();
             }
             catch
@@ -376,6 +386,7 @@ namespace norviNia.Utility
             {
                 response.Clear();
                 response.Write(txt);
+                SendAndDropTheRest(response);
                 response.End();
             }
             catch

@@ -1,0 +1,75 @@
+using System;
+using System.Text.RegularExpressions;
+using norviNia.Core.Engine.EAPI;
+using norviNia.Core.Meta;
+using norviNia.Core.Meta.EAPI;
+using norviNia.Web.Business.CurWork;
+using norviNia.Web.OracleDAL;
+using Xunit;
+
+namespace norviNia.Tests
+{
+    /// <summary>
+    /// The customer's goods purchase plan (Customer/pelnelia) on its seeded flow 物品采购计划: rows entered in the drafter's
+    /// work item, the process started, the rows seen by the approver and summed in the reports.
+    /// </summary>
+    public class PagesPurchasePlanTests : IDisposable
+    {
+        private const long Def = 86050, XForm = 86070;
+        private readonly string tag = "PP" + DateTime.Now.Ticks % 1000000;
+        private readonly SiteClient site = new SiteClient();
+
+        public PagesPurchasePlanTests()
+        {
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+        }
+
+        public void Dispose()
+        {
+            DbAccess.Execute("delete from xbiz_wpcgjhb where wpmc like :p0", tag + "%");
+            string procs = "(select oid from eng_process where subject like :p0)";
+            DbAccess.Execute("delete from eng_assignlog where assignoid in (select a.oid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where b.processoid in " + procs + ")", tag + "%");
+            DbAccess.Execute("delete from eng_assignment where activityoid in (select oid from eng_activity where processoid in " + procs + ")", tag + "%");
+            DbAccess.Execute("delete from eng_activity where processoid in " + procs, tag + "%");
+            DbAccess.Execute("delete from eng_process where subject like :p0", tag + "%");
+        }
+
+        private string AddRow(long assign, string name, string count)
+        {
+            string url = "Customer/pelnelia/pplanedit.aspx?assign=" + assign;
+            return site.PostBack(url, SiteClient.Form("txtWPMC", name, "txtGGXH", "A4", "txtJSDW", "包", "txtCGSL", count, "txtCKDJ", "20.5", "btnSave", "添 加"));
+        }
+
+        [Fact]
+        public void PlanIsEnteredStartedAndReported()
+        {
+            long draft = new ProcessController().StartProcess(Def, tag + "采购", WorkImportance.General, 10000, 10200, 0, 0, BusinessSecrecyLevel.NONE, 0).AssignOID;
+            Assert.Contains("请输入有效数量", AddRow(draft, tag + "纸", "0"));
+            Assert.Contains("window.returnValue=1", AddRow(draft, tag + "纸", "10"));
+            AddRow(draft, tag + "纸", "5");
+            AddRow(draft, tag + "笔", "3");
+            string list = site.Get(string.Format("Customer/pelnelia/pplans.aspx?assign={0}&xform={1}&source=wkitem", draft, XForm));
+            Assert.Contains("(共3条记录)", list);
+            Assert.Contains("onaddnew()", list);
+            Assert.Contains("onclick=\"ondelete(", list);
+
+            HandlerBll hb = new HandlerBll();
+            ActivityInstructionList ais = hb.GetSubmitInstruction(draft).ActivityInstructions;
+            ais[0].PerformerInstructions.Add(new PerformerInstruction(7030, 7020, 0, 0));
+            Assert.True(hb.SubmitBizWork(draft, ais, false, null), hb.Error);
+            long approval = DbAccess.ScalarInt64("select assignoid from eng_assignlog where fromassignoid = :p0", draft);
+            Assert.Contains("当前工作项已不可编辑", AddRow(draft, tag + "尺", "1"));
+
+            list = site.Get(string.Format("Customer/pelnelia/pplans.aspx?assign={0}&xform={1}&source=wkitem", approval, XForm));
+            Assert.Contains("(共3条记录)", list);
+            Assert.DoesNotContain("onclick=\"ondelete(", list);
+
+            long proc = DbAccess.ScalarInt64("select processoid from eng_activity where oid = (select activityoid from eng_assignment where oid = :p0)", draft);
+            string rpt = site.Get("Customer/pelnelia/pplans_rpt.aspx?proc=" + proc);
+            Assert.Matches(tag + "纸</td><td[^>]*>A4</td><td[^>]*>包</td><td[^>]*>15</td>", rpt);
+            Assert.Matches(tag + "笔</td><td[^>]*>A4</td><td[^>]*>包</td><td[^>]*>3</td>", rpt);
+            Assert.Contains(tag + "纸", site.Get("Customer/pelnelia/pplans_rpt_fully_customized.aspx"));
+            Assert.Contains("参数错误", site.Get("Customer/pelnelia/pplans_rpt.aspx?ft=3"));
+        }
+    }
+}
