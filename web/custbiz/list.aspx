@@ -10,6 +10,7 @@
     <script src="../Js/CurWork/wkcomm.js" type="text/javascript"></script>
     <script src="../Js/CurWork/wkprocs.js" type="text/javascript"></script>
     <script type="text/javascript">var reassignRootDeptOID = "<%= reassignRootDeptOID %>";</script>
+    <style type="text/css">#bzProcListCtrl div { height: auto !important; }</style>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -15,6 +15,7 @@
         .queryform table td {}
         input {padding: 3px 0; }
     </style>
+    <style type="text/css">#procListCtrl div { height: auto !important; }</style>
 </head>
 <body>
     <form id="form1" runat="server">

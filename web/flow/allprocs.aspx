@@ -7,6 +7,7 @@
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
     <script type="text/javascript" src="../Js/CurWork/wkprocs.js"></script>
+    <style type="text/css">#procListCtrl div { height: auto !important; }</style>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -93,6 +93,7 @@
             elem.disabled = false;
     }
     </script>
+    <style type="text/css">#procListCtrl div { height: auto !important; }</style>
 </head>
 <body>
     <form id="form1" runat="server">
