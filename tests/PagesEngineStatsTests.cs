@@ -44,14 +44,19 @@ namespace norviNia.Tests
             return site.PostBack("custbiz/lctj.aspx", page, SiteClient.Form("btnOK", "统 计", "ddlBizs", "7060"));
         }
 
-        private static string Figures(string page, string name)
+        // The figures of a page of custbiz/lctj: the totals (processes, delayed ones), then work and delayed work of each user.
+        private static int[] Figures(string page)
         {
-            return string.Join(",", Regex.Matches(WorkMaker.Row(page, name + "</td>"), ">([^<>]*?)(?:&nbsp;)?</(?:a|td)>").Cast<Match>().Select(m => m.Groups[1].Value.Trim()).Where(s => s != ""));
+            Match total = Regex.Match(page, "工作合计</span><span class=\"lbblueb\">\\((\\d+)\\)</span><span>份，其中延迟工作</span><span class=\"lbredb\">\\((\\d+)\\)");
+            Func<string, Match> user = name => Regex.Match(WorkMaker.Row(page, name + "</td>"), name + "</td><td[^>]*>(?:<a[^>]*>)?(\\d+)(?:&nbsp;</a>)?</td><td[^>]*>(?:<a[^>]*>)?(\\d+)");
+            Match b = user("审批人"), a = user("系统管理员");
+            return new[] { total, b, a }.SelectMany(m => new[] { int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value) }).ToArray();
         }
 
         [Fact]
         public void UserStatisticsCountFinishedProcessesOncePerUserAndTheDelayedOnes()
         {
+            int[] before = Figures(Lctj());
             // refused once, sent again and approved late; approved on time; still running
             long draft = work.Draft("拒后完成");
             long refused = work.Send(draft);
@@ -62,10 +67,9 @@ namespace norviNia.Tests
             work.Finish(work.Send(work.Draft("按时完成")));
             work.Send(work.Draft("运行中"));
 
-            string page = Lctj();
-            Assert.Contains("(2)</span><span>份，其中延迟工作</span><span class=\"lbredb\">(1)", page);
-            Assert.StartsWith("审批人,2,1,", Figures(page, "审批人"));
-            Assert.StartsWith("系统管理员,2,0,", Figures(page, "系统管理员"));
+            int[] after = Figures(Lctj());
+            // processes +2 (one delayed); 审批人 +2 (one delayed, the refused item not counted); 系统管理员 +2, none delayed
+            Assert.Equal(new[] { 2, 1, 2, 1, 2, 0 }, after.Zip(before, (x, y) => x - y).ToArray());
 
             site.Get("Common/utl.aspx?cmd=regrequest&sk=");
             string delayed = site.Get("custbiz/procscommon.aspx?u=7030&d=1&biz=7060&pst=10");
