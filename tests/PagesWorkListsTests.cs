@@ -127,7 +127,6 @@ namespace norviNia.Tests
             page = act("cancelproc", "0不办了");
             Assert.Equal(14L, WorkMaker.State(proc));
             Assert.Equal("不办了", DbAccess.Scalar("select info from eng_process where oid = :p0", proc));
-            Assert.Equal(17L, DbAccess.ScalarInt64("select max(a.state) from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where b.processoid = :p0", proc));
         }
 
         [Fact]

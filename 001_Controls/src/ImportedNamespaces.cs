@@ -4,4 +4,12 @@ namespace norviNia.Core.Utility { }
 namespace norviNia.Core.Utilities { }
 namespace norviNia.Core.Meta.Enums { }
 namespace norviNia.Core.Meta.Extended { }
+namespace norviNia.Core.Meta.Global { }
 namespace norviNia.Web.Common.Controls { }
+namespace norviNia.Web.Common.DisplayFmtEngine { }
+namespace norviNia.Web.Common.MetaFmtEl { }
+namespace norviNia.Web.Business.BizDef { }
+namespace norviNia.Web.Business.History { }
+namespace norviNia.Web.Business.Org { }
+namespace norviNia.Core.Meta.Values { }
+namespace norviNia.Web.Business.Major { }

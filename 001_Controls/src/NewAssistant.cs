@@ -810,14 +810,14 @@ public partial class NewAssistant
             fsConfigDataSet.ReadXml(SysBizString.Instance.FSConfigFilePath);
             foreach (DataRow fsconfigRow in fsConfigDataSet.Tables["AttachLocation"].Rows)
             {
-                if (fullName.StartsWith(fsconfigRow["Path"].ToString().Trim().ToLower()))
+                if (fullName.StartsWith(FSLocationFullPath(fsconfigRow["Path"].ToString()).ToLower()))
                 {
                     return true;
                 }
             }
             foreach (DataRow drArchiveLocation in fsConfigDataSet.Tables["ArchiveLocation"].Rows)
             {
-                if (fullName.StartsWith(drArchiveLocation["Path"].ToString().Trim().ToLower()))
+                if (fullName.StartsWith(FSLocationFullPath(drArchiveLocation["Path"].ToString()).ToLower()))
                 {
                     return true;
                 }
@@ -828,6 +828,17 @@ public partial class NewAssistant
         }
 
         return false;
+    }
+
+    // A location of the file-system config as a full path: a relative one is taken from the config file's folder.
+    private static string FSLocationFullPath(string path)
+    {
+        path = path.Trim();
+        if (!Path.IsPathRooted(path.Replace('\\', '/')))
+        {
+            path = Path.GetDirectoryName(Path.GetFullPath(SysBizString.Instance.FSConfigFilePath)) + "\\" + path;
+        }
+        return new DirectoryInfo(path).FullName;
     }
 
     #endregion
@@ -1973,6 +1984,22 @@ public partial class NewAssistant
         }
 
         return null;
+    }
+
+    /// <summary>
+    /// 尝试结束修改工作，并向客户端提供相应客户端信息
+    /// </summary>
+    public static string TryEndEditWork(norviNia.Web.Business.CurWork.HandlerBll hdbll, long assignOID)
+    {
+        return TryEndEditWork(hdbll, assignOID, true, false);
+    }
+
+    /// <summary>
+    /// 尝试结束修改工作，并向客户端提供相应客户端信息
+    /// </summary>
+    public static string TryEndEditWork(norviNia.Web.Business.CurWork.HandlerBll hdbll, long assignOID, bool cleareditflag)
+    {
+        return TryEndEditWork(hdbll, assignOID, cleareditflag, false);
     }
 
     /// <summary>
@@ -4227,6 +4254,11 @@ public partial class NewAssistant
     /// <param name="chkSMS">短信复选框</param>
     /// <param name="chkEmail">邮件复选框</param>
     /// <param name="assignOID">活动执行单编号</param>
+    public static void initSMSAndEmailCheckBoxState(CheckBox chkSMS, CheckBox chkEmail)
+    {
+        initSMSAndEmailCheckBoxState(chkSMS, chkEmail, 0);
+    }
+
     public static void initSMSAndEmailCheckBoxState(CheckBox chkSMS, CheckBox chkEmail, long assignOID)
     {
         if (chkSMS == null && chkEmail == null)

@@ -1234,7 +1234,11 @@ namespace norviNia.Web.Common
         Zip=45,
         Audio=50,
         Video=55,
-        Custom=90
+        Custom=90,
+        // the name subproc uses for the documents that archiving cleans (attachtype 2 of FRM_ARCHIVESCONTENT)
+        SPEC = Word,
+        // the names the attachment pages use
+        doc = Word, WordFile = Word, xls = Excel, ExcelFile = Excel, ppt = PowerPoint, mpp = Project, jpg = Image
     };
 
 }

@@ -26,8 +26,12 @@ namespace norviNia.Core.Engine
         public bool IsParallelPathOptional;
         public int MinParallelPaths;
         public int MaxParallelPaths;
+        public bool IsParallelPathDynamic;
         public bool CanNotBack;
         public bool CanNotReject;
+        public int AttachUploadMode;
+        public int AttachEditMode;
+        public int AttachDeleteMode;
 
         public bool IsJoin
         {
@@ -82,8 +86,12 @@ namespace norviNia.Core.Engine
                 a.IsParallelPathOptional = EngineSession.I(r["isparallelpathoptional"]) == 1;
                 a.MinParallelPaths = EngineSession.I(r["minparallelpaths"]);
                 a.MaxParallelPaths = EngineSession.I(r["maxparallelpaths"]);
+                a.IsParallelPathDynamic = EngineSession.I(r["isparallelpathdynamic"]) == 1;
                 a.CanNotBack = EngineSession.I(r["cannotback"]) == 1;
                 a.CanNotReject = EngineSession.I(r["cannotreject"]) == 1;
+                a.AttachUploadMode = EngineSession.I(r["attachuploadmode"]);
+                a.AttachEditMode = EngineSession.I(r["attacheditmode"]);
+                a.AttachDeleteMode = EngineSession.I(r["attachdeletemode"]);
                 def.Activities[a.ID] = a;
                 def._next[a.ID] = new List<string>();
             }

@@ -5,10 +5,16 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum ActivityState
     {
+        // The names the attachment pane uses: running, and none read yet.
+        running = Running,
+        invalid = RESERVED,
+
         RESERVED = 0,
         /// <summary>已建立，等待其余能到达它的分支（汇聚）</summary>
         初始化 = 1,
         Running = 2,
+        /// <summary>随业务暂停</summary>
+        Suspended = 4,
         /// <summary>办理完毕，已离开</summary>
         Completed = 10,
         /// <summary>被取消，取消人在 ENG_ACTIVITY.CANCELUSEROID</summary>
@@ -20,6 +26,12 @@ namespace norviNia.Core.Meta
         ActivityRunning = Running,
         ActivityCommitted = Terminated,
         ActivityDeleted = 已删除,
+        Unknown = RESERVED,
+        Working = Running,
+        TemporarySuspended = Suspended,
+        Aborted = Terminated,
+        cancaled = Terminated,
+        Cancelled = Terminated,
         // (the delay statistics and purchase plan)
         Leave = Running,
         LeaveWithBiz = 初始化,

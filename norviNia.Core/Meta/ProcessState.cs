@@ -5,6 +5,11 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum ProcessState
     {
+        // The names the attachment pages use: running, and none read yet.
+        running = 运行中,
+        Active = 运行中,
+        invalid = 0,
+
         运行中 = 2,
         Suspended = 4,
         正常结束 = 10,
@@ -20,9 +25,16 @@ namespace norviNia.Core.Meta
         Cancelled = Abandoned,
         ProcessRestartFinished = Abandoned,
         ProcessDeleted = 已删除,
+        Unknown = 0,
+        Finished = 正常结束,
+        Passed = 正常结束,
+        AdminDeleted = Abandoned,
+        Canceled = Abandoned,
+        terminated = Abandoned,
+        suspended = Suspended,
+        actived = 运行中,
         // (the lists, statistics, purchase plan and scripts' endpoint)
         RUNNING = 运行中,
-        Active = 运行中,
         ProcessExecuting = 运行中,
         NotCompleted = 运行中,
         SUSPENDED = Suspended,
@@ -33,7 +45,6 @@ namespace norviNia.Core.Meta
         End = 正常结束,
         Terminated = 正常结束,
         已完成 = 正常结束,
-        Canceled = Abandoned,
         ADMINCANCEL = Abandoned,
         Cancel = Abandoned,
         Terminated_Calcel = Abandoned

@@ -8,6 +8,21 @@ namespace norviNia.Core.Meta
     /// </summary>
     public enum AssignmentState
     {
+        // The names the form, attachment and opinion pages use: a work item in hand (accepted) or a draft, the two
+        // states in which it may be changed, and one a work item is opened in.
+        Current = 签收未办,
+        Stopped = 签收未办,
+        LimitAssigned = 签收未办,
+        running = 签收未办,
+        Running = 签收未办,
+        New = 签收未办,
+        Authorized = 拟办,
+        NotStartedYet = 拟办,
+        Actived = 拟办,
+        Forwarded = 拟办,
+        completed = 拟办,
+        Opened = 拟办,
+
         无 = 0,
         未签收 = 1,
         签收未办 = 2,
@@ -45,6 +60,28 @@ namespace norviNia.Core.Meta
         TransactionCommitted = 拒绝改派,
         TransactionUnCommited = 拒绝改派,
         AssignmentDeleted = 已删除,
+        Unknown = 无,
+        Created = 初始化,
+        Executing = 未签收,
+        WaitingHandling = 未签收,
+        Accepted = 签收未办,
+        Processing = 签收未办,
+        LaunchedAndCountersigned = 签收未办,
+        LaunchedAndConsigned = 初始化,
+        Committed = 已转交,
+        Finished = 已转交,
+        Apply = 已转交,
+        finished = 已转交,
+        processfinshed = 转交返回,
+        Rejected = 退回提交,
+        processreturned = 退回提交,
+        Transferred = 已改派,
+        RejectYet = 拒绝改派,
+        Rejected1 = 拒绝改派,
+        rejected = 拒绝改派,
+        statignored = 管理员跳转,
+        Cancelled = 管理员撤销,
+        Deleted = 已删除,
         // (the lists, statistics and purchase plan)
         NotAccept = 未签收,
         PENDING = 未签收,
@@ -52,10 +89,8 @@ namespace norviNia.Core.Meta
         WaitRead = 未签收,
         CreateNewWork = 未签收,
         待办理 = 未签收,
-        Accepted = 签收未办,
         INFORMED = 签收未办,
         Running1 = 签收未办,
-        Running = 签收未办,
         AssignmentInTodoList = 签收未办,
         Parked = 签收未办,
         办理中 = 签收未办,
@@ -64,7 +99,6 @@ namespace norviNia.Core.Meta
         Suspended2 = 挂起未办,
         AlreadyRead = 挂起未办,
         NewProcess = 挂起未办,
-        Forwarded = 初始化,
         MONITORING = 初始化,
         Approving_Vote = 拟办,
         NEW = 拟办,
@@ -119,7 +153,7 @@ namespace norviNia.Core.Meta.Objects
     /// 用户的一项工作（工作项，ENG_ASSIGNMENT 的一行）及其环节、业务的情况
     /// </summary>
     [Serializable]
-    public class WorkItem
+    public partial class WorkItem
     {
         private PerformerList _fromPerformers = new PerformerList();
         private PerformerList _otherPerformers = new PerformerList();
@@ -156,6 +190,11 @@ namespace norviNia.Core.Meta.Objects
         public bool HasForwardActivity { get; set; }
         public bool CanNotBack { get; set; }
         public bool CanNotReject { get; set; }
+        /// <summary>并行环节：各分支可选，至少、至多选几个分支（0 为不限），分支由提交人在运行时确定</summary>
+        public bool IsParallelPathOptional { get; set; }
+        public int MinParallelPaths { get; set; }
+        public int MaxParallelPaths { get; set; }
+        public bool IsParallelPathDynamic { get; set; }
 
         public long ProcessOID { get; set; }
         public string Subject { get; set; }
@@ -179,6 +218,10 @@ namespace norviNia.Core.Meta.Objects
         public bool UseSimplifiedUI { get; set; }
         /// <summary>流程的重要级别（ENG_BUSINESS.IMPLEVEL）</summary>
         public string ImpLevel { get; set; }
+
+        /// <summary>工作标记给的用户及其岗位（没有时为 0）</summary>
+        public long TagUserOID { get; set; }
+        public long TagUserPostOID { get; set; }
 
         /// <summary>管理员改派前的处理人及岗位、改派的原因、改派人与时间</summary>
         public long FormerUserOID { get; set; }

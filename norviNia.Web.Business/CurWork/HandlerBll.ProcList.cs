@@ -54,24 +54,6 @@ namespace norviNia.Web.Business.CurWork
             }
         }
 
-        /// <summary>业务状态的名称：运行中、已暂停、已结束、被中止</summary>
-        public static string GetProcStateString(ProcessState state)
-        {
-            return GetProcStateString((int)state);
-        }
-
-        public static string GetProcStateString(int state)
-        {
-            switch (state)
-            {
-                case 2: return "运行中";
-                case 4: return "已暂停";
-                case 10: return "已结束";
-                case 14: return "被中止";
-                default: return "无效或未知";
-            }
-        }
-
         // The conditions of a process list, gathered as SQL on eng_process p (with its business bs) and its parameters.
         private class ProcFilter
         {

@@ -36,13 +36,15 @@ namespace norviNia.Core.Engine.EAPI
                             ai.HasSomeActivityRunning = running.Rows.Count > 0;
                             ai.ActivityOID = s.Int64("select max(oid) from eng_activity where processoid = :p0 and activityid = :p1 and state = :p2",
                                 wi.ProcessOID, ai.ActivityID, (int)ActivityState.初始化);
+                            List<string> others = new List<string>();
                             foreach (DataRow r in running.Rows)
                             {
                                 if (def.CanReach(r["activityid"].ToString(), ai.ActivityID))
                                 {
-                                    ai.OtherActsCanReachThisAct.Add(r["activityname"].ToString());
+                                    others.Add(r["activityname"].ToString());
                                 }
                             }
+                            ai.OtherActsCanReachThisAct = others.ToArray();
                         }
                     }
                     return action;
@@ -122,8 +124,14 @@ namespace norviNia.Core.Engine.EAPI
                     return;
                 }
                 s.Execute("update eng_activity set state = :p0 where oid = :p1", (int)ActivityState.Completed, wi.ActivityOID);
+                long n = s.Int64("select count(*) from eng_activity where processoid = :p0", wi.ProcessOID);
                 foreach (ActivityInstruction ai in activities)
                 {
+                    if (def == null)
+                    {
+                        ai.ActivityID = "A" + (++n);
+                        ai.ActivityName = string.IsNullOrEmpty(ai.ActivityName) ? "办理" : ai.ActivityName;
+                    }
                     long actOID = EnterActivity(s, def, wi, ai);
                     if (copyFiles != null)
                     {
@@ -161,6 +169,7 @@ namespace norviNia.Core.Engine.EAPI
                 s.Execute("insert into eng_activity (oid, activityid, activityname, limitdate, processoid, state) values (:p0, :p1, :p2, :p3, :p4, :p5)",
                     actOID, ai.ActivityID, ai.ActivityName, EngineSession.DbDate(limit), from.ProcessOID,
                     (int)(wait ? ActivityState.初始化 : ActivityState.Running));
+                CopyActivityForms(s, from.ActivityOID, actOID);
             }
             else if (!wait)
             {
