@@ -33,6 +33,10 @@ namespace norviNia.Core.Meta
         cancaled = Terminated,
         Cancelled = Terminated,
         Active = Running,
-        Deleted = 已删除
+        Deleted = 已删除,
+        // (the delay statistics and purchase plan)
+        Leave = Running,
+        LeaveWithBiz = 初始化,
+        ActivityExecuting = Running
     }
 }

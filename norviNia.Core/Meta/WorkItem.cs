@@ -90,7 +90,30 @@ namespace norviNia.Core.Meta
         Withdrawn = 拒绝改派,
         Expired = 已改派,
         AutoExpired = 退回返回,
-        TransToBiz = 转交返回
+        TransToBiz = 转交返回,
+        // (the lists, statistics and purchase plan)
+        NotAccept = 未签收,
+        PENDING = 未签收,
+        Waiting = 未签收,
+        WaitRead = 未签收,
+        CreateNewWork = 未签收,
+        待办理 = 未签收,
+        INFORMED = 签收未办,
+        Running1 = 签收未办,
+        AssignmentInTodoList = 签收未办,
+        Parked = 签收未办,
+        办理中 = 签收未办,
+        Consigned = 挂起未办,
+        ASSISTING = 挂起未办,
+        Suspended2 = 挂起未办,
+        AlreadyRead = 挂起未办,
+        NewProcess = 挂起未办,
+        MONITORING = 初始化,
+        Approving_Vote = 拟办,
+        NEW = 拟办,
+        AssignmentNew = 拟办,
+        NotStarted = 拟办,
+        办理完毕 = 已转交
     }
 }
 
