@@ -43,6 +43,9 @@ http {
   access_log $state/nginx-access.log;
   client_max_body_size 100m;
   include /etc/nginx/mime.types;
+  # Mono's FastCGI host now and then fails a request with a ThreadStateException of its own ("Unable to reset
+  # abort because no abort was requested", after a page ended its response): a GET answered 500 is passed once more.
+  upstream ecos { server 127.0.0.1:$fcgi max_fails=0; server 127.0.0.1:$fcgi max_fails=0; }
   server {
     listen 127.0.0.1:$port;
     charset utf-8;
@@ -52,7 +55,8 @@ http {
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
       fastcgi_read_timeout 300;
-      fastcgi_pass 127.0.0.1:$fcgi;
+      fastcgi_pass ecos;
+      fastcgi_next_upstream error http_500;
     }
   }
 }
