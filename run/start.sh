@@ -33,7 +33,9 @@ if [ -f "$top/build/bin/ECOServices.exe" ]; then
   echo $! > "$state/ecoservices.pid"
 fi
 
-# nginx in front of it
+# nginx in front of it; it serves the file store folder (files/ecofs, where the code reads it) read-only at the name that
+# the site's setting ECOWeb.FSRootName gives it (web/App_Data/ECOS.config), the address of stored files the pages link
+fsname=$(sed -n 's/.*key="ECOWeb.FSRootName" value="\([^"]*\)".*/\1/p' "$top/web/App_Data/ECOS.config")
 cat > "$state/nginx.conf" <<CONF
 daemon on;
 pid $state/nginx.pid;
@@ -47,6 +49,10 @@ http {
     listen 127.0.0.1:$port;
     charset utf-8;
     root $top/web;
+    location ^~ /$fsname/ {
+      alias $top/../files/ecofs/;
+      limit_except GET { deny all; }
+    }
     location / {
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";

@@ -17,7 +17,7 @@ namespace norviNia.Tests
     /// xbizrec), attachments (CurWork/attches, UpLoadAttach, ShowEditTxt, ShowAttachFile, GetDoc, SaveDoc) and opinions
     /// (CurWork/opinion with the approver's seeded common phrase).
     /// </summary>
-    public class PagesWorkFormTests : IDisposable
+    public partial class PagesWorkFormTests : IDisposable
     {
         private const long UserB = 7030, PostB = 7020;
         private readonly string tag = "PF" + DateTime.Now.Ticks % 100000;

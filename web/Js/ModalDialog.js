@@ -1,7 +1,10 @@
 // In-page dialog windows: createMDIWindow(title, width, height) gives a window over the page that show() opens
-// on the address of setURL. The page in it (or a frame of it) closes it as the site's dialog pages do: it sets
-// window.returnValue and calls window.close(), or calls closeWin(value) (Js/iframedlgclose.js). The handler of
-// setCloseHandler then gets the dialog and the value (undefined when the dialog was closed by its × button).
+// on the address of setURL, as window.open does (the page in it has the page that opened it as window.opener, which
+// the pages that must stand in a dialog check). The page in it (or a frame of it) closes it as the site's dialog
+// pages do: it sets window.returnValue and calls window.close() (in either order), or calls closeWin(value)
+// (Js/iframedlgclose.js). The handler of setCloseHandler then gets the dialog and the value (undefined when the
+// dialog was closed by its × button).
+var mdiWindowCount = 0;
 function createMDIWindow(title, width, height) {
     var dlg = { url: "about:blank", mask: false, onclose: null, div: null, timer: null };
     dlg.setURL = function (url) { dlg.url = url; };
@@ -15,11 +18,11 @@ function createMDIWindow(title, width, height) {
         dlg.div.innerHTML = "<div style='position:absolute;left:50%;top:50%;margin-left:-" + width / 2 + "px;margin-top:-" + height / 2 +
             "px;width:" + width + "px;background:#fff;border:1px solid #2C73AB;'><div style='background:#2C73AB;color:#fff;padding:3px;font-size:12px;'>" +
             "<a href='javascript:' style='float:right;color:#fff;text-decoration:none;'>×</a><span></span></div>" +
-            "<iframe frameborder='0' style='width:100%;height:" + (height - 24) + "px;'></iframe></div>";
+            "<iframe name='mdiwindow" + (++mdiWindowCount) + "' frameborder='0' style='width:100%;height:" + (height - 24) + "px;'></iframe></div>";
         dlg.div.getElementsByTagName("span")[0].textContent = title;
         dlg.div.getElementsByTagName("a")[0].onclick = function () { dlg.close(); };
         document.body.appendChild(dlg.div);
-        dlg.div.getElementsByTagName("iframe")[0].src = dlg.url;
+        window.open(dlg.url, dlg.div.getElementsByTagName("iframe")[0].name);
         dlg.timer = setInterval(function () { watch(dlg.div.getElementsByTagName("iframe")[0].contentWindow); }, 200);
     };
     dlg.close = function (value) {
@@ -38,7 +41,7 @@ function createMDIWindow(title, width, height) {
             }
             if (!w.mdiCloseTaken) {
                 w.mdiCloseTaken = true;
-                w.close = function () { dlg.close(w.returnValue); };
+                w.close = function () { setTimeout(function () { dlg.close(w.returnValue); }, 0); };
             }
             for (var i = 0; i < w.frames.length; i++) {
                 if (watch(w.frames[i])) return true;

@@ -1,4 +1,4 @@
-// Page helpers shared by the pages of BasePageV3 (included by BasePageV3): windows, and the score statistics.
+// Page helpers shared by the pages of BasePageV3 (included by BasePageV3): windows, the score statistics, and the row picker of a reference column.
 
 // Opens a page in a new window of the given size.
 function openwindow(url, name, width, height) {
@@ -48,4 +48,17 @@ function cleansks() {
     try {
         if (evalTS != "") eval_default.RemoveEvalDataSessions(evalTS);
     } catch (e) { }
+}
+
+// The row picker of a reference column (common/selallrefcolsval.aspx): row i chosen, the dialog hands back the value of
+// each field the page lists (elids, the fields of the form; elrefcols, the referenced table's column of each), read from
+// the row's cells (id r<i>_<column>), as { field id: value }.
+function onsel(i) {
+    var vals = {};
+    for (var k = 0; k < elids.length; k++) {
+        var td = document.getElementById("r" + i + "_" + elrefcols[k]);
+        if (td) vals[elids[k]] = td.textContent.replace(/^[\s\u00a0]+|[\s\u00a0]+$/g, "");
+    }
+    window.returnValue = vals;
+    window.close();
 }

@@ -5,6 +5,21 @@ function Trim(s) {
     return (s == null ? "" : String(s)).replace(/^\s+|\s+$/g, "");
 }
 
+// The input dialog (Common/inputdlg.aspx) takes its value with the Enter key.
+function ontxtkeypress() {
+    var e = window.event;
+    if (e && e.keyCode == 13) {
+        e.preventDefault();
+        onok();
+    }
+}
+
+// The input dialog tells the page two frames above it (the form page of a work item, or itself when it stands alone)
+// whether the value it gives may only be chosen, the check box it shows for a column's default value; a work item's
+// form keeps nothing of it.
+function setdefstktab(selonly, val) {
+}
+
 // The form page of a work item (CurWork/OldForm.aspx): its toolbar frame (barfrm) saves, prints and downloads the form shown in
 // its content frame (cntfrm).
 var ecocansaveoldform = true;
