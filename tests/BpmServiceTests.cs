@@ -52,6 +52,7 @@ namespace norviNia.Tests
             Match m = Regex.Match(ret, "\"code\":0,\"info\":\"\",\"WorkItem\":\\{\"ProcOID\":(\\d+),\"AssignOID\":(\\d+)\\}");
             Assert.True(m.Success, ret);
             string proc = m.Groups[1].Value, assign = m.Groups[2].Value;
+            Assert.Equal(7040L, DbAccess.ScalarInt64("select deptcatalogoid from eng_process where oid = :p0", long.Parse(proc)));
 
             Assert.Contains("\"code\":0", Call("UploadAttachFile", "<b:assignOID>" + assign + "</b:assignOID><b:fileName>说明.txt</b:fileName><b:readOnly>true</b:readOnly>" +
                 "<b:base64FileBuffer>" + B64("内容") + "</b:base64FileBuffer>"));

@@ -130,7 +130,7 @@ namespace norviNia.Tests
                 return (int)DbAccess.ScalarInt64("select bizcharacter from eng_process where oid = :p0", p);
             };
             Assert.Equal(7, character(7310105));
-            Assert.Equal(2, character(7310106));
+            Assert.Equal(1, character(7310106));
             Assert.Equal(21, character(7310107));
 
             DbAccess.Execute("insert into frm_elecnotice (oid, processoid) values (7310403, 7310107)");

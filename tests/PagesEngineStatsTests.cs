@@ -78,6 +78,20 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void PersonalStatisticsCountProcessesMadeThroughTheEngineUnderTheirWorkCharacter()
+        {
+            Func<int> total = () => int.Parse(Regex.Match(site.Get("CurWork/PersonWorkInfoTotal.aspx"), "id=\"hyTotal\"[^>]*>(\\d+)</a>").Groups[1].Value);
+            Func<long, long> character = assign => DbAccess.ScalarInt64("select bizcharacter from eng_process where oid = :p0", WorkMaker.Proc(assign));
+            int before = total();
+            long draft = work.Draft("自助");
+            long sent = work.Send(work.Draft("交办"));
+            // the drafter's own work only: 自助 (21); sent from the root department down to 业务部: 领导交办 (1)
+            Assert.Equal(21L, character(draft));
+            Assert.Equal(1L, character(sent));
+            Assert.Equal(before + 2, total());
+        }
+
+        [Fact]
         public void DelayRejectionAndReturnStatisticsListTheItemsAndExportThem()
         {
             long draft = work.Draft("统计");

@@ -5,6 +5,7 @@ using norviNia.Core.Engine.EAPI;
 using norviNia.Core.Meta;
 using norviNia.Core.Meta.EAPI;
 using norviNia.Core.Meta.Objects;
+using norviNia.Web.DALFactory.CurWork;
 
 namespace norviNia.Web.Business.CurWork
 {
@@ -57,9 +58,13 @@ namespace norviNia.Web.Business.CurWork
         public string reassignWork(long assignOID, long toUserOID, long toPostOID, long byUserOID, string reason, bool notify, bool sendSMS, bool sendEmail)
         {
             string err = _wlh.ReassignWork(assignOID, toUserOID, toPostOID, byUserOID, reason);
-            if (err == null && notify)
+            WorkItem wi = err == null ? _wlh.GetWorkItem(assignOID, false, false, false) : null;
+            if (wi != null)
             {
-                WorkItem wi = _wlh.GetWorkItem(assignOID, false, false, false);
+                CurWorkFactory.Create().UpdateBizCharacter(wi.ProcessOID);
+            }
+            if (wi != null && notify)
+            {
                 PublicAssistant.InsertMessage2(byUserOID, 0, toUserOID, 0, string.Format("工作【{0}】已改派给您办理。", wi.Subject), DateTime.Now, sendSMS, 0, 0, 0, 0, assignOID, 0);
                 if (sendEmail)
                 {
@@ -120,12 +125,13 @@ namespace norviNia.Web.Business.CurWork
             return true;
         }
 
-        // Tells the people a work item went to that new work has come.
+        // Tells the people a work item went to that new work has come; the process's work character follows its new handlers.
         private bool NotifyNew(long assignOID, bool sendSMS)
         {
             WorkItem wi = _wlh.GetWorkItem(assignOID, false, false, true);
             if (wi != null)
             {
+                CurWorkFactory.Create().UpdateBizCharacter(wi.ProcessOID);
                 foreach (Performer p in wi.ToPerformers)
                 {
                     PublicAssistant.InsertMessage2(wi.PerformerOID, 0, p.UserOID, 0, string.Format("您有新的工作【{0}】待签收。", wi.Subject),

@@ -65,7 +65,7 @@ namespace norviNia.Web.OracleDAL.CurWork
 
         /// <summary>
         /// 由发起人所在部门与各环节办理岗位所在部门的关系定出工作性质：都在本部门为自助，都在上级为上报，
-        /// 都在下级为交办下级，否则为协作
+        /// 都在下级为领导交办（统计只分这四类：领导交办、上报、协作、自助），否则为协作
         /// </summary>
         public bool UpdateBizCharacter(long ProcessOID)
         {
@@ -83,7 +83,7 @@ namespace norviNia.Web.OracleDAL.CurWork
                     down &= dep.JudgeInclude(initDep, d) == 1;
                 }
                 BusinessCharacterInfo c = deps.Rows.Count == 0 ? BusinessCharacterInfo.WithinDept
-                    : up ? BusinessCharacterInfo.ToSuperior : down ? BusinessCharacterInfo.ToInferior : BusinessCharacterInfo.BetweenDepts;
+                    : up ? BusinessCharacterInfo.ToSuperior : down ? BusinessCharacterInfo.FromSuperior : BusinessCharacterInfo.BetweenDepts;
                 DbAccess.Execute("update eng_process set bizcharacter = :p0 where oid = :p1", (int)c, ProcessOID);
                 return true;
             }

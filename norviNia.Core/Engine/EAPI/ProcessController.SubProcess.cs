@@ -77,7 +77,7 @@ namespace norviNia.Core.Engine.EAPI
                 defOID = EngineSession.L(b["definitionoid"]);
                 catalogOID = EngineSession.L(b["catalogoid"]);
             });
-            WorkItem wi = ok ? StartProcess(defOID, subject, importance, initUserOID, initPostOID, catalogOID, 0, secrecyLevel, 1) : null;
+            WorkItem wi = ok ? StartProcess(defOID, subject, importance, initUserOID, initPostOID, catalogOID, 0, secrecyLevel, 0) : null;
             if (wi == null)
             {
                 return null;

@@ -110,7 +110,8 @@ namespace norviNia.Core.Engine.EAPI
 
         /// <summary>
         /// 发起业务：按业务定义（bizDefOID 为 0 时为自由流程）建立业务及其第一个环节，发起人在其中有一项拟办的工作。
-        /// 返回这项工作，失败时返回 null
+        /// deptCatalogOID 为 0 时取启用该定义的业务（ENG_BUSINESS）所在的部门业务分类；bizCharacter 为 0 时为自助（21，
+        /// 业务只有发起人的工作；交给别的部门后由办理人所在的部门定出）。返回这项工作，失败时返回 null
         /// </summary>
         public WorkItem StartProcess(long bizDefOID, string subject, WorkImportance importance, long userOID, long postOID,
             long deptCatalogOID, long archivesCatalogOID, BusinessSecrecyLevel secrecyLevel, int bizCharacter)
@@ -123,6 +124,7 @@ namespace norviNia.Core.Engine.EAPI
                 if (bizDefOID > 0)
                 {
                     ProcessDefinition def = ProcessDefinition.Load(s, bizDefOID);
+                    deptCatalogOID = deptCatalogOID > 0 ? deptCatalogOID : s.Int64("select max(catalogoid) from eng_business where definitionoid = :p0", bizDefOID);
                     ActivityDefinition first = def.First;
                     actID = first.ID;
                     actName = first.Name;
@@ -141,7 +143,7 @@ namespace norviNia.Core.Engine.EAPI
                     "starttime, state, subject, secrecylevel, archivescatalogoid, bizcharacter) values (:p0, :p1, :p2, :p3, :p3, :p4, :p5, :p6, :p7, :p8, :p9, :p10, :p11, :p12)",
                     procOID, bizDefOID > 0 ? (object)bizDefOID : null, deptCatalogOID > 0 ? (object)deptCatalogOID : null, userOID, postOID, (int)importance,
                     EngineSession.DbDate(procLimit), DateTime.Now, (int)ProcessState.运行中, subject, (int)secrecyLevel,
-                    archivesCatalogOID > 0 ? (object)archivesCatalogOID : null, bizCharacter);
+                    archivesCatalogOID > 0 ? (object)archivesCatalogOID : null, bizCharacter > 0 ? bizCharacter : 21);
                 if (bizDefOID > 0)
                 {
                     s.Execute("insert into eng_processform (processoid, formdefoid, formtitle) select :p0, f.formdefoid, d.name " +
