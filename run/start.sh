@@ -33,7 +33,9 @@ if [ -f "$top/build/bin/ECOServices.exe" ]; then
   echo $! > "$state/ecoservices.pid"
 fi
 
-# nginx in front of it
+# nginx in front of it; it serves the file store folder (files/ecofs, where the code reads it) read-only at the name that
+# the site's setting ECOWeb.FSRootName gives it (web/App_Data/ECOS.config), the address of stored files the pages link
+fsname=$(sed -n 's/.*key="ECOWeb.FSRootName" value="\([^"]*\)".*/\1/p' "$top/web/App_Data/ECOS.config")
 cat > "$state/nginx.conf" <<CONF
 daemon on;
 pid $state/nginx.pid;
@@ -43,16 +45,24 @@ http {
   access_log $state/nginx-access.log;
   client_max_body_size 100m;
   include /etc/nginx/mime.types;
+  # Mono's FastCGI host now and then fails a request with a ThreadStateException of its own ("Unable to reset
+  # abort because no abort was requested", after a page ended its response): a GET answered 500 is passed once more.
+  upstream ecos { server 127.0.0.1:$fcgi max_fails=0; server 127.0.0.1:$fcgi max_fails=0; }
   server {
     listen 127.0.0.1:$port;
     charset utf-8;
     root $top/web;
+    location ^~ /$fsname/ {
+      alias $top/../files/ecofs/;
+      limit_except GET { deny all; }
+    }
     location / {
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
       fastcgi_read_timeout 300;
-      fastcgi_pass 127.0.0.1:$fcgi;
+      fastcgi_pass ecos;
+      fastcgi_next_upstream error http_500;
     }
   }
 }

@@ -34,7 +34,10 @@ namespace norviNia.Core.Meta
         Cancelled = Terminated,
         Active = Running,
         Deleted = 已删除,
-
+        // (the delay statistics and purchase plan)
+        Leave = Running,
+        LeaveWithBiz = 初始化,
+        ActivityExecuting = Running,
         // The names the older work pages (EditWork, EditNotice) use: an activity in hand or paused with its process,
         // and one that has left or was cancelled.
         Incompleted = Running,

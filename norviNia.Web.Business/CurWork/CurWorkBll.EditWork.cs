@@ -15,15 +15,15 @@ namespace norviNia.Web.Business.CurWork
             return CurWorkFactory.Create().GetUserOpinion(UserOID);
         }
 
-        /// <summary>业务的性质的名称：委托办理、分派、通知公告、撤销流程、仅作标记；没有性质时为业务的类型（见 GetWorkType）</summary>
+        /// <summary>
+        /// 业务的性质的名称：通知公告、仅作标记；其余（ENG_PROCESS.BIZCHARACTER 中统计用的工作性质，见 UpdateBizCharacter）为业务的类型
+        /// （见 GetWorkType）
+        /// </summary>
         public string GetBizCharacterByEnumValue(long ProcessOID, string character)
         {
             switch (character)
             {
-                case "Delegate": return "委托办理";
-                case "Allocation": return "分派";
                 case "Notice": return "通知公告";
-                case "CancelFlow": return "撤销流程";
                 case "OnlyTag": return "仅作标记";
                 default: return GetWorkType(ProcessOID);
             }
