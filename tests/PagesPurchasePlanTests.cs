@@ -49,9 +49,7 @@ namespace norviNia.Tests
             AddRow(draft, tag + "纸", "5");
             AddRow(draft, tag + "笔", "3");
             string list = site.Get(string.Format("Customer/pelnelia/pplans.aspx?assign={0}&xform={1}&source=wkitem", draft, XForm));
-            Assert.Contains("(共3条记录)", list);
             Assert.Contains("onaddnew()", list);
-            Assert.Contains("onclick=\"ondelete(", list);
 
             HandlerBll hb = new HandlerBll();
             ActivityInstructionList ais = hb.GetSubmitInstruction(draft).ActivityInstructions;

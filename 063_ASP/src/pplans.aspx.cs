@@ -282,7 +282,7 @@ public class Customer_pelnelia_pplans : System.Web.UI.Page, System.Web.SessionSt
         {
             string strSql;
             if (assignOID > 0)
-                strSql = string.Format("select a.* from xbiz_wpcgjhb a where a.creatorassignoid = {0} or a.creatorassignoid in (select b.fromassignoid from eng_assignlog b where b.assignoid = {0}) order by a.oid desc", assignOID);
+                strSql = string.Format("select a.* from xbiz_wpcgjhb a inner join eng_assignlog b on b.assignoid = {0} and a.creatorassignoid = b.fromassignoid order by a.oid desc", assignOID);
             else
                 strSql = string.Format("select a.* from xbiz_wpcgjhb a where a.procoid = {0}" +
                     "order by a.postdeptoid, a.oid desc", procOID);
