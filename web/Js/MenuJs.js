@@ -1,13 +1,4 @@
-// Left menus (notice/l.aspx): style sheets and the selected link.
-
-// Adds the style sheet <root>CSS/<name> to the page.
-function LoadCss(root, name) {
-    var link = document.createElement("link");
-    link.rel = "stylesheet";
-    link.type = "text/css";
-    link.href = root + "CSS/" + name;
-    document.getElementsByTagName("head")[0].appendChild(link);
-}
+// Left menus (notice/l.aspx): the selected link (LoadCss comes with the page's Js/CurWork/Include_Script0.js).
 
 // Marks the clicked menu link: its div gets the class LeftDiv1Sel, the others lose it.
 function SelectLinkStyle(a, n) {

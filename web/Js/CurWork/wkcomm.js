@@ -20,15 +20,6 @@ function winopen(assignOID) {
     wkcomm_showwkui(assignOID, "wkitem", 0, 0);
 }
 
-// Shows a text (opinion, reason) kept in an element's title.
-function viewtitle(caption, el) {
-    alert(caption + "：\r\n" + (el.title || ""));
-}
-
-// Covers the page while a request runs (the lists call it before posting back); nothing to cover here.
-function coverDocBody2(root) {
-}
-
 // The links of the work pages' heading (main.aspx, smain.aspx; the page declares assignOID, sskeyoid, uisource and nwkimp).
 // A dialog that closes with a value shows the work page again with the change.
 function wkcomm_dlg(url, width, height) {
