@@ -14,6 +14,7 @@ using norviNia.Core;
 using System.Xml.Serialization;
 
 using norviNia.EConsole.Business;
+using norviNia.Core.Utility;
 using norviNia.Core.Database;
 
 using norviNia.EConsole.Entity;

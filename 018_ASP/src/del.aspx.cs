@@ -11,6 +11,7 @@ using norviNia.EConsole.Business;
 using norviNia.Utility;
 using Microsoft.Win32;
 
+using norviNia.Core.Utilities;
 using norviNia.EConsole.Common;
 using norviNia.Scheduler;
 

@@ -9,8 +9,10 @@ using System.Web.UI.HtmlControls;
 
 using norviNia.Core;
 
+using norviNia.Core.Model;
 using norviNia.EConsole.Entity;
 using norviNia.EConsole.Business;
+using norviNia.Core.Utility;
 using norviNia.Scheduler;
 
 public class DepAdmin_scheming_list : BasePage

@@ -13,6 +13,7 @@ using System.Net;
 using System.Collections.Generic;
 
 using norviNia.Core;
+using norviNia.Core.Utility;
 using norviNia.Core.Database;
 
 using norviNia.Scheduler;

@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 using norviNia.Core;
 using System.Xml.Serialization;
 using norviNia.EConsole.Business;
+using norviNia.Core.Utility;
 using norviNia.Utility;
 
 public class DepAdmin_scheming_todepts : BasePage

@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using norviNia.Core;
+using norviNia.Core.Utilities;
 using norviNia.Utility;
 
 public class DepAdmin_scheming_tousers : BasePage

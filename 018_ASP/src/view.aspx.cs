@@ -10,6 +10,7 @@ using norviNia.EConsole.Entity;
 using norviNia.EConsole.Common;
 using norviNia.Core;
 using norviNia.Core.Database;
+using norviNia.Core.Utilities;
 using norviNia.Scheduler;
 
 public class DepAdmin_scheming_view : BasePage

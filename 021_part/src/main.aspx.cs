@@ -9,6 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using norviNia.EConsole;
+using norviNia.Core.Utility;
 using norviNia.EConsole.Business;
 using norviNia.EConsole.Entity;
 using Business = norviNia.EConsole.Business;

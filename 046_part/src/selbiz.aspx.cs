@@ -13,6 +13,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using norviNia.Core;
+using norviNia.Core.Model;
+using norviNia.Core.Utility;
 using norviNia.Core.Database;
 
 #endregion

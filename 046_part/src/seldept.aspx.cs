@@ -11,6 +11,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Core;
+using norviNia.Core.Model;
+using norviNia.Core.Utility;
 
 #endregion
 

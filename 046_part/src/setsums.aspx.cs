@@ -6,6 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Core;
+using norviNia.Core.Utilities;
+using norviNia.Core.Model;
 
 using norviNia.Web.Common;
 using norviNia.Web;

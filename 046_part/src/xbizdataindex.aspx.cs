@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.Common;
 
 using norviNia.Core;
+using norviNia.Core.Utilities;
 using norviNia.Core.Database;
 using norviNia.Web.Common;
 using SysBizInfo = norviNia.Web.Common.SysBizInfo;

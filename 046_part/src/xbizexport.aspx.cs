@@ -12,6 +12,8 @@ using System.Collections.Generic;
 using System.Text;
 
 using norviNia.Core;
+using norviNia.Core.Utilities;
+using norviNia.Core.Model;
 
 using norviNia.Web.Common;
 using norviNia.Web.Common.SysBizInfo;

@@ -8,6 +8,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MSPractice.Web.UI.WebControls;
 using norviNia.Core;
+using norviNia.Core.Utilities;
+using norviNia.Core.Model;
 using norviNia.Core.Database;
 
 public class notice_mine : BasePageV3, System.Web.SessionState.IRequiresSessionState

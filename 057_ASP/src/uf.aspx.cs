@@ -4,6 +4,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
+using norviNia.Core.Model;
+using norviNia.Core.Utility;
 using norviNia.Core.Database;
 using norviNia.Core;
 

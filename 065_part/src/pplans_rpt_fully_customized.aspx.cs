@@ -5,6 +5,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using norviNia.Core;
+using norviNia.Core.Utility;
+using norviNia.Core.Model;
 using norviNia.Core.Database;
 using System.Web.Security;
 using norviNia.Customer.pelnelia;

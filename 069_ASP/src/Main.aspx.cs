@@ -9,6 +9,7 @@ using norviNia.Utility;
 using norviNia.EConsole.Entity;
 
 
+using norviNia.Core.Utility;
 
 public partial class BusinessPlan_Catalog_Main : BasePage
 {

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Core;
 using norviNia.Core.Database;
+using norviNia.Core.Utility;
 using norviNia.EConsole.Entity;
 using norviNia.Utility;
 

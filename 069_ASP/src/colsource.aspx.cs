@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using System.Drawing;
+using norviNia.Core.Utility;
 using norviNia.Core.Database;
 using norviNia.Web.Common;
 

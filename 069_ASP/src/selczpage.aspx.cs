@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.IO;
 
+using norviNia.Core.Utilities;
 
 
 

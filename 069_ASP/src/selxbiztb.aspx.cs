@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
+using norviNia.Core.Utility;
 using norviNia.Core.Database;
 using norviNia.EConsole.Entity;
 using norviNia.EConsole.Business;

@@ -7,6 +7,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using norviNia.Core.Model;
+using norviNia.Core.Utility;
 using norviNia.Core;
 using norviNia.Core.Database;
 

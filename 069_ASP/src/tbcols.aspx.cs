@@ -8,6 +8,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using norviNia.Core;
+using norviNia.Core.Utilities;
 using norviNia.Core.Database;
 using norviNia.Web.Common;
 using norviNia.Utility;

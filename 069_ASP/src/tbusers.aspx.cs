@@ -8,6 +8,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 using norviNia.Core;
+using norviNia.Core.Model;
+using norviNia.Core.Utility;
 using norviNia.Core.Database;
 using norviNia.Utility;
 

@@ -22,13 +22,13 @@ public partial class scheming_uf : Page
 
         if (NewAssistant.CurrentUserOID <= 0) //验证当前用户是否具有访问权
         {
-            NewAssistant.ClearResponseAndShowError(Response, null);
+            NewAssistant.ClearResponseAndShowError(Response);
             return;
         }
         long.TryParse(Request.QueryString["o"], out taskOID);
         if (taskOID <= 0L)
         {
-            NewAssistant.ClearResponseAndShowError(Response, null);
+            NewAssistant.ClearResponseAndShowError(Response);
             return;
         }
     }

@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using norviNia.Core.Database;
+using norviNia.Core.Model;
 using norviNia.Core;
 using norviNia.Utility;
 

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.IO;
 using norviNia.Utility;
+using norviNia.Core.Utility;
 using norviNia.Core;
 using System.Text;
 

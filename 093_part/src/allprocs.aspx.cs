@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Xml.Linq;
 using System.Collections.Generic;
 using System.Text;
+using norviNia.Core.Utility;
 using norviNia.Core;
 using norviNia.Core.Meta;
 
