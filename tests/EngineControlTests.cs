@@ -10,7 +10,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// The engine's rules behind sending back, taking back, downstream processes, the flow diagram and process control, on
+    /// The engine's rules behind sending back, downstream processes, the flow diagram and process control, on
     /// definitions set up through the schema's tables.
     /// </summary>
     public class EngineControlTests : IDisposable
@@ -129,18 +129,6 @@ namespace norviNia.Tests
             long a2 = Accepted(Submit(Start(def).AssignOID, "A2"));
             Assert.Null(wlh.GetBackInstruction(a2));
             Assert.Contains("不允许退回", wlh.LastError);
-        }
-
-        [Fact]
-        public void TakingBackIsRefusedOnceTheReceiverAccepted()
-        {
-            long def = Define(8900103, "A1,A2,END", "A1:拟稿:1:0:0", "A2:审批:1:1:0");
-            WorkItem draft = Start(def);
-            long a2 = Submit(draft.AssignOID, "A2");
-            Accepted(a2);
-            Assert.False(wlh.TakeBack(draft.AssignOID, false));
-            Assert.Contains("已被接收人签收", wlh.LastError);
-            Assert.Equal((int)AssignmentState.签收未办, State("eng_assignment", a2));
         }
 
         [Fact]

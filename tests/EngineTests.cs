@@ -263,6 +263,7 @@ namespace norviNia.Tests
             Assert.True(wlh.Accept(b));
             Assert.False(wlh.TakeBack(draft.AssignOID, false));
             Assert.Contains("已被接收人签收", wlh.LastError);
+            Assert.Equal((int)AssignmentState.签收未办, State("eng_assignment", b));
         }
     }
 }
