@@ -52,12 +52,13 @@ public partial class custbiz_list : BasePageV3
         {
             try
             {
-                string table = _dbHelper.ExecuteScalarString(string.Format("select biztbname from eng_business where oid = {0}", bizOID)) ?? "";
+                DataTable biz = _dbHelper.ExecuteDataTable("select biztbname from eng_business where oid = @p0", bizOID);
+                string table = biz.Rows.Count > 0 ? biz.Rows[0][0] + "" : "";
                 ddlBizCols.Items.Add(new ListItem("工作主题", ""));
                 if (table.Trim() != "")
                 {
-                    DataTable cols = _dbHelper.ExecuteDataTable(string.Format("select columnname, cnname from eng_bizcolumn where lower(tablename) = '{0}' order by orderid, columnname",
-                        table.Trim().ToLower().Replace("'", "''")));
+                    DataTable cols = _dbHelper.ExecuteDataTable("select columnname, cnname from eng_bizcolumn where lower(tablename) = @p0 order by orderid, columnname",
+                        table.Trim().ToLower());
                     foreach (DataRow c in cols.Rows)
                     {
                         ddlBizCols.Items.Add(new ListItem(c["cnname"].ToString() == "" ? c["columnname"].ToString() : c["cnname"].ToString(), c["columnname"].ToString()));

@@ -142,8 +142,8 @@ public partial class xforms_xbiztb : BasePageV3
     // The rows of the table the drop-down chooses: all, the process's, or the other processes'.
     private string where()
     {
-        if (ddlProcFlag.SelectedValue == "1") return " where procoid = " + procOID;
-        if (ddlProcFlag.SelectedValue == "2") return " where (procoid is null or procoid <> " + procOID + ")";
+        if (ddlProcFlag.SelectedValue == "1") return " where procoid = @p0";
+        if (ddlProcFlag.SelectedValue == "2") return " where (procoid is null or procoid <> @p0)";
         return "";
     }
 
@@ -167,11 +167,11 @@ public partial class xforms_xbiztb : BasePageV3
             return;
         }
         DataTable schema = ad.getFormattedSchemaTable(xbizName);
-        foreach (DataRow row in _dbHelper.ExecuteDataSet(string.Format("select * from {0} where procoid = {1}", xbizName, procOID)).Tables[0].Rows)
+        foreach (DataRow row in _dbHelper.ExecuteDataTable(string.Format("select * from {0} where procoid = @p0", xbizName), procOID).Rows)
         {
             if (pkFilter(schema, row) == pks)
             {
-                _dbHelper.ExecuteNonQuery(string.Format("delete from {0} where {1} and procoid = {2}", xbizName, pks, procOID));
+                _dbHelper.ExecuteNonQuery(string.Format("delete from {0} where {1}", xbizName, pks));
                 return;
             }
         }
@@ -182,14 +182,14 @@ public partial class xforms_xbiztb : BasePageV3
     {
         DataTable schema = ad.getFormattedSchemaTable(xbizName);
         List<string> builtIn = NewAssistant.xbizDataBuildInCols;
-        TotalRecordCount = Convert.ToInt32(_dbHelper.ExecuteScalar(string.Format("select count(*) from {0}{1}", xbizName, where())));
+        TotalRecordCount = Convert.ToInt32(_dbHelper.ExecuteDataTable(string.Format("select count(*) from {0}{1}", xbizName, where()), procOID).Rows[0][0]);
         int pageSize;
         if (!int.TryParse(txtPageSize.Text, out pageSize) || pageSize <= 0) pageSize = 15;
         int pages = Math.Max(1, (TotalRecordCount + pageSize - 1) / pageSize);
         if (currentPage > pages) currentPage = pages;
         lbPageTip.Text = string.Format("第{0}页 / 共{1}页", currentPage, pages);
         string orderBy = schema.Select("IsKey = true").Length > 0 ? " order by " + string.Join(", ", Array.ConvertAll(schema.Select("IsKey = true"), r => r["columnname"].ToString())) : "";
-        DataTable data = _dbHelper.ExecuteDataSet(string.Format("select * from {0}{1}{2} limit {3} offset {4}", xbizName, where(), orderBy, pageSize, (currentPage - 1) * pageSize)).Tables[0];
+        DataTable data = _dbHelper.ExecuteDataTable(string.Format("select * from {0}{1}{2} limit @p1 offset @p2", xbizName, where(), orderBy), procOID, pageSize, (currentPage - 1) * pageSize);
 
         if (TotalRecordCount != 1) uiType = 0;
         viewbtnclass0 = uiType == 0 ? "ops_sel" : "ops";
