@@ -329,8 +329,11 @@ namespace norviNia.EProcess.Server
         #endregion
 
         #region 流程附件
+        /// <summary>上传附件模板；同名的已有时，overwrite 为 false 则拒绝</summary>
         public void AddAttach(long bizDefOid, string fileName, bool isReadOnly, byte[] content, bool overwrite)
         {
+            if (!overwrite && ScalarInt64("select count(*) from eng_businessdefattach where bizdefoid = @p0 and filename = @p1", 0, bizDefOid, fileName) > 0)
+                throw new Exception("附件模板【" + fileName + "】已存在。");
             Query("delete from eng_businessdefattach where bizdefoid = @p0 and filename = @p1", bizDefOid, fileName);
             Query("insert into eng_businessdefattach (bizdefoid, filename, isreadonly, content) values (@p0, @p1, @p2, @p3)",
                 bizDefOid, fileName, isReadOnly ? 1 : 0, content);

@@ -219,10 +219,10 @@ namespace norviNia.EProcess.Server
                 "null as tablename from eng_xformdefinition where catalogoid = @p0 order by name", catalogOid);
         }
 
-        /// <summary>表单的数据域设置不在数据库中保存</summary>
+        /// <summary>表单设计器随表单保存的扩展设置（ENG_FORMDEFINITION.DATAOBJECT，序列化的 FormExtHost，含数据域）；没有时为 null</summary>
         public byte[] GetFormExtendHost(long formOid)
         {
-            return null;
+            return Scalar("select dataobject from eng_formdefinition where oid = @p0", formOid) as byte[];
         }
 
         /// <summary>业务数据表（XBIZ_ 开头的为大数据表）的列</summary>

@@ -22,6 +22,7 @@ namespace norviNia.Tests
             var host = new FormExtHost();
             host.CtrlDataSourceList.AddTableName("BIZ_LEAVE");
             host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TEXT_TableField, HtmlControlID = "123", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.APPLICANT", FieldCNName = "请假单.申请人" });
+            host.DomainList.SetDomain("申请", "123", HtmlControlType.Text);
             byte[] data; string msg;
             Assert.True(host.Serialize(out data, out msg));
             string html = "<HTML><HEAD></HEAD>\r\n<BODY><TABLE><TBODY><TR><TD><SPAN id=1>申请人</SPAN></TD><TD><INPUT id=123></TD></TR></TBODY></TABLE></BODY></HTML>";
@@ -35,6 +36,9 @@ namespace norviNia.Tests
             Assert.Equal("BIZ_LEAVE.APPLICANT", loaded.CtrlDataSourceList.CtrlDbSourceList[0].FieldName);
             Assert.Equal("BIZ_LEAVE", _server.ExecuteDataTable("select inputtables from eng_formdefinition where oid = " + oid).Rows[0][0]);
             Assert.Equal("0", _server.GetBussinessForm(79001).Tables[0].Select("oid = " + oid)[0]["STATE"].ToString());
+            // the process editor's step properties list the form's domains from what the designer saved
+            byte[] saved = new norviNia.EProcess.Server.GdFlowData(new DatabaseHelper()).GetFormExtendHost(long.Parse(oid));
+            Assert.Equal(new[] { "申请" }, new norviNia.EForm.Handler.EFormHandler().GetDomainItemName(saved));
         }
 
         [Fact]
