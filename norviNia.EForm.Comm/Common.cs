@@ -1,7 +1,5 @@
 using System;
 using System.Configuration;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using mshtml;
 
@@ -29,20 +27,11 @@ namespace norviNia.EForm.Comm
 		}
 
 		/// <summary>
-		/// 本机的第一个 IPv4 地址（allowIPv6 为 true 时也可以是 IPv6 地址），没有时为 127.0.0.1
+		/// 本机的第一个地址（BaseHelper.GetFirstIP）
 		/// </summary>
 		public static string GetFirstIP(bool allowIPv6)
 		{
-			try
-			{
-				foreach (IPAddress ip in Dns.GetHostAddresses(Dns.GetHostName()))
-				{
-					if (ip.AddressFamily == AddressFamily.InterNetwork || (allowIPv6 && ip.AddressFamily == AddressFamily.InterNetworkV6))
-						return ip.ToString();
-				}
-			}
-			catch (Exception) { }
-			return IPAddress.Loopback.ToString();
+			return norviNia.Utility.BaseHelper.GetFirstIP(allowIPv6);
 		}
 
 		public static string GetHostIP()

@@ -335,8 +335,6 @@ namespace mshtml
 		}
 
 		public void select() { _doc.Select(_container); }
-		public void collapse(bool Start = true) { }
-		public void moveToElementText(IHTMLElement element) { _container = (HTMLElementNode)element; }
 		public bool execCommand(string cmdID, bool showUI = false, object value = null) { return false; }
 		public bool queryCommandSupported(string cmdID) { return false; }
 		public bool queryCommandEnabled(string cmdID) { return false; }

@@ -116,7 +116,6 @@ namespace mshtml
 		#region IHTMLElement
 		public string id { get { return Attr("id") ?? ""; } set { SetAttr("id", value); } }
 		public string tagName { get { return tag; } }
-		public string className { get { return Attr("class") ?? ""; } set { SetAttr("class", value); } }
 		public string name { get { return Attr("name") ?? ""; } set { SetAttr("name", value); } }
 		public string title { get { return Attr("title") ?? ""; } set { SetAttr("title", value); } }
 
@@ -169,19 +168,6 @@ namespace mshtml
 		public int offsetHeight { get { return Size("height"); } }
 		public IHTMLElement offsetParent { get { return parent; } }
 		public object onmousedown { get { return Attr("onmousedown"); } set { SetAttr("onmousedown", value); } }
-
-		public void insertAdjacentHTML(string where, string html)
-		{
-			var list = HTMLDocumentClass.ParseFragment(html ?? "", doc);
-			switch ((where ?? "").ToLowerInvariant())
-			{
-				case "beforebegin": foreach (var n in list) parent.InsertBefore(n, this); break;
-				case "afterbegin": for (int i = list.Count - 1; i >= 0; i--) InsertAt(list[i], 0); break;
-				case "beforeend": foreach (var n in list) Append(n); break;
-				default: for (int i = list.Count - 1; i >= 0; i--) parent.InsertAfter(list[i], this); break;
-			}
-			if (doc != null) doc.Touch();
-		}
 
 		public override IHTMLDOMNode appendChild(IHTMLDOMNode newChild)
 		{
@@ -365,7 +351,6 @@ namespace mshtml
 		public int cellIndex { get { return parent is HTMLTableRowClass ? ((HTMLTableRowClass)parent).Cells().IndexOf(this) : -1; } }
 		public int colSpan { get { return IntAttr("colSpan", 1); } set { SetAttr("colSpan", value); } }
 		public int rowSpan { get { return IntAttr("rowSpan", 1); } set { SetAttr("rowSpan", value); } }
-		public bool noWrap { get { return Attr("noWrap") != null; } set { SetAttr("noWrap", value ? "" : null); } }
 	}
 
 	public class HTMLInputElementClass : HTMLElementNode, IHTMLInputElement
@@ -390,7 +375,7 @@ namespace mshtml
 			set { var o = Options(); for (int i = o.Count - 1; i >= value; i--) o[i].parent.removeChild(o[i]); }
 		}
 
-		public int selectedIndex
+		private int selectedIndex
 		{
 			get { var o = Options(); int i = o.FindIndex(x => x.Attr("selected") != null); return i < 0 && o.Count > 0 ? 0 : i; }
 			set { var o = Options(); for (int i = 0; i < o.Count; i++) o[i].SetAttr("selected", i == value ? "" : null); }
@@ -498,7 +483,6 @@ namespace mshtml
 		public object getAttribute(string strAttributeName, int lFlags = 0) { return S(strAttributeName); }
 		public void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1) { Set(strAttributeName, AttributeValue); }
 		public bool removeAttribute(string strAttributeName, int lFlags = 1) { bool had = Get(strAttributeName) != null; Set(strAttributeName, null); return had; }
-		public string cssText { get { return Normalize(_el.Attr("style")); } set { _el.SetAttr("style", value); } }
 		public object color { get { return S("color"); } set { Set("color", value); } }
 		public string position { get { return S("position"); } set { Set("position", value); } }
 		public object width { get { return S("width"); } set { Set("width", value); } }

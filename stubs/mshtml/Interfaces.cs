@@ -22,7 +22,6 @@ namespace mshtml
 		bool removeAttribute(string strAttributeName, int lFlags = 1);
 		string id { get; set; }
 		string tagName { get; }
-		string className { get; set; }
 		string innerHTML { get; set; }
 		string innerText { get; set; }
 		string outerHTML { get; set; }
@@ -36,7 +35,6 @@ namespace mshtml
 		int offsetHeight { get; }
 		IHTMLElement offsetParent { get; }
 		object onmousedown { get; set; }
-		void insertAdjacentHTML(string where, string html);
 	}
 
 	public interface IHTMLElementCollection : IEnumerable
@@ -51,7 +49,6 @@ namespace mshtml
 		object getAttribute(string strAttributeName, int lFlags = 0);
 		void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1);
 		bool removeAttribute(string strAttributeName, int lFlags = 1);
-		string cssText { get; set; }
 		object color { get; set; }
 		string position { get; set; }
 		object width { get; set; }
@@ -126,7 +123,6 @@ namespace mshtml
 		string vAlign { get; set; }
 		object bgColor { get; set; }
 		object borderColor { get; set; }
-		bool noWrap { get; set; }
 	}
 
 	public interface IHTMLInputElement
@@ -143,7 +139,6 @@ namespace mshtml
 		string value { get; set; }
 		string name { get; set; }
 		int length { get; set; }
-		int selectedIndex { get; set; }
 		void add(IHTMLElement element, object before = null);
 		void remove(int index = -1);
 	}
@@ -189,8 +184,6 @@ namespace mshtml
 		IHTMLElement parentElement();
 		void pasteHTML(string html);
 		void select();
-		void collapse(bool Start = true);
-		void moveToElementText(IHTMLElement element);
 		bool execCommand(string cmdID, bool showUI = false, object value = null);
 		bool queryCommandSupported(string cmdID);
 		bool queryCommandEnabled(string cmdID);

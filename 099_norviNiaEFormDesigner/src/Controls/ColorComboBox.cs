@@ -135,10 +135,10 @@ namespace norviNia.EForm.Designer.Controls
             }
         }
 
-        [RefreshProperties(RefreshProperties.All)]
         public ColorCollection WebColors { get; } = new ColorCollection();
         public ColorCollection AllColors { get; } = new ColorCollection();
 
+        [RefreshProperties(RefreshProperties.All)]
         public new ColorCollection Items
         {
             get
