@@ -429,10 +429,10 @@ namespace norviNia.EProcess.Editor.Forms
             this.tabAttach.Text = "附件";
             this.lbAttachList.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
             this.lbAttachList.SetBounds(10, 10, 385, 270);
-            this.butAttachUp.Text = "上移";
+            this.butAttachUp.Text = "上传";
             this.butAttachUp.SetBounds(405, 10, 75, 24);
             this.butAttachUp.Click += new System.EventHandler(this.butAttachUp_Click);
-            this.butAttachDown.Text = "下移";
+            this.butAttachDown.Text = "下载";
             this.butAttachDown.SetBounds(405, 38, 75, 24);
             this.butAttachDown.Click += new System.EventHandler(this.butAttachDown_Click);
             this.butAttachDel.Text = "删除";
@@ -453,7 +453,7 @@ namespace norviNia.EProcess.Editor.Forms
             this.label24.Text = "文件";
             this.label24.SetBounds(10, 322, 50, 20);
             this.tbAttachFile.SetBounds(60, 318, 335, 20);
-            this.butSelFile.Text = "上传...";
+            this.butSelFile.Text = "...";
             this.butSelFile.SetBounds(405, 316, 75, 24);
             this.butSelFile.Click += new System.EventHandler(this.butSelFile_Click);
             this.cbAttachRead.Text = "只读";
