@@ -2,7 +2,8 @@
 // on the address of setURL, as window.open does (the page in it has the page that opened it as window.opener, which
 // the pages that must stand in a dialog check). The page in it (or a frame of it) closes it as the site's dialog
 // pages do: it sets window.returnValue and calls window.close() (in either order), or calls closeWin(value)
-// (Js/iframedlgclose.js). The handler of setCloseHandler then gets the dialog and the value (undefined when the
+// (Js/iframedlgclose.js). Each dialog's frame takes a name of its own (the time it opened), so that a dialog opened from
+// a page inside a dialog opens over it instead of in its opener's frame. The handler of setCloseHandler then gets the dialog and the value (undefined when the
 // dialog was closed by its × button).
 var mdiWindowCount = 0;
 function createMDIWindow(title, width, height) {
@@ -18,7 +19,7 @@ function createMDIWindow(title, width, height) {
         dlg.div.innerHTML = "<div style='position:absolute;left:50%;top:50%;margin-left:-" + width / 2 + "px;margin-top:-" + height / 2 +
             "px;width:" + width + "px;background:#fff;border:1px solid #2C73AB;'><div style='background:#2C73AB;color:#fff;padding:3px;font-size:12px;'>" +
             "<a href='javascript:' style='float:right;color:#fff;text-decoration:none;'>×</a><span></span></div>" +
-            "<iframe name='mdiwindow" + (++mdiWindowCount) + "' frameborder='0' style='width:100%;height:" + (height - 24) + "px;'></iframe></div>";
+            "<iframe name='mdiwindow" + new Date().getTime() + "_" + (++mdiWindowCount) + "' frameborder='0' style='width:100%;height:" + (height - 24) + "px;'></iframe></div>";
         dlg.div.getElementsByTagName("span")[0].textContent = title;
         dlg.div.getElementsByTagName("a")[0].onclick = function () { dlg.close(); };
         document.body.appendChild(dlg.div);
