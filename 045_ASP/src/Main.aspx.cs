@@ -28,6 +28,10 @@ public partial class WorkInfoTotal_Main : BasePage
             LoadTimeDrpData();
             Loaded();
         }
+        else
+        {
+            LoadDepTitle();
+        }
     }
     #region 事件
     /// <summary>
@@ -486,7 +490,6 @@ public partial class WorkInfoTotal_Main : BasePage
             LETable.DEPARTMENT, DropListItem.RelativeType.Belong, null).Replace(1, DataDirection.RightToLeft);
         strWhereTotalSum += " AND (LERelation.ENTITYNAME = " + Sqlstr(LETable.USER.ToString()) + ")";
         strWhereTotalSum += " AND LERelation.ENTITYID IN ( select LERelation.ENTITYID";
-        strWhereTotalSum += ",(SELECT USERID FROM LESysUser WHERE LESysUser.OID=LERelation.ENTITYID) USERID";
         strWhereTotalSum += " from LERelation left join LESysUser on LESysUser.OID=LERelation.ENTITYID )";
         // If no users were found for the sub-departments, the filter falls back to the user's own
         // department and its related departments.
@@ -499,8 +502,6 @@ public partial class WorkInfoTotal_Main : BasePage
             strWhereTotalSum += " AND LERelation.PROPERTYVALUE IN (" + Sqlstr("$" + ((currentUser.DepOid.IndexOf('$') > 0) ? currentUser.DepOid.Split('$')[0] : currentUser.DepOid));
             strWhereTotalSum += DropListItem.LoadTableByRelation((currentUser.DepOid.IndexOf('$') > 0) ? currentUser.DepOid.Split('$')[0] : currentUser.DepOid, LETable.DEPARTMENT, null) + ")";
         }
-        // Closes the bracket opened by the ENTITYID IN subquery.
-        strWhereTotalSum += ")";
         string param = "strWhereBefore" + Constant.ParamSepWord + strWhereBefore + Constant.ParamSepTop +
                    "strWhereTotalSum" + Constant.ParamSepWord + strWhereTotalSum + Constant.ParamSepTop +
                    "strDepOid" + Constant.ParamSepWord + ((currentUser.DepOid.IndexOf('$') > 0) ? currentUser.DepOid.Split('$')[0] : currentUser.DepOid) + Constant.ParamSepTop +
@@ -509,7 +510,7 @@ public partial class WorkInfoTotal_Main : BasePage
         // six fields, or int.Parse on the sixth field throws. An empty result still gives one
         // empty row and fails the same way.
         string[] call = CallCtrlMethod("CounterControl", "StatisticsCountsUser", param).Split('|');
-        ArrayList arr = new ArrayList();
+        DataTable arr = UserRows();
         int totalsum = 0;
         for (int i = 0, j = call.Length; i < j; i++)
         {
@@ -519,7 +520,7 @@ public partial class WorkInfoTotal_Main : BasePage
             {
                 arr1.Add(a[k]);
             }
-            arr.Add(arr1);
+            arr.Rows.Add(arr1.ToArray());
             totalsum += int.Parse(a[5]);
         }
 
@@ -536,7 +537,21 @@ public partial class WorkInfoTotal_Main : BasePage
 
         CtrlGridUser.DataSource = arr;
         CtrlGridUser.DataBind();
+        CtrlGridUser.Visible = true;
+        CtrlGrid.Visible = false;
+    }
 
+    /// <summary>
+    /// The counter's rows of users: EmployeeOid, UserName, UserId, DepName, ByHanstenSum, Total, UserDelaytime, DepOid
+    /// </summary>
+    private static DataTable UserRows()
+    {
+        DataTable dt = new DataTable();
+        foreach (string column in "EmployeeOid,UserName,UserId,DepName,ByHanstenSum,Total,UserDelaytime,DepOid".Split(','))
+        {
+            dt.Columns.Add(column);
+        }
+        return dt;
     }
 
     #endregion
@@ -560,6 +575,8 @@ public partial class WorkInfoTotal_Main : BasePage
         // stored dates.
         date = DropListItem.LoadTableInfo(dim, LETable.DEPARTMENT);
         DataDirection.StatisticsCounts(CtrlGrid, date.Replace(1, DataDirection.RightToLeft));
+        CtrlGridUser.Visible = false;
+        CtrlGrid.Visible = true;
         
     }
 
@@ -614,9 +631,8 @@ public partial class WorkInfoTotal_Main : BasePage
         strWhereBefore += " AND RECEIVEDATE >= " + Sqlstr(datetimeStart.ToString("d"));
         strWhereBefore += " AND RECEIVEDATE < " + Sqlstr(datetimeEnd.ToString("d"));
         strWhereTotalSum += strWhereBefore;
-        strWhereTotalSum += " AND (LERelation.ENTITYNAME = " + Sqlstr(LETable.USER.ToString());
+        strWhereTotalSum += " AND (LERelation.ENTITYNAME = " + Sqlstr(LETable.USER.ToString()) + ")";
         strWhereTotalSum += " AND LERelation.ENTITYID IN ( select LERelation.ENTITYID";
-        strWhereTotalSum += ",(SELECT USERID FROM LESysUser WHERE LESysUser.OID=LERelation.ENTITYID) USERID";
         strWhereTotalSum += " from LERelation left join LESysUser on LESysUser.OID=LERelation.ENTITYID WHERE LERelation.RELATIONNAME = " + Sqlstr(LETable.DEPARTMENT.ToString()) + ")";
         string strWhere = " AND DEPARTMENTOID IN ( select LERelation.ENTITYID";
         strWhere += ",(SELECT USERID FROM LESysUser WHERE LESysUser.OID=LERelation.ENTITYID) USERID";
@@ -625,9 +641,8 @@ public partial class WorkInfoTotal_Main : BasePage
         data = DropListItem.LoadTableInfo(dim, LETable.USER);//查詢時間范圍必須合理,否則會跑小數
         if (!string.IsNullOrEmpty(data))
         {
-            // Quotes each returned value so the list can be used in a SQL IN clause.
-            data = data.Replace("=", "':'").Replace("$", "'").Replace("\"", "'");
-            data = "'" + data + "'";
+            // Drops the list's leading comma so it can be used in a SQL IN clause.
+            data = data.Replace(1, DataDirection.RightToLeft);
             strWhereTotalSum += " AND LERelation.ENTITYOID IN (" + data + ")";
             strWhere += " AND USERID IN (" + data + ")";
         }
@@ -644,7 +659,7 @@ public partial class WorkInfoTotal_Main : BasePage
         // Each returned row must have at least eight fields; the eighth is compared with the
         // department found below.
         string[] call = CallCtrlMethod("CounterControl", "StatisticsCountsUserMin", param).Split('|');
-        ArrayList arr = new ArrayList();
+        DataTable arr = UserRows();
         LinkTable dimDepID2 = new LinkTable();
         LinkTable dimDepID3 = new LinkTable();
         dimDepID3.Add(new ChildCollection("RELATIONNAME", LETable.USER.ToString(), true));
@@ -673,13 +688,13 @@ public partial class WorkInfoTotal_Main : BasePage
                         {
                             arr1.Add(a[k]);
                         }
-                        arr.Add(arr1);
+                        arr.Rows.Add(arr1.ToArray());
                     }
                    
                 }
                 // Here the total is the number of matching people, not the sum of their work
                 // items.
-                hyTotal.Text = arr.Count+"";
+                hyTotal.Text = arr.Rows.Count+"";
                 hyTotalDelay.Text = "";
                 CtrlGridUser.DataSource = arr;
                 CtrlGridUser.DataBind();

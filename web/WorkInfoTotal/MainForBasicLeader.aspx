@@ -3,21 +3,6 @@
 <html>
 <head id="Head1" runat="server">
     <title>工作统计</title>
-    <script language="javascript" type="text/javascript">
-        function showdate() {
-            var custom = document.getElementById("radBYUser").checked;
-            document.getElementById("userTime").style.display = custom ? "" : "none";
-            document.getElementById("spYear").style.display = custom ? "none" : "";
-            document.getElementById("spMonth").style.display = document.getElementById("radByMonth").checked ? "" : "none";
-        }
-        function CheckDateContent() {
-            if (document.getElementById("radBYUser").checked && (document.getElementById("txtStartDate").value == "" || document.getElementById("txtEndDate").value == "")) {
-                alert("请选择开始和结束日期。");
-                return false;
-            }
-            return true;
-        }
-    </script>
 </head>
 <body scroll="auto" onload="showdate()">
     <form id="form1" runat="server">

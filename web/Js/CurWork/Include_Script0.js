@@ -141,6 +141,23 @@ function CheckDateByText(obj) {
     return true;
 }
 
+// The work statistics' time range (radByMonth, radByYear, radBYUser): the year and month lists, or the two date boxes.
+function showdate() {
+    var custom = document.getElementById("radBYUser").checked;
+    document.getElementById("userTime").style.display = custom ? "" : "none";
+    document.getElementById("spYear").style.display = custom ? "none" : "";
+    document.getElementById("spMonth").style.display = document.getElementById("radByMonth").checked ? "" : "none";
+}
+
+// A time range of the user's own (radBYUser) needs both dates.
+function CheckDateContent() {
+    if (document.getElementById("radBYUser").checked && (document.getElementById("txtStartDate").value == "" || document.getElementById("txtEndDate").value == "")) {
+        alert("请选择开始和结束日期。");
+        return false;
+    }
+    return true;
+}
+
 // The page's date boxes hold dates, and the first is not after the second.
 function CheckDateBoxes() {
     var boxes = [], inputs = document.getElementsByTagName("input");

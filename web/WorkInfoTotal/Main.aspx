@@ -1,5 +1,5 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Main.aspx.cs"
-    Inherits="WorkInfoTotal_Main" EnableSessionState="False" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Main.aspx.cs"
+    Inherits="WorkInfoTotal_Main" %>
 
 <html>
 <head id="Head1" runat="server">
@@ -7,6 +7,25 @@
     <style type="text/css">
     .red { color:red;}
     </style>
+    <script language="javascript" type="text/javascript">
+        // 按人员对比 and 跨子机构人员对比 show the people's list, 按机构对比 the departments' list.
+        function HidNoselect() {
+            var dep = document.getElementById("radByDep").checked;
+            var lists = [["lkShowUserData", !dep], ["lkShowDepData", dep]];
+            for (var i = 0; i < lists.length; i++) {
+                var head = document.getElementById(lists[i][0]).closest("table");
+                head.style.display = head.nextElementSibling.style.display = lists[i][1] ? "" : "none";
+            }
+        }
+        // 确定 compares in the chosen way over the chosen time.
+        function CheckSelected() {
+            if (!document.getElementById("radBySelectUser").checked && !document.getElementById("radByDep").checked && !document.getElementById("radMultiply").checked) {
+                alert("请选择对比方式。");
+                return false;
+            }
+            return CheckDateContent();
+        }
+    </script>
 </head>
 <body scroll="auto" style="background:#F5F5F5;">
     <form id="form1" runat="server">
