@@ -230,7 +230,7 @@ public partial class WorkMonitoring_DepBizDetail : BasePage
         // Departments without children go back to MonitorMainForBasicLeader, and those with
         // children go to MonitorMain.
         if (!JudgeSub(retrunDepOid))
-            Response.Redirect(string.Format("MonitorMainForBasicLeader.aspx?Oid={0}", retrunDepOid));
+            Response.Redirect(string.Format("MonitorMainForBasicLeader.aspx?depId={0}", retrunDepOid));
         else
             Response.Redirect(string.Format("MonitorMain.aspx?Oid={0}", retrunDepOid));
     }

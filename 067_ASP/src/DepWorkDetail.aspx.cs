@@ -217,7 +217,7 @@ public partial class WorkMonitoring_DepWorkDetail : BasePage
         }
         else
         {
-            Response.Redirect(string.Format("MonitorMainForBasicLeader.aspx?Oid={0}&DepOrder={1}&orderdire={2}", retrunDepOid, DepOrder,orderdire));
+            Response.Redirect(string.Format("MonitorMainForBasicLeader.aspx?depId={0}&DepOrder={1}&orderdire={2}", retrunDepOid, DepOrder,orderdire));
         }
     }
 

@@ -317,7 +317,7 @@ public class WorkMonitoring_PersonWorkDetail : BasePage
         else
         {
             Response.Redirect("MonitorMainForBasicLeader.aspx?" +
-                string.Format("Oid={0}&UserOrder={1}&orderDireUser={2}", retrunDepOid, UserOrder, orderDireUser));
+                string.Format("depId={0}&UserOrder={1}&orderDireUser={2}", retrunDepOid, UserOrder, orderDireUser));
         }
     }
 

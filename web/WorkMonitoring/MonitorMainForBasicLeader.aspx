@@ -1,11 +1,20 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="MonitorMainForBasicLeader.aspx.cs" Inherits="WorkMonitoring_MonitorMainForBasicLeader" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MonitorMainForBasicLeader.aspx.cs" Inherits="WorkMonitoring_MonitorMainForBasicLeader" %>
 
 <html>
 <head id="Head1" runat="server">
     <title>流转监控主页面</title>
+    <script language="javascript" type="text/javascript">
+        function openPage(url) {
+            window.open(url, "_blank");
+        }
+    </script>
 </head>
 <body scroll="no">
-    <form id="form1" runat="server"><%=depName%>
+    <form id="form1" runat="server"><asp:HiddenField runat="server" ID="hidDepId" />
+        <div>
+            <table width="98%">
+                <tr>
+                    <td style="height: 24px"><strong><%=depName%>
                                     </strong><span runat="server" id="CountInfo" visible="false">共有子部门：<asp:Label runat="server" ID="lblSubDep" Text="Label" Font-Bold="true"></asp:Label>个 工作组：<asp:Label runat="server" ID="lblSubGroup" Text="Label" Font-Bold="true"></asp:Label>个&nbsp; 办公岗位：<asp:Label runat="server" ID="lblSubPost" Text="Label" Font-Bold="true"></asp:Label>个
                                         <asp:HyperLink runat="server" ID="hylblAllrunning" Font-Bold="true"></asp:HyperLink></span></td>
                             </tr>
@@ -13,7 +22,13 @@
                                 <td style="height: 24px">
                                     现有：待签收工作<asp:HyperLink runat="server" ID="hylblWait" Font-Bold="true"></asp:HyperLink><asp:HyperLink runat="server" ID="hylblWaitDelay" Font-Bold="true" CssClass="red"></asp:HyperLink>项 在办工作<asp:HyperLink runat="server" ID="hylblDoing" Font-Bold="true"></asp:HyperLink><asp:HyperLink runat="server" ID="hylblDoingDelay" Font-Bold="true" CssClass="red"></asp:HyperLink>项 &nbsp; &nbsp; &nbsp;
                                     &nbsp;<span style="color: #ff0000; display: none;">注：红色表示延迟工作</span>
-                                    <asp:Button runat="server" ID="btnSearch" Visible="false" CssClass="ButtonCss" Text="刷 新" OnClientClick="window.location.href =window.location.href; return false;" /><asp:LinkButton runat="server" ID="lkWaiting" OnClick="lkWaiting_Click">待签收工作</asp:LinkButton></td>
+                                    <asp:Button runat="server" ID="btnSearch" Visible="false" CssClass="ButtonCss" Text="刷 新" OnClientClick="window.location.href =window.location.href; return false;" /></td>
+                </tr>
+            </table>
+            <table class="GvHeaderFormonitor" width="98%">
+                <tr>
+                    <td width="40%">（人员）</td>
+                    <td width="20%"><asp:LinkButton runat="server" ID="lkWaiting" OnClick="lkWaiting_Click">待签收工作</asp:LinkButton></td>
                     <td width="20%">
                         <asp:LinkButton runat="server" ID="lkDoing" OnClick="lkDoing_Click">在办工作</asp:LinkButton></td>
                     <td width="20%">
@@ -74,6 +89,10 @@
                     </Columns>
                 </asp:GridView>
             </div>
+        </div>
+        <script language="javascript" type="text/javascript">
+            LoadCss("../","Main.css");
+        </script>
     </form>
 </body>
 </html>
