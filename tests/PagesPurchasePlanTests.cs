@@ -48,8 +48,15 @@ namespace norviNia.Tests
             Assert.Contains("window.returnValue=1", AddRow(draft, tag + "纸", "10"));
             AddRow(draft, tag + "纸", "5");
             AddRow(draft, tag + "笔", "3");
-            string list = site.Get(string.Format("Customer/pelnelia/pplans.aspx?assign={0}&xform={1}&source=wkitem", draft, XForm));
+            // the work page's tab opens the plan where main.aspx puts it (../customer/ and the form's custom page), and the
+            // drafter sees the rows he added, each with its delete and edit icons
+            site.Get("Common/utl.aspx?cmd=regrequest&sk=" + draft + "wkitem");
+            string tab = Regex.Match(site.Get("CurWork/main.aspx?assign=" + draft + "&source=wkitem"), @"\.\./customer/[^""']*xform=" + XForm + "[^\"']*").Value;
+            Assert.Equal(string.Format("../customer/pelnelia/pplans.aspx?assign={0}&xform={1}&source=wkitem", draft, XForm), tab);
+            string list = site.Get(tab.Substring(3));
             Assert.Contains("onaddnew()", list);
+            Assert.Contains("(共3条记录)", list);
+            Assert.Equal(3, Regex.Matches(list, "onclick=\"ondelete\\(").Count);
 
             HandlerBll hb = new HandlerBll();
             ActivityInstructionList ais = hb.GetSubmitInstruction(draft).ActivityInstructions;
@@ -63,6 +70,10 @@ namespace norviNia.Tests
             Assert.DoesNotContain("onclick=\"ondelete(", list);
 
             long proc = DbAccess.ScalarInt64("select processoid from eng_activity where oid = (select activityoid from eng_assignment where oid = :p0)", draft);
+            // the process view lists them with the applying department and the person who entered each
+            list = site.Get(string.Format("customer/pelnelia/pplans.aspx?proc={0}&xform={1}&source=qksearch", proc, XForm));
+            Assert.Contains("(共3条记录)", list);
+            Assert.Contains("录入人", list);
             string rpt = site.Get("Customer/pelnelia/pplans_rpt.aspx?proc=" + proc);
             Assert.Matches(tag + "纸</td><td[^>]*>A4</td><td[^>]*>包</td><td[^>]*>15</td>", rpt);
             Assert.Matches(tag + "笔</td><td[^>]*>A4</td><td[^>]*>包</td><td[^>]*>3</td>", rpt);

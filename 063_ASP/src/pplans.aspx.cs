@@ -281,10 +281,13 @@ public class Customer_pelnelia_pplans : System.Web.UI.Page, System.Web.SessionSt
         try
         {
             string strSql;
-            if (assignOID > 0)
+            if (assignOID > 0 && (canAddData || canDeleteData || canEditData))//the rows priv users may edit: their own and those of the step the work came from
+                strSql = string.Format("select a.* from xbiz_wpcgjhb a where a.creatorassignoid = {0} or a.creatorassignoid in " +
+                    "(select b.fromassignoid from eng_assignlog b where b.assignoid = {0}) order by a.oid desc", assignOID);
+            else if (assignOID > 0)
                 strSql = string.Format("select a.* from xbiz_wpcgjhb a inner join eng_assignlog b on b.assignoid = {0} and a.creatorassignoid = b.fromassignoid order by a.oid desc", assignOID);
             else
-                strSql = string.Format("select a.* from xbiz_wpcgjhb a where a.procoid = {0}" +
+                strSql = string.Format("select a.* from xbiz_wpcgjhb a where a.procoid = {0} " +
                     "order by a.postdeptoid, a.oid desc", procOID);
             DataSet ds = dbHelper.ExecuteDataSet(strSql);
             dsHtmlString = getRenderHtml(ds.Tables[0]);
