@@ -67,6 +67,11 @@ namespace norviNia.EProcess.Server
                 "revisoroid = coalesce(@p4, revisoroid), revisiontime = case when @p4 is null then revisiontime else localtimestamp end where oid = @p0",
                 oid, buffer, BracketedOids(def.SubBizOids), paths.ToString(), def.RevisioneUserOid == long.MinValue ? (object)null : def.RevisioneUserOid);
 
+            Query("delete from eng_businessdefform where bizdefoid = @p0", oid);
+            foreach (ProcessFormItem f in def.FormList)
+            {
+                Query("insert into eng_businessdefform (bizdefoid, formdefoid) values (@p0, @p1)", oid, f.OID);
+            }
             Query("delete from eng_businessdefxform where bizdefoid = @p0", oid);
             foreach (ProcessXFormItem f in def.ProcessXForms)
             {
@@ -222,6 +227,7 @@ namespace norviNia.EProcess.Server
                 "delete from eng_activitydefinition where bizdefoid = " + bizDefOid,
                 "delete from eng_activitydefxform where bizdefoid = " + bizDefOid,
                 "delete from eng_activitydefevalrules where bizdefoid = " + bizDefOid,
+                "delete from eng_businessdefform where bizdefoid = " + bizDefOid,
                 "delete from eng_businessdefxform where bizdefoid = " + bizDefOid,
                 "delete from eng_businessdefattach where bizdefoid = " + bizDefOid,
                 "update eng_business set definitionoid = null where definitionoid = " + bizDefOid,

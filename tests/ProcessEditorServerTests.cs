@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text.RegularExpressions;
 using norviNia.Core.Database;
 using norviNia.Core.Engine.EAPI;
 using norviNia.Core.Meta.EAPI;
@@ -13,6 +14,7 @@ using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Entities;
 using norviNia.EProcess.Core.WfActivityModel;
+using norviNia.EProcess.Core.WfProcessModel;
 using norviNia.EProcess.Framework;
 using norviNia.EProcess.Server;
 using Xunit;
@@ -188,6 +190,49 @@ namespace norviNia.Tests
             db.ExecuteNonQuery("delete from eng_activity where processoid = " + wi.ProcessOID);
             db.ExecuteNonQuery("delete from eng_process where oid = " + wi.ProcessOID);
             server.DeleteFlow(oid, true);
+            db.ExecuteNonQuery("delete from eng_business where oid = " + biz);
+        }
+
+        /// <summary>
+        /// A flow saved through the server with the form 费用申请单 attached (the flow properties' form list) and enabled is
+        /// started on the site's start page, and its work item opens with that form.
+        /// </summary>
+        [Fact]
+        public void FlowSavedWithAFormStartsOnTheSiteWithTheForm()
+        {
+            long biz = NewBusiness();
+            CsFlowDocument doc = NewFlow();
+            doc.ForwardPathsWithoutLoops = new FlowInspector(doc.Entities, 100).GetAllForwardIDPathsWithoutLoops();
+            ProcessFormItem form = new ProcessFormItem { OID = 80002, BussinessName = "综合业务" };
+            form.Name = "费用申请单";
+            doc.ProcessDefinitionInfo.FormList.Add(form);
+            long oid;
+            Assert.True(server.SaveNewWorkFlow("测试业务" + tag, out oid, "T" + tag, 10000, DateTime.Now, "1.0", "测试", null));
+            CSObject flow = new CSObject(Serialize(doc), true);
+            flow.Oid = oid;
+            server.SaveBizDefAndActDefs(flow);
+            Assert.Null(server.ReleaseWorkFlow(oid, 10000));
+            Assert.True(server.SetProcessVersion(biz, oid));
+
+            SiteClient site = new SiteClient();
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            string page = site.PostBack("CurWork/NewBizWork.aspx", SiteClient.Form("txtSubject", "编辑器的表单" + tag, "txtSelBizOID", biz.ToString(), "btnSave", " 下一步 "));
+            long assign = long.Parse(Regex.Match(page, "var newassign = \"(\\d+)\"").Groups[1].Value);
+            long proc = Convert.ToInt64(db.ExecuteDataTable("select b.processoid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid " +
+                "where a.oid = @p0", assign).Rows[0][0]);
+            site.Get("Common/utl.aspx?cmd=regrequest&sk=" + assign + "wkitem");
+            Assert.Contains("oldform.aspx?assign=" + assign + "&form=", site.Get("CurWork/main.aspx?assign=" + assign + "&source=wkitem"));
+            long formOid = Convert.ToInt64(db.ExecuteDataTable("select oid from eng_activityform where processoid = @p0", proc).Rows[0][0]);
+            Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", site.Get("CurWork/oldformcnt.aspx?assign=" + assign + "&form=" + formOid +
+                "&title=" + Uri.EscapeDataString("费用申请单") + "&source=wkitem&cansave=1"));
+
+            foreach (string table in new[] { "eng_activityform", "eng_processform" })
+                db.ExecuteNonQuery("delete from " + table + " where processoid = " + proc);
+            db.ExecuteNonQuery("delete from eng_assignment where activityoid in (select oid from eng_activity where processoid = " + proc + ")");
+            db.ExecuteNonQuery("delete from eng_activity where processoid = " + proc);
+            db.ExecuteNonQuery("delete from eng_process where oid = " + proc);
+            server.DeleteFlow(oid, true);
+            Assert.Equal(0, Convert.ToInt32(db.ExecuteDataTable("select count(*) from eng_businessdefform where bizdefoid = @p0", oid).Rows[0][0]));
             db.ExecuteNonQuery("delete from eng_business where oid = " + biz);
         }
     }
