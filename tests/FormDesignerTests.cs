@@ -1,8 +1,13 @@
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using norviNia.Core.Database;
 using norviNia.EForm.Comm;
 using norviNia.EForm.Designer;
 using norviNia.EForm.Designer.ControlAttribute;
+using norviNia.EForm.Designer.Helper;
+using norviNia.EForm.HTMLControl;
 using norviNia.EForm.Server;
 using Xunit;
 
@@ -63,6 +68,35 @@ namespace norviNia.Tests
             Assert.Matches("<INPUT[^>]* id=7[^>]*tbcolname=BIZ_LEAVE.DAYS", result);
             Assert.Matches("<INPUT[^>]* id=7[^>]*DATATYPE=number", result);
             Assert.DoesNotMatch("<INPUT[^>]* id=8[^>]*tbcolname", result);
+        }
+
+        /// <summary>
+        /// A text box bound to 天数 is given the column 申请人 that another box holds: the property dialog refuses it (its
+        /// message is closed), and the box keeps its own binding.
+        /// </summary>
+        [Fact]
+        public void RefusedColumnBindingLeavesTheBoxItsOwn()
+        {
+            MainForm.IServer = _server;
+            HTMLEditor editor = new HTMLEditor();
+            editor.NewDocument("<HTML><BODY><INPUT type=text id=1><INPUT type=text id=2></BODY></HTML>");
+            var host = new FormExtHost();
+            host.CtrlDataSourceList.AddTableName("BIZ_LEAVE");
+            host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TextBox, HtmlControlID = "1", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.APPLICANT", FieldCNName = "请假单.申请人" });
+            host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TextBox, HtmlControlID = "2", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.DAYS", FieldCNName = "请假单.天数" });
+            FormText dlg = new FormText((mshtml.IHTMLElement)editor.Document.getElementById("2"), host, editor);
+            ComboBox field = dlg.Controls.OfType<ComboBox>().First(c => c.Items.Count > 1);
+            Assert.Equal("BIZ_LEAVE.DAYS", ((DropDownListItem)field.SelectedItem).IValue);
+            field.SelectedItem = field.Items.Cast<DropDownListItem>().First(i => i.IValue == "BIZ_LEAVE.APPLICANT");
+
+            Timer closer = new Timer { Interval = 300 };
+            closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != dlg).ToList()) f.Close(); };
+            closer.Start();
+            bool applied = (bool)typeof(FormControlInfo).GetMethod("Apply", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+            closer.Stop();
+
+            Assert.False(applied);
+            Assert.Equal("BIZ_LEAVE.DAYS", host.CtrlDataSourceList.CtrlDbSourceList.Single(i => i.HtmlControlID == "2").FieldName);
         }
     }
 }

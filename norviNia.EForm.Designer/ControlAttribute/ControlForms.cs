@@ -14,7 +14,7 @@ namespace norviNia.EForm.Designer.ControlAttribute
 {
     /// <summary>
     /// 控件属性窗口的最简形式：一行一个属性（控件的 HTML 属性或样式），绑定的数据表字段（表单数据源中的表的列，
-    /// 同一字段已绑定到别的控件时不再绑定）与数据域；“确定”写回控件
+    /// 同一字段已绑定到别的控件时不再绑定，控件保留原来的绑定）与数据域；“确定”写回控件
     /// </summary>
     public class FormControlInfo : FormAttribute
     {
@@ -140,9 +140,10 @@ namespace norviNia.EForm.Designer.ControlAttribute
         private bool WriteBinding()
         {
             string field = ((DropDownListItem)_field.SelectedItem).IValue;
+            List<CtrlDataSourceItem> own = new List<CtrlDataSourceItem>();
             foreach (CtrlDataSourceItem item in _exthost.CtrlDataSourceList.Clone())
             {
-                if (item.HtmlControlID == Element.id) _exthost.CtrlDataSourceList.DeleteCtrlDataSource(item);
+                if (item.HtmlControlID == Element.id) { own.Add(item); _exthost.CtrlDataSourceList.DeleteCtrlDataSource(item); }
             }
             if (field == "") return true;
             string text = _field.Text;
@@ -157,6 +158,7 @@ namespace norviNia.EForm.Designer.ControlAttribute
             string setControlName;
             if (IsAlreadySetDBField(_htmleditor, _exthost, bind, out setControlName))
             {
+                foreach (CtrlDataSourceItem item in own) _exthost.CtrlDataSourceList.CtrlDbSourceList.Add(item);
                 WriteDataObjectShowMessage(setControlName, field);
                 return false;
             }
