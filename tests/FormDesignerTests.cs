@@ -98,5 +98,17 @@ namespace norviNia.Tests
             Assert.False(applied);
             Assert.Equal("BIZ_LEAVE.DAYS", host.CtrlDataSourceList.CtrlDbSourceList.Single(i => i.HtmlControlID == "2").FieldName);
         }
+
+        /// <summary>绝对定位 set by the property dialogs' SetPosition is written as the browser writes it.</summary>
+        [Fact]
+        public void AbsolutePositionIsWrittenAsTheBrowserWritesIt()
+        {
+            MainForm.IServer = _server;
+            HTMLEditor editor = new HTMLEditor();
+            editor.NewDocument("<HTML><BODY><INPUT type=text id=1></BODY></HTML>");
+            mshtml.IHTMLElement box = (mshtml.IHTMLElement)editor.Document.getElementById("1");
+            new FormText(box, new FormExtHost(), editor).SetPosition(box, new CheckBox { Checked = true });
+            Assert.Contains("style=\"POSITION: absolute\"", box.outerHTML);
+        }
     }
 }

@@ -451,10 +451,11 @@ namespace mshtml
 			return string.Join("; ", Parse(css).Select(p => p.Key.ToUpperInvariant() + ": " + p.Value));
 		}
 
+		/// <summary>A style's CSS name: camel case is hyphenated (borderTopColor), a name in capitals keeps its letters (POSITION).</summary>
 		private static string CssName(string prop)
 		{
 			var sb = new StringBuilder();
-			foreach (char c in prop) { if (char.IsUpper(c)) sb.Append('-').Append(char.ToLowerInvariant(c)); else sb.Append(c); }
+			for (int i = 0; i < prop.Length; i++) { if (i > 0 && char.IsUpper(prop[i]) && char.IsLower(prop[i - 1])) sb.Append('-'); sb.Append(prop[i]); }
 			return sb.ToString().ToLowerInvariant();
 		}
 
