@@ -6,8 +6,11 @@ insert into eng_bizcolumn (tablename, columnname, cnname, orderid) values
     ('BIZ_LEAVE', 'DAYS', '天数', 2),
     ('BIZ_LEAVE', 'REASON', '事由', 3);
 create table biz_leave (
-    oid bigint primary key,
+    id varchar(50) not null,
+    processoid bigint not null,
+    formtitle varchar(255) not null,
     applicant varchar(100),
     days integer,
-    reason varchar(2000)
+    reason varchar(2000),
+    primary key (id, processoid, formtitle)
 );

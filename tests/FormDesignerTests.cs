@@ -1,14 +1,22 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using norviNia.Core.Database;
+using norviNia.Core.Engine.EAPI;
+using norviNia.Core.Meta.Objects;
 using norviNia.EForm.Comm;
 using norviNia.EForm.Designer;
 using norviNia.EForm.Designer.ControlAttribute;
 using norviNia.EForm.Designer.Helper;
 using norviNia.EForm.HTMLControl;
 using norviNia.EForm.Server;
+using norviNia.EProcess.Common;
+using norviNia.EProcess.Core.Base;
+using norviNia.EProcess.Core.WfProcessModel;
+using norviNia.EProcess.Server;
+using norviNia.Web.Business.CurWork;
 using Xunit;
 
 namespace norviNia.Tests
@@ -109,6 +117,52 @@ namespace norviNia.Tests
             mshtml.IHTMLElement box = (mshtml.IHTMLElement)editor.Document.getElementById("1");
             new FormText(box, new FormExtHost(), editor).SetPosition(box, new CheckBox { Checked = true });
             Assert.Contains("style=\"POSITION: absolute\"", box.outerHTML);
+        }
+
+        /// <summary>
+        /// A form designed on the sample table 请假单 (BIZ_LEAVE) and attached to a flow saved in the process editor: its work
+        /// item's form saved with 天数 (an integer column) 3 writes the row of the process and form.
+        /// </summary>
+        [Fact]
+        public void DesignedFormOnTheSampleTableSavesANumberInItsIntegerColumn()
+        {
+            string name = "请假单I" + DateTime.Now.Ticks % 100000;
+            string oid = _server.PRC_ENG_FORMDEFINITION_INSERT(new[] { name, "QJI", "tester", "10000", "2024-01-02 03:04:05", "79001", "" });
+            Assert.True(_server.SaveForm3(oid, "<HTML><BODY><FORM><INPUT type=text tbcolname=BIZ_LEAVE.APPLICANT><INPUT type=text tbcolname=BIZ_LEAVE.DAYS></FORM></BODY></HTML>",
+                new[] { "BIZ_LEAVE" }, new byte[0]), _server.LastError);
+            GdFlowData editor = new GdFlowData(new DatabaseHelper());
+            CsFlowDocument doc = ProcessEditorServerTests.NewFlow();
+            doc.ForwardPathsWithoutLoops = new FlowInspector(doc.Entities, 100).GetAllForwardIDPathsWithoutLoops();
+            ProcessFormItem form = new ProcessFormItem { OID = long.Parse(oid) };
+            form.Name = name;
+            doc.ProcessDefinitionInfo.FormList.Add(form);
+            long def;
+            Assert.True(editor.SaveNewWorkFlow(name, out def, "QJI", 10000, DateTime.Now, "1.0", "", null));
+            byte[] buffer; string msg;
+            Assert.True(doc.Serialize(out buffer, out msg), msg);
+            editor.SaveBizDefAndActDefs(new CSObject(buffer, true) { Oid = def });
+            Assert.Null(editor.ReleaseWorkFlow(def, 10000));
+
+            WorkItem wi = new ProcessController().StartProcess(def, name, norviNia.Core.Meta.WorkImportance.General, 10000, 10200, 0, 0, norviNia.Core.Meta.BusinessSecrecyLevel.NONE, 0);
+            HandlerBll hb = new HandlerBll();
+            WorkForm wf = hb.GetWorkForms(wi.AssignOID, true)[0];
+            wf.Content = wf.Content.Replace("tbcolname=BIZ_LEAVE.APPLICANT", "tbcolname=BIZ_LEAVE.APPLICANT value=张三").Replace("tbcolname=BIZ_LEAVE.DAYS", "tbcolname=BIZ_LEAVE.DAYS value=3");
+            bool saved = hb.SaveWorkForm(wi.AssignOID, wf);
+            DataTable row = _server.ExecuteDataTable("select applicant, days, formtitle from biz_leave where processoid = " + wi.ProcessOID);
+
+            DatabaseHelper db = new DatabaseHelper();
+            db.ExecuteNonQuery("delete from biz_leave where processoid = " + wi.ProcessOID);
+            foreach (string t in new[] { "eng_activityform", "eng_processform" })
+                db.ExecuteNonQuery("delete from " + t + " where processoid = " + wi.ProcessOID);
+            db.ExecuteNonQuery("delete from eng_assignment where activityoid in (select oid from eng_activity where processoid = " + wi.ProcessOID + ")");
+            db.ExecuteNonQuery("delete from eng_activity where processoid = " + wi.ProcessOID);
+            db.ExecuteNonQuery("delete from eng_process where oid = " + wi.ProcessOID);
+            editor.DeleteFlow(def, true);
+            db.ExecuteNonQuery("delete from eng_formdefinition where oid = " + oid);
+
+            Assert.True(saved, hb.Error);
+            Assert.Equal(3, Convert.ToInt32(((DataRow)Assert.Single(row.Rows))["days"]));
+            Assert.Equal(name, row.Rows[0]["formtitle"]);
         }
     }
 }
