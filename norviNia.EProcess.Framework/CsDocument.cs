@@ -31,7 +31,7 @@ namespace norviNia.EProcess
 		protected bool sizing;
 		protected bool selecting;
 		private SizeF canvasSize = new SizeF(297F, 210F);
-		private Color backColor = Color.White;
+		private Color backColor = Color.Transparent;
 
 		public CsDocument()
 		{

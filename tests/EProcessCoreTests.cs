@@ -1,6 +1,8 @@
+using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using norviNia.EProcess.Core;
+using norviNia.EProcess.Core.Common;
 using norviNia.EProcess.Core.WfActivityModel;
 using Xunit;
 
@@ -34,6 +36,18 @@ namespace norviNia.Tests
             DomainItem domainCopy = Assert.IsType<DomainItem>(Assert.Single(copy.DomainReadOnlyList));
             Assert.Equal(42, domainCopy.Oid);
             Assert.Equal("意见", domainCopy.DomainName);
+        }
+
+        /// <summary>The flow image the editor saves for the diagram page (flow/flowimg.aspx) is drawn on white.</summary>
+        [Fact]
+        public void FlowImageIsDrawnOnWhite()
+        {
+            byte[] jpeg = new FlowIllustrator(ProcessEditorServerTests.NewFlow(), 0).FlowIllustrate(null);
+            using (Bitmap image = new Bitmap(new MemoryStream(jpeg)))
+            {
+                Color corner = image.GetPixel(image.Width - 1, image.Height - 1);
+                Assert.True(corner.R > 240 && corner.G > 240 && corner.B > 240, corner.ToString());
+            }
         }
     }
 }
