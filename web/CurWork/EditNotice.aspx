@@ -18,10 +18,6 @@
         alert("请填写意见。");
         return false;
     }
-    function CheckTextValue(el) {
-        el.value = Trim(el.value);
-        return true;
-    }
     function CheckData() {
         return true;
     }

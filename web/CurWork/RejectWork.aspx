@@ -7,6 +7,29 @@
     <title>请填写拒签原因</title>
     <link href="../CSS/Main.css" type="text/css" rel="stylesheet" />
 <script type="text/javascript">
+    // The reason of the refusal, at most maxlen characters.
+    function CheckTextareaValue(obj, maxlen) {
+        obj.value = obj.value.replace(/^\s+|\s+$/g, "");
+        if (obj.value.length > maxlen) {
+            alert("拒签原因不能超过" + maxlen + "个字。");
+            return false;
+        }
+        return true;
+    }
+    // The refusal needs its reason.
+    function CheckData(btn) {
+        var reason = document.getElementById("txtReason");
+        if (!CheckTextareaValue(reason, 200)) {
+            reason.focus();
+            return false;
+        }
+        if (reason.value == "") {
+            alert("请填写拒签原因。");
+            reason.focus();
+            return false;
+        }
+        return true;
+    }
    function coverDocBody2(UrlToHydra)
     {
        if ("<%= NewAssistant.nEnableAllCovering %>" == "1")

@@ -7,6 +7,7 @@
     <title>收回工作</title>    
     <script src="../assets/js/jquery.js"></script>
     <script src="../assets/js/common.js"></script>
+    <script src="../Js/ModalDialog.js" type="text/javascript"></script>
 
     <script language="JavaScript" type="text/javascript">
         function modifylevel(wkid) {
@@ -31,9 +32,13 @@
         if (ret != null)
             refreshme();
         <% } else { %>
-            var ret = window.showModalDialog(hlassign.href, window, "dialogWidth:800px;dialogHeight:600px;status:no;help:no;scroll:yes;resizable:yes");
-            if (ret != null)
-                refreshme();
+            var dlg = createMDIWindow(document.title, 800, 600);
+            dlg.setURL(hlassign.href);
+            dlg.setCloseHandler(function (d, ret) {
+                if (ret != null)
+                    refreshme();
+            });
+            dlg.show();
         <% } %>
         }
 
@@ -81,7 +86,7 @@
             if (document.getElementById("chkAll").checked == true) {
 
                 for (var i = 1; i < objTable.rows.length; i++) {
-                    objchckBox = document.getElementById("ckbs" + String(i));
+                    objchckBox = objTable.rows[i].cells[0].getElementsByTagName("input")[0];
 
                     if (objchckBox != null) {
                         objchckBox.checked = true;
@@ -91,7 +96,7 @@
             }
             else {
                 for (var i = 1; i < objTable.rows.length; i++) {
-                    objchckBox = document.getElementById("ckbs" + String(i));
+                    objchckBox = objTable.rows[i].cells[0].getElementsByTagName("input")[0];
 
                     if (objchckBox != null) {
                         objchckBox.checked = false;
@@ -119,7 +124,7 @@
             }
             else {
                 for (var i = 1; i <= objTable.rows.length - 1; i++) {
-                    objchckBox = document.getElementById("ckbs" + String(i));
+                    objchckBox = objTable.rows[i].cells[0].getElementsByTagName("input")[0];
                     if (objchckBox != null) {
                         if (objchckBox.checked == true) {
                             num = num + 1;

@@ -10,6 +10,7 @@
     <script type="text/javascript" language="javascript" src="../Start/WorkMessage.js"></script>
 
     <script type="text/javascript" language="javascript" src="../Include/dialogue.js"></script>
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
 
     <script language="javascript">

@@ -196,6 +196,19 @@ function confirmjobstate() {
     return confirm("确定要" + document.getElementById("btnUpdateJobState").value + "吗？");
 }
 
+// The search boxes of the work lists: the text without leading and trailing spaces.
+function CheckTextValue(obj) {
+    obj.value = obj.value.replace(/^\s+|\s+$/g, "");
+    return true;
+}
+
+// A step's information (the work lists' 所处环节 links); pages that have their own keep it.
+if (!window.viewactinfo) {
+    window.viewactinfo = function (actOID) {
+        window.open(SiteRoot + "common/getCSinfo.aspx?type=AI&act=" + actOID, "actinfo", "width=420,height=300,resizable=yes");
+    };
+}
+
 // Shows the whole text of a shortened cell (its title).
 function viewtitle(caption, obj) {
     alert(caption + "：\r\n\r\n" + obj.title);
