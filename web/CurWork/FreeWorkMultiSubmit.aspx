@@ -7,7 +7,42 @@
 <head runat="server">
     <title>自由流程提交</title>
     <link href="../Css/Main.css" type="text/css" rel="stylesheet">
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script type="text/javascript" charset="utf-8">
+    // 办理人: the handlers are chosen in the people picker (answers "postOID:userOID:name|..."); 协作部门: the departments
+    // under txtDeptOID but the own one (answers "name:deptOID|..."). In a dialog over the page, the size of this window at most.
+    function SelUpPost()
+    {
+        var el = function (id) { return document.getElementById(id); };
+        var dept = el("txtIsAll").value == "1";
+        var url = dept
+            ? "../SelectOptions/SelectNextLevelDep.aspx?deptoid=" + el("txtDeptOID").value + "&ExcDeptOid=" + el("txtCurDepoid").value + "&IsSessionClear=1"
+            : "../SelectOptions/SelectDepPostUserIndex.aspx?depOid=" + el("txtDeptOID").value + "&ExcUserOid=" + encodeURIComponent(el("ExcUserOid").value) +
+                "&isAll=" + el("txtIsAll").value + "&IsSessionClear=1";
+        var dlg = createMDIWindow(dept ? "选择协作部门" : "选择办理人", Math.min(760, document.documentElement.clientWidth), Math.min(460, document.documentElement.clientHeight));
+        dlg.setURL(url);
+        dlg.setMask(true);
+        dlg.setCloseHandler(function (d, value) {
+            if (!value) return;
+            var oids = [], names = [], items = String(value).split("|");
+            for (var i = 0; i < items.length; i++) {
+                var a = items[i].split(":");
+                if (items[i] == "") continue;
+                if (dept) { oids.push(a[1]); names.push(a[0]); }
+                else { oids.push(a[0] + ":" + a[1]); names.push(a[2]); }
+            }
+            el("txtOID").value = oids.join(dept ? ":" : "|");
+            el("txtUserName").value = names.join(",");
+            el("txtOIDName").value = value;
+        });
+        dlg.show();
+        return false;
+    }
+    // 关闭 (after the server cleared the picker's choices).
+    function tryclosewin()
+    {
+        window.close();
+    }
     // Shown after the work was submitted: closes the dialog with a result.
     function ShowMessage(msg) {
         alert(msg.replace(/\\n/g, "\n"));

@@ -17,14 +17,4 @@ function ShowWindow(url, width, height, fieldID, linkID) {
         }
     }, 500);
 }
-function IsNumeric(neg, intLen, decLen) {
-    var e = window.event, k = e ? (e.keyCode || e.which) : 0;
-    if (k && (k < 48 || k > 57)) e.returnValue = false;
-}
-function checkRange(o, max) {
-    var v = parseInt(o.value, 10);
-    if (o.value != "" && (isNaN(v) || v < 0 || v > max)) { alert("请输入0到" + max + "之间的数。"); o.value = ""; }
-}
-function checkHour(max) { checkRange(window.event.target, max); }
-function checkMinute(max) { checkRange(window.event.target, max); }
 </script>

@@ -202,6 +202,27 @@ function CheckTextValue(obj) {
     return true;
 }
 
+// Number boxes (onkeypress="IsNumeric(neg, intLen, decLen)"): digits only, a decimal point when decLen > 0, a minus sign
+// when neg. Pages that have their own keep it.
+if (!window.IsNumeric) {
+    window.IsNumeric = function (neg, intLen, decLen) {
+        var e = window.event, k = e ? (e.keyCode || e.which) : 0;
+        if (k && (k < 48 || k > 57) && !(decLen > 0 && k == 46) && !(neg && k == 45)) e.returnValue = false;
+    };
+}
+
+// The hour and minute boxes of a time limit (onblur="checkHour(23)", onblur="checkMinute(59)"): empty, or a number
+// from 0 to max. Pages that have their own keep them.
+if (!window.checkHour) {
+    window.checkHour = window.checkMinute = function (max) {
+        var o = window.event.target, v = parseInt(o.value, 10);
+        if (o.value != "" && (isNaN(v) || v < 0 || v > max)) {
+            alert("请输入0到" + max + "之间的数。");
+            o.value = "";
+        }
+    };
+}
+
 // A step's information (the work lists' 所处环节 links); pages that have their own keep it.
 if (!window.viewactinfo) {
     window.viewactinfo = function (actOID) {
