@@ -30,8 +30,9 @@
     function onReAssign() {
         return true;
     }
+    // A fixed flow's work goes back to the steps it came through (bizback.aspx), a free flow's to its senders (NewGoBackFreeWork.aspx).
     function onBack() {
-        showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=_bizback&sborbk=1&isbk=1", 600, 400, "backok", 0);
+        showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=" + (top.bizDefOID > 0 ? "_bizback" : "_freeback") + "&sborbk=1&isbk=1", 600, 400, "backok", 0);
         return false;
     }
     function onFinish() {
