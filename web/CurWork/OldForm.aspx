@@ -9,6 +9,7 @@
     <title>表单</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
     <script src="../Js/util.js" type="text/javascript"></script>
+    <script src="../Js/ModalDialog.js" type="text/javascript"></script>
     <script type="text/javascript">
     function setfrmreadonly()
     {

@@ -4,6 +4,7 @@
 <head>
     <title>表单重命名</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/CurWork/Include_Script0.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">

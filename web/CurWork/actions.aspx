@@ -20,6 +20,7 @@
         }, 500);
     }
     function onSubmit() {
+        if (!evalfirst()) return false;
         document.getElementById("formdatas").value = top.getformdatas ? top.getformdatas() : "";
         return true;
     }
@@ -36,6 +37,7 @@
         return false;
     }
     function onFinish() {
+        if (!evalfirst()) return false;
         showDialog("submitbkfrm.aspx?AssignOID=" + assignOID + "&cnturl=_finishwk", 500, 460, "finishok", 0);
         return false;
     }
@@ -46,7 +48,20 @@
         top.location.href = "../index.aspx";
         return false;
     }
+    // 评分: the senders are scored in evallist.aspx; the work page hears when all that must be scored are.
     function onEval() {
+        var w = window.open("evallist.aspx?assign=" + assignOID, "wkeval" + assignOID, "width=600,height=400,resizable=yes,scrollbars=yes");
+        var t = window.setInterval(function () {
+            if (w.closed) window.clearInterval(t);
+            else try { top.hasEvaledAllForced = w.allforceevaluated() ? 1 : 0; } catch (e) { }
+        }, 300);
+        return false;
+    }
+    // Work whose senders must be scored (the work page's forceEval) goes on only once they are.
+    function evalfirst() {
+        if (top.forceEval != 1 || top.hasEvaledAllForced == 1) return true;
+        alert("请先给呈送人评分。");
+        onEval();
         return false;
     }
     </script>
@@ -72,5 +87,8 @@
         </tr>
     </table>
     </form>
+    <script type="text/javascript">
+    if (top.needEval == 1) document.getElementById("lnkbtnEval").className = "";
+    </script>
 </body>
 </html>

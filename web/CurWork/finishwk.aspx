@@ -4,6 +4,13 @@
 <head runat="server">
 <title>完成工作</title>
 <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+<script type="text/javascript">
+    // 确定: the work is finished with the chosen result once the user agrees.
+    function onok() {
+        var result = document.getElementById("ddlResult");
+        return confirm("确定要以“" + result.options[result.selectedIndex].text + "”完成此项工作吗？");
+    }
+</script>
 
 </head>
 <body scroll="no">

@@ -21,9 +21,9 @@ function _fmvalue(el) {
     return el.value == _fmpickhint ? "" : el.value;
 }
 
-// Opens a helper page; a value it hands back goes to onvalue, when given.
+// Opens a helper page, no larger than the form's frame; a value it hands back goes to onvalue, when given.
 function _fmopen(title, url, width, height, onvalue) {
-    var dlg = createMDIWindow(title, width, height);
+    var dlg = createMDIWindow(title, Math.min(width, document.documentElement.clientWidth), Math.min(height, document.documentElement.clientHeight));
     dlg.setURL(_fmroot + url);
     dlg.setMask(true);
     dlg.setCloseHandler(function (d, value) { if (onvalue && value !== undefined && value !== null) onvalue(value); });

@@ -9,6 +9,8 @@
     var assignOID = <%= assignOID %>, procOID = <%= procOID %>, bizOID = <%= bizOID %>, bizDefOID = <%= bizDefOID %>;
     var isDraft = <%= isDraft %>, sskeyoid = <%= sskeyoid %>, urlQuery = "<%= urlQuery %>", defaulttab = "<%= defaulttab %>";
     var closeconfirmmsg = "<%= closeconfirmmsg %>", uisource = "<%= HttpUtility.JavaScriptStringEncode(uisource) %>", nwkimp = <%= nwkimp %>;
+    // The senders may be scored (评分 in the actions frame), must be, and have all been.
+    var needEval = <%= needEval %>, forceEval = <%= forceEval %>, hasEvaledAllForced = <%= hasEvaledAllForced %>;
     var taburls = {};
     // Shows the pane of a tab.
     function ontabclick(id) {
@@ -48,7 +50,10 @@
     function confirmclosing() {
         if (closeconfirmmsg != "") event.returnValue = closeconfirmmsg;
     }
+    // What tryrmvss (wkcomm.js) releases when the page is left.
+    var rmvsskeys = "", removeagentuser = "<%= HttpUtility.JavaScriptStringEncode(Request.QueryString["_agt"]) %>" == "1", endeditfms = "<%= endeditoldformoidargs %>";
     function onmainunload() {
+        tryrmvss();
     }
     </script>
 </head>
@@ -171,7 +176,10 @@
         </tr>
         <% } %>
     </table>
-    <table cellpadding="0" cellspacing="0" border="0"><tr><%= tabsHtml %></tr></table>
+    <table cellpadding="0" cellspacing="0" border="0"><tr>
+        <td id="tabtdl_attach" class="tab25left"></td><td id="tabtdc_attach" title="附件" class="tab25center"><a id="tablnk_attach" href="javascript:"><span id="tabspan_attach" class="tabspan" onclick="ontabclick('attach')">附件</span></a></td><td id="tabtdr_attach" class="tab25right"></td>
+        <%= tabsHtml %>
+    </tr></table>
     <iframe id="tabfrm" name="tabfrm" frameborder="0" style="width: 100%; height: 400px;" src="about:blank"></iframe>
     </form>
 </body>

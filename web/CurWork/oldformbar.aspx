@@ -34,7 +34,11 @@
         }
         else
         {
-            window.showModalDialog("./oldformprt.aspx?<%=HttpUtility.JavaScriptStringEncode(urlQuery) %>", "", "dialogWidth:950px;dialogHeight:474px;status:0;help:0;scroll:0");
+            // in a dialog over the form page (OldForm.aspx, with Js/ModalDialog.js), no larger than it
+            var el = parent.document.documentElement;
+            var dlg = parent.createMDIWindow("打印表单", Math.min(950, el.clientWidth), Math.min(474, el.clientHeight));
+            dlg.setURL("./oldformprt.aspx?<%=HttpUtility.JavaScriptStringEncode(urlQuery) %>");
+            dlg.show();
         }
         return false;
     }

@@ -13,6 +13,8 @@
     var isDraft = <%= isDraft %>, sskeyoid = <%= sskeyoid %>, nwkimp = <%= nwkimp %>, urlQuery = "<%= urlQuery %>";
     var uisource = "<%= HttpUtility.JavaScriptStringEncode(uisource) %>", defaulttab = "<%= defaulttab %>";
     var closeconfirmmsg = "<%= closeconfirmmsg %>";
+    // The senders may be scored (评分 in the actions frame), must be, and have all been.
+    var needEval = <%= needEval %>, forceEval = <%= forceEval %>, hasEvaledAllForced = <%= hasEvaledAllForced %>;
     var taburls = {};
     function ontabclick(id) {
         if (!taburls[id]) return;
@@ -52,7 +54,10 @@
     function confirmclosing() {
         if (closeconfirmmsg != "") event.returnValue = closeconfirmmsg;
     }
+    // What tryrmvss (wkcomm.js) releases when the page is left.
+    var rmvsskeys = "", removeagentuser = "<%= HttpUtility.JavaScriptStringEncode(Request.QueryString["_agt"]) %>" == "1", endeditfms = "<%= endeditoldformoidargs %>";
     function onmainunload() {
+        tryrmvss();
     }
     </script>
 </head>

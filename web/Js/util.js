@@ -25,9 +25,10 @@ function setdefstktab(selonly, val) {
 var ecocansaveoldform = true;
 
 // The form's HTML with the values typed into its fields written into it, without the field-type map the page added
-// (the form in the content frame, or the document given).
+// (the form in the content frame, or the document given); a pick-only field's hint (formscript.js) is no value.
 function oldformhtml(doc) {
     doc = doc || window.frames["cntfrm"].document;
+    var fmvalue = doc.defaultView._fmvalue || function (el) { return el.value; };
     var els = doc.querySelectorAll("input, textarea, select");
     for (var i = 0; i < els.length; i++) {
         var el = els[i], type = (el.type || "").toLowerCase();
@@ -40,7 +41,7 @@ function oldformhtml(doc) {
         else if (type == "checkbox" || type == "radio") {
             if (el.checked) el.setAttribute("checked", "checked"); else el.removeAttribute("checked");
         }
-        else el.setAttribute("value", el.value);
+        else el.setAttribute("value", fmvalue(el));
     }
     var root = doc.documentElement.cloneNode(true), scripts = root.getElementsByTagName("script");
     for (var k = scripts.length - 1; k >= 0; k--) {

@@ -56,6 +56,24 @@
     var remindWPSETCellProblem = (parseInt("<%=remindWPSETCellProblem%>", 10) == 1);
     var showToolbars = "<%=showToolbars%>" ;
 
+    // Leaving the page: the Office application gets back the user name, initials and address it had before the document was
+    // opened under the user's name (kept in oldUserName ... when the document was loaded).
+    function RestoreUserName(restore)
+    {
+        if (!restore || !isDocLoaded || oldUserName == null)
+            return;
+        try
+        {
+            var app = document.getElementById("OFramerOCX").ActiveDocument.Application;
+            app.UserName = oldUserName;
+            app.UserInitials = oldUserInitials;
+            app.UserAddress = oldUserAddress;
+        }
+        catch (e)
+        {
+        }
+    }
+
     </script>
     
 </head>

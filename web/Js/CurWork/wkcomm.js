@@ -55,3 +55,14 @@ function viewToPerformers() {
 function wkcomm_viewactinfo(actOID) {
     window.open("../common/getCSinfo.aspx?type=AI&act=" + actOID, "actinfo", "width=420,height=300,resizable=yes");
 }
+
+// Leaving a work page (main.aspx, smain.aspx; the page declares rmvsskeys, removeagentuser and endeditfms): the forms it opened
+// for editing are released (fmendedit), and the session values its panes registered (rmvsskeys) and the item's agent user are
+// removed (rmvss), by asyncutl/utl.aspx.
+function tryrmvss() {
+    var rmvkeys = rmvsskeys;
+    if (removeagentuser) rmvkeys += (rmvkeys == "" ? "" : ";") + "wkitemagentuser" + assignOID;
+    if (rmvkeys == "" && endeditfms == "") return;
+    navigator.sendBeacon("../asyncutl/utl.aspx?ts=" + new Date().getTime() +
+        (rmvkeys == "" ? "&cmd=fmendedit" : "&cmd=rmvss&sk=" + encodeURIComponent(rmvkeys)) + "&endeditfms=" + endeditfms);
+}

@@ -40,7 +40,7 @@ function ShowPrint(procOID, subject, bizOID) {
     wkprocs_open("Archives/dltrace.aspx?dt=Zw3o7JdK3jspUgf58hf&ProcessOID=" + procOID + "&Title=" + encodeURIComponent(subject) + "&bizoid=" + bizOID);
 }
 var wkcomm_printTrace = ShowPrint;
-function showsubs(procOID) { wkprocs_open("CurWork/subproclist.aspx?proc=" + procOID); }
+function showsubs(procOID) { wkprocs_open("CurWork/subproc.aspx?parent=" + procOID); }
 
 // Asks for the reason of an action on a process; null when the user gives none where one is needed.
 function wkprocs_reason(action, subject, needed, resume) {
