@@ -26,9 +26,9 @@
     <input type="hidden" id="txtSecrecyLevel" runat="server" />
     <input type="hidden" id="txtAssignOID" runat="server" />
     <div style="padding: 3px;">
-        <asp:ImageButton ID="btnAdd" runat="server" ImageUrl="~/Images/works/btn_upload.gif" AlternateText="添加" OnClientClick="return onadd()" OnClick="btnAdd_Click" />
-        <asp:ImageButton ID="btnDelete" runat="server" ImageUrl="~/Images/works/btn_delete.gif" AlternateText="删除" OnClientClick="return confirm('确定删除所选的附件吗？')" OnClick="btnDelete_Click" />
-        <asp:ImageButton ID="btnref" runat="server" ImageUrl="~/Images/works/btn_refresh.gif" AlternateText="刷新" OnClick="btnref_Click" />
+        <asp:ImageButton ID="btnAdd" runat="server" ImageUrl="~/Images/works/btn_upload.gif" ToolTip="添加" AlternateText="添加" OnClientClick="return onadd()" OnClick="btnAdd_Click" />
+        <asp:ImageButton ID="btnDelete" runat="server" ImageUrl="~/Images/works/btn_delete.gif" ToolTip="删除" AlternateText="删除" OnClientClick="return confirm('确定删除所选的附件吗？')" OnClick="btnDelete_Click" />
+        <asp:ImageButton ID="btnref" runat="server" ImageUrl="~/Images/works/btn_refresh.gif" ToolTip="刷新" AlternateText="刷新" OnClick="btnref_Click" />
     </div>
     <asp:DataList ID="DataList1" runat="server" DataKeyField="DeleteFlag" CssClass="dsTable" OnItemDataBound="DataList1_ItemDataBound" OnItemCommand="DataList1_ItemCommand">
         <ItemTemplate>

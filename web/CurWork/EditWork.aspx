@@ -127,11 +127,11 @@
     <table border="0" cellpadding="0" cellspacing="0" width="95%" align="center">
         <tr>
             <td style="height: 28px; text-align: left;">
-                <asp:ImageButton ID="btnEdit" runat="server" ImageUrl="~/Images/CurWork/编辑.gif" OnClick="btnEdit_Click" />
-                <asp:ImageButton ID="BtnSave" runat="server" ImageUrl="~/Images/CurWork/保存.gif" OnClientClick="return CheckData()" OnClick="BtnSave_Click" />
-                <asp:ImageButton ID="btnBack" runat="server" ImageUrl="~/Images/CurWork/退回.gif" OnClientClick="return GoBack()" OnClick="btnBack_Click" />
-                <asp:ImageButton ID="BtnSubmit" runat="server" ImageUrl="~/Images/CurWork/提交.gif" OnClientClick="return SubmitWork()" OnClick="BtnSubmit_Click" />
-                <asp:ImageButton ID="btnFinish" runat="server" ImageUrl="~/Images/CurWork/完成.gif" OnClientClick="return Complete()" OnClick="btnFinish_Click" />
+                <asp:ImageButton ID="btnEdit" runat="server" ImageUrl="~/Images/CurWork/编辑.gif" AlternateText="编辑" ToolTip="编辑" OnClick="btnEdit_Click" />
+                <asp:ImageButton ID="BtnSave" runat="server" ImageUrl="~/Images/CurWork/保存.gif" AlternateText="保存" ToolTip="保存" OnClientClick="return CheckData()" OnClick="BtnSave_Click" />
+                <asp:ImageButton ID="btnBack" runat="server" ImageUrl="~/Images/CurWork/退回.gif" AlternateText="退回" ToolTip="退回" OnClientClick="return GoBack()" OnClick="btnBack_Click" />
+                <asp:ImageButton ID="BtnSubmit" runat="server" ImageUrl="~/Images/CurWork/提交.gif" AlternateText="提交" ToolTip="提交" OnClientClick="return SubmitWork()" OnClick="BtnSubmit_Click" />
+                <asp:ImageButton ID="btnFinish" runat="server" ImageUrl="~/Images/CurWork/完成.gif" AlternateText="完成" ToolTip="完成" OnClientClick="return Complete()" OnClick="btnFinish_Click" />
             </td>
             <td style="text-align: right;">
                 <asp:Image ID="ImgEdit" runat="server" ToolTip="锁定状态" ImageUrl="~/Images/CurWork/main_suo.gif" />

@@ -34,7 +34,7 @@
     <div style="padding: 5px;">
         <asp:CheckBox ID="cbSMC" runat="server" Text="发送手机短信提醒" />
         <asp:CheckBox ID="chkSendEmail" runat="server" Text="发送Email提醒" />
-        <asp:ImageButton ID="btnBack" runat="server" ImageUrl="~/Images/CurWork/退回.gif" AlternateText="退回" OnClick="btnBack_Click" />
+        <asp:ImageButton ID="btnBack" runat="server" ImageUrl="~/Images/CurWork/退回.gif" ToolTip="退回" AlternateText="退回" OnClick="btnBack_Click" />
         <asp:Label ID="TipInfo" runat="server" ForeColor="Red"></asp:Label>
     </div>
     </form>

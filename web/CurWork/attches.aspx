@@ -64,11 +64,11 @@
     <input id="fieldCmd" name="fieldCmd" type="hidden" />
     <input id="fieldArg" name="fieldArg" type="hidden" />
     <div style="display: <%= bardisplay %>; padding: 3px;">
-        <% if (canUpload) { %><asp:ImageButton ID="imgbtnUpLoad" runat="server" ImageUrl="~/Images/works/btn_upload.gif" AlternateText="上传" OnClientClick="return onupload()" OnClick="imgbtnUpLoad_Click" /><% } %>
-        <% if (canDelete) { %><asp:ImageButton ID="imgbtnDel" runat="server" ImageUrl="~/Images/works/btn_delete.gif" AlternateText="删除" OnClientClick="return ondel()" OnClick="imgbtnDel_Click" /><% } %>
-        <asp:ImageButton ID="imgbtnRefresh" runat="server" ImageUrl="~/Images/works/btn_refresh.gif" AlternateText="刷新" OnClick="imgbtnRefresh_Click" />
-        <asp:ImageButton ID="imgbtnByIcon" runat="server" ImageUrl="~/Images/works/btn_byicon.gif" AlternateText="图标" OnClientClick="docmd('switchview', 'byicon'); return false;" OnClick="imgbtnByIcon_Click" />
-        <asp:ImageButton ID="imgbtnByList" runat="server" ImageUrl="~/Images/works/btn_bylist.gif" AlternateText="列表" OnClientClick="docmd('switchview', 'bylist'); return false;" OnClick="imgbtnByList_Click" />
+        <% if (canUpload) { %><asp:ImageButton ID="imgbtnUpLoad" runat="server" ImageUrl="~/Images/works/btn_upload.gif" ToolTip="上传" AlternateText="上传" OnClientClick="return onupload()" OnClick="imgbtnUpLoad_Click" /><% } %>
+        <% if (canDelete) { %><asp:ImageButton ID="imgbtnDel" runat="server" ImageUrl="~/Images/works/btn_delete.gif" ToolTip="删除" AlternateText="删除" OnClientClick="return ondel()" OnClick="imgbtnDel_Click" /><% } %>
+        <asp:ImageButton ID="imgbtnRefresh" runat="server" ImageUrl="~/Images/works/btn_refresh.gif" ToolTip="刷新" AlternateText="刷新" OnClick="imgbtnRefresh_Click" />
+        <asp:ImageButton ID="imgbtnByIcon" runat="server" ImageUrl="~/Images/works/btn_byicon.gif" ToolTip="图标" AlternateText="图标" OnClientClick="docmd('switchview', 'byicon'); return false;" OnClick="imgbtnByIcon_Click" />
+        <asp:ImageButton ID="imgbtnByList" runat="server" ImageUrl="~/Images/works/btn_bylist.gif" ToolTip="列表" AlternateText="列表" OnClientClick="docmd('switchview', 'bylist'); return false;" OnClick="imgbtnByList_Click" />
     </div>
     <div style="padding: 3px;">
         <%= attachesHtml %>

@@ -18,7 +18,7 @@
         <tr>
             <td>
                 <div id="titlebar" style="float: left; overflow: hidden; padding-left: 5px;">
-                    <asp:ImageButton ID="imgbtnSave" runat="server" BorderStyle="None" ImageUrl="~/images/works/btn_save.gif" OnClientClick="return onsave()" OnClick="imgbtnSave_Click" />
+                    <asp:ImageButton ID="imgbtnSave" runat="server" BorderStyle="None" ImageUrl="~/images/works/btn_save.gif" AlternateText="保存" ToolTip="保存" OnClientClick="return onsave()" OnClick="imgbtnSave_Click" />
                 </div>
             </td>
         </tr>

@@ -72,11 +72,11 @@
     <form id="form1" runat="server">
     <div id="titlebar" style="float: left; overflow: hidden; padding-left: 5px;">
         <asp:ImageButton ID="imgbtnSave" runat="server" BorderStyle="None"
-            ImageUrl="~/images/works/btn_save.gif" OnClientClick="return onsave()" OnClick="imgbtnSave_Click" />
+            ImageUrl="~/images/works/btn_save.gif" AlternateText="保存" ToolTip="保存" OnClientClick="return onsave()" OnClick="imgbtnSave_Click" />
         <asp:ImageButton ID="imgbtnPrint" runat="server" BorderStyle="None"
-            ImageUrl="~/images/works/btn_print.gif" OnClientClick="return onprint()" />
+            ImageUrl="~/images/works/btn_print.gif" AlternateText="打印" ToolTip="打印" OnClientClick="return onprint()" />
         <asp:ImageButton ID="imgbtnDownload" runat="server" BorderStyle="None"
-            ImageUrl="~/images/works/eval_dl.gif" OnClientClick="return ondlfm()" />
+            ImageUrl="~/images/works/eval_dl.gif" AlternateText="下载" ToolTip="下载" OnClientClick="return ondlfm()" />
     </div>
     <div style="float: left; overflow: hidden; padding-left: 5px; padding-top: 7px; font-size: 9pt;">
         <asp:Label ID="lbErr" runat="server" Font-Bold="True" Font-Size="9pt" ForeColor="Crimson" Visible="False"></asp:Label>

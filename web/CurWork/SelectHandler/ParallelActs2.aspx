@@ -20,7 +20,7 @@
     <div><asp:CheckBox ID="chkSendSMS" runat="server" Text="发送手机短信提醒" /></div>
     <div><%= acthtml %></div>
     <div style="text-align: center;">
-        <asp:ImageButton ID="ParallelSubmit" runat="server" ImageUrl="~/Images/CurWork/提交.gif" AlternateText="提交" OnClientClick="coverdoc()" OnClick="ParallelSubmit_Click" /><br />
+        <asp:ImageButton ID="ParallelSubmit" runat="server" ImageUrl="~/Images/CurWork/提交.gif" ToolTip="提交" AlternateText="提交" OnClientClick="coverdoc()" OnClick="ParallelSubmit_Click" /><br />
         <asp:Label ID="TipInfo" runat="server" ForeColor="Red" />
     </div>
     </form>

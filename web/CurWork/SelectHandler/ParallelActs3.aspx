@@ -76,7 +76,7 @@
             </tr>
             <tr class="TableRow">
                 <td align="center">
-                  <asp:ImageButton ID="ParallelSubmit" runat="server" ImageUrl="~/Images/CurWork/提交.gif" OnClientClick="coverdoc()" OnClick="ParallelSubmit_Click" /><br />
+                  <asp:ImageButton ID="ParallelSubmit" runat="server" ImageUrl="~/Images/CurWork/提交.gif" AlternateText="提交" ToolTip="提交" OnClientClick="coverdoc()" OnClick="ParallelSubmit_Click" /><br />
                   <asp:Label ID="TipInfo" runat="server" ForeColor="red"></asp:Label>
                 </td>
             </tr>

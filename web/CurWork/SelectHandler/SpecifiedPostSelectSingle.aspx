@@ -68,8 +68,8 @@
         </Columns>
     </asp:GridView>
     <div style="text-align: center;">
-        <asp:ImageButton ID="btnSubmit" runat="server" ImageUrl="~/Images/CurWork/提交.gif" AlternateText="提交" OnClientClick="coverdoc()" OnClick="btnSubmit_Click" />
-        <asp:ImageButton ID="btnClose" runat="server" ImageUrl="~/Images/CurWork/关闭2.gif" AlternateText="关闭" OnClientClick="window.close();" /><br />
+        <asp:ImageButton ID="btnSubmit" runat="server" ImageUrl="~/Images/CurWork/提交.gif" ToolTip="提交" AlternateText="提交" OnClientClick="coverdoc()" OnClick="btnSubmit_Click" />
+        <asp:ImageButton ID="btnClose" runat="server" ImageUrl="~/Images/CurWork/关闭2.gif" ToolTip="关闭" AlternateText="关闭" OnClientClick="window.close();" /><br />
         <asp:Label ID="TipInfo" runat="server" ForeColor="Red" />
     </div>
     </form>
