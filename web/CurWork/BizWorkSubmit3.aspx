@@ -4,6 +4,7 @@
 <head runat="server">
     <title>工作项提交</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/CurWork/Include_Script0.js"></script>
     <script type="text/javascript">
     var multisel = <%= multisel %>, insbfrm = "<%= insbfrm %>";
     // Chooses the next handler(s) from a department in the people picker; the choice is kept as
@@ -27,8 +28,6 @@
     }
     function viewselusers() {
         alert(document.getElementById("lnkUsers").title || document.getElementById("lnkUsers").innerText);
-    }
-    function viewactinfo2(bizDefOID, actID) {
     }
     // Shown after the work was submitted: closes the dialog with a result.
     function ShowMessage(msg) {

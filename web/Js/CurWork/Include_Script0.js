@@ -230,6 +230,11 @@ if (!window.viewactinfo) {
     };
 }
 
+// A step of a flow's definition (the step links of the submit dialogs).
+function viewactinfo2(bizDefOID, actID) {
+    window.open(SiteRoot + "common/getCSinfo.aspx?type=A&bizdef=" + bizDefOID + "&actid=" + encodeURIComponent(actID), "actinfo", "width=420,height=300,resizable=yes");
+}
+
 // Shows the whole text of a shortened cell (its title).
 function viewtitle(caption, obj) {
     alert(caption + "：\r\n\r\n" + obj.title);
