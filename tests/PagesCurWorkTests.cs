@@ -13,7 +13,7 @@ namespace norviNia.Tests
     /// custbiz/cfmreassign, common/reassignedinfo) over HTTP against the running site, on the seeded two-step flow 两步审批
     /// (admin drafts, shenpi on the approval post receives).
     /// </summary>
-    public class PagesCurWorkTests : IDisposable
+    public partial class PagesCurWorkTests : IDisposable
     {
         private const long Biz = 7060, UserB = 7030, PostB = 7020;
         private readonly string tag = "P8" + DateTime.Now.Ticks % 100000;
