@@ -213,6 +213,45 @@ function confirmjobstate() {
     return confirm("确定要" + document.getElementById("btnUpdateJobState").value + "吗？");
 }
 
+// The search boxes of the work lists: the text without leading and trailing spaces.
+function CheckTextValue(obj) {
+    obj.value = obj.value.replace(/^\s+|\s+$/g, "");
+    return true;
+}
+
+// Number boxes (onkeypress="IsNumeric(neg, intLen, decLen)"): digits only, a decimal point when decLen > 0, a minus sign
+// when neg. Pages that have their own keep it.
+if (!window.IsNumeric) {
+    window.IsNumeric = function (neg, intLen, decLen) {
+        var e = window.event, k = e ? (e.keyCode || e.which) : 0;
+        if (k && (k < 48 || k > 57) && !(decLen > 0 && k == 46) && !(neg && k == 45)) e.returnValue = false;
+    };
+}
+
+// The hour and minute boxes of a time limit (onblur="checkHour(23)", onblur="checkMinute(59)"): empty, or a number
+// from 0 to max. Pages that have their own keep them.
+if (!window.checkHour) {
+    window.checkHour = window.checkMinute = function (max) {
+        var o = window.event.target, v = parseInt(o.value, 10);
+        if (o.value != "" && (isNaN(v) || v < 0 || v > max)) {
+            alert("请输入0到" + max + "之间的数。");
+            o.value = "";
+        }
+    };
+}
+
+// A step's information (the work lists' 所处环节 links); pages that have their own keep it.
+if (!window.viewactinfo) {
+    window.viewactinfo = function (actOID) {
+        window.open(SiteRoot + "common/getCSinfo.aspx?type=AI&act=" + actOID, "actinfo", "width=420,height=300,resizable=yes");
+    };
+}
+
+// A step of a flow's definition (the step links of the submit dialogs).
+function viewactinfo2(bizDefOID, actID) {
+    window.open(SiteRoot + "common/getCSinfo.aspx?type=A&bizdef=" + bizDefOID + "&actid=" + encodeURIComponent(actID), "actinfo", "width=420,height=300,resizable=yes");
+}
+
 // Shows the whole text of a shortened cell (its title).
 function viewtitle(caption, obj) {
     alert(caption + "：\r\n\r\n" + obj.title);
