@@ -21,5 +21,5 @@ values (7050, '两步审批', 1, 1, 10000, localtimestamp, 'A1,A2,END');
 insert into eng_activitydefinition (bizdefoid, activityid, activityname, isfirst, islast, participanttype, participantdata, activitytype, flowpattern)
 values (7050, 'A1', '拟稿', 1, 0, 5, null, 1, 1),
        (7050, 'A2', '审批', 0, 1, 7, '7020', 1, 1);
-insert into eng_business (oid, name, code, definitionoid, catalogoid, departmentoid, state, orderid, version, createtime, creatoroid)
-values (7060, '两步审批', '7060', 7050, 7040, 5000, 1, 1, 1, localtimestamp, 10000);
+insert into eng_business (oid, name, code, definitionoid, catalogoid, departmentoid, state, orderid, version, createtime, creatoroid, usesmpui, iscustbiz)
+values (7060, '两步审批', '7060', 7050, 7040, 5000, 1, 1, 1, localtimestamp, 10000, 0, 0);

@@ -6,5 +6,5 @@ insert into eng_activitydefinition (bizdefoid, activityid, activityname, isfirst
 values (7250, 'S1', '拟稿', 1, 0, 5, null, 1, 1),
        (7250, 'S2', '审批', 0, 1, 7, '7020', 1, 1);
 insert into eng_businessdefform (bizdefoid, formdefoid) values (7250, 80002);
-insert into eng_business (oid, name, code, definitionoid, catalogoid, departmentoid, state, orderid, version, createtime, creatoroid, usesmpui)
-values (7260, '简约审批', '7260', 7250, 7040, 5000, 1, 3, 1, localtimestamp, 10000, 1);
+insert into eng_business (oid, name, code, definitionoid, catalogoid, departmentoid, state, orderid, version, createtime, creatoroid, usesmpui, iscustbiz)
+values (7260, '简约审批', '7260', 7250, 7040, 5000, 1, 3, 1, localtimestamp, 10000, 1, 0);

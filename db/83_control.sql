@@ -23,5 +23,5 @@ insert into eng_businessdefinition (oid, name, version, state, releaseroid, rele
 values (7150, '后续办理', 1, 1, 10000, localtimestamp, 'B1,END');
 insert into eng_activitydefinition (bizdefoid, activityid, activityname, isfirst, islast, participanttype, participantdata, activitytype, flowpattern, locationinimage)
 values (7150, 'B1', '办理', 1, 1, 7, '7020,10201', 1, 1, '40,40,160,90');
-insert into eng_business (oid, name, code, definitionoid, catalogoid, departmentoid, state, orderid, version, createtime, creatoroid)
-values (7160, '后续办理', '7160', 7150, 7040, 5000, 1, 2, 1, localtimestamp, 10000);
+insert into eng_business (oid, name, code, definitionoid, catalogoid, departmentoid, state, orderid, version, createtime, creatoroid, usesmpui, iscustbiz)
+values (7160, '后续办理', '7160', 7150, 7040, 5000, 1, 2, 1, localtimestamp, 10000, 0, 0);

@@ -7,8 +7,8 @@ values (86050, '物品采购计划', 1, 1, 10000, localtimestamp, 'A1,A2,END');
 insert into eng_activitydefinition (bizdefoid, activityid, activityname, isfirst, islast, participanttype, participantdata, activitytype, flowpattern)
 values (86050, 'A1', '拟稿', 1, 0, 5, null, 1, 1),
        (86050, 'A2', '审批', 0, 1, 7, '7020', 1, 1);
-insert into eng_business (oid, name, code, definitionoid, catalogoid, departmentoid, state, orderid, version, createtime, creatoroid, iscustbiz, biztbname)
-values (86060, '物品采购计划', '86060', 86050, 7040, 5000, 1, 2, 1, localtimestamp, 10000, 1, 'XBIZ_WPCGJHB');
+insert into eng_business (oid, name, code, definitionoid, catalogoid, departmentoid, state, orderid, version, createtime, creatoroid, usesmpui, iscustbiz, biztbname)
+values (86060, '物品采购计划', '86060', 86050, 7040, 5000, 1, 2, 1, localtimestamp, 10000, 0, 1, 'XBIZ_WPCGJHB');
 insert into eng_xformdefinition (oid, name, custompage, fullycustomized, ispublic, defaultvisible, createtime, creatoroid)
 values (86070, '物品采购计划', 'Customer/pelnelia/pplans.aspx', 0, 0, 1, localtimestamp, 10000);
 insert into eng_activitydefxform (bizdefoid, activityid, xformoid, canadd, candelete, canedit, customtag)

@@ -21,7 +21,11 @@
                     <asp:Label ID="Tips" runat="server" ForeColor="White" Font-Bold="true"></asp:Label>
                 </td>
                 <td id="toprighttd" align="right" style="padding-right: 8px;">
+                    <% if (hasMIS) { %>
+                    <a href="mis/data/def.aspx" target="MiddleFrame"><img src="Images/Topmenu/<%= NewAssistant.misModuleName %>.gif" border="0px" alt="<%= NewAssistant.misModuleName %>" /></a>
+                    <% } else { %>
                     <a href="javascript:refresh();"><img src="Images/Topmenu/刷新.gif" border="0" alt="刷新" /></a>
+                    <% } %>
                     <a id="hlLock" style="display: <%= lockhlDisplay %>" href="javascript:onlocking();"><img src="Images/Topmenu/锁定系统.gif" border="0" alt="锁定系统" /></a>
                     <a id="hlPass" href="javascript:openWin('pass.aspx','更改密码','1,4',0);"><img src="Images/Topmenu/修改密码.gif" border="0" alt="修改密码" /></a>
                     <a id="hlExit" href="Login.aspx" target="_top"><img src="Images/Topmenu/退出系统.gif" border="0" alt="退出系统" /></a>

@@ -36,6 +36,11 @@ public partial class mis_data_logs
         head.Controls.Add(title);
         head.Controls.Add(CreateStyleLink("../../Css/grid.css"));
         head.Controls.Add(CreateStyleLink("../mis.css"));
+        // the date boxes' picker, a record's form in a dialog (onviewrec), a table's rows in the page around (onviewtb)
+        head.Controls.Add(new LiteralControl("\r\n    <script src=\"../../Js/CurWork/Include_Script0.js\" type=\"text/javascript\"></script>" +
+            "\r\n    <script src=\"../../Js/ModalDialog.js\" type=\"text/javascript\"></script>" +
+            "\r\n    <script src=\"../mis.js\" type=\"text/javascript\"></script>" +
+            "\r\n    <script type=\"text/javascript\">function onviewtb(tb, catPath, cnname) { parent.setSelTb(tb, catPath, cnname); }</script>\r\n"));
         this.Controls.Add(head);
 
         this.Controls.Add(new LiteralControl("\r\n<body>\r\n    "));

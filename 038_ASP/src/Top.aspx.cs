@@ -43,6 +43,9 @@ public partial class Top : BasePage
 
         hidTimerInterval.Value = NewAssistant.OnlineUserTimerInterval.ToString();
 
+        // the top bar links the data management (mis/data) once it holds data tables
+        hasMIS = new DatabaseHelper().ExecuteScalarInt32("select count(*) from MIS_TB") > 0;
+
         toptitletdbkurl = Page.ClientScript.GetWebResourceUrl(typeof(LoginInfoBll), "norviNia.Web.Business.norviNia.title.jpg");
         toprighttdbkurl = Page.ClientScript.GetWebResourceUrl(typeof(LoginInfoBll), "norviNia.Web.Business.norviNia.tTopbg.jpg");
 

@@ -45,6 +45,8 @@ function createMDIWindow(title, width, height) {
                 w.close = function () { setTimeout(function () { dlg.close(w.returnValue); }, 0); };
             }
             for (var i = 0; i < w.frames.length; i++) {
+                // a dialog opened from a page of this one watches its own window
+                if (/^mdiwindow/.test(w.frames[i].name)) continue;
                 if (watch(w.frames[i])) return true;
             }
         } catch (e) { }

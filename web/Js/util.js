@@ -79,3 +79,10 @@ if (/\/oldform\.aspx$/i.test(location.pathname)) {
         if (!/[?&]cansave=1(&|$)/.test(location.search)) forcefrmreadonly();
     });
 }
+
+// A number box (onkeypress="IsNumeric(neg, integer digits, decimals)") lets only digits be typed, a minus sign when neg,
+// and a point when it has decimals (the data-management record form).
+function IsNumeric(neg, intLen, decLen) {
+    var e = window.event, k = e ? (e.keyCode || e.which) : 0;
+    if (k && (k < 48 || k > 57) && !(decLen > 0 && k == 46) && !(neg && k == 45)) e.returnValue = false;
+}

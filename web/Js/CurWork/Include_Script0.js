@@ -141,6 +141,12 @@ function CheckDateByText(obj) {
     return true;
 }
 
+// A date box that only the picker fills (NewAssistant.regDateTimeTextBoxNoInput), checked when it is left.
+function dtjs_CheckDate() {
+    var e = window.event;
+    return CheckDateByText(e.srcElement || e.target);
+}
+
 // The page's date boxes hold dates, and the first is not after the second.
 function CheckDateBoxes() {
     var boxes = [], inputs = document.getElementsByTagName("input");

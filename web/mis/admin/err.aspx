@@ -2,11 +2,11 @@
 
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
-    <title>mis_admin_err</title>
+    <title>错误</title>
 </head>
 <body>
     <form id="form1" runat="server">
-
+        <div style="padding: 10px; font-size: 10pt; color: red;"><%= errMsg %></div>
     </form>
 </body>
 </html>

@@ -8,10 +8,12 @@
     <link href="../mis.css" type="text/css" rel="stylesheet" />
     <script src="../../Js/util.js" type="text/javascript"></script>
     <script src="../../JS/MyDateControl.js" type="text/javascript"></script>
+    <script src="../../Js/CurWork/Include_Script0.js" type="text/javascript"></script>
     <script type="text/javascript">
     var recOID=parseInt('<%=recOID%>',10);
+    // 保存 is disabled once the form is on its way, so that its name is posted with it
     function onok(){
-        document.all.btnOK.disabled = true;
+        setTimeout(function () { document.all.btnOK.disabled = true; }, 0);
         return true;
     }
     
