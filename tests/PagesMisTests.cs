@@ -14,7 +14,8 @@ namespace norviNia.Tests
 {
     /// <summary>
     /// Data management over HTTP against the running site: the console's catalogs and tables (mis/admin) and the
-    /// work with a table's records (mis/data). The catalog 8147001 and the table ECO_TBQ47T belong to these tests.
+    /// work with a table's records (mis/data). The catalogs 8147001 and 8147002, the tables ECO_TBQ47T and MISBZ_Q47 and
+    /// the flow 8147101 belong to these tests.
     /// </summary>
     public class PagesMisTests : IDisposable
     {
@@ -33,9 +34,12 @@ namespace norviNia.Tests
         public void Dispose()
         {
             Db().ExecuteNonQuery("drop table if exists eco_tbq47t");
+            Db().ExecuteNonQuery("drop table if exists misbz_q47");
             Db().ExecuteNonQuery("delete from mis_tbcol where upper(tablename) = 'ECO_TBQ47T'");
             Db().ExecuteNonQuery("delete from mis_tb where upper(tablename) = 'ECO_TBQ47T'");
             Db().ExecuteNonQuery("delete from mis_tbcatdeptright where catoid = 8147001");
+            Db().ExecuteNonQuery("delete from mis_tbuserright where upper(tablename) = 'ECO_TBQ47T'");
+            Db().ExecuteNonQuery("delete from eng_business where oid = 8147101");
             Db().ExecuteNonQuery("delete from mis_tbcatalog where oid = 8147001 or name like 'Q47%'");
         }
 
@@ -44,13 +48,14 @@ namespace norviNia.Tests
             return new DatabaseHelper();
         }
 
-        /// <summary>a catalog whose table NAME varchar(50), QTY numeric(10,2) the admin's department may see and change</summary>
+        /// <summary>a catalog whose table NAME varchar(50), QTY numeric(10,2), INDATE datetime the admin's department may see and change</summary>
         private void CreateTable()
         {
             Db().ExecuteNonQuery("insert into mis_tbcatalog (oid, name, orderid) values (8147001, 'Q47目录', 1)");
             string url = "mis/admin/createtb.aspx?cat=" + Cat;
             string page = site.PostBack(url, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "NAME|名称|1|50|0|1"));
             page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "QTY|数量|20|10|2|1"));
+            page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "INDATE|入库日期|31|0|0|1"));
             page = site.PostBack(url, page, SiteClient.Form("fieldCmd", "", "txtBizName", "Q47T", "txtBizCNName", "Q47物品", "__EVENTTARGET", "lnkbtnSave"));
             Assert.Contains("成功创建表 " + Tb, page);
             url = "mis/admin/deptright.aspx?cat=" + Cat;
@@ -70,9 +75,9 @@ namespace norviNia.Tests
 
             CreateTable();
             Assert.Equal(Cat, Db().ExecuteScalarInt64("select catalogoid from mis_tb where tablename = 'ECO_TBQ47T'"));
-            Assert.Equal(2, Db().ExecuteScalarInt32("select count(*) from mis_tbcol where tablename = 'ECO_TBQ47T'"));
+            Assert.Equal(3, Db().ExecuteScalarInt32("select count(*) from mis_tbcol where tablename = 'ECO_TBQ47T'"));
             // built-in columns first, then the user's
-            Assert.Equal(7, Db().ExecuteScalarInt32("select count(*) from information_schema.columns where table_name = 'eco_tbq47t'"));
+            Assert.Equal(8, Db().ExecuteScalarInt32("select count(*) from information_schema.columns where table_name = 'eco_tbq47t'"));
             Assert.Contains("NAME", site.Get("mis/admin/tbcols.aspx?tb=" + Tb));
         }
 
@@ -106,11 +111,124 @@ namespace norviNia.Tests
             }
             form.Add(new StringContent("on"), "chkHDR");
             form.Add(new StringContent(" 导 入 "), "btnUpload");
-            form.Add(new ByteArrayContent(Xlsx(new[] { "名称", "数量" }, new[] { "垫片", "3" }, new[] { "螺母", "4.5" })), "fupFile1", "t.xlsx");
+            form.Add(new ByteArrayContent(Xlsx(new[] { "名称", "数量", "入库日期" }, new[] { "垫片", "3", "2026-01-02" }, new[] { "螺母", "4.5", "" })), "fupFile1", "t.xlsx");
             string page = site.Http.PostAsync(url, form).Result.Content.ReadAsStringAsync().Result;
 
             Assert.Contains("成功导入2条记录", page);
             Assert.Equal(7.5m, Convert.ToDecimal(Db().ExecuteScalar("select sum(qty) from eco_tbq47t")));
+        }
+
+        /// <summary>every function that the page's links, buttons and boxes call is defined by the page or a script it includes</summary>
+        private void CallsDefinedFunctions(string url, string page)
+        {
+            var text = new StringBuilder(page);
+            foreach (Match m in Regex.Matches(page, "<script[^>]*src=\"([^\"]+)\""))
+            {
+                text.Append(site.Get(new Uri(new Uri(new Uri(SiteClient.Root), url), WebUtility.HtmlDecode(m.Groups[1].Value)).ToString()));
+            }
+            int calls = 0;
+            foreach (Match m in Regex.Matches(page, "(?:href=\"javascript:|\\son[a-z]+=\")(?:return\\s+)?([A-Za-z_]\\w*)\\("))
+            {
+                string name = m.Groups[1].Value;
+                if (name == "if" || name == "confirm" || name == "alert") continue;
+                Assert.True(Regex.IsMatch(text.ToString(), "function\\s+" + name + "\\s*\\(|\\b" + name + "\\s*=\\s*function"), url + " calls " + name);
+                calls++;
+            }
+            Assert.True(calls > 0, url);
+        }
+
+        [Fact]
+        public void AdminPagesDefineWhatTheirControlsCall()
+        {
+            CreateTable();
+            Db().ExecuteNonQuery("insert into mis_tbcatalog (oid, name, orderid) values (8147002, 'Q47目录二', 2)");
+            Db().ExecuteNonQuery("create table misbz_q47 (oid bigint)");
+            site.PostBack("mis/admin/userright.aspx?tb=" + Tb, SiteClient.Form("fieldCmd", "add", "fieldArg", "7030"));
+            foreach (string url in new[] { "mis/admin/def.aspx?seloid=" + Cat, "mis/admin/tbs.aspx?cat=" + Cat, "mis/admin/tbcols.aspx?tb=" + Tb,
+                "mis/admin/deptright.aspx?cat=" + Cat, "mis/admin/userright.aspx?tb=" + Tb, "mis/admin/deptmsg.aspx?cat=" + Cat,
+                "mis/admin/folderorder.aspx?poid=0", "mis/admin/selcat.aspx?canselroot=1", "mis/admin/selmistb.aspx",
+                "mis/admin/copytb.aspx?tb=" + Tb, "mis/admin/misbiz.aspx?tb=" + Tb, "mis/admin/createtb.aspx?cat=" + Cat + "&tb=" + Tb })
+            {
+                CallsDefinedFunctions(url, site.Get(url));
+            }
+            string url2 = "mis/admin/createtb.aspx?cat=" + Cat;
+            CallsDefinedFunctions(url2, site.PostBack(url2, SiteClient.Form("fieldCmd", "addcol", "fieldArg", "NAME|名称|1|50|0|1")));
+            // the department rights are added one by one or all at once, and removed all at once
+            string rights = site.Get("mis/admin/deptright.aspx?cat=" + Cat);
+            Assert.Contains("onadd()", rights);
+            Assert.Contains("onaddall()", rights);
+            Assert.Contains("onremoveall()", rights);
+            Assert.Contains("Q47错误", site.Get("mis/admin/err.aspx?err=Q47错误"));
+            // the data sources' editor lists the table's columns (MIS_TBCOL.COLEXP)
+            Assert.Contains("NAME=", site.Get("mis/admin/bizsrctb.aspx?tb=" + Tb));
+        }
+
+        [Fact]
+        public void ColumnEditorAnswersTheColumnOfEachType()
+        {
+            string url = "mis/admin/createcol.aspx";
+            Assert.Contains("window.returnValue='QTY|数量|20|10|2|1'", site.PostBack(url, SiteClient.Form("txtColName", "qty", "txtColCNName", "数量",
+                "ddlColType", "20", "txtColSize", "10", "txtColScale", "2", "chkNullable", "on", "__EVENTTARGET", "lnkbtnOK")));
+            Assert.Contains("window.returnValue='INDATE|入库日期|31|0|0|0'", site.PostBack(url, SiteClient.Form("txtColName", "INDATE", "txtColCNName", "入库日期",
+                "ddlColType", "31", "__EVENTTARGET", "lnkbtnOK")));
+            Assert.Contains("字段长度未知或无效", site.PostBack(url, SiteClient.Form("txtColName", "NAME", "ddlColType", "1", "__EVENTTARGET", "lnkbtnOK")));
+        }
+
+        [Fact]
+        public void DataPagesDefineWhatTheirControlsCall()
+        {
+            CreateTable();
+            string tbdata = "mis/data/tbdata.aspx?tb=" + Tb;
+            site.Get(tbdata);
+            site.PostBack("mis/data/details.aspx?tb=" + Tb + "&o=0", SiteClient.Form("_miscol_NAME", "螺丝", "_miscol_QTY", "12.5", "_miscol_INDATE", "2026-01-02", "btnOK", "确定"));
+            string list = site.Get(tbdata);
+            Assert.Contains("2026-01-02", list);
+            // export and delete-all ask the page, the date box opens the picker, the number box takes digits only
+            Assert.Contains("return onexport(1)", list);
+            Assert.Contains("return ondelall()", list);
+            CallsDefinedFunctions(tbdata, list);
+            string details = "mis/data/details.aspx?tb=" + Tb + "&o=0";
+            string form = site.Get(details);
+            Assert.Contains("ShowDateControl(this)", form);
+            Assert.Contains("IsNumeric(true, 8, 2)", form);
+            CallsDefinedFunctions(details, form);
+            CallsDefinedFunctions("mis/data/logs.aspx", site.Get("mis/data/logs.aspx"));
+            CallsDefinedFunctions("mis/data/imp.aspx?tb=" + Tb, site.Get("mis/data/imp.aspx?tb=" + Tb));
+        }
+
+        [Fact]
+        public void UserGrantedATableChangesItsRowsInThePortal()
+        {
+            CreateTable();
+            string url = "mis/admin/userright.aspx?tb=" + Tb;
+            string page = site.PostBack(url, SiteClient.Form("fieldCmd", "add", "fieldArg", "7030", "fieldVal1", "审批人"));
+            site.PostBack(url, page, SiteClient.Form("fieldCmd", "rtCANMOD", "fieldArg", "7030", "fieldVal2", "1"));
+
+            var user = new SiteClient();
+            user.SignIn("shenpi", "ecos123");
+            Assert.Contains("mis/data/def.aspx", user.Get("Top.aspx"));
+            Assert.Contains("setSelTb(&#39;" + Tb, user.Get("mis/data/def.aspx"));
+            user.PostBack("mis/data/details.aspx?tb=" + Tb + "&o=0", SiteClient.Form("_miscol_NAME", "垫圈", "btnOK", "确定"));
+            Assert.Equal("审批人", Db().ExecuteScalar("select creator from eco_tbq47t"));
+            // the admin's own rights are the department's
+            Assert.Contains("setSelTb(&#39;" + Tb, site.Get("mis/data/def.aspx"));
+        }
+
+        [Fact]
+        public void FixedFlowsOpenForEditing()
+        {
+            Assert.Contains("chkUseSimplifiedUI", site.Get("DepAdmin/FixWFManage/Edit.aspx?OID=7060"));
+            // a flow added as the console adds flows, without the simplified page and customised flags
+            Db().ExecuteNonQuery("insert into eng_business (oid, code, name, catalogoid, departmentoid, state, orderid) values (8147101, 'Q47', 'Q47流程', 7040, 5000, 1, 9)");
+            string url = "DepAdmin/FixWFManage/Edit.aspx?OID=8147101";
+            string page = site.Get(url);
+            var form = SiteClient.Form("txtCode", "Q47", "txtName", "Q47流程", "rabState", "1", "txtAltName", "Q47别名", "btnUpdate", "更新");
+            foreach (Match m in Regex.Matches(page, "name=\"(catoid|deptoid)\" value=\"(\\d*)\""))
+            {
+                form[m.Groups[1].Value] = m.Groups[2].Value;
+            }
+            Assert.Contains("更新成功", site.PostBack(url, page, form));
+            Assert.Equal("Q47别名", Db().ExecuteScalar("select altname from eng_business where oid = 8147101"));
         }
 
         [Fact]
@@ -134,7 +252,7 @@ namespace norviNia.Tests
                 for (int c = 0; c < rows[r].Length; c++)
                 {
                     string v = rows[r][c];
-                    string cell = "AB"[c] + (r + 1).ToString();
+                    string cell = "ABC"[c] + (r + 1).ToString();
                     sheet.Append(decimal.TryParse(v, out decimal d)
                         ? string.Format("<c r=\"{0}\"><v>{1}</v></c>", cell, v)
                         : string.Format("<c r=\"{0}\" t=\"inlineStr\"><is><t>{1}</t></is></c>", cell, v));
