@@ -65,9 +65,9 @@ namespace norviNia.Core
         }
 
         /// <summary>
-        /// Renumbers orderColumn (1, 2, ...) of the rows of selSql (ordered as wanted, each with
-        /// an oid). With a filter, the row it selects first swaps places with the row before it
-        /// (isUp) or after it. Returns null when done, else the reason why not.
+        /// Renumbers orderColumn (1, 2, ...) of the rows of selSql (ordered as wanted; the row of the table is the one
+        /// with the values of selSql's other columns, e.g. its oid, or tablename and columnname). With a filter, the row it
+        /// selects first swaps places with the row before it (isUp) or after it. Returns null when done, else the reason why not.
         /// </summary>
         public static string ModifyTableRowOrderID(string tableName, string orderColumn, string selSql, string filter, bool isUp)
         {
@@ -95,7 +95,20 @@ namespace norviNia.Core
             }
             for (int k = 0; k < rows.Count; k++)
             {
-                Query(null, string.Format("update {0} set {1} = @p0 where oid = @p1", tableName, orderColumn), k + 1, Convert.ToInt64(rows[k]["oid"]));
+                List<object> values = new List<object> { k + 1 };
+                List<string> where = new List<string>();
+                foreach (DataColumn col in dt.Columns)
+                {
+                    if (string.Equals(col.ColumnName, orderColumn, StringComparison.OrdinalIgnoreCase)) continue;
+                    if (rows[k][col] == DBNull.Value)
+                    {
+                        where.Add(col.ColumnName + " is null");
+                        continue;
+                    }
+                    where.Add(string.Format("{0} = @p{1}", col.ColumnName, values.Count));
+                    values.Add(rows[k][col]);
+                }
+                Query(null, string.Format("update {0} set {1} = @p0 where {2}", tableName, orderColumn, string.Join(" and ", where.ToArray())), values.ToArray());
             }
             return null;
         }

@@ -36,7 +36,7 @@ namespace norviNia.Tests
             Db().ExecuteNonQuery("drop table if exists eco_tbq47t");
             Db().ExecuteNonQuery("drop table if exists misbz_q47");
             Db().ExecuteNonQuery("delete from mis_tbcol where upper(tablename) = 'ECO_TBQ47T'");
-            Db().ExecuteNonQuery("delete from mis_tb where upper(tablename) = 'ECO_TBQ47T'");
+            Db().ExecuteNonQuery("delete from mis_tb where upper(tablename) in ('ECO_TBQ47T', 'MISBZ_Q47')");
             Db().ExecuteNonQuery("delete from mis_tbcatdeptright where catoid = 8147001");
             Db().ExecuteNonQuery("delete from mis_tbuserright where upper(tablename) = 'ECO_TBQ47T'");
             Db().ExecuteNonQuery("delete from eng_business where oid = 8147101");
@@ -161,6 +161,18 @@ namespace norviNia.Tests
             Assert.Contains("Q47错误", site.Get("mis/admin/err.aspx?err=Q47错误"));
             // the data sources' editor lists the table's columns (MIS_TBCOL.COLEXP)
             Assert.Contains("NAME=", site.Get("mis/admin/bizsrctb.aspx?tb=" + Tb));
+        }
+
+        [Fact]
+        public void TablesAndColumnsChangePlaces()
+        {
+            CreateTable();
+            Db().ExecuteNonQuery("insert into mis_tb (tablename, cnname, catalogoid, orderid) values ('MISBZ_Q47', 'Q47二', 8147001, 2)");
+            site.PostBack("mis/admin/tbs.aspx?cat=" + Cat, SiteClient.Form("fieldCmd", "changecolorder", "fieldArg", "1", "modxbizname", "MISBZ_Q47"));
+            Assert.Equal(1, Db().ExecuteScalarInt32("select orderid from mis_tb where tablename = 'MISBZ_Q47'"));
+            Assert.Equal(2, Db().ExecuteScalarInt32("select orderid from mis_tb where tablename = 'ECO_TBQ47T'"));
+            site.PostBack("mis/admin/tbcols.aspx?tb=" + Tb, SiteClient.Form("fieldCmd", "changecolorder", "fieldArg", "0", "modcolname", "NAME"));
+            Assert.Equal("QTY", Db().ExecuteScalar("select columnname from mis_tbcol where tablename = 'ECO_TBQ47T' order by orderid limit 1"));
         }
 
         [Fact]

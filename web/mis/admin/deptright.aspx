@@ -19,7 +19,7 @@
         function delit(deptoid, deptname) { if (confirm("确定要移除【" + deptname + "】吗？")) post("del", deptoid, deptname, ""); }
         // the department picker answers "name:oid"
         function onadd() {
-            return misdlg("选择部门", "../../Common/UserControl/DepSelect.aspx", 300, 420, function (v) {
+            return misdlg("选择部门", "../../Common/UserControl/DepSelect.aspx", 300, 360, function (v) {
                 if (!v) return;
                 var arr = v.split(":");
                 post("add", arr[1], arr[0], "");

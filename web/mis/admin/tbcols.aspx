@@ -27,8 +27,8 @@
             return true;
         }
         function onresetcols() { return confirm('确定要按表结构同步字段吗？'); }
-        function onuserright() { misdlg('用户权限', 'userright.aspx?tb=<%= HttpUtility.UrlEncode(tbName) %>&tbcn=<%= HttpUtility.UrlEncode(cnname) %>', 640, 540); }
-        function onmisbiz() { misdlg('采集源', 'misbiz.aspx?tb=<%= HttpUtility.UrlEncode(tbName) %>&tbcn=<%= HttpUtility.UrlEncode(cnname) %>', 640, 540); }
+        function onuserright() { misdlg('用户权限', 'userright.aspx?tb=<%= HttpUtility.UrlEncode(tbName) %>&tbcn=<%= HttpUtility.UrlEncode(cnname) %>', 600, 420); }
+        function onmisbiz() { misdlg('采集源', 'misbiz.aspx?tb=<%= HttpUtility.UrlEncode(tbName) %>&tbcn=<%= HttpUtility.UrlEncode(cnname) %>', 600, 420); }
     </script>
 </head>
 <body>

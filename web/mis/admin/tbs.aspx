@@ -43,7 +43,7 @@
     function onmovecat() {
         var canselroot = 1;
         if ('<%= tbCatPOID %>' == '0') canselroot = 0;
-        return misdlg('移动目录', 'selcat.aspx?noseloid=<%= tbCatPOID %>&rmoid=<%= tbCatOID %>&canselroot=' + canselroot, 250, 480, function (ret) {
+        return misdlg('移动目录', 'selcat.aspx?noseloid=<%= tbCatPOID %>&rmoid=<%= tbCatOID %>&canselroot=' + canselroot, 250, 400, function (ret) {
             if (ret == null || ret == '<%= tbCatPOID %>' || ret == '<%= tbCatOID %>')
                 return;
             var arr = ret.split(',');
@@ -54,17 +54,17 @@
         return confirm("确定删除当前目录吗？");
     }
     function onmodorder() {
-        return misdlg('目录顺序', 'folderorder.aspx?poid=<%= tbCatOID %>', 300, 430, function (ret) {
+        return misdlg('目录顺序', 'folderorder.aspx?poid=<%= tbCatOID %>', 300, 400, function (ret) {
             if (ret == null || ret == '')
                 return;
             reloadall('<%= tbCatOID %>');
         });
     }
     function ondeptright() {
-        return misdlg('权限设置', 'deptright.aspx?cat=<%= tbCatOID %>', 450, 530);
+        return misdlg('权限设置', 'deptright.aspx?cat=<%= tbCatOID %>', 450, 400);
     }
     function ondeptmsg() {
-        return misdlg('邮件设置', 'deptmsg.aspx?cat=<%= tbCatOID %>', 300, 530);
+        return misdlg('邮件设置', 'deptmsg.aspx?cat=<%= tbCatOID %>', 300, 400);
     }
     // createtb.aspx answers the new table's name
     function oncreatetb() {
@@ -76,7 +76,7 @@
     }
     // selmistb.aspx answers the name of a table that no folder holds
     function onaddtb() {
-        return misdlg('添加已存在的表', 'selmistb.aspx?noused=1', 300, 480, function (ret) {
+        return misdlg('添加已存在的表', 'selmistb.aspx?noused=1', 300, 400, function (ret) {
             if (ret == null || ret == '')
                 return;
             document.forms[0].fieldArg.value = ret;
@@ -84,7 +84,7 @@
         });
     }
     function oncols(type, tb, cn) {
-        misdlg('字段设置', 'tbcols.aspx?tb=' + encodeURIComponent(tb) + '&cn=' + encodeURIComponent(cn), 900, 580);
+        misdlg('字段设置', 'tbcols.aspx?tb=' + encodeURIComponent(tb) + '&cn=' + encodeURIComponent(cn), 860, 500);
     }
     function onmodifycol(type, tb, field, fieldcn, value) {
         var v = prompt(fieldcn + '：', value);
@@ -107,7 +107,7 @@
         post('changedeforderby', orderby, tb, '');
     }
     function onmovetb(tb) {
-        misdlg('移动表', 'selcat.aspx?noseloid=<%= tbCatOID %>', 250, 480, function (ret) {
+        misdlg('移动表', 'selcat.aspx?noseloid=<%= tbCatOID %>', 250, 400, function (ret) {
             if (ret == null || ret == '<%= tbCatOID %>')
                 return;
             var arr = ret.split(',');

@@ -19,7 +19,7 @@
         function delit(useroid, username) { if (confirm("确定要移除【" + username + "】吗？")) post("del", useroid, username, ""); }
         // the user picker answers "oid,name,department oid,department path"
         function onadd() {
-            return misdlg("选择用户", "../../Biz/seldeptuser.aspx?rootoid=5000", 420, 460, function (v) {
+            return misdlg("选择用户", "../../Biz/seldeptuser.aspx?rootoid=5000", 400, 380, function (v) {
                 if (!v) return;
                 var arr = String(v).split(",");
                 post("add", arr[0], arr[1], "");
