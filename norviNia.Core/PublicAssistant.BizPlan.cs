@@ -6,15 +6,15 @@ namespace norviNia.Core
     public static partial class PublicAssistant
     {
         /// <summary>writes a line of the operation log for the given user and client address</summary>
-        public static void NewOperationLog(long userOID, string opModel, string opLocation, string ip, string opObject, string opType, string opDes, string opContent)
+        public static void NewOperationLog(long userOID, string opModel, string opLocation, string ip, string opObject, string opType, string opContent, string opDes)
         {
-            NewOperationLog(userOID, opModel, opLocation, ip, opObject, opType, opDes, opContent, "操作日志");
+            NewOperationLog(userOID, opModel, opLocation, ip, opObject, opType, opContent, opDes, "操作日志");
         }
 
-        /// <summary>writes a line of the operation log for the signed-in user, without content</summary>
-        public static void NewOperationLog(string opModel, string opLocation, string opObject, string opType, string opDes)
+        /// <summary>writes a line of the operation log for the signed-in user, without description</summary>
+        public static void NewOperationLog(string opModel, string opLocation, string opObject, string opType, string opContent)
         {
-            NewOperationLog(opModel, opLocation, opObject, opType, opDes, null);
+            NewOperationLog(opModel, opLocation, opObject, opType, opContent, null);
         }
 
         /// <summary>names of a form category (ENG_BUSINESSCATALOG) and its ancestors from the root, joined by "/"</summary>

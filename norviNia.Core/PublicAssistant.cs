@@ -407,9 +407,10 @@ namespace norviNia.Core
             return Convert.ToInt64(db.GetParameterValue(paramOID));
         }
 
-        /// <summary>writes a line of the operation log (CON_OPLOGO)</summary>
+        /// <summary>writes a line of the operation log (CON_OPLOGO): opContent is what was changed (a record's OID, which
+        /// data management's log links and marks when the record is deleted), opDes says more</summary>
         public static void NewOperationLog(long userOID, string opModel, string opLocation, string ip, string opObject, string opType,
-            string opDes, string opContent, string logType)
+            string opContent, string opDes, string logType)
         {
             DataTable user = Query(null, "select id, name from eng_user where oid = @p0", userOID);
             Query(null, "insert into con_oplogo(userid, username, useroid, ip, opmodel, oplocation, opobject, optype, opdes, opcontent, logtype, optime) " +

@@ -93,9 +93,12 @@ namespace norviNia.Tests
             Assert.Contains("12.50", list);
             Assert.Contains("螺丝", site.Get("mis/data/exp.aspx?tb=" + Tb + "&utf8=1"));
 
+            // the log links the record added, until it is deleted
+            Assert.Contains("onviewrec('ECO_TBQ47T', 1)", site.Get("mis/data/logs.aspx"));
             site.PostBack(tbdata, list, SiteClient.Form("fieldCmd", "del", "fieldArg", "1"));
             Assert.Equal(0, Db().ExecuteScalarInt32("select count(*) from eco_tbq47t"));
             Assert.Contains("删除", site.Get("mis/data/logs.aspx"));
+            Assert.Equal("-1", Db().ExecuteScalar("select opcontent from con_oplogo where opobject = 'ECO_TBQ47T' and optype = '添加' order by oid desc limit 1"));
         }
 
         [Fact]

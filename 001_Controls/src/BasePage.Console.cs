@@ -17,8 +17,8 @@ public partial class BasePage
     /// <summary>
     /// 写控制台操作日志（当前用户、客户端地址）
     /// </summary>
-    public void WriteOperateLog(string opModel, string opObject, string opType, string opDes, string opContent)
+    public void WriteOperateLog(string opModel, string opObject, string opType, string opContent, string opDes)
     {
-        PublicAssistant.NewOperationLog(NewAssistant.CurrentUserOID, opModel, "控制台", GetAddressForClient(), opObject, opType, opDes, opContent, "操作日志");
+        PublicAssistant.NewOperationLog(NewAssistant.CurrentUserOID, opModel, "控制台", GetAddressForClient(), opObject, opType, opContent, opDes, "操作日志");
     }
 }
