@@ -5,9 +5,15 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
     <title>首页</title>
+    <script type="text/javascript" src="Js/CurWork/wkcomm.js"></script>
     <script type="text/javascript">
         // The counts of the blocks below are rendered by the server controls when the page loads.
         function set_getproccounts_timer() { }
+        // A pending work item of the list (TopWaitingForAccWorks) opens in its work page.
+        function wkcomm_openwk(assignOID) {
+            wkreg(assignOID, "wkitem");
+            window.open("CurWork/main.aspx?assign=" + assignOID + "&source=wkitem", "_blank");
+        }
     </script>
 </head>
 <body style="font-size: 12px;">
@@ -25,7 +31,7 @@
             </tr>
         </table>
         <div>
-            <a style="display: <%= imhlDisplay %>" href="common/msgtimer/list.aspx">定时消息</a>
+            <a style="display: <%= imhlDisplay %>" href="DepAdmin/msgtimer/list.aspx">定时消息</a>
             <a style="display: <%= bktimshlDisplay %>" href="common/bktimes.aspx">退回次数统计</a>
             <a style="display: <%= rjtimshlDisplay %>" href="common/rjtimes.aspx">拒签次数统计</a>
             <a style="display: <%= evalhlDisplay %>" href="eval/default.aspx">评价统计</a>
