@@ -41,19 +41,20 @@ function LoadCss(root, name) {
     document.getElementsByTagName("head")[0].appendChild(link);
 }
 
-// The entries of the left menus, by menu page: [Flag, title, page from the site root, in the drafts block].
+// The entries of the left menus, by menu page: [Flag, title, page from the site root, in the drafts block, frame].
 // Flag n (Frame.aspx?Flag=n, Index.aspx?Flag=n) opens the entry with the menu; 0 is none. An entry of the
-// drafts block shows only to users who may start processes (draftLinkAttr of Menu.aspx).
+// drafts block shows only to users who may start processes (draftLinkAttr of Menu.aspx). A page opens in MainFrame;
+// a module with its own menu and MainFrame opens in place of the portal's frames (MiddleFrame), as the consoles' menus do.
 var MenuItems = {
     "menu.aspx": [
         [0, "新建工作", "CurWork/NewBizWork.aspx", true],
         [0, "草稿箱", "CurWork/WorkDraft.aspx", true],
         [2, "待签收工作", "CurWork/WorkWait.aspx"],
-        [0, "个人助理", "PersonalAssistant/Index.aspx"],
-        [0, "通知公告", "BulletinNotice/Index.aspx"],
-        [0, "公告栏", "notice/def.aspx"],
+        [0, "个人助理", "PersonalAssistant/Index.aspx", false, "MiddleFrame"],
+        [0, "通知公告", "BulletinNotice/Index.aspx", false, "MiddleFrame"],
+        [0, "公告栏", "notice/def.aspx", false, "MiddleFrame"],
         [0, "通讯录", "contacts/list.aspx"],
-        [0, "在线人员", "OnlineUser/Index.aspx"],
+        [0, "在线人员", "OnlineUser/Index.aspx", false, "MiddleFrame"],
         [0, "计划任务", "scheming/list.aspx"],
         [0, "知识共享", "pubfile/def.aspx"],
         [6, "收到的督办", "HastnManager/HastnAccepted.aspx"],
@@ -66,7 +67,7 @@ var MenuItems = {
     ]
 };
 
-// Writes the menu of this page as links into the frame MainFrame, and opens the entry that hidSetClick names.
+// Writes the menu of this page as links into their frames, and opens the entry that hidSetClick names.
 function SetInfo() {
     var page = location.pathname.substring(SiteRoot.replace(/^\w+:\/\/[^\/]*/, "").length).toLowerCase();
     var items = MenuItems[page] || [];
@@ -77,7 +78,7 @@ function SetInfo() {
         var a = document.createElement("a");
         div.className = "LeftDiv1";
         a.href = SiteRoot + items[i][2];
-        a.target = "MainFrame";
+        a.target = items[i][4] || "MainFrame";
         a.textContent = items[i][1];
         a.onclick = function () { SelectMenuLink(this); };
         div.appendChild(a);
