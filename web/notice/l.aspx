@@ -11,7 +11,7 @@
     <form id="form1" runat="server">
         <div>
         <div class="LeftDiv1">
-            <a href="list.aspx" target="MainFrame" onclick="SelectLinkStyle(this,1)"><p id="hrefminents"></p><span style="margin-top:0px;">通知公告查询</span></a>
+            <a href="mine.aspx" target="MainFrame" onclick="SelectLinkStyle(this,1)"><p id="hrefminents"></p><span style="margin-top:0px;">通知公告查询</span></a>
         </div>
             <% if (showlist) { %>
             <div class="LeftDiv1"><a href="list.aspx" target="MainFrame" onclick="SelectLinkStyle(this,2)"><p id="ntslist"></p><span style="margin-top:0px;">通知公告发布查询</span></a></div>      

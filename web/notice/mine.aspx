@@ -31,7 +31,7 @@
             </tr>
             <tr>
                 <td>
-                    <div style="width: 100%; height: 100%; overflow: auto;">
+                    <div style="width: 100%; overflow: auto;">
                         <%= dsHtmlString %>
                     </div>
                 </td>

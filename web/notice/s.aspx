@@ -58,6 +58,29 @@
             o.click();
         }
 
+        // 添加部门: the department chosen in the department picker ([oid, path, name]) goes to btnAddDept as "oid,name".
+        function adddept() {
+            var arg = document.getElementById("fieldArg");
+            if (arg.value != "") return true;
+            var dlg = createMDIWindow("选择部门", 300, 420);
+            dlg.setURL("../Biz/seldept.aspx?root=&noclear=1");
+            dlg.setMask(true);
+            dlg.setCloseHandler(function (d, v) {
+                if (!v || !v[0]) return;
+                arg.value = v[0] + "," + v[2];
+                document.getElementById("btnAddDept").click();
+            });
+            dlg.show();
+            return false;
+        }
+
+        // 添加人员: the people picker (addExtRight) fills fieldArg and clicks btnAddUser.
+        function adduser() {
+            if (document.getElementById("fieldArg").value != "") return true;
+            addExtRight();
+            return false;
+        }
+
         function remRight() {
             var o = document.getElementById("<%= btnRemove.ClientID %>");
             o.click();
@@ -93,11 +116,13 @@
                     <br />
                     <asp:CheckBox ID="chkSendSMS" Checked="true" runat="server" Text="I消息通知" />
 
+                    <br />
+                    <input type="hidden" id="fieldArg" name="fieldArg" />
+                    <asp:Button ID="btnAddDept" runat="server" CssClass="imgbtn" Text="添加部门" OnClientClick="return adddept()" OnClick="btnAddDept_Click" />
+                    <asp:Button ID="btnAddUser" runat="server" CssClass="imgbtn" Text="添加人员" OnClientClick="return adduser()" OnClick="btnAddUser_Click" />
+                    <asp:Button ID="btnRemove" runat="server" CssClass="imgbtn" Text="移  除" OnClick="btnRemove_Click" />
                     <span style="display: none">
-                        <asp:Button ID="btnAddDept" runat="server" Text="添加部门" OnClick="btnAddDept_Click" />
-                        <asp:Button ID="btnAddUser" runat="server" Text="添加用户" OnClick="btnAddUser_Click" />
                         <input id="btnAddExtUsr" type="button" value="添加外部人员" onclick="addExtRight()" />
-                        <asp:Button ID="btnRemove" runat="server" Text="移除用户" OnClick="btnRemove_Click" />
                     </span>
                 </td>
             </tr>
