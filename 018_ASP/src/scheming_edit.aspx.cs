@@ -35,6 +35,13 @@ public partial class DepAdmin_scheming_edit : BasePage
     {
     }
 
+    // Under Mono a multi-line box breaks the line after <textarea> with WriteLine, so the writer's indentation (the
+    // boxes stand in panels) became their text and was posted back: the page is written without indentation.
+    protected override HtmlTextWriter CreateHtmlTextWriter(System.IO.TextWriter tw)
+    {
+        return new HtmlTextWriter(tw, "");
+    }
+
     #region 与用户交互数据属性
 
     protected long deptOID = 0;
@@ -944,7 +951,7 @@ where a.oid = {0}", bizOID);
 
     private string GetTaskAttachPath(string fileName)
     {
-        string folder = System.IO.Path.GetFullPath(string.Format(@"{0}\{1}", NewAssistant.TaskAttachRootFolder, taskOID)).TrimEnd('\\') + "\\";
+        string folder = System.IO.Path.GetFullPath(string.Format(@"{0}\{1}", NewAssistant.TaskAttachRootFolder, taskOID)).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
         string fn = System.IO.Path.GetFullPath(string.Format(@"{0}\{1}\{2}", NewAssistant.TaskAttachRootFolder, taskOID, fileName));
         if (!fn.StartsWith(folder, StringComparison.OrdinalIgnoreCase) || (fn.Length <= folder.Length))
         {

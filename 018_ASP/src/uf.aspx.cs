@@ -102,7 +102,7 @@ public class DepAdmin_scheming_uf : System.Web.UI.Page
                 Directory.CreateDirectory(folder);
 
             string filePath = string.Format("{0}\\{1}", folder, filename);
-            string fullFolder = Path.GetFullPath(folder).TrimEnd('\\') + "\\";
+            string fullFolder = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             if (Path.GetFileName(filename) != filename || !Path.GetFullPath(filePath).StartsWith(fullFolder, StringComparison.OrdinalIgnoreCase))
                 throw new Exception("上传的文件无效：文件标题含有非法字符。");
             if (File.Exists(filePath))

@@ -150,7 +150,7 @@ public partial class scheming_view : Page
 
 	private static string GetAttachFilePath(long oid, string file)
 	{
-		string folder = System.IO.Path.GetFullPath(string.Format(@"{0}\{1}", NewAssistant.TaskAttachRootFolder, oid)).TrimEnd('\\') + "\\";
+		string folder = System.IO.Path.GetFullPath(string.Format(@"{0}\{1}", NewAssistant.TaskAttachRootFolder, oid)).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
 		string path = System.IO.Path.GetFullPath(string.Format(@"{0}\{1}\{2}", NewAssistant.TaskAttachRootFolder, oid, file));
 		if (!path.StartsWith(folder, StringComparison.OrdinalIgnoreCase) || path.Length <= folder.Length) return null;
 		return path;

@@ -4,6 +4,10 @@
 <head runat="server">
     <title>计划任务</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+        var currentClassName = "";
+        function viewit(oid, cellid) { window.open("view.aspx?oid=" + oid); }
+    </script>
 </head>
 <body scroll="no">
     <form id="form1" runat="server">

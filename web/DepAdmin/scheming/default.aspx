@@ -5,7 +5,10 @@
     <title>计划任务管理</title>
     <link href="./sc.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
-        function golist(oid, name) { document.getElementById("frmList").src = "list.aspx?d=" + oid + "&n=" + encodeURIComponent(name); }
+        var curDeptOID = 0, curDeptName = "";
+        function golist(oid, name) { curDeptOID = oid; curDeptName = name; document.getElementById("frmList").src = "list.aspx?d=" + oid + "&n=" + encodeURIComponent(name); }
+        // A new task of the department shown (edit.aspx without a task id).
+        function newtask() { if (curDeptOID > 0) document.getElementById("frmList").src = "edit.aspx?d=" + curDeptOID + "&n=" + encodeURIComponent(curDeptName); }
         function selthislnk() { }
     </script>
 </head>
@@ -18,6 +21,7 @@
                 <asp:Label ID="lbTip" runat="server" Text=""></asp:Label>
             </td>
             <td style="vertical-align: top;">
+                <div style="font-size: 9pt;"><a href="javascript:newtask();">新建计划任务</a></div>
                 <iframe id="frmList" name="frmList" style="width: 100%; height: 600px;" frameborder="0"></iframe>
             </td>
         </tr>

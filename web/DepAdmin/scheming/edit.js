@@ -29,11 +29,17 @@ function selbiz() {
 }
 
 // An executor and his post: "userOID:userName:postOID:postName:postDeptOID:postDeptPath" in txtUserToAdd.
-// The picker answers "postOID:userOID:name".
+// The picker answers "postOID:userOID:name"; the post's name is the one the site's selection text gives
+// (asyncutl/utl.aspx translatepostusers: "name【department path：post】").
 function addtaskuser() {
     return pick("选择执行人", "../../SelectOptions/SelectDepPostUserIndex.aspx?CheckType=single&depOid=" + selUserRootDeptOID, 760, 460, function (v) {
         var a = v.split(":");
-        el("txtUserToAdd").value = [a[1], a[2], a[0], "", 5000, ""].join(":");
+        var x = new XMLHttpRequest();
+        x.open("POST", "../../asyncutl/utl.aspx", false);
+        x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
+        x.send("cmd=translatepostusers&sp=%7C&selusers=" + encodeURIComponent(v));
+        var post = /：([^：】]*)】/.exec(x.responseText);
+        el("txtUserToAdd").value = [a[1], a[2], a[0], post ? post[1] : "", 5000, ""].join(":");
         __doPostBack("btnAddUser", "");
     });
 }
@@ -102,9 +108,10 @@ function onselusers() {
     return pick("设置接收人", "tousers.aspx?oids=" + el("txtToUserOIDs").value, 420, 520, function (v) { el("txtToUserOIDs").value = v; });
 }
 
-// An uploaded attachment: its file name in txtAttachToAdd (uf.aspx answers it).
+// An uploaded attachment of the task (taskOID, written by the page: a task just saved has it, its address not): its
+// file name in txtAttachToAdd (uf.aspx answers it).
 function addtaskattach() {
-    return pick("添加附件", "uf.aspx?o=" + queryValue("o"), 420, 200, function (v) {
+    return pick("添加附件", "uf.aspx?o=" + taskOID, 420, 200, function (v) {
         el("txtAttachToAdd").value = v;
         __doPostBack("btnAddAttach", "");
     });
