@@ -15,7 +15,7 @@ insert into eng_activitydefxform (bizdefoid, activityid, xformoid, canadd, cande
 values (86050, 'A1', 86070, 1, 1, 1, null),
        (86050, 'A2', 86070, 0, 0, 0, 'fulllist');
 insert into eng_businessdefxform (bizdefoid, xformoid, customtag) values (86050, 86070, 'fulllist');
-insert into eng_biztable (tablename, name, cnname, catalogoid, oid) values ('XBIZ_WPCGJHB', 'XBIZ_WPCGJHB', '物品采购计划', 7045, 86080);
+insert into eng_biztable (tablename, name, cnname, catalogoid, oid, ispublic, defaultvisible) values ('XBIZ_WPCGJHB', 'XBIZ_WPCGJHB', '物品采购计划', 7045, 86080, 0, 0);
 insert into eng_bizcolumn (tablename, columnname, cnname, orderid) values
     ('XBIZ_WPCGJHB', 'WPMC', '物品名称', 1),
     ('XBIZ_WPCGJHB', 'GGXH', '规格/型号', 2),

@@ -116,7 +116,7 @@ namespace norviNia.EForm.Server
 
 		public void InsertBiztable(string tableName, string cnName, string catalogOid)
 		{
-			Execute("insert into eng_biztable (tablename, name, cnname, catalogoid, oid) values (@p0, @p0, @p1, @p2, @p3)", tableName, cnName, long.Parse(catalogOid), NewOid());
+			Execute("insert into eng_biztable (tablename, name, cnname, catalogoid, oid, ispublic, defaultvisible) values (@p0, @p0, @p1, @p2, @p3, 0, 1)", tableName, cnName, long.Parse(catalogOid), NewOid());
 		}
 
 		public void DELETEBiztable(string tableName)

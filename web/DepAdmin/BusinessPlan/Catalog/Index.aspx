@@ -4,6 +4,8 @@
 <head runat="server">
 <title>无标题页</title>
 </head>
-<body>
-</body>
+<frameset cols="200,*" frameborder="0" framespacing="0">
+    <frame id="LeftFrame" name="LeftFrame" src="Left.aspx" scrolling="auto" />
+    <frame id="MainFrame" name="MainFrame" src="Main.aspx" scrolling="auto" />
+</frameset>
 </html>
