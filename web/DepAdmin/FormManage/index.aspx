@@ -6,6 +6,8 @@
 <head id="Head1" runat="server">
     <title>表单管理</title>
 </head>
-<body>
-</body>
+<frameset cols="200,*" frameborder="0" framespacing="0">
+    <frame id="left" name="left" src="left.aspx" scrolling="auto" />
+    <frame id="main" name="main" src="Main.aspx" scrolling="auto" />
+</frameset>
 </html>
