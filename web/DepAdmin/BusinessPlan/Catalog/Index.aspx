@@ -2,7 +2,7 @@
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head runat="server">
-<title>无标题页</title>
+<title>表单分类及数据表设置</title>
 </head>
 <frameset cols="200,*" frameborder="0" framespacing="0">
     <frame id="LeftFrame" name="LeftFrame" src="Left.aspx" scrolling="auto" />
