@@ -7,13 +7,13 @@
     <title>首页</title>
     <script type="text/javascript" src="Js/CurWork/wkcomm.js"></script>
     <script type="text/javascript">
-        // The counts of the blocks below are rendered by the server controls when the page loads.
-        function set_getproccounts_timer() { }
         // A pending work item of the list (TopWaitingForAccWorks) opens in its work page.
         function wkcomm_openwk(assignOID) {
             wkreg(assignOID, "wkitem");
             window.open("CurWork/main.aspx?assign=" + assignOID + "&source=wkitem", "_blank");
         }
+        // The counts of the blocks below are rendered by the server controls when the page loads.
+        function set_getproccounts_timer() { }
     </script>
 </head>
 <body style="font-size: 12px;">
