@@ -55,6 +55,18 @@ public partial class common_bktimes
         gridCss.Attributes["type"] = "text/css";
         gridCss.Attributes["rel"] = "stylesheet";
         head.Controls.Add(gridCss);
+        // The scripts of the statistics pages (as rjtimes.aspx includes them) and the department they count in.
+        Literal scripts = new Literal { Mode = LiteralMode.PassThrough };
+        PreRender += delegate
+        {
+            scripts.Text = "<script type=\"text/javascript\" src=\"../Js/ModalDialog.js\"></script>"
+                + "<script type=\"text/javascript\" src=\"../Js/CurWork/Include_Script0.js\"></script>"
+                + "<script type=\"text/javascript\" src=\"../Js/CurWork/wkcomm.js\"></script>"
+                + "<script type=\"text/javascript\" src=\"../Js/CurWork/wkprocs.js\"></script>"
+                + "<script type=\"text/javascript\" src=\"../Js/CurWork/wkstats.js\"></script>"
+                + "<script type=\"text/javascript\">var rootDeptOID = \"" + rootDeptOIDForSelection + "\";</script>";
+        };
+        head.Controls.Add(scripts);
         Controls.Add(head);
 
         Controls.Add(new LiteralControl("\r\n<body scroll=\"no\">\r\n    "));

@@ -7,6 +7,11 @@
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
     <script type="text/javascript" src="../Js/CurWork/wkprocs.js"></script>
+    <script type="text/javascript" src="../Js/CurWork/Include_Script0.js"></script>
+    <script type="text/javascript">
+        // The list's 导出列表 posts its export.
+        function onexport() { return true; }
+    </script>
     <style type="text/css">#procListCtrl div { height: auto !important; }</style>
 </head>
 <body>
