@@ -5,7 +5,6 @@
     <title>计划任务</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
-        var currentClassName = "";
         function viewit(oid, cellid) { window.open("view.aspx?oid=" + oid); }
     </script>
 </head>
