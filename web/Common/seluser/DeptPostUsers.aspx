@@ -6,22 +6,6 @@
     <link href="../../css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
         var isSearchingUsers = "<%= isSearchingUsers %>";
-        // The list's scroll position goes with the page's post (tvdiv_scrollLeft, tvdiv_scrollTop) and comes back with it.
-        function reatoretvdivscrollpos(obj) {
-            obj.scrollLeft = document.getElementById("tvdiv_scrollLeft").value;
-            obj.scrollTop = document.getElementById("tvdiv_scrollTop").value;
-        }
-        function savetvdivscrollpos(obj) {
-            if (obj) {
-                document.getElementById("tvdiv_scrollLeft").value = obj.scrollLeft;
-                document.getElementById("tvdiv_scrollTop").value = obj.scrollTop;
-            }
-            return true;
-        }
-        // The picker's wait cover (btncovertop of seldeptpostuser.aspx) while the page posts.
-        function trycovertop() {
-            try { parent.btncovertop(); } catch (e) { }
-        }
     </script>
 </head>
 <body scroll="no">
@@ -68,6 +52,22 @@
     </form>
 </body>
 <script type="text/javascript">
+// The list's scroll position goes with the page's post (tvdiv_scrollLeft, tvdiv_scrollTop) and comes back with it.
+function reatoretvdivscrollpos(obj) {
+    obj.scrollLeft = document.getElementById("tvdiv_scrollLeft").value;
+    obj.scrollTop = document.getElementById("tvdiv_scrollTop").value;
+}
+function savetvdivscrollpos(obj) {
+    if (obj) {
+        document.getElementById("tvdiv_scrollLeft").value = obj.scrollLeft;
+        document.getElementById("tvdiv_scrollTop").value = obj.scrollTop;
+    }
+    return true;
+}
+// The picker's wait cover (btncovertop of seldeptpostuser.aspx) while the page posts.
+function trycovertop() {
+    try { parent.btncovertop(); } catch (e) { }
+}
 if ("<%= tryrestoredivpos %>" == "1") reatoretvdivscrollpos(document.all.gvctrldiv);
 </script>
 </html>
