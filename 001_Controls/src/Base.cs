@@ -129,11 +129,11 @@
           StringBuilder scriptScr = new StringBuilder();
           if (isOpenContext)
           {
-              scriptScr = new StringBuilder("<script Language=\"Javascript\" src=\"" + Request.ApplicationPath + "/Js/Common/Include_Script.js\">");
+              scriptScr = new StringBuilder("<script Language=\"Javascript\" src=\"" + Request.ApplicationPath.TrimEnd('/') + "/Js/Common/Include_Script.js\">");
           }
           else
           {
-              scriptScr = new StringBuilder("<script Language=\"Javascript\" src=\"" + Request.ApplicationPath + "/Js/Common/Include_Script0.js\">");
+              scriptScr = new StringBuilder("<script Language=\"Javascript\" src=\"" + Request.ApplicationPath.TrimEnd('/') + "/Js/Common/Include_Script0.js\">");
           }
           scriptScr.Append("<").Append("/").Append("script>");
           if (!Page.ClientScript.IsClientScriptBlockRegistered("mystartupscript"))

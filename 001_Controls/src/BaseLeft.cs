@@ -20,7 +20,7 @@
           base.OnLoad(e);
           if (FindControl("CtrlTree") != null)
           {
-              StringBuilder scriptScr = new StringBuilder("<script Language=\"Javascript\" src=\"" + Request.ApplicationPath + "/Js/Common/Include_ScriptTree.js\">");
+              StringBuilder scriptScr = new StringBuilder("<script Language=\"Javascript\" src=\"" + Request.ApplicationPath.TrimEnd('/') + "/Js/Common/Include_ScriptTree.js\">");
               scriptScr.Append("<").Append("/").Append("script>");
               if (!ClientScript.IsClientScriptBlockRegistered("TreeSizeChange"))
               {
