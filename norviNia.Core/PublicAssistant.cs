@@ -69,7 +69,7 @@ namespace norviNia.Core
 
         /// <summary>
         /// The names of the departments from the top down to deptOID, joined by "\"; the root
-        /// department only when includeRoot. "" for an unknown department.
+        /// department above it only when includeRoot (the root itself is named). "" for an unknown department.
         /// </summary>
         public static string GetDeptPath(long deptOID, bool includeRoot)
         {
@@ -95,7 +95,7 @@ namespace norviNia.Core
                     break;
                 }
                 long parent = rows[0]["parentoid"] == DBNull.Value ? 0 : Convert.ToInt64(rows[0]["parentoid"]);
-                if (oid != RootDeptOID && parent > 0 || includeRoot)
+                if (oid != RootDeptOID && parent > 0 || includeRoot || oid == deptOID)
                 {
                     path = path == "" ? rows[0]["shortname"].ToString() : rows[0]["shortname"] + "\\" + path;
                 }

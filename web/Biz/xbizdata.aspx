@@ -4,6 +4,7 @@
 <head runat="server">
     <title>业务数据</title>
     <link href="../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         var qs = location.search.replace(/^\?/, "");
         function getarg(name) {
@@ -19,6 +20,13 @@
                 }
             }, 300);
             return false;
+        }
+        // A shortened value: its whole text (in the hidden text area id) shown in a dialog.
+        function wkcomm_viewvaluebyid(caption, id) {
+            var dlg = createMDIWindow(caption, 480, 300);
+            dlg.setURL("../common/showtxt.aspx?nobt=1&title=" + encodeURIComponent(caption)
+                + "&valcode=" + encodeURIComponent("parent.document.getElementById('" + id + "').value"));
+            dlg.show();
         }
         function onexport(n) {
             window.open("xbizexport.aspx?type=" + getarg("type") + "&_sk=" + getarg("_sk") + "&cnname=" + getarg("cnname") + "&utf8=1");

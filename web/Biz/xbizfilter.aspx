@@ -8,6 +8,7 @@
     <title>筛选数据</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet"/>
     <base target="_self"/>
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script type='text/javascript'>
         function setretclose(val)
 		{
@@ -53,6 +54,34 @@
 		  break;
 	   }
 	}
+
+    // A column of user names (or of department names, nameOnly 1, or paths, 0): the double-clicked box takes the
+    // user or department picked in a dialog (Biz/seldeptuser.aspx: "oid,name,deptOID,deptPath"; Biz/seldept.aspx:
+    // [oid, path, name]); 不选 and 清除选择 empty it.
+    function onselusername() {
+        var box = window.event.srcElement;
+        var dlg = createMDIWindow("选择用户", 420, 480);
+        dlg.setURL("seldeptuser.aspx?rootoid=5000");
+        dlg.setMask(true);
+        dlg.setCloseHandler(function (d, v) {
+            if (v == null || v === undefined) return;
+            box.value = v == "" ? "" : String(v).split(",")[1];
+            box.style.color = "black";
+        });
+        dlg.show();
+    }
+    function onseldeptname(group, nameOnly) {
+        var box = window.event.srcElement;
+        var dlg = createMDIWindow("选择部门", 420, 480);
+        dlg.setURL("seldept.aspx?rootoid=5000&group=" + group);
+        dlg.setMask(true);
+        dlg.setCloseHandler(function (d, v) {
+            if (v == null || v === undefined || v[0] == null) return;
+            box.value = nameOnly == 1 ? v[2] : v[1];
+            box.style.color = "black";
+        });
+        dlg.show();
+    }
 
     function focuslastctrl(){
         var lastFocusCrtlID=document.getElementById('hdLastCtrl').value;
