@@ -273,6 +273,11 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
                         text2sendToClient = exec_clearsessions();
                         break;
 
+                    //保存业务数据统计所钻取的数据条件（custbizdata/datalst.aspx?sk= 读取）
+                    case "setlstft":
+                        text2sendToClient = exec_setlstft();
+                        break;
+
                     //清除指定文本中的所有会话变量
                     case "rmvss":
                         text2sendToClient = exec_clearsessions2();
@@ -689,6 +694,16 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
         }
 
         return retstr;
+    }
+
+    //保存业务数据统计所钻取的数据条件：表名 __tb、时段 __stm、__etm 与分组字段的取值（"a.字段" = 值）
+    private string exec_setlstft()
+    {
+        string sk = formValues["sk"];
+        formValues.Remove("cmd");
+        formValues.Remove("sk");
+        Session["custbizdatalstft" + sk] = formValues;
+        return "1";
     }
 
     //清除指定文本中的所有会话变量

@@ -9,6 +9,24 @@
         function onok() {
             return true;
         }
+        // A count's rows (i: its group values "a.COL=value&..." in hdgrps{i}, with the search box's filter) open in
+        // datalst.aspx, which reads them (with the table and period) from the session under sk.
+        var stm = "<%= stm %>", etm = "<%= etm %>", tbname = "<%= tbName %>", lstmoreFilter = "<%= HttpUtility.JavaScriptStringEncode(lstmoreFilter) %>";
+        function opendatalst(i) {
+            var sk = new Date().getTime();
+            var flds = ["cmd=setlstft", "sk=" + sk, "__tb=" + encodeURIComponent(tbname), "__stm=" + encodeURIComponent(stm), "__etm=" + encodeURIComponent(etm)];
+            var grps = document.getElementById("hdgrps" + i);
+            var exps = (grps ? grps.value.split("&") : []).concat(lstmoreFilter == "" ? [] : [lstmoreFilter]);
+            for (var k = 0; k < exps.length; k++) {
+                var n = exps[k].indexOf("=");
+                flds.push(encodeURIComponent(exps[k].substring(0, n)) + "=" + encodeURIComponent(exps[k].substring(n + 1)));
+            }
+            var x = new XMLHttpRequest();
+            x.open("POST", "../asyncutl/utl.aspx", false);
+            x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
+            x.send(flds.join("&"));
+            window.open("datalst.aspx?sk=" + sk, "_blank");
+        }
         function ondl() {
             window.open("dlst.aspx?o=<%= Request.QueryString["o"] %>&ticks=<%= ticks %>");
             return false;
