@@ -252,6 +252,8 @@ public partial class SysAdmin_AddDepAdmin_Main : BasePage
     protected void lkAddUser_Click(object sender, EventArgs e)
     {
         tbAddUser.Visible = true;
+        // 根机构管理员用户属于根机构
+        SetSelTextCtrlTextValue(selTxtParentoid, new DepartmentBll().GetModel(long.Parse(hidDepRoot.Value)).Shortname, hidDepRoot.Value);
         txtUserId.Text = "";
         txtUserName.Text = "";
     }

@@ -44,11 +44,29 @@ function createMDIWindow(title, width, height) {
                 w.mdiCloseTaken = true;
                 w.close = function () { setTimeout(function () { dlg.close(w.returnValue); }, 0); };
             }
+            // A link that targets a frame of the dialog (LeftFrame, MainFrame of a picker's frameset) opens there, not in the
+            // frame of that name of the page under the dialog (a name is looked up from the top of the page). Per document:
+            // a frame's first page keeps the window of its initial blank page.
+            if (!w.document.mdiTargetsTaken) {
+                w.document.mdiTargetsTaken = true;
+                w.document.addEventListener("click", function (e) {
+                    var a = e.target.closest && e.target.closest("a[target]");
+                    var f = a && dlg.div && findFrame(dlg.div.getElementsByTagName("iframe")[0].contentWindow, a.target);
+                    if (f) { e.preventDefault(); f.location.href = a.href; }
+                }, true);
+            }
             for (var i = 0; i < w.frames.length; i++) {
                 if (watch(w.frames[i])) return true;
             }
         } catch (e) { }
         return false;
+    }
+    function findFrame(w, name) {
+        for (var i = 0; i < w.frames.length; i++) {
+            var f = w.frames[i].name == name ? w.frames[i] : findFrame(w.frames[i], name);
+            if (f) return f;
+        }
+        return null;
     }
     return dlg;
 }

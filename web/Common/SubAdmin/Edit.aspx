@@ -5,14 +5,20 @@
 <head id="Head1" runat="server">
     <title>二级单位管理员设定</title>
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
-        // The user picker answers "OID,ID【NAME】"; the chosen user is handed to the server by the hidden submit button.
+        // The user picker (over the page's department, hidDepRoot) answers "OID,ID【NAME】"; the chosen user is handed to the
+        // server by the hidden submit button.
         function SelectUser(ctrlId) {
-            var ret = window.showModalDialog ? window.showModalDialog("../UserControl/SelectUser/Index.aspx", "", "dialogWidth:600px;dialogHeight:480px") : null;
-            if (ret) {
-                document.getElementById("hidUserOid").value = ret.split(",")[0];
-                document.getElementById("lkupdate").click();
-            }
+            var dlg = createMDIWindow("设置用户", 600, 480);
+            dlg.setURL("../UserControl/SelectUser/Index.aspx?DEPOID=" + document.getElementById("hidDepRoot").value);
+            dlg.setCloseHandler(function (d, ret) {
+                if (ret) {
+                    document.getElementById("hidUserOid").value = ret.split(",")[0];
+                    document.getElementById("lkupdate").click();
+                }
+            });
+            dlg.show();
         }
     </script>
 </head>
