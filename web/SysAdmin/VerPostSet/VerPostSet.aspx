@@ -5,6 +5,22 @@
 <head id="Head1" runat="server">
     <title><%= norviNia.EConsole.Entity.ConstData.RootAdminText %>设定</title>
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
+    <script type="text/javascript">
+        // The review post, picked in a dialog among the posts of the department (hidDepRoot; the post picker answers
+        // "OID,name"): it shows, and 提交 saves it.
+        function SelectUser(ctrlId) {
+            var dlg = createMDIWindow("设置岗位", 500, 500);
+            dlg.setURL("../../Common/UserControl/SelectUpPost/Index.aspx?depOid=" + document.getElementById("hidDepRoot").value);
+            dlg.setCloseHandler(function (d, ret) {
+                if (ret) {
+                    document.getElementById("hidPostOid").value = ret.split(",")[0];
+                    document.getElementById("lblPostName").innerText = ret.split(",")[1];
+                }
+            });
+            dlg.show();
+        }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">
