@@ -21,10 +21,12 @@ namespace norviNia.EConsole.Business
             return ds;
         }
 
-        /// <summary>表中某字段已有的取值，逗号分隔（供下拉列表绑定）</summary>
+        /// <summary>字段的取值，逗号分隔（供下拉列表绑定）：字典“表名.字段名”（CON_DICITEMS）的各项依次，再加表中该字段已有的其它取值</summary>
         public string GetFKeyValues(string tableName, string fieldName)
         {
-            DataTable dt = DbAccess.Query(string.Format("select distinct {1} from {0} where {1} is not null order by {1}", tableName, fieldName));
+            DataTable dt = DbAccess.Query(string.Format("select v from (select dicitem as v, orderid as o from con_dicitems where dicname = :p0 " +
+                "union select distinct cast({1} as varchar), cast(null as integer) from {0} where {1} is not null and cast({1} as varchar) not in " +
+                "(select dicitem from con_dicitems where dicname = :p0)) x order by o, v", tableName, fieldName), (tableName + "." + fieldName).ToUpper());
             string[] vals = new string[dt.Rows.Count];
             for (int i = 0; i < vals.Length; i++)
             {

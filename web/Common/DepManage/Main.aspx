@@ -6,10 +6,17 @@
     <title>机构管理</title>
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
     <script language="javascript" type="text/javascript" src="../../JS/ENG_DEPARTMENT.js"></script>
+    <script language="javascript" type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script language="javascript" type="text/javascript">
         var dc = document.getElementById.bind(document);
-        function SelDep(Parentoid) { var s; s = vbsSelectByTreeCheck(); dc(Parentoid).value = s; dc(Parentoid + "Value").value = s; }
-        function vbsSelectByTreeCheck() { return window.showModalDialog('../custom/selectsingledepartment.aspx', 'menubar=no;toolbar=no;location=no;status=no;scrollbars=no;width:300;height:500px;', '_blank'); }
+        // The department's parent, picked in a dialog (UserControl/DepSelect.aspx: "name:oid", without the department's own
+        // subtree): its name shows, the OID is posted.
+        function SelDep(Parentoid) {
+            var dlg = createMDIWindow("选择机构", 300, 500);
+            dlg.setURL("../UserControl/DepSelect.aspx?Isup=1&OID=" + dc("hidCurDepoid").value);
+            dlg.setCloseHandler(function (d, s) { if (s) { dc(Parentoid).value = s.split(":")[0]; dc(Parentoid + "Value").value = s.split(":")[1]; } });
+            dlg.show();
+        }
     </script>
 </head>
 <body>

@@ -7,10 +7,19 @@
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
 
     <script language="javascript" type="text/javascript" src="../../JS/ENG_DEPARTMENT.js"></script>
+    <script language="javascript" type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script language="javascript" type="text/javascript">
         var dc = document.getElementById.bind(document);
-        function SelDep(Parentoid) { var s; s = vbsSelectByTreeCheck(); dc(Parentoid).value = s; dc(Parentoid + "Value").value = s; }
-        function vbsSelectByTreeCheck() { return window.showModalDialog('../custom/selectsingledepartment.aspx', 'menubar=no;toolbar=no;location=no;status=no;scrollbars=no;width:300;height:500px;', '_blank'); }
+        // The group's department (UserControl/DepSelect.aspx: "name:oid") or work group (SelectOptions/SelectDepAndGroup.aspx:
+        // "name$oid"), picked in a dialog: its name shows, the OID is posted.
+        function SelDep(Parentoid) { SelParent("选择机构", "../UserControl/DepSelect.aspx", ":", Parentoid); }
+        function SelWorkGroup(Parentoid) { SelParent("选择工作组", "../../SelectOptions/SelectDepAndGroup.aspx", "$", Parentoid); }
+        function SelParent(title, url, sep, Parentoid) {
+            var dlg = createMDIWindow(title, 300, 500);
+            dlg.setURL(url);
+            dlg.setCloseHandler(function (d, s) { if (s) { dc(Parentoid).value = s.split(sep)[0]; dc(Parentoid + "Value").value = s.split(sep)[1]; } });
+            dlg.show();
+        }
     </script>
     
     

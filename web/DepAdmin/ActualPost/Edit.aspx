@@ -5,11 +5,21 @@
 <head id="Head1" runat="server">
     <title>修改实体岗位</title>
     <link href="../../Css/Main.css" type="text/css" rel="stylesheet" />
+    <script language="javascript" type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script language="javascript" type="text/javascript">
         var dc = document.getElementById.bind(document);
-        function SelDep(Parentoid) { var s = window.showModalDialog('../../Common/custom/selectsingledepartment.aspx', '', 'dialogWidth:300px;dialogHeight:500px'); if (s) { dc(Parentoid).value = s; dc(Parentoid + "Value").value = s; } }
-        function SelUpPost() { var s = window.showModalDialog('../../Common/UserControl/SelectUpPost/Index.aspx?depOid=' + dc('selTxtParentoidValue').value, '', 'dialogWidth:500px;dialogHeight:500px'); if (s) { var a = s.split(','); dc('hidSuperior').value = a[0]; dc('txtSuperior').value = a[1]; } }
-        function SelBasicPost() { var s = window.showModalDialog('../../Common/UserControl/SelUnderlyingPost.aspx', '', 'dialogWidth:300px;dialogHeight:500px'); if (s) { var a = s.split(','); dc('hidUnderlyingPost').value = a[0]; dc('txtUnderlyingPost').value = a[1]; } }
+        // Pickers in a dialog: the post's department (UserControl/DepSelect.aspx: "name:oid") or work group
+        // (SelectOptions/SelectDepAndGroup.aspx: "name$oid"), its superior post and its basic post ("oid,name").
+        function pick(title, url, width, onvalue) {
+            var dlg = createMDIWindow(title, width, 500);
+            dlg.setURL(url);
+            dlg.setCloseHandler(function (d, s) { if (s) onvalue(s); });
+            dlg.show();
+        }
+        function SelDep(Parentoid) { pick("选择机构", "../../Common/UserControl/DepSelect.aspx", 300, function (s) { dc(Parentoid).value = s.split(":")[0]; dc(Parentoid + "Value").value = s.split(":")[1]; }); }
+        function SelWorkGroup(Parentoid) { pick("选择工作组", "../../SelectOptions/SelectDepAndGroup.aspx", 300, function (s) { dc(Parentoid).value = s.split("$")[0]; dc(Parentoid + "Value").value = s.split("$")[1]; }); }
+        function SelUpPost() { pick("选择上级岗位", "../../Common/UserControl/SelectUpPost/Index.aspx?depOid=" + dc('selTxtParentoidValue').value, 500, function (s) { var a = s.split(','); dc('hidSuperior').value = a[0]; dc('txtSuperior').value = a[1]; }); }
+        function SelBasicPost() { pick("选择基础岗位", "../../Common/UserControl/SelUnderlyingPost.aspx?depOId=" + dc('selTxtParentoidValue').value, 300, function (s) { var a = s.split(','); dc('hidUnderlyingPost').value = a[0]; dc('txtUnderlyingPost').value = a[1]; }); }
         function CheckData() {
             if (dc('txtName').value.replace(/\s/g, '') == '') { alert('请输入岗位名称'); return false; }
             if (dc('selTxtParentoidValue').value == '') { alert('请选择所属机构'); return false; }

@@ -6,11 +6,15 @@
     <title>岗位用户</title>
     <link href="../../Css/Main.css" type="text/css" rel="stylesheet" />
     <script language="javascript" type="text/javascript" src="../../JS/GridControl.js"></script>
+    <script language="javascript" type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script language="javascript" type="text/javascript">
+    // The post's new users are chosen in a dialog; the list shows them when it closes.
     function AddUser_onclick(postOID)
     {
-        window.showModalDialog('../../WorkGroupManage/Post/AddUser/Index.aspx?PostOID=' + postOID, '', 'dialogWidth:600px;dialogHeight:500px');
-        window.location.href = window.location.href;
+        var dlg = createMDIWindow("新添用户", 600, 500);
+        dlg.setURL('../../WorkGroupManage/Post/AddUser/Index.aspx?PostOID=' + postOID);
+        dlg.setCloseHandler(function () { window.location.href = window.location.href; });
+        dlg.show();
     }
     </script>
 </head>
