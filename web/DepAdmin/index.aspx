@@ -8,6 +8,11 @@
         html, body, form { margin: 0; padding: 0; height: 100%; overflow: hidden; }
         iframe { display: block; width: 100%; border: 0; }
     </style>
+    <script type="text/javascript">
+        // Called by the tree pages once loaded (DEPTBUSINESSCATALOG/left.aspx); the console opens no waiting window.
+        function CloseModalWin2() {
+        }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">

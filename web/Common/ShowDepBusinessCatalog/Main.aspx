@@ -8,6 +8,8 @@
     <link href="../../Css/Main.css" rel="stylesheet" type="text/css" />
 
     <script language="javascript" type="text/javascript">
+     // the department the console's administrator manages ("" when the signed-in account is none)
+     var _DEPTOB = "<%= Session["PostDep"] %>";
      if(!_DEPTOB)
     {
         window.alert("当前登录账户不是部门管理员账户,暂无业务流程！");

@@ -5,6 +5,24 @@
 <head runat="server">
     <title>无标题页</title>
     <link href="../../Css/Main.css" rel="stylesheet" type="text/css" />
+    <script type="text/javascript">
+        // The tab of the page shown in MyFrame is marked (TabOn, the others TabOff).
+        function SetTabSelect(page) {
+            var links = document.getElementsByTagName("a");
+            for (var i = 0; i < links.length; i++) {
+                links[i].parentNode.className = links[i].getAttribute("href").split("?")[0] == page ? "TabOn" : "TabOff";
+            }
+        }
+        function OnTabClick() {
+            SetTabSelect(window.event.currentTarget.getAttribute("href").split("?")[0]);
+        }
+        // MyFrame (scrolling="no") takes the height of the page it shows.
+        window.onload = function () {
+            var f = document.getElementById("MyFrame");
+            f.onload = function () { f.style.height = f.contentWindow.document.documentElement.scrollHeight + "px"; };
+            f.onload();
+        };
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -4,6 +4,13 @@
 <head id="Head1" runat="server">
     <title>用户管理</title>
     <link href="../../Css/Tree.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+        // 跟随新增节点: the tree's selected node (the one found) is brought to the top of the tree's area.
+        function insertNodeAtTop(follow) {
+            var tree = document.getElementById("Tree"), sel = tree.querySelector(".TreeSelect");
+            if (follow && sel) tree.scrollTop = sel.offsetTop - tree.offsetTop;
+        }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">
