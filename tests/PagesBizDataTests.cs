@@ -74,6 +74,32 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void IndexOffersTheRootDepartmentAndFilterPicksUsersAndDepartments()
+        {
+            // the department choice of a table public to the whole organisation names the root department
+            Assert.Contains("onnodeclk('5000+', '总部', 0, 'XBIZ_R3T'", site.Get("biz/xbizdataindex.aspx"));
+            // a column of user names (of department names) takes its value from the user (department) picker
+            Exec("update eng_xbiztablecolumn set reftable = 'SYSTEM', refcolumn = 'USERNAME' where tablename = 'XBIZ_R3T' and columnname = 'TITLE'");
+            Assert.Contains("function wkcomm_viewvaluebyid(", site.Get(Data + "0"));
+            string dlg = site.PostBack("Biz/xbizfilter.aspx?tb=XBIZ_R3T&_sk=r3t_", SiteClient.Form("ddlCol1", "TITLE", "__EVENTTARGET", "ddlCol1"));
+            Assert.Contains("ondblclick=\"onselusername()\"", dlg);
+            Assert.Contains("function onselusername()", dlg);
+            Assert.Contains("function onseldeptname(group, nameOnly)", dlg);
+            Assert.Contains("name=\"rdlistUsers\"", site.Get("Biz/seldeptuser.aspx?rootoid=5000"));
+            Assert.Contains("javascript:setSelDept(5000, &#39;总部&#39;, &#39;总部&#39;)", site.Get("Biz/seldept.aspx?rootoid=5000&group=0"));
+        }
+
+        [Fact]
+        public void BusinessTablePickerAnswersTheTableClicked()
+        {
+            string url = "Biz/selbiztb.aspx";
+            string page = site.Get(url);
+            Assert.Contains("javascript:setSelBiz(&#39;BIZ_FYSQ&#39;, &#39;费用申请&#39;)", page);
+            Assert.Contains("function setSelBiz(", page);
+            Assert.Contains("window.returnValue=\"BIZ_FYSQ", site.PostBack(url, page, SiteClient.Form("txtSelBiz", "BIZ_FYSQ,费用申请")));
+        }
+
+        [Fact]
         public void RunAndSaveBusinessDataStatistics()
         {
             Assert.Contains("R3统计", site.Get("custbizdata/frm.aspx"));
@@ -87,6 +113,23 @@ namespace norviNia.Tests
             object oid = new DatabaseHelper().ExecuteScalar("select oid from con_bizrptsaved where tempoid = 8153001");
             Assert.Contains("R3统计", site.Get("custbizdata/logs.aspx"));
             Assert.Contains("乙号", site.Get("custbizdata/logdetail.aspx?o=" + oid));
+        }
+
+        [Fact]
+        public void CountOpensItsRows()
+        {
+            Exec("update con_bizrpttemp set reccountdesc = '笔数' where oid = 8153001");
+            string page = site.PostBack("custbizdata/st.aspx?o=8153001&_a1ts=8154", SiteClient.Form("ddlYear", DateTime.Now.Year.ToString(), "btnOK", "统 计"));
+            Assert.Contains("href=\"javascript:opendatalst(0)\"", page);
+            Assert.Contains("value=\"a.TITLE='乙号'\"", page);
+            Assert.Contains("function opendatalst(i)", page);
+            // what opendatalst posts: the table, the period and the row's group values, kept for the rows page
+            var form = SiteClient.Form("cmd", "setlstft", "sk", "8154", "__tb", "XBIZ_R3T", "__stm", DateTime.Now.Year + "-01-01 00:00:00",
+                "__etm", DateTime.Now.Year + "-12-31 23:59:59", "a.TITLE", "'乙号'");
+            Assert.Equal("1", site.Http.PostAsync("asyncutl/utl.aspx", new System.Net.Http.FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result);
+            string rows = site.Get("custbizdata/datalst.aspx?sk=8154");
+            Assert.Contains("乙号", rows);
+            Assert.DoesNotContain("甲号", rows);
         }
     }
 }
