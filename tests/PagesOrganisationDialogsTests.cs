@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using norviNia.Core.Database;
 using Xunit;
@@ -21,6 +22,19 @@ namespace norviNia.Tests
         private static DatabaseHelper Db()
         {
             return new DatabaseHelper();
+        }
+
+        /// <summary>The page's ticked check boxes with the values (a browser posts them; left out, their rights would be taken away).</summary>
+        private static Dictionary<string, string> Ticked(string page, Dictionary<string, string> values)
+        {
+            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"checkbox\"[^>]*>"))
+            {
+                if (m.Value.Contains("checked=\"checked\""))
+                {
+                    values[Regex.Match(m.Value, "name=\"([^\"]+)\"").Groups[1].Value] = "on";
+                }
+            }
+            return values;
         }
 
         [Fact]
@@ -82,12 +96,12 @@ namespace norviNia.Tests
             string url = "SysAdmin/AddDepAdmin/Main.aspx";
             string page = site.Get(url);
             Assert.Contains("SelectUser/Index.aspx?DEPOID=\" + document.getElementById(\"hidDepRoot\").value", page);
-            page = site.PostBack(url, page, SiteClient.Form("__EVENTTARGET", "lkAddUser"));
+            page = site.PostBack(url, page, Ticked(page, SiteClient.Form("__EVENTTARGET", "lkAddUser")));
             string dept = Regex.Match(page, "id=\"selTxtParentoidValue\" name=\"selTxtParentoidValue\" value=\"(\\d*)\"").Groups[1].Value;
             Assert.Equal("5000", dept);
             try
             {
-                page = site.PostBack(url, page, SiteClient.Form("selTxtParentoidValue", dept, "txtUserId", "h23root", "txtUserName", "根管", "btnAdd", "添加"));
+                page = site.PostBack(url, page, Ticked(page, SiteClient.Form("selTxtParentoidValue", dept, "txtUserId", "h23root", "txtUserName", "根管", "btnAdd", "添加")));
                 Assert.Contains("添加根机构管理员成功", page);
                 Assert.Equal(5000, Db().ExecuteScalarInt32("select departmentoid from eng_user where id = 'h23root'"));
             }
