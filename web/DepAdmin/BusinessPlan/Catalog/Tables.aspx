@@ -4,6 +4,7 @@
 <head runat="server">
     <title>数据表</title>
     <link href="../../../Css/formds.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         var currentClassName;
         function post(cmd, arg, xbiztype, tb, cn) {
@@ -19,13 +20,20 @@
             if (v != null) post('modifycol' + field, v, xbiztype, tb, '');
         }
         function delit(tb, cn) { if (confirm('确认要删除【' + cn + '】吗?')) post('deltb', tb, '', tb, cn); }
-        function addtb() {
-            var tb = window.showModalDialog('selxbiztb.aspx?noused=1', '', 'dialogWidth:300px;dialogHeight:500px');
-            if (tb) post('addtb', tb, '', '', '');
+        // Opens url in a dialog; onclose gets the value it hands back.
+        function dlg(title, url, w, h, onclose) {
+            var d = createMDIWindow(title, w, h);
+            d.setURL(url);
+            d.setMask(true);
+            d.setCloseHandler(function (d, v) { if (onclose) onclose(v); });
+            d.show();
             return false;
         }
-        function editit(tb, cn) { window.showModalDialog('createtb.aspx?cat=<%= catalogOID %>&name=' + encodeURIComponent(tb) + '&cnname=' + encodeURIComponent(cn), '', 'dialogWidth:800px;dialogHeight:600px'); }
-        function newtb() { window.showModalDialog('createtb.aspx?cat=<%= catalogOID %>', '', 'dialogWidth:800px;dialogHeight:600px'); location.href = location.href; return false; }
+        function addtb() {
+            return dlg('加入已有表', 'selxbiztb.aspx?noused=1', 300, 500, function (tb) { if (tb) post('addtb', tb, '', '', ''); });
+        }
+        function editit(tb, cn) { dlg(cn, 'createtb.aspx?cat=<%= catalogOID %>&name=' + encodeURIComponent(tb) + '&cnname=' + encodeURIComponent(cn), 800, 600); }
+        function newtb() { return dlg('创建新表', 'createtb.aspx?cat=<%= catalogOID %>', 800, 600, function () { location.href = location.href; }); }
         function oncols(xbiztype, tb, cn) { window.open('tbcols.aspx?type=' + xbiztype + '&name=' + encodeURIComponent(tb) + '&cnname=' + encodeURIComponent(cn)); }
         function onshq(xbiztype, tb, cn) { window.open('tbusers.aspx?type=' + xbiztype + '&name=' + encodeURIComponent(tb) + '&cnname=' + encodeURIComponent(cn)); }
         function onrpttemp(tb, cn) { window.open('temps.aspx?tb=' + encodeURIComponent(tb) + '&tbcn=' + encodeURIComponent(cn)); }

@@ -5,15 +5,22 @@
     <base target="_self" />
     <title><%= pageTitle %></title>
     <link href="../../../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         function post(cmd, arg, col) { var f = document.forms[0]; f.fieldCmd.value = cmd; f.fieldArg.value = arg; f.modcolname.value = col; f.submit(); }
         // the column editor createcol.aspx checks the column (and changes an existing table) and answers
-        // name|Chinese name|type|size|scale|nullable
-        function colDlg(q) { return window.showModalDialog('createcol.aspx?xbiz=<%= xbizName %>&xbizpre=<%= xbizPre %>' + q, '', 'dialogWidth:420px;dialogHeight:300px'); }
-        function addcol() { var v = colDlg(''); if (v) post('addcol', v, ''); return false; }
+        // name|Chinese name|type|size|scale|nullable, handed to onvalue
+        function colDlg(q, onvalue) {
+            var d = createMDIWindow('字段', 420, 300);
+            d.setURL('createcol.aspx?xbiz=<%= xbizName %>&xbizpre=<%= xbizPre %>' + q);
+            d.setMask(true);
+            d.setCloseHandler(function (d, v) { if (v) onvalue(v); });
+            d.show();
+        }
+        function addcol() { colDlg('', function (v) { post('addcol', v, ''); }); return false; }
         function onmodifycol(name, cnname, type, size, scale, nullable, ispk) {
-            var v = colDlg('&n=' + name + '&cn=' + cnname + '&t=' + type + '&cz=' + size + '&cs=' + scale + '&null=' + nullable + '&ispk=' + ispk);
-            if (v) post('modifycol', v, name);
+            colDlg('&n=' + name + '&cn=' + cnname + '&t=' + type + '&cz=' + size + '&cs=' + scale + '&null=' + nullable + '&ispk=' + ispk,
+                function (v) { post('modifycol', v, name); });
         }
         function oncheckcol(cmd, name) { post(cmd, (event.srcElement || event.target).checked ? '1' : '0', name); }
         function ondelcol(name, cnname) { if (confirm('确认要删除【' + name + '】吗?')) post('delcol', '', name); }
