@@ -3,26 +3,33 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
     <title>发布通知公告</title>
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script language="javascript" type="text/javascript">
+        // Opens a picker in a dialog; what it answers goes into the hidden field hid, and the link lnk posts it.
+        var picked = false;
+        function OpenPicker(title, url, w, h, hid, lnk) {
+            if (picked) { picked = false; return true; }
+            var dlg = createMDIWindow(title, w, h);
+            dlg.setURL(url);
+            dlg.setMask(true);
+            dlg.setCloseHandler(function (d, result) {
+                if (typeof (result) == "undefined" || result == "") return;
+                document.getElementById(hid).value = result;
+                picked = true;
+                document.getElementById(lnk).click();
+            });
+            dlg.show();
+            return false;
+        }
         // 选择阅读单位：返回“单位名:单位OID|...”
         function OpenDepModelDialogs() {
-            var result = window.showModalDialog('../SelectOptions/SelectBulletinNotice/SelectMultipyDep.aspx?depOid=' + document.getElementById('txtDeptOID').value
-                + '&SelectDepoids=' + document.getElementById('txtSelDep').value, '', 'dialogWidth=400px;dialogHeight:500px;center:yes;resizable:yes;scroll:yes;status:no;help:no;');
-            if (typeof (result) == "undefined" || result == "") {
-                return false;
-            }
-            document.getElementById('hidSelcetText').value = result;
-            return true;
+            return OpenPicker('选择单位', '../SelectOptions/SelectBulletinNotice/SelectMultipyDep.aspx?depOid=' + document.getElementById('txtDeptOID').value
+                + '&SelectDepoids=' + document.getElementById('txtSelDep').value, 400, 500, 'hidSelcetText', 'LinkBtn_SelectDep');
         }
         // 选择阅读人员：返回“岗位OID:用户OID:姓名|...”
         function OpenUserModelDialogs() {
-            var result = window.showModalDialog('../SelectOptions/SelectBulletinNotice/selectUserIndex.aspx?depoid=' + document.getElementById('txtDeptOID').value,
-                '', 'dialogWidth=760px;dialogHeight:560px;center:yes;resizable:yes;scroll:yes;status:no;help:no;');
-            if (typeof (result) == "undefined" || result == "") {
-                return false;
-            }
-            document.getElementById('hidSelcetUser').value = result;
-            return true;
+            return OpenPicker('选择人员', '../SelectOptions/SelectBulletinNotice/selectUserIndex.aspx?depoid=' + document.getElementById('txtDeptOID').value,
+                760, 560, 'hidSelcetUser', 'LinkBtn_SelectUser');
         }
     </script>
 </head>

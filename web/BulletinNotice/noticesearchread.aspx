@@ -3,12 +3,16 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">
     <title>通知公告查询</title>
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script language="javascript">
         var type = '<%=InCustomBrowse%>';
         var upd = '<%=RadioBIsRead.SelectedItem.Value%>';
         function OpenUserModelDialogs(bulletinArraged,processOID, processstartdate) {
-            window.showModalDialog('NoticeInfo.aspx?oid=' + bulletinArraged + '&ProcessOID=' + processOID + '&CreateDate=' + processstartdate + '&update=1', '', 'dialogWidth=760px;dialogHeight:620px;center:yes;resizable:yes;scroll:yes;status:no;help:no;');
-            this.document.forms[0].submit();
+            var dlg = createMDIWindow('通知公告', 760, 620);
+            dlg.setURL('NoticeInfo.aspx?oid=' + bulletinArraged + '&ProcessOID=' + processOID + '&CreateDate=' + processstartdate + '&update=1');
+            dlg.setMask(true);
+            dlg.setCloseHandler(function () { document.forms[0].submit(); });
+            dlg.show();
         }
 
         function OpenClientPage(pageUrl, service) {

@@ -3,7 +3,9 @@
 // the pages that must stand in a dialog check). The page in it (or a frame of it) closes it as the site's dialog
 // pages do: it sets window.returnValue and calls window.close() (in either order), or calls closeWin(value)
 // (Js/iframedlgclose.js). Each dialog's frame takes a name of its own (the time it opened), so that a dialog opened from
-// a page inside a dialog opens over it instead of in its opener's frame. The handler of setCloseHandler then gets the dialog and the value (undefined when the
+// a page inside a dialog opens over it instead of in its opener's frame. A link in the dialog that targets a frame by name
+// opens in the dialog's own frame of that name (a picker's frameset names its frames as the pages around the dialog
+// do), as it did when the dialog was a window of its own. The handler of setCloseHandler then gets the dialog and the value (undefined when the
 // dialog was closed by its × button).
 var mdiWindowCount = 0;
 function createMDIWindow(title, width, height) {
@@ -44,11 +46,32 @@ function createMDIWindow(title, width, height) {
                 w.mdiCloseTaken = true;
                 w.close = function () { setTimeout(function () { dlg.close(w.returnValue); }, 0); };
             }
+            if (!w.document.mdiTargetsTaken) {
+                w.document.mdiTargetsTaken = true;
+                w.document.addEventListener("click", function (e) {
+                    var a = e.target;
+                    while (a && !(a.tagName == "A" && a.target)) a = a.parentNode;
+                    if (!a || /^javascript:/i.test(a.href) || !dlg.div) return;
+                    var f = frame(dlg.div.getElementsByTagName("iframe")[0].contentWindow, a.target);
+                    if (f) { e.preventDefault(); f.location.href = a.href; }
+                }, true);
+            }
             for (var i = 0; i < w.frames.length; i++) {
                 if (watch(w.frames[i])) return true;
             }
         } catch (e) { }
         return false;
+    }
+    // The frame of the given name among the frames of w (at any depth).
+    function frame(w, name) {
+        for (var i = 0; i < w.frames.length; i++) {
+            try {
+                if (w.frames[i].name == name) return w.frames[i];
+                var f = frame(w.frames[i], name);
+                if (f) return f;
+            } catch (e) { }
+        }
+        return null;
     }
     return dlg;
 }

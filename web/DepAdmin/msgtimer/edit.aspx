@@ -4,14 +4,25 @@
 <head runat="server">
     <title><%= pageTitle %></title>
     <link href="../../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
-        // The user picker answers "OID,ID【NAME】"; the page takes "OID,NAME".
+        // The user picker (users of the administrator's department tree) answers "OID,ID【NAME】"; the page takes
+        // "OID,NAME", posted by btnAddUser.
+        var picked = false;
         function seluser() {
-            var ret = window.showModalDialog ? window.showModalDialog("../../Common/UserControl/SelectUser/Index.aspx", "", "dialogWidth:600px;dialogHeight:480px") : null;
-            if (!ret) return false;
-            var parts = ret.split(",");
-            document.getElementById("txtUserToAdd").value = parts[0] + "," + parts[1].replace(/^.*【/, "").replace(/】$/, "");
-            return true;
+            if (picked) { picked = false; return true; }
+            var dlg = createMDIWindow("选择用户", 600, 480);
+            dlg.setURL("../../Common/UserControl/SelectUser/Index.aspx?DEPOID=<%= PostDep %>");
+            dlg.setMask(true);
+            dlg.setCloseHandler(function (d, ret) {
+                if (!ret) return;
+                var parts = ret.split(",");
+                document.getElementById("txtUserToAdd").value = parts[0] + "," + parts[1].replace(/^.*【/, "").replace(/】$/, "");
+                picked = true;
+                document.getElementById("btnAddUser").click();
+            });
+            dlg.show();
+            return false;
         }
     </script>
 </head>

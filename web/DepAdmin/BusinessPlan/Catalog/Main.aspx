@@ -4,11 +4,15 @@
 <head runat="server">
     <title>表单分类</title>
     <link href="../../../Css/Main.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         function hidden() { document.getElementById('tbEdit').style.display = 'none'; }
         function SelCatalog() {
-            var s = window.showModalDialog('../../../Common/UserControl/BusinessCatalogSelect.aspx?Isup=1&OID=' + document.getElementById('hidCurCatalog').value, '', 'dialogWidth:300px;dialogHeight:500px');
-            if (s) { var i = s.lastIndexOf(','); document.getElementById('txtDatumCatalog').value = s.substring(0, i); document.getElementById('hidDatumCatalog').value = s.substring(i + 1); }
+            var d = createMDIWindow('上级目录', 300, 500);
+            d.setURL('../../../Common/UserControl/BusinessCatalogSelect.aspx?Isup=1&OID=' + document.getElementById('hidCurCatalog').value);
+            d.setMask(true);
+            d.setCloseHandler(function (d, s) { if (s) { var i = s.lastIndexOf(','); document.getElementById('txtDatumCatalog').value = s.substring(0, i); document.getElementById('hidDatumCatalog').value = s.substring(i + 1); } });
+            d.show();
             return false;
         }
     </script>

@@ -4,11 +4,15 @@
 <head runat="server">
     <title><%= pageTitle %></title>
     <base target="_self" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         function onadded(oid) { window.returnValue = oid; window.close(); }
         function selpage() {
-            var p = window.showModalDialog('selczpage.aspx', '', 'dialogWidth:400px;dialogHeight:500px');
-            if (p) document.getElementById('<%= txtPage.ClientID %>').value = p;
+            var d = createMDIWindow('选择页面', 400, 500);
+            d.setURL('selczpage.aspx');
+            d.setMask(true);
+            d.setCloseHandler(function (d, p) { if (p) document.getElementById('<%= txtPage.ClientID %>').value = p; });
+            d.show();
             return false;
         }
     </script>

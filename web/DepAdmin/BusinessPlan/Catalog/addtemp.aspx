@@ -5,13 +5,20 @@
     <title><%= pageTitle %></title>
     <base target="_self" />
     <link href="../../../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
-        // t: "group" for grouping columns, "num" for the columns that are summed or averaged
+        // t: "group" for grouping columns, "num" for the columns that are summed or averaged; the chosen column
+        // goes in fieldArg and the add button that was clicked posts it
+        var picked = false;
         function selcol(t) {
-            var v = window.showModalDialog('selcolfortemp.aspx?t=' + t + '&tb=' + encodeURIComponent('<%= tbName %>'), '', 'dialogWidth:300px;dialogHeight:420px');
-            if (!v) return false;
-            document.forms[0].fieldArg.value = v;
-            return true;
+            if (picked) { picked = false; return true; }
+            var btn = event.srcElement || event.target;
+            var d = createMDIWindow('选择字段', 300, 420);
+            d.setURL('selcolfortemp.aspx?t=' + t + '&tb=' + encodeURIComponent('<%= tbName %>'));
+            d.setMask(true);
+            d.setCloseHandler(function (d, v) { if (v) { document.forms[0].fieldArg.value = v; picked = true; btn.click(); } });
+            d.show();
+            return false;
         }
     </script>
 </head>

@@ -4,6 +4,7 @@
 <head runat="server">
     <title>定制表单</title>
     <link href="../../../Css/formds.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         var currentClassName;
         function post(cmd, arg) {
@@ -11,13 +12,16 @@
             f.fieldCmd.value = cmd; f.fieldArg.value = arg;
             f.submit();
         }
-        function addit() {
-            if (window.showModalDialog('addczxforms.aspx?catalog=<%= catalogOID %>', '', 'dialogWidth:500px;dialogHeight:400px')) post('editok', '');
+        function openForm(q) {
+            var d = createMDIWindow('定制表单', 500, 400);
+            d.setURL('addczxforms.aspx?' + q);
+            d.setMask(true);
+            d.setCloseHandler(function (d, v) { if (v) post('editok', ''); });
+            d.show();
             return false;
         }
-        function editit(oid) {
-            if (window.showModalDialog('addczxforms.aspx?xform=' + oid, '', 'dialogWidth:500px;dialogHeight:400px')) post('editok', '');
-        }
+        function addit() { return openForm('catalog=<%= catalogOID %>'); }
+        function editit(oid) { openForm('xform=' + oid); }
         function delit(oid, cn) { if (confirm('确认要删除【' + cn + '】吗?')) post('del', oid); }
         function onshq(oid, cn) { window.open('xrptusers.aspx?oid=' + oid + '&cnname=' + encodeURIComponent(cn)); }
     </script>

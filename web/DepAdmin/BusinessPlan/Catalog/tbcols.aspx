@@ -5,6 +5,7 @@
     <title>字段信息</title>
     <base target="_self" />
     <link href="../../../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         var currentClassName;
         function post(cmd, arg, col) {
@@ -24,8 +25,11 @@
         function onxxxcheckclicked(field, col) { post('checkxxx' + field, (event.srcElement || event.target).checked ? '1' : '0', col); }
         function delit(col, cn) { if (confirm('确认要删除字段【' + cn + '】吗?')) post('delcol', col, ''); }
         function onmodifysource(tb, col) {
-            window.showModalDialog('colsource.aspx?tb=' + encodeURIComponent(tb) + '&col=' + encodeURIComponent(col), '', 'dialogWidth:600px;dialogHeight:300px');
-            post('reload', '', '');
+            var d = createMDIWindow('数据来源', 600, 300);
+            d.setURL('colsource.aspx?tb=' + encodeURIComponent(tb) + '&col=' + encodeURIComponent(col));
+            d.setMask(true);
+            d.setCloseHandler(function () { post('reload', '', ''); });
+            d.show();
         }
         function onaddcalc() {
             var v = prompt('计算字段的中文名称：', '');

@@ -6,29 +6,40 @@
     <base target="_self" />
     <link href="../../../Css/grid.css" type="text/css" rel="stylesheet" />
     <link href="../../../Css/formds.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         var currentClassName;
-        function openModal(url, title, w, h) { return window.showModalDialog(url, title, 'dialogWidth:' + w + 'px;dialogHeight:' + h + 'px'); }
+        // Opens url in a dialog; onvalue gets the value it hands back.
+        function openModal(url, title, w, h, onvalue) {
+            var d = createMDIWindow(title, w, h);
+            d.setURL(url);
+            d.setMask(true);
+            d.setCloseHandler(function (d, v) { if (v) onvalue(v); });
+            d.show();
+        }
         function setfieldCmd(cmd) { document.forms[0].fieldCmd.value = cmd; }
         function onclear() {
             return confirm("确定要清空所有授权用户吗？");
         }
         function onadd() {
-            var b = openModal("../../../Common/org/SelectUsers.aspx?s=0", "选择用户", 400, 600);
-            if (b) {
-                document.forms[0].fieldArg.value = b.value;
-                return true;
-            }
+            // the user picker answers "userOID,name"; lnkbtnAdd posts it in fieldArg
+            if (picked) { picked = false; return true; }
+            openModal("../../../Common/UserControl/SelectUser/Index.aspx", "选择用户", 600, 480, function (v) {
+                document.forms[0].fieldArg.value = v;
+                picked = true;
+                document.getElementById("lnkbtnAdd").click();
+            });
             return false;
         }
+        var picked = false;
         function ondept(oid, username, deptoid) {
-            var url = "../../../Common/org/SetDataAuthDept.aspx?s=0&wfoid=0&useroid=" + oid + "&departmentoid=" + deptoid + "&title=" + username;
-            var ret = openModal(url, "设置数据权限", 900, 500);
-            if (ret) {
-                document.forms[0].fieldArg.value = oid + "," + username + "," + ret.value + "," + ret.label;
+            // the department picker answers "name:departmentOID"
+            openModal("../../../Common/UserControl/DepSelect.aspx", "设置数据权限", 300, 500, function (v) {
+                var a = v.split(":");
+                document.forms[0].fieldArg.value = oid + "," + username + "," + a[1] + "," + a[0];
                 setfieldCmd("adddept");
                 document.forms[0].submit();
-            }
+            });
         }
         function onrowfilter(oid) {
             document.forms[0].fieldArg.value = oid + "," + ((event.srcElement || event.target).checked ? "1" : "0");

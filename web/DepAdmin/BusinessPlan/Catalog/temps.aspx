@@ -4,6 +4,7 @@
 <head id="Head1" runat="server">
     <title>统计模版</title>
     <link href="../../../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         var currentClassName;
         function post(cmd, arg, val1) {
@@ -12,8 +13,11 @@
             f.submit();
         }
         function openTemp(q) {
-            window.showModalDialog('addtemp.aspx?tb=' + encodeURIComponent('<%= tbName %>') + '&tbcn=' + encodeURIComponent(document.forms[0].tbcn.value) + q, '', 'dialogWidth:640px;dialogHeight:420px');
-            post('reload', '', '');
+            var d = createMDIWindow('统计模版', 640, 420);
+            d.setURL('addtemp.aspx?tb=' + encodeURIComponent('<%= tbName %>') + '&tbcn=' + encodeURIComponent(document.forms[0].tbcn.value) + q);
+            d.setMask(true);
+            d.setCloseHandler(function () { post('reload', '', ''); });
+            d.show();
         }
         function onadd() { openTemp(''); return false; }
         function onedit(oid) { openTemp('&o=' + oid); }
