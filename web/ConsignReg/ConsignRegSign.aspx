@@ -7,15 +7,26 @@
 <head runat="server">
     <title>委托登记页</title>
     <script src="../Js/Common.js" type="text/javascript"></script>
+    <script src="../Js/ModalDialog.js" type="text/javascript"></script>
     <script type="text/javascript">
-        // Opens the user picker; it answers "OID,ID【NAME】", handed to the server as "NAME:OID" by the link's postback.
+        // Opens the user picker (users of the root department's tree); it answers "OID,ID【NAME】", handed to the
+        // server as "NAME:OID" by the link's postback.
+        var picked = false;
         function OpenUserModelDialogs() {
-            var ret = window.showModalDialog ? window.showModalDialog("../Common/UserControl/SelectUser/Index.aspx", "", "dialogWidth:600px;dialogHeight:480px") : null;
-            if (ret) {
+            if (picked) { picked = false; return true; }
+            var dlg = createMDIWindow("选择受托人", 600, 480);
+            dlg.setURL("../Common/UserControl/SelectUser/Index.aspx?DEPOID=<%= norviNia.Web.Common.SysBizInfo.SysBizString.Instance.DepRoot %>");
+            dlg.setMask(true);
+            dlg.setCloseHandler(function (d, ret) {
+                if (!ret) return;
                 var parts = ret.split(",");
                 var name = parts[1].replace(/^.*【/, "").replace(/】$/, "");
                 document.getElementById("hidSelcetText").value = name + ":" + parts[0];
-            }
+                picked = true;
+                document.getElementById("LinkBtn_SelectConsignUser").click();
+            });
+            dlg.show();
+            return false;
         }
     </script>
 </head>
@@ -31,7 +42,7 @@
             <tr><td>委托人：</td><td><asp:Label ID="Lab_UserCNName" runat="server" Width="128px"></asp:Label></td></tr>
             <tr><td>委托岗位：</td><td><asp:DropDownList ID="Dlist_Post" runat="server" CssClass="TEXT"></asp:DropDownList></td></tr>
             <tr><td>受托人：</td><td><asp:TextBox ID="Txt_ShowUserName" runat="server" Width="120px" CssClass="TEXT" Enabled="false"></asp:TextBox>
-                <asp:LinkButton ID="LinkBtn_SelectConsignUser" runat="server" Width="96px" CssClass="selectLink" OnClientClick="OpenUserModelDialogs()" OnClick="LinkBtn_SelectConsignUser_Click">选择受托人</asp:LinkButton></td></tr>
+                <asp:LinkButton ID="LinkBtn_SelectConsignUser" runat="server" Width="96px" CssClass="selectLink" OnClientClick="return OpenUserModelDialogs()" OnClick="LinkBtn_SelectConsignUser_Click">选择受托人</asp:LinkButton></td></tr>
             <tr><td>委托事由：</td><td><asp:TextBox ID="Txt_Reason" runat="server" Height="48px" CssClass="TEXT" TextMode="MultiLine" Width="437px"></asp:TextBox></td></tr>
             <tr><td></td><td><asp:CheckBoxList ID="CBoxList_Engine" runat="server" RepeatDirection="Horizontal">
                 <asp:ListItem Value="1">立即更新当前所有待签收工作</asp:ListItem>

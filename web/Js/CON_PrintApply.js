@@ -1,15 +1,20 @@
-// Print request form: SelUser() picks the applicant (the picker answers "OID,ID【NAME】") and refreshes the posts;
+// Print request form: SelUser() picks the applicant among the users of the department (the picker, in a dialog of
+// Js/ModalDialog.js, answers "OID,ID【NAME】") and refreshes the posts;
 // CheckData() requires applicant, post and reason before the request is sent; SetReadOnly() keeps the name box read-only.
 function SelUser(ctrlId, depOid)
 {
-    var ret = window.showModalDialog ? window.showModalDialog("../../Common/UserControl/SelectUser/Index.aspx?d=" + depOid, "", "dialogWidth:600px;dialogHeight:480px") : null;
-    if (ret)
+    var dlg = createMDIWindow("选择申请人", 600, 480);
+    dlg.setURL("../../Common/UserControl/SelectUser/Index.aspx?DEPOID=" + depOid);
+    dlg.setMask(true);
+    dlg.setCloseHandler(function (d, ret)
     {
+        if (!ret) return;
         var parts = ret.split(",");
         document.getElementById(ctrlId).value = parts[1].replace(/^.*【/, "").replace(/】$/, "");
         document.getElementById(ctrlId + "Value").value = parts[0];
         document.getElementById("btnRefreshPost").click();
-    }
+    });
+    dlg.show();
 }
 function SetReadOnly()
 {

@@ -6,6 +6,7 @@
     <title>无标题页</title>
     <link href="../../CSS/Main.css" type="text/css" rel="stylesheet" />
 
+    <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script language="javascript" type="text/javascript" src="../../JS/CON_PrintApply.js"></script>
 </head>
 <body>
