@@ -5,6 +5,7 @@
 <head runat="server">
     <title>码表维护</title>
     <link href="../CSS/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         var currentClassName = "";
         function postcmd(cmd, arg, val2) {
@@ -13,9 +14,13 @@
             document.getElementById("fieldVal2").value = val2;
             document.forms[0].submit();
         }
-        function opendicitem(item, pitem) {
-            return window.showModalDialog("adddicitem.aspx?name=" + encodeURIComponent(document.getElementById("ddlDicNames").value) + "&item=" + item + "&pitem=" + pitem,
-                "", "dialogWidth:360px;dialogHeight:180px;center:yes;status:no;help:no;");
+        // The item editor in a dialog; onvalue gets what it hands back.
+        function opendicitem(item, pitem, onvalue) {
+            var dlg = createMDIWindow("数据项", 360, 180);
+            dlg.setURL("adddicitem.aspx?name=" + encodeURIComponent(document.getElementById("ddlDicNames").value) + "&item=" + item + "&pitem=" + pitem);
+            dlg.setMask(true);
+            dlg.setCloseHandler(function (d, ret) { if (typeof (ret) != "undefined" && ret != null) onvalue(ret); });
+            dlg.show();
         }
         function onadddic() {
             var name = prompt("请输入码表名称：", "");
@@ -28,14 +33,10 @@
             return confirm("确定要删除码表 " + name + " 及其全部数据项吗？");
         }
         function onadddicitem(pitem, again) {
-            var ret = opendicitem("", pitem);
-            if (typeof (ret) != "undefined" && ret != null)
-                postcmd(again ? "afteradd" : "", ret, "");
+            opendicitem("", pitem, function (ret) { postcmd(again ? "afteradd" : "", ret, ""); });
         }
         function oneditdicitem(item, pitem) {
-            var ret = opendicitem(item, pitem);
-            if (typeof (ret) != "undefined" && ret != null)
-                postcmd("editdicitem", ret, "");
+            opendicitem(item, pitem, function (ret) { postcmd("editdicitem", ret, ""); });
         }
         function ondeldicitem(item) {
             item = decodeURIComponent(item);

@@ -3,12 +3,18 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">
     <title>个人备忘</title>
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         function memoDialog(url) {
-            var ret = window.showModalDialog ? window.showModalDialog(url, null, "dialogWidth:600px;dialogHeight:460px") : window.open(url);
-            if (typeof (ret) == "string" && ret != "") {
-                window.location.href = "PersonalMemo.aspx?RetMonth=" + ret.split(":")[1];
-            }
+            var dlg = createMDIWindow("个人备忘", 600, 460);
+            dlg.setURL(url);
+            dlg.setMask(true);
+            dlg.setCloseHandler(function (d, ret) {
+                if (typeof (ret) == "string" && ret != "") {
+                    window.location.href = "PersonalMemo.aspx?RetMonth=" + ret.split(":")[1];
+                }
+            });
+            dlg.show();
         }
         function AddNewMemo(date) { memoDialog("../PersonalMemo/AddNewMemo.aspx?SelectedDate=" + date); }
         function ShowDaysMemo(date) { memoDialog("../PersonalMemo/ShowMemo.aspx?SelectedDate=" + date); }

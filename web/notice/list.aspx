@@ -7,10 +7,14 @@
 <head runat="server">
     <title>无标题页</title>
     <link href="../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         function onviewntc(oid) {
-            window.showModalDialog ? window.showModalDialog("o.aspx?o=" + oid, null, "dialogWidth:760px;dialogHeight:560px") : window.open("o.aspx?o=" + oid);
-            document.getElementById("btnSearch").click();
+            var dlg = createMDIWindow("通知公告", 760, 560);
+            dlg.setURL("o.aspx?o=" + oid);
+            dlg.setMask(true);
+            dlg.setCloseHandler(function () { document.getElementById("btnSearch").click(); });
+            dlg.show();
         }
         function ondel(oid, title) {
             if (!confirm("确定要删除《" + title + "》吗？")) return;

@@ -7,15 +7,26 @@
     <title><%= pageTitle %></title>
     <base target="_self" />
     <link href="../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
     <script type="text/javascript">
-        function dlg(url, w, h) {
-            return window.showModalDialog ? window.showModalDialog(url, null, "dialogWidth:" + w + "px;dialogHeight:" + h + "px") : window.open(url);
+        // Opens url in a dialog; what it hands back goes to onvalue, and the button btn then posts.
+        var picked = false;
+        function dlg(title, url, w, h, btn, onvalue) {
+            if (picked) { picked = false; return true; }
+            var d = createMDIWindow(title, w, h);
+            d.setURL(url);
+            d.setMask(true);
+            d.setCloseHandler(function (d, ret) {
+                if (!ret) return;
+                onvalue(ret);
+                picked = true;
+                document.getElementById(btn).click();
+            });
+            d.show();
+            return false;
         }
         function onaddattach() {
-            var ret = dlg("uf.aspx?o=<%= ntcOID %>", 460, 200);
-            if (!ret) return false;
-            document.getElementById("txtAttachToAdd").value = ret;
-            return true;
+            return dlg("添加附件", "uf.aspx?o=<%= ntcOID %>", 460, 200, "btnAddAttach", function (ret) { document.getElementById("txtAttachToAdd").value = ret; });
         }
         function ondlattach() {
             var lst = document.getElementById("listAttach");
@@ -24,7 +35,7 @@
             return false;
         }
         function onrelease() {
-            return !!dlg("s.aspx?o=<%= ntcOID %>", 520, 420);
+            return dlg("发布", "s.aspx?o=<%= ntcOID %>", 720, 420, "btnRelease", function () { });
         }
     </script>
 </head>

@@ -5,11 +5,15 @@
 <head runat="server">
     <title>工作时间设置</title>
     <link href="../../CSS/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         var currentClassName = "";
         function openwktime(url) {
-            if (window.showModalDialog("addwktime.aspx" + url, "", "dialogWidth:480px;dialogHeight:200px;center:yes;status:no;help:no;") == "1")
-                document.forms[0].submit();
+            var dlg = createMDIWindow("工作时间", 480, 200);
+            dlg.setURL("addwktime.aspx" + url);
+            dlg.setMask(true);
+            dlg.setCloseHandler(function (d, ret) { if (ret == "1") document.forms[0].submit(); });
+            dlg.show();
         }
         function onadd() {
             openwktime("");

@@ -4,10 +4,14 @@
 <head runat="server">
     <title>编辑业务</title>
     <link href="../../../Css/Main.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
     <script type="text/javascript">
         function SelCatalog() {
-            var s = window.showModalDialog('../../../Common/UserControl/BusinessRightCatalogSelect.aspx', '', 'dialogWidth:300px;dialogHeight:500px');
-            if (s) { var i = s.lastIndexOf(','); document.getElementById('txtCatalog').value = s.substring(0, i); document.getElementById('hidCatalog').value = s.substring(i + 1); }
+            var d = createMDIWindow('所属目录', 300, 500);
+            d.setURL('../../../Common/UserControl/BusinessRightCatalogSelect.aspx');
+            d.setMask(true);
+            d.setCloseHandler(function (d, s) { if (s) { var i = s.lastIndexOf(','); document.getElementById('txtCatalog').value = s.substring(0, i); document.getElementById('hidCatalog').value = s.substring(i + 1); } });
+            d.show();
             return false;
         }
     </script>
