@@ -3,13 +3,16 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">
     <title>流转监控</title>
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
+    <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
+    <script type="text/javascript" src="../Js/CurWork/wkprocs.js"></script>
     <script language="javascript" type="text/javascript">
         function OpenHastnDetialInfo(vAssignOID, vState)
         {
             <% if (NewAssistant.newui) { %>
             var ret = wkcomm_showprocui(vAssignOID, 'wkstatistic', 0 /* 业务信息始终在新窗口中查看 */, <%= NewAssistant.n_isInECOS %>);
             <% } else { %>
-            window.showModalDialog('../CurWork/TraceEntryList.aspx?proc='+vAssignOID,'','status:no;center=yes;dialogwidth:1000px;dialogHeight:500px;scroll:yes;help:no;');
+            var dlg = createMDIWindow('', 1000, 500); dlg.setURL('../CurWork/TraceEntryList.aspx?proc=' + vAssignOID); dlg.show();
             <% } %>
             return false;
         }

@@ -3,13 +3,16 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">
     <title>工作统计按部门</title>
+    <script type="text/javascript" src="../Js/ModalDialog.js"></script>
+    <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
+    <script type="text/javascript" src="../Js/CurWork/wkprocs.js"></script>
     <script type="text/javascript">
      function Search2traces(vRecordOid)
     {
          <% if (NewAssistant.newui) { %>
                 var ret = wkcomm_showprocui(vRecordOid, 'wkstatistic', 0 /* 业务信息始终在新窗口中查看 */, <%=NewAssistant.n_isInECOS%>);
                 <% } else { %>
-               window.showModalDialog('../CurWork/TraceEntryList.aspx?proc='+vRecordOid,'','status:no;center=yes;dialogwidth:1000px;dialogHeight:500px;scroll:yes;help:no;');
+               var dlg = createMDIWindow('', 1000, 500); dlg.setURL('../CurWork/TraceEntryList.aspx?proc=' + vRecordOid); dlg.show();
                 <% } %>
     }
     
