@@ -6,6 +6,13 @@
     <link href="../../css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
         var isSearchingUsers = "<%= isSearchingUsers %>";
+        // A user ticked or unticked where several may be chosen goes in or out of the picker's session list.
+        function onseluser() {
+            var o = event.srcElement;
+            if (o.type != "checkbox") return;
+            top.utlcmd(o.checked ? "addusermultisel" : "removeusermultisel", o.value);
+            top.onbulksel();
+        }
     </script>
 </head>
 <body scroll="no">

@@ -10,6 +10,47 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
     <link href="../../css/grid.css" type="text/css" rel="stylesheet">
+    <script type="text/javascript">
+    // The picker's own part: the tree (depttree.aspx) names a department by top.initdept, whose posts and users
+    // DeptPostUsers.aspx lists; with several users (multi=1) each one ticked is kept in the session list of this
+    // picker (Common/utl.aspx) that selusers.aspx shows. OK hands back "userOID:userName:postOID:postName:deptOID:deptPath"
+    // for each user chosen, joined by '|', as window.returnValue.
+    var sk = "<%= _skpre %>", multisel = <%= multisel %>;
+    function utlcmd(cmd, selusers) {
+        var x = new XMLHttpRequest();
+        x.open("POST", "../utl.aspx", false);
+        x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
+        x.send("cmd=" + cmd + "&_sk=" + encodeURIComponent(sk) + "&selusers=" + encodeURIComponent(selusers));
+    }
+    if (multisel == 1) utlcmd("initusermultisel", "<%= HttpUtility.JavaScriptStringEncode(Request.QueryString["selusers"]) %>");
+    function initdept() {
+        document.getElementById("seldeptusers").src = "DeptPostUsers.aspx?dept=" + _initdeptoid + "&multi=" + multisel + "&_sk=" + sk +
+            "&noself=<%= HttpUtility.UrlEncode(Request.QueryString["noself"]) %>";
+    }
+    function refreshuserpage(deptoid) {
+        document.getElementById("frmselusers").contentWindow.location.reload();
+        if (deptoid == _initdeptoid) initdept();
+    }
+    function onbulksel() { document.getElementById("frmselusers").contentWindow.location.reload(); }
+    function onok() {
+        if (multisel == 1) {
+            window.returnValue = document.getElementById("frmselusers").contentWindow.document.getElementById("hdSelectedUsers").value;
+        }
+        else {
+            var w = document.getElementById("seldeptusers").contentWindow, r = w.document ? w.document.getElementsByName("usersrdlist") : [];
+            window.returnValue = "";
+            for (var i = 0; i < r.length; i++) if (r[i].checked) window.returnValue = r[i].value;
+        }
+        window.close();
+        return false;
+    }
+    function oncancel() { window.close(); return false; }
+    function onclear() {
+        if (multisel == 1) { utlcmd("clearusermultisel", ""); refreshuserpage(_initdeptoid); }
+        else { window.returnValue = ""; window.close(); }
+        return false;
+    }
+    </script>
 </head>
 <body bgcolor="#EBF3FF" leftmargin="0" topmargin="0" marginwidth="0" marginheight="0">
     <form id="form1" runat="server" >
@@ -29,18 +70,23 @@
         <tr>
             <td width="1%">
                 <iframe id="seldepttree" style="width: 220px; height: 100%; border: 0 none;" marginwidth="10"
-                marginheight="0" frameborder="0" allowtransparency="" src="depttree.aspx?noempty=<%=noempty %>" scrolling="no"></iframe>
+                marginheight="0" frameborder="0" allowtransparency="" src="depttree.aspx?root=<%= HttpUtility.UrlEncode(Request.QueryString["rootdept"]) %>&_sk=<%= _skpre %>&noempty=<%=noempty %>" scrolling="no"></iframe>
             </td>
             <td width="98%">
                 <iframe id="seldeptusers" style="width: 100%; height: 100%; border: 0 none;" marginwidth="0"
                 marginheight="0" frameborder="0" allowtransparency="" src="" scrolling="no"></iframe>
             </td>
         </tr>
+        <tr style="display: <%= frmselusers_display %>;">
+            <td colspan="2" style="border-top: solid 1px #67ABE6;">
+                <iframe id="frmselusers" name="frmselusers" src='selusers.aspx?_sk=<%= _skpre %>' frameborder="0" height="100%" width="100%" scrolling="no"></iframe>
+            </td>
+        </tr>
         <tr>
             <td colspan="2" align="center">
-                <asp:Button ID="btnClearSel" runat="server" Text="清除" />
-                <asp:Button ID="btnOK" runat="server" Text="确定" />
-                <asp:Button ID="btnCancel" runat="server" Text="取消" />
+                <asp:Button ID="btnClearSel" runat="server" Text="清除" OnClientClick="return onclear();" />
+                <asp:Button ID="btnOK" runat="server" Text="确定" OnClientClick="return onok();" />
+                <asp:Button ID="btnCancel" runat="server" Text="取消" OnClientClick="return oncancel();" />
             </td>
         </tr>
     </table>
