@@ -31,7 +31,7 @@ namespace norviNia.Tests
         }
 
         /// <summary>the page and every script it includes, as one text; a script that is not served throws</summary>
-        private static string WithScripts(SiteClient site, string url)
+        internal static string WithScripts(SiteClient site, string url)
         {
             string page = site.Get(url);
             var text = new StringBuilder(page);

@@ -1,0 +1,116 @@
+using System;
+using System.Text.RegularExpressions;
+using norviNia.Web.OracleDAL;
+using Xunit;
+
+namespace norviNia.Tests
+{
+    /// <summary>
+    /// Issue 22: the pickers and dialogs that opened only through IE's showModalDialog open in the page (Js/ModalDialog.js),
+    /// over HTTP against the running site: the pages and the scripts they include call no showModalDialog and define
+    /// what they call, the framed pickers' pages answer, and what a picker hands back is what its caller posts. The
+    /// department 8620501 with the user 8620511 on the post 8620521, and the notice 8620601 waiting to be published
+    /// (as PagesNoticeTests makes it), belong to these tests.
+    /// </summary>
+    public class PagesPickerDialogsTests : IDisposable
+    {
+        private const long Dep = 8620501, User = 8620511, Post = 8620521, Notice = 8620601;
+
+        private readonly SiteClient console = new SiteClient();
+
+        public PagesPickerDialogsTests()
+        {
+            Dispose();
+            DbAccess.Execute("insert into eng_department (oid, parentoid, shortname, isgroup, isdeleted) values (:p0, 5000, 'D22部门', 0, 0)", Dep);
+            DbAccess.Execute("insert into eng_user (oid, id, name, departmentoid, delflag) values (:p0, 'd22user', 'D22用户', :p1, 0)", User, Dep);
+            DbAccess.Execute("insert into eng_actualpost (oid, name, departmentoid) values (:p0, 'D22岗', :p1)", Post, Dep);
+            DbAccess.Execute("insert into eng_userpost (useroid, postoid, priority, userpriority) values (:p0, :p1, 1, 1)", User, Post);
+            DbAccess.Execute("insert into eng_process (oid, subject, state, starttime, initiatoroid, workcontent) values (:p0, 'D22通知', 2, localtimestamp, 10000, 'D22')", Notice);
+            DbAccess.Execute("insert into frm_archives (oid, processoid, archivestime) values (:p0, :p0, localtimestamp)", Notice);
+            DbAccess.Execute("insert into frm_elecnotice (oid, processoid, creatoroid, createdate, processstartdate, state, title) " +
+                "values (:p0, :p0, 10000, localtimestamp, localtimestamp, 1, 'D22通知')", Notice);
+            console.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
+        }
+
+        public void Dispose()
+        {
+            foreach (string t in new[] { "frm_elecnotice", "frm_archives", "eng_process" })
+            {
+                DbAccess.Execute("delete from " + t + " where oid = :p0", Notice);
+            }
+            DbAccess.Execute("delete from eng_userpost where useroid = :p0", User);
+            DbAccess.Execute("delete from eng_actualpost where oid = :p0", Post);
+            DbAccess.Execute("delete from eng_user where oid = :p0", User);
+            DbAccess.Execute("delete from eng_department where oid = :p0", Dep);
+        }
+
+        /// <summary>The page opens its dialogs in the page: no showModalDialog, and the functions named are defined.</summary>
+        private static string OpensDialogsInPage(SiteClient site, string url, params string[] functions)
+        {
+            string text = PagesScriptsTests.WithScripts(site, url);
+            Assert.DoesNotContain("showModalDialog", text);
+            Assert.Contains("function createMDIWindow(", text);
+            foreach (string name in functions)
+            {
+                Assert.Contains("function " + name + "(", text);
+            }
+            return text;
+        }
+
+        [Fact]
+        public void TableDesignerOpensFromTheConsoleWithItsDialogsInThePage()
+        {
+            string index = console.Get("DepAdmin/BusinessPlan/Catalog/Index.aspx");
+            Assert.Matches("<frame [^>]*name=\"LeftFrame\" src=\"Left.aspx\"", index);
+            Assert.Matches("<frame [^>]*name=\"MainFrame\" src=\"Main.aspx\"", index);
+
+            const string Cat = "DepAdmin/BusinessPlan/Catalog/";
+            OpensDialogsInPage(console, Cat + "Tables.aspx?OID=0&codeName=c", "newtb", "addtb", "editit");
+            OpensDialogsInPage(console, Cat + "createtb.aspx?cat=79001", "colDlg", "addcol", "readdcol");
+            OpensDialogsInPage(console, Cat + "Main.aspx", "SelCatalog");
+        }
+
+        [Fact]
+        public void TimedMessageAndPrintRequestPickUsersFromTheDepartmentTree()
+        {
+            string edit = OpensDialogsInPage(console, "DepAdmin/msgtimer/edit.aspx", "seluser");
+            Assert.Contains("SelectUser/Index.aspx?DEPOID=5000", edit);
+            Assert.Contains("Main.aspx?DepOID=" + Dep + "&amp;", console.Get("Common/UserControl/SelectUser/left.aspx?DEPOID=5000"));
+            Assert.Contains("d22user【D22用户】", console.Get("Common/UserControl/SelectUser/Main.aspx?DepOid=" + Dep));
+
+            string apply = OpensDialogsInPage(console, "DepAdmin/FormManage/PrintApply.aspx?PROCESSSOID=0&PROCESSSUBJECT=t", "SelUser");
+            Assert.Contains("SelectUser/Index.aspx?DEPOID=\" + depOid", apply);
+            Assert.Contains("SelUser('selTxtRequestuseroid',5000)", apply);
+        }
+
+        [Fact]
+        public void PeoplePickerFramesAnswerAndHandBackTheChosenUsers()
+        {
+            var site = new SiteClient();
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            string picker = site.Get("Common/seluser/seldeptpostuser.aspx?rootdept=5000&multi=1");
+            string sk = Regex.Match(picker, "selusers.aspx\\?_sk=([0-9_]+)").Groups[1].Value;
+            Assert.Contains("depttree.aspx?root=5000&_sk=" + sk, picker);
+            Assert.Contains("function showmoveareaandfreesize(", site.Get("Common/seluser/btns.htm?noempty=1&multi=1"));
+            Assert.Contains("javascript:onseldept(" + Dep, site.Get("Common/seluser/depttree.aspx?root=5000&_sk=" + sk));
+
+            // what the picker posts to the scripts' endpoint when its page opens and when a user is ticked
+            string item = User + ":D22用户:" + Post + ":D22岗:" + Dep + ":D22部门";
+            Assert.Contains("value='" + item + "'", site.Get("Common/seluser/DeptPostUsers.aspx?dept=" + Dep + "&multi=1&_sk=" + sk));
+            site.PostBack("Common/utl.aspx", SiteClient.Form("cmd", "initusermultisel", "_sk", sk, "selusers", ""));
+            site.PostBack("Common/utl.aspx", SiteClient.Form("cmd", "addusermultisel", "_sk", sk, "selusers", item));
+            Assert.Matches("hdSelectedUsers\"[^>]* value=\"" + item + "\"", site.Get("Common/seluser/selusers.aspx?_sk=" + sk));
+        }
+
+        [Fact]
+        public void NoticeReadersAndTheNoticeOpenInThePage()
+        {
+            var site = new SiteClient();
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            OpensDialogsInPage(site, "BulletinNotice/NoticeIssue.aspx?oid=" + Notice + "&ProcessOID=" + Notice + "&CreateDate=&Title=&BegTime=&EndTime=&ncurPage=1", "OpenDepModelDialogs", "OpenUserModelDialogs");
+            OpensDialogsInPage(site, "BulletinNotice/noticesearchread.aspx", "OpenUserModelDialogs");
+            OpensDialogsInPage(site, "notice/list.aspx", "onviewntc");
+            OpensDialogsInPage(site, "notice/o.aspx?o=", "onaddattach", "onrelease");
+        }
+    }
+}
