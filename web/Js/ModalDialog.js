@@ -35,7 +35,8 @@ function createMDIWindow(title, width, height) {
         dlg.div = null;
         if (dlg.onclose) dlg.onclose(dlg, value);
     };
-    // Every window of the dialog: a returnValue set closes the dialog; close() is taken over to close it.
+    // Every window of the dialog (but a dialog opened from it, which closes itself): a returnValue set closes the
+    // dialog; close() is taken over to close it.
     function watch(w) {
         try {
             if (w.returnValue !== undefined) {
@@ -57,7 +58,7 @@ function createMDIWindow(title, width, height) {
                 }, true);
             }
             for (var i = 0; i < w.frames.length; i++) {
-                if (watch(w.frames[i])) return true;
+                if (w.frames[i].name.indexOf("mdiwindow") != 0 && watch(w.frames[i])) return true;
             }
         } catch (e) { }
         return false;
@@ -67,7 +68,7 @@ function createMDIWindow(title, width, height) {
         for (var i = 0; i < w.frames.length; i++) {
             try {
                 if (w.frames[i].name == name) return w.frames[i];
-                var f = frame(w.frames[i], name);
+                var f = w.frames[i].name.indexOf("mdiwindow") == 0 ? null : frame(w.frames[i], name);
                 if (f) return f;
             } catch (e) { }
         }
