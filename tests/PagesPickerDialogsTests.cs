@@ -68,6 +68,7 @@ namespace norviNia.Tests
             OpensDialogsInPage(console, Cat + "Tables.aspx?OID=0&codeName=c", "newtb", "addtb", "editit");
             OpensDialogsInPage(console, Cat + "createtb.aspx?cat=79001", "colDlg", "addcol", "readdcol");
             OpensDialogsInPage(console, Cat + "Main.aspx", "SelCatalog");
+            Assert.Contains("SelectUser/Index.aspx?DEPOID=5000", OpensDialogsInPage(console, Cat + "tbusers.aspx?type=0&name=T&cnname=t", "onadd", "ondept"));
         }
 
         [Fact]

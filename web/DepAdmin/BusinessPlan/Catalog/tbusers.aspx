@@ -22,9 +22,9 @@
             return confirm("确定要清空所有授权用户吗？");
         }
         function onadd() {
-            // the user picker answers "userOID,name"; lnkbtnAdd posts it in fieldArg
+            // the user picker (the administrator's department tree) answers "userOID,name"; lnkbtnAdd posts it in fieldArg
             if (picked) { picked = false; return true; }
-            openModal("../../../Common/UserControl/SelectUser/Index.aspx", "选择用户", 600, 480, function (v) {
+            openModal("../../../Common/UserControl/SelectUser/Index.aspx?DEPOID=<%= Session["PostDep"] %>", "选择用户", 600, 480, function (v) {
                 document.forms[0].fieldArg.value = v;
                 picked = true;
                 document.getElementById("lnkbtnAdd").click();
