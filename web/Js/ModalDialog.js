@@ -3,7 +3,9 @@
 // the pages that must stand in a dialog check). The page in it (or a frame of it) closes it as the site's dialog
 // pages do: it sets window.returnValue and calls window.close() (in either order), or calls closeWin(value)
 // (Js/iframedlgclose.js). Each dialog's frame takes a name of its own (the time it opened), so that a dialog opened from
-// a page inside a dialog opens over it instead of in its opener's frame. The handler of setCloseHandler then gets the dialog and the value (undefined when the
+// a page inside a dialog opens over it instead of in its opener's frame. A link in the dialog that targets a frame by name
+// opens in the dialog's own frame of that name (a picker's frameset names its frames as the pages around the dialog
+// do), as it did when the dialog was a window of its own. The handler of setCloseHandler then gets the dialog and the value (undefined when the
 // dialog was closed by its × button).
 var mdiWindowCount = 0;
 function createMDIWindow(title, width, height) {
@@ -33,7 +35,8 @@ function createMDIWindow(title, width, height) {
         dlg.div = null;
         if (dlg.onclose) dlg.onclose(dlg, value);
     };
-    // Every window of the dialog: a returnValue set closes the dialog; close() is taken over to close it.
+    // Every window of the dialog (but a dialog opened from it, which closes itself): a returnValue set closes the
+    // dialog; close() is taken over to close it.
     function watch(w) {
         try {
             if (w.returnValue !== undefined) {
@@ -44,29 +47,30 @@ function createMDIWindow(title, width, height) {
                 w.mdiCloseTaken = true;
                 w.close = function () { setTimeout(function () { dlg.close(w.returnValue); }, 0); };
             }
-            // A link that targets a frame of the dialog (LeftFrame, MainFrame of a picker's frameset) opens there, not in the
-            // frame of that name of the page under the dialog (a name is looked up from the top of the page). Per document:
-            // a frame's first page keeps the window of its initial blank page.
             if (!w.document.mdiTargetsTaken) {
                 w.document.mdiTargetsTaken = true;
                 w.document.addEventListener("click", function (e) {
-                    var a = e.target.closest && e.target.closest("a[target]");
-                    var f = a && dlg.div && findFrame(dlg.div.getElementsByTagName("iframe")[0].contentWindow, a.target);
+                    var a = e.target;
+                    while (a && !(a.tagName == "A" && a.target)) a = a.parentNode;
+                    if (!a || /^javascript:/i.test(a.href) || !dlg.div) return;
+                    var f = frame(dlg.div.getElementsByTagName("iframe")[0].contentWindow, a.target);
                     if (f) { e.preventDefault(); f.location.href = a.href; }
                 }, true);
             }
             for (var i = 0; i < w.frames.length; i++) {
-                // a dialog opened from a page of this one watches its own window
-                if (/^mdiwindow/.test(w.frames[i].name)) continue;
-                if (watch(w.frames[i])) return true;
+                if (w.frames[i].name.indexOf("mdiwindow") != 0 && watch(w.frames[i])) return true;
             }
         } catch (e) { }
         return false;
     }
-    function findFrame(w, name) {
+    // The frame of the given name among the frames of w (at any depth).
+    function frame(w, name) {
         for (var i = 0; i < w.frames.length; i++) {
-            var f = w.frames[i].name == name ? w.frames[i] : findFrame(w.frames[i], name);
-            if (f) return f;
+            try {
+                if (w.frames[i].name == name) return w.frames[i];
+                var f = w.frames[i].name.indexOf("mdiwindow") == 0 ? null : frame(w.frames[i], name);
+                if (f) return f;
+            } catch (e) { }
         }
         return null;
     }
