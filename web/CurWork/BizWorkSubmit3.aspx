@@ -10,7 +10,7 @@
     // Chooses the next handler(s) from a department in the people picker; the choice is kept as
     // "userOID:userName:postOID:postName:deptOID:deptPath" items joined by '|'.
     function seluserfromdept(deptOID) {
-        var url = "../Common/seluser/seldeptpostuser.aspx?deptoid=" + deptOID + "&multi=" + multisel;
+        var url = "../Common/seluser/seldeptpostuser.aspx?rootdept=" + deptOID + "&multi=" + multisel;
         var w = window.open(url, "seluser", "width=640,height=460,resizable=yes");
         var t = window.setInterval(function () {
             if (w.closed) {

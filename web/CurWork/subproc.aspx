@@ -23,7 +23,8 @@
         return false;
     }
     function seluserfromdept(dept, multi) {
-        return pick("../Common/seluser/seldeptpostuser.aspx?dept=" + dept + "&multi=" + (multi ? 1 : 0), function (v) { setstuser(v[0], v[1], v[2]); });
+        // the people picker answers "userOID:userName:postOID:postName:deptOID:deptPath"
+        return pick("../Common/seluser/seldeptpostuser.aspx?rootdept=" + dept + "&multi=" + (multi ? 1 : 0), function (v) { v = v.join(",").split(":"); setstuser(v[0], v[2]); });
     }
     function seluserfromsomedepts(multi) {
         return pick("../common/selfromsomedepts.aspx?multi=" + (multi ? 1 : 0), function (v) { setstuser(v[1], v[0]); });
