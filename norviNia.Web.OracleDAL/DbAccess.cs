@@ -71,10 +71,10 @@ namespace norviNia.Web.OracleDAL
             return (o == null || o == DBNull.Value) ? 0 : Convert.ToInt64(o);
         }
 
-        /// <summary>New OID for a table: one above its largest.</summary>
+        /// <summary>New OID for a table, from the global id generator (PKG_PUBLIC.GETOBJECTID)</summary>
         public static long NewOid(string table)
         {
-            return ScalarInt64("select coalesce(max(oid), 0) + 1 from " + table) ;
+            return norviNia.Core.PublicAssistant.NewObjectID(table.ToUpper());
         }
     }
 }
