@@ -230,7 +230,7 @@ namespace norviNia.Tests
             Assert.True(wlh.Reject(b, "材料不全", false), wlh.LastError);
             Assert.Equal((int)AssignmentState.拒绝改派, State("eng_assignment", b));
             Assert.Equal("材料不全", DbAccess.Scalar("select rejectreason from eng_assignment where oid = :p0", b));
-            Assert.Equal((int)ActivityState.Terminated, (int)DbAccess.ScalarInt64("select state from eng_activity where processoid = :p0 and activityid = 'A2'", draft.ProcessOID));
+            Assert.Equal((int)ActivityState.Completed, (int)DbAccess.ScalarInt64("select state from eng_activity where processoid = :p0 and activityid = 'A2'", draft.ProcessOID));
             Assert.Equal((int)AssignmentState.签收未办, State("eng_assignment", draft.AssignOID));
             Assert.False(wlh.Reject(b, "再拒", false));
         }

@@ -271,7 +271,7 @@ namespace norviNia.Core.Engine.EAPI
                     (int)AssignmentState.拒绝改派, DateTime.Now, reason, assignOID);
                 if (s.Int64("select count(*) from eng_assignment where activityoid = :p0 and state in (1, 2, 3, 4)", wi.ActivityOID) == 0)
                 {
-                    s.Execute("update eng_activity set state = :p0 where oid = :p1", (int)ActivityState.Terminated, wi.ActivityOID);
+                    s.Execute("update eng_activity set state = :p0 where oid = :p1", (int)ActivityState.Completed, wi.ActivityOID);
                 }
                 foreach (Performer p in back)
                 {
