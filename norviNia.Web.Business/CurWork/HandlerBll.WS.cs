@@ -132,9 +132,9 @@ namespace norviNia.Web.Business.CurWork
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(Path.Combine(dir, fileName + fileEX), buffer);
             DbAccess.Execute("delete from frm_activityattach where activityoid = :p0 and title = :p1 and fileext = :p2", wi.ActivityOID, fileName, fileEX);
-            DbAccess.Execute("insert into frm_activityattach (oid, activityoid, existsinproc, fileext, ismodified, title, state, uploaderoid) " +
-                "values (:p0, :p1, 1, :p2, 0, :p3, :p4, :p5)", PublicAssistant.NewObjectID("FRM_ACTIVITYATTACH"), wi.ActivityOID, fileEX, fileName,
-                readOnly ? 1 : 0, wi.PerformerOID);
+            DbAccess.Execute("insert into frm_activityattach (oid, activityoid, existsinproc, fileext, ismodified, title, state, uploaderoid, uploadpostoid, uploadassignoid, uploadtime) " +
+                "values (:p0, :p1, 1, :p2, 0, :p3, :p4, :p5, :p6, :p7, :p8)", PublicAssistant.NewObjectID("FRM_ACTIVITYATTACH"), wi.ActivityOID, fileEX, fileName,
+                readOnly ? 1 : 0, wi.PerformerOID, wi.PerformerPostOID, assignOID, DateTime.Now);
         }
 
         /// <summary>
