@@ -69,7 +69,7 @@ namespace norviNia.Core
 
         /// <summary>
         /// The names of the departments from the top down to deptOID, joined by "\"; the root
-        /// department only when includeRoot. "" for an unknown department.
+        /// department only when includeRoot or when it is deptOID. "" for an unknown department.
         /// </summary>
         public static string GetDeptPath(long deptOID, bool includeRoot)
         {
@@ -78,7 +78,7 @@ namespace norviNia.Core
 
         public static string GetDeptPath(DbCommand comm, long deptOID, bool includeRoot)
         {
-            return DeptPath(DeptTable(comm), deptOID, includeRoot);
+            return DeptPath(DeptTable(comm), deptOID, includeRoot || deptOID == RootDeptOID);
         }
 
         private static string DeptPath(DataTable depts, long deptOID, bool includeRoot)
