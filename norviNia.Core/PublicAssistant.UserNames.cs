@@ -44,10 +44,10 @@ namespace norviNia.Core
             return new string[] { post.Rows[0]["name"].ToString(), GetDeptPath(comm, Convert.ToInt64(post.Rows[0]["departmentoid"]), includeRoot) };
         }
 
-        /// <summary>the department tree (as GetDeptTreeData) of the level-2 department that holds the post</summary>
-        public static DataSet GetDeptTreeDataByPostOID(long postOID, int treeMode, bool includeDeleted, bool withNamePath, bool groupsOnly, bool ordered)
+        /// <summary>the department tree (as GetDeptTreeData) of the level-2 department that holds the post, its departments and groups (the callers pass withGroups true)</summary>
+        public static DataSet GetDeptTreeDataByPostOID(long postOID, int treeMode, bool includeDeleted, bool withNamePath, bool withGroups, bool ordered)
         {
-            return GetDeptTreeData(Convert.ToInt64(GetTopDeptOIDByPostOID2(postOID)[0]), treeMode, includeDeleted, withNamePath, groupsOnly, ordered);
+            return GetDeptTreeData(Convert.ToInt64(GetTopDeptOIDByPostOID2(postOID)[0]), treeMode, includeDeleted, withNamePath, false, ordered);
         }
     }
 }

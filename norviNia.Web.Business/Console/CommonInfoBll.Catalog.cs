@@ -4,7 +4,7 @@ namespace norviNia.Web.Business.Console
 {
     public partial class CommonInfoBll
     {
-        /// <summary>归档分类的名称</summary>
+        /// <summary>归档分类（归档的部门或工作组）的名称</summary>
         public static string GetCatalogName(long CatalogOID)
         {
             return CommonInfoDFactory.CreateInstance().GetCatalogName(CatalogOID);

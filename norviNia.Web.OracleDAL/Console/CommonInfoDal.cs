@@ -82,7 +82,7 @@ namespace norviNia.Web.OracleDAL.Console
 
         public string GetCatalogName(long CatalogOID)
         {
-            return Name("select name from eng_businesscatalog where oid = :p0", CatalogOID);
+            return Name("select shortname from eng_department where oid = :p0", CatalogOID);
         }
 
         public DataTable GetDicBindList(string tableName, string fieldS, string fieldV)
