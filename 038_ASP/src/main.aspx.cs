@@ -139,9 +139,9 @@ public partial class main : BasePage//System.Web.UI.Page
         }
         else
         {
-            sql = string.Format("select a.oid as deptcatoid, b.oid as procoid, b.subject, b.endtime from " +
+            sql = string.Format("select c.oid, c.title as filetitle, c.attachext as fileext, b.endtime as uploadtime from " +
                                 "dbo.PKG_CON_COMMON_msfunGetDeptBizCatTreeByDeptBizCatOID({0}) a inner join eng_process b on a.oid = b.deptcatalogoid " +
-                                "and b.state = 10 and b.procresult = 1",
+                                "and b.state = 10 and b.procresult = 1 inner join frm_archives d on d.processoid = b.oid and d.isdeleted = 0 inner join frm_archivescontent c on c.archivesoid = d.oid and c.isattach = 1",
                                 SysBizString.Instance.PublicDeptCatalogOID);
         }
 
