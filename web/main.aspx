@@ -9,7 +9,7 @@
         // The counts of the blocks below are rendered by the server controls when the page loads.
         function set_getproccounts_timer() { }
         // A file of the published processes (共享信息): its archived copy in the viewer.
-        function viewpubfile(oid, ext) { window.open("docxs/viewstream.aspx?arccnt=" + oid, "_blank"); }
+        function viewpubfile(oid, ext) { window.open("docxs/viewstream.aspx?arccnt=" + oid, "", "width=800,height=600,resizable=yes,scrollbars=yes"); }
     </script>
 </head>
 <body style="font-size: 12px;">
