@@ -9,8 +9,8 @@ using norviNia.Core.Meta.Objects;
 using norviNia.Web.OracleDAL;
 
 /// <summary>
-/// 发起工作（~/CurWork/NewBizWork.aspx）：选岗位、固定流程（在流程树中选一个已启用的流程）或自由流程（选部门业务分类，
-/// 下一步选表单）、归档部门（默认为岗位所在的部门）、保密与主题，建立业务，发起人在其第一个环节中有一项拟办的工作，然后到草稿列表打开它。
+/// 发起工作（~/CurWork/NewBizWork.aspx）：选岗位、固定流程（在流程树中选一个已启用的流程）、自由流程或通知公告（选部门业务分类，
+/// 下一步选表单；通知公告另有待发布的公告草稿）、归档部门（默认为岗位所在的部门）、保密与主题，建立业务，发起人在其第一个环节中有一项拟办的工作，然后到草稿列表打开它。
 /// 编译的视图（007_ASP/src/ASP/App_Web_1z-kd2au.15.cs）只有控件树，本页的代码不在其中
 /// </summary>
 public class CurWork_NewBizWork : BasePage, System.Web.SessionState.IRequiresSessionState
@@ -50,7 +50,7 @@ public class CurWork_NewBizWork : BasePage, System.Web.SessionState.IRequiresSes
     protected int allowSecretBiz;
     protected string InCustomBrowse = "";
 
-    /// <summary>工作性质：1 固定流程，2 自由流程</summary>
+    /// <summary>工作性质：1 固定流程，2 自由流程，3 通知公告（自由流程，结束后待发布）</summary>
     protected string BizCharacter
     {
         get { return ViewState["BizCharacter"] == null ? "1" : (string)ViewState["BizCharacter"]; }
@@ -191,11 +191,15 @@ public class CurWork_NewBizWork : BasePage, System.Web.SessionState.IRequiresSes
         ProcessController pc = new ProcessController();
         WorkItem wi = pc.StartProcess(bizDefOID, txtSubject.Text, WorkImportance.General, NewAssistant.CurrentUserOID, long.Parse(ddlPost.SelectedValue),
             deptCatalogOID, long.Parse(ddlArchivesCatalog.SelectedValue == "" ? "0" : ddlArchivesCatalog.SelectedValue),
-            rblSecrecyLevel.Checked ? (BusinessSecrecyLevel)1 : BusinessSecrecyLevel.NONE, 0);
+            rblSecrecyLevel.Checked ? (BusinessSecrecyLevel)1 : BusinessSecrecyLevel.NONE, BizCharacter == "3" ? (int)norviNia.Web.Business.CurWork.BusinessCharacter.Notice : 0);
         if (wi == null)
         {
             tip.Text = "发起失败：" + pc.LastError;
             return;
+        }
+        if (BizCharacter == "3")
+        {
+            norviNia.Web.DALFactory.BulletinNotice.BulletinNoticeFactory.CreateInstance().InsertNoticeDraft(wi.ProcessOID, NewAssistant.CurrentUserOID, wi.ProcessStartTime);
         }
         foreach (ListItem li in CkbForm.Items)
         {

@@ -1,7 +1,7 @@
 namespace norviNia.Web.Business.CurWork
 {
     /// <summary>
-    /// 工作性质（工作列表按性质筛选时用；工作项的 BizCharacter，ENG_PROCESS.BIZCHARACTER）
+    /// 业务的性质（发起时定，工作项的 BizCharacter，ENG_PROCESS.BUSINESSCHARACTER；0 为没有）；统计用的工作性质另在 ENG_PROCESS.BIZCHARACTER
     /// </summary>
     public enum BusinessCharacter
     {

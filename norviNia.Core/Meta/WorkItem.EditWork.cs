@@ -2,7 +2,7 @@ namespace norviNia.Core.Meta.Objects
 {
     public partial class WorkItem
     {
-        /// <summary>业务的性质（ENG_PROCESS.BIZCHARACTER）</summary>
+        /// <summary>业务的性质（ENG_PROCESS.BUSINESSCHARACTER）</summary>
         public norviNia.Web.Business.CurWork.BusinessCharacter BizCharacter { get; set; }
         /// <summary>自由流程业务的正文（ENG_PROCESS.WORKCONTENT）</summary>
         public string TextContent { get; set; }

@@ -47,6 +47,7 @@
                         OnSelectedIndexChanged="rblBizCharacter_SelectedIndexChanged">
                         <asp:ListItem Value="1" Selected="True">固定流程</asp:ListItem>
                         <asp:ListItem Value="2">自由流程</asp:ListItem>
+                        <asp:ListItem Value="3">通知公告</asp:ListItem>
                     </asp:RadioButtonList>
                 </td>
             </tr>

@@ -110,8 +110,8 @@ namespace norviNia.Core.Engine.EAPI
 
         /// <summary>
         /// 发起业务：按业务定义（bizDefOID 为 0 时为自由流程）建立业务及其第一个环节，发起人在其中有一项拟办的工作。
-        /// deptCatalogOID 为 0 时取启用该定义的业务（ENG_BUSINESS）所在的部门业务分类；bizCharacter 为 0 时为自助（21，
-        /// 业务只有发起人的工作；交给别的部门后由办理人所在的部门定出）。返回这项工作，失败时返回 null
+        /// deptCatalogOID 为 0 时取启用该定义的业务（ENG_BUSINESS）所在的部门业务分类；bizCharacter 为业务的性质（BusinessCharacter，
+        /// 如 3 通知公告，0 没有）。统计用的工作性质起初为自助（21，交给别的部门后由办理人所在的部门定出）。返回这项工作，失败时返回 null
         /// </summary>
         public WorkItem StartProcess(long bizDefOID, string subject, WorkImportance importance, long userOID, long postOID,
             long deptCatalogOID, long archivesCatalogOID, BusinessSecrecyLevel secrecyLevel, int bizCharacter)
@@ -140,10 +140,10 @@ namespace norviNia.Core.Engine.EAPI
                 }
                 long procOID = s.NewOID("ENG_PROCESS");
                 s.Execute("insert into eng_process (oid, definitionoid, deptcatalogoid, draftuseroid, initiatoroid, initiatorpostoid, importance, limitdate, " +
-                    "starttime, state, subject, secrecylevel, archivescatalogoid, bizcharacter) values (:p0, :p1, :p2, :p3, :p3, :p4, :p5, :p6, :p7, :p8, :p9, :p10, :p11, :p12)",
+                    "starttime, state, subject, secrecylevel, archivescatalogoid, bizcharacter, businesscharacter) values (:p0, :p1, :p2, :p3, :p3, :p4, :p5, :p6, :p7, :p8, :p9, :p10, :p11, 21, :p12)",
                     procOID, bizDefOID > 0 ? (object)bizDefOID : null, deptCatalogOID > 0 ? (object)deptCatalogOID : null, userOID, postOID, (int)importance,
                     EngineSession.DbDate(procLimit), DateTime.Now, (int)ProcessState.运行中, subject, (int)secrecyLevel,
-                    archivesCatalogOID > 0 ? (object)archivesCatalogOID : null, bizCharacter > 0 ? bizCharacter : 21);
+                    archivesCatalogOID > 0 ? (object)archivesCatalogOID : null, bizCharacter);
                 if (bizDefOID > 0)
                 {
                     s.Execute("insert into eng_processform (processoid, formdefoid, formtitle) select :p0, f.formdefoid, d.name " +

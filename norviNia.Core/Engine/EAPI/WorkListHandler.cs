@@ -49,7 +49,7 @@ namespace norviNia.Core.Engine.EAPI
             "b.canceluseroid, b.canceltime, b.cancelreason, " +
             "p.subject, p.state as procstate, p.importance, p.definitionoid, p.deptcatalogoid, p.archivescatalogoid, p.initiatoroid, " +
             "p.initiatorpostoid, p.starttime, p.limitdate as proclimitdate, p.secrecylevel, bz.oid as bizoid, bz.usesmpui, bz.implevel, " +
-            "p.bizcharacter, p.workcontent, p.parentprocessoid " +
+            "p.businesscharacter, p.workcontent, p.parentprocessoid " +
             "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
             "left join eng_business bz on bz.oid = " + BizOfProcess + " where a.oid = :p0";
 
@@ -119,7 +119,7 @@ namespace norviNia.Core.Engine.EAPI
             wi.UseSimplifiedUI = EngineSession.I(r["usesmpui"]) == 1;
             wi.ImpLevel = r["implevel"] == DBNull.Value ? null : r["implevel"].ToString();
             wi.IsProcessDelayed = wi.ProcessLimitDate != DateTime.MinValue && DateTime.Now > wi.ProcessLimitDate;
-            wi.BizCharacter = (norviNia.Web.Business.CurWork.BusinessCharacter)EngineSession.I(r["bizcharacter"]);
+            wi.BizCharacter = (norviNia.Web.Business.CurWork.BusinessCharacter)EngineSession.I(r["businesscharacter"]);
             wi.TextContent = r["workcontent"].ToString();
             wi.ParentProcessOID = EngineSession.L(r["parentprocessoid"]);
             if (wi.BizDefOID > 0)
