@@ -22,7 +22,7 @@ namespace norviNia.Web.Business.CurWork
         }
 
         /// <summary>
-        /// 取业务的附件列表；失败返回 null
+        /// 取业务的附件列表：结束时成为业务附件的（FRM_PROCESSATTACH），没有时为其未结束的环节所带的附件；失败返回 null
         /// </summary>
         public AttachedFileList Getprcattaches(long procOID)
         {
@@ -31,7 +31,10 @@ namespace norviNia.Web.Business.CurWork
                 DataTable dt = DbAccess.Query(
                     "select a.oid, a.title, a.fileext, p.oid as processoid, p.starttime, p.endtime, p.state " +
                     "from frm_processattach a inner join eng_process p on a.processoid = p.oid " +
-                    "where a.processoid = :p0 order by a.oid", procOID);
+                    "where a.processoid = :p0 union all select max(a.oid), a.title, a.fileext, p.oid, p.starttime, p.endtime, p.state " +
+                    "from frm_activityattach a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
+                    "where p.oid = :p0 and b.state in (1, 2, 4) and not exists (select 1 from frm_processattach x where x.processoid = p.oid) " +
+                    "group by a.title, a.fileext, p.oid, p.starttime, p.endtime, p.state order by 1", procOID);
                 AttachedFileList list = new AttachedFileList();
                 foreach (DataRow row in dt.Rows)
                 {

@@ -58,12 +58,12 @@ namespace norviNia.Web.Business.CurWork
         }
 
         /// <summary>
-        /// 工作项能看到的附件：所在环节中公开的附件（ISPUBLIC 1）及其处理人自己上传的附件；失败返回 null
+        /// 工作项能看到的附件：所在环节中随工作从前面的环节带来的附件、公开的附件（ISPUBLIC 1）及其处理人自己上传的附件；失败返回 null
         /// </summary>
         public AttachedFileList GetAssginAttachedFiles(long assignOID)
         {
             return ActAttachedFiles("inner join eng_assignment w on w.oid = :p0 and a.activityoid = w.activityoid " +
-                "where a.ispublic = 1 or a.uploaderoid = w.performeroid or a.uploadassignoid = w.oid", assignOID);
+                "where a.ispublic = 1 or a.uploaderoid = w.performeroid or a.uploadassignoid = w.oid or coalesce(ua.activityoid, 0) <> w.activityoid", assignOID);
         }
 
         /// <summary>档案中的附件（FRM_ARCHIVESCONTENT 中 ISATTACH 为 1 的）；失败返回 null</summary>

@@ -39,26 +39,31 @@ namespace norviNia.Web.Business.FileOperation
         }
 
         /// <summary>
-        /// 归档结束的业务（FRM_ARCHIVES，归档于业务的归档部门，没有时于结束人的部门）及所给的附件文件
-        /// （FRM_ARCHIVESCONTENT，文件复制到 {归档目录}\{业务OID}）
+        /// 归档结束的业务（FRM_ARCHIVES，归档于业务的归档部门，没有时于结束人的部门），其表单（各表单最近环节中的那一份）
+        /// 及所给的业务附件（标题加扩展名）（FRM_ARCHIVESCONTENT，文件从业务附件目录复制到 {归档目录}\{业务OID}）
         /// </summary>
         public void ArchiveFiles(long processOID, string[] files)
         {
-            DataRow p = DbAccess.Query("select p.endtime, p.enderoid, coalesce(p.archivescatalogoid, u.departmentoid) as catalogoid from eng_process p " +
+            DataRow p = DbAccess.Query("select p.starttime, p.endtime, p.enderoid, coalesce(p.archivescatalogoid, u.departmentoid) as catalogoid from eng_process p " +
                 "left join eng_user u on p.enderoid = u.oid where p.oid = :p0", processOID).Rows[0];
             DateTime end = Convert.ToDateTime(p["endtime"]);
             long archiveOID = PublicAssistant.NewObjectID("FRM_ARCHIVES");
             DbAccess.Execute("insert into frm_archives (oid, archivestime, isdeleted, processoid, catalogoid, createuseroid) values (:p0, :p1, 0, :p2, :p3, :p4)",
                 archiveOID, end, processOID, p["catalogoid"], p["enderoid"]);
+            DbAccess.Execute("insert into frm_archivescontent (oid, archivesoid, content, formdefoid, isattach, isfileok, title) " +
+                "select pkg_public_getobjectid('FRM_ARCHIVESCONTENT'), :p0, f.content, f.formdefoid, 0, 1, f.formtitle from eng_activityform f where f.oid in " +
+                "(select distinct on (lower(formtitle)) oid from eng_activityform where processoid = :p1 and removeassignoid is null order by lower(formtitle), activityoid desc, oid desc)",
+                archiveOID, processOID);
             string dir = PublicAssistant.GetArchiveAttachFilePath(SysBizString.Instance.FSConfigFilePath, processOID, end);
+            string procDir = PublicAssistant.GetProcessAttachFilePath(SysBizString.Instance.FSConfigFilePath, processOID, Convert.ToDateTime(p["starttime"]));
             foreach (string file in files)
             {
-                if (!File.Exists(file))
+                if (!File.Exists(procDir + "\\" + file))
                 {
                     continue;
                 }
                 Directory.CreateDirectory(dir);
-                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)), true);
+                File.Copy(procDir + "\\" + file, Path.Combine(dir, file), true);
                 DbAccess.Execute("insert into frm_archivescontent (oid, archivesoid, attachext, attachtype, isattach, isfileok, title) values (:p0, :p1, :p2, 0, 1, 1, :p3)",
                     PublicAssistant.NewObjectID("FRM_ARCHIVESCONTENT"), archiveOID, Path.GetExtension(file), Path.GetFileNameWithoutExtension(file));
             }

@@ -51,7 +51,7 @@ public partial class CurWork_finishwk : BasePage, System.Web.SessionState.IRequi
             AttachedFileList files = hdbll.Getprcattaches(wi.ProcessOID) ?? new AttachedFileList();
             foreach (AttachedFile af in files)
             {
-                chkListAttachs.Items.Add(new ListItem(af.Title + af.FileExt, NewAssistant.GetProcessAttachFilePathName(wi.ProcessOID, wi.ProcessStartTime, af.Title + af.FileExt)));
+                chkListAttachs.Items.Add(new ListItem(af.Title + af.FileExt, af.Title + af.FileExt));
             }
             lbNoAttach.Visible = files.Count == 0;
             btnSelAll.Visible = btnSelNone.Visible = files.Count > 0;
