@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShowForm.aspx.cs" Inherits="Archives_ShowForm" %>
