@@ -56,6 +56,7 @@ namespace norviNia.Tests
 
             Assert.Contains("\"code\":0", Call("UploadAttachFile", "<b:assignOID>" + assign + "</b:assignOID><b:fileName>说明.txt</b:fileName><b:readOnly>true</b:readOnly>" +
                 "<b:base64FileBuffer>" + B64("内容") + "</b:base64FileBuffer>"));
+            Assert.Equal(1L, DbAccess.ScalarInt64("select count(*) from frm_activityattach where uploadassignoid = :p0 and uploadpostoid > 0 and uploadtime is not null", long.Parse(assign)));
             Assert.Contains("\"code\":20", Call("UploadAttachFile", "<b:assignOID>" + assign + "</b:assignOID><b:fileName>a b.txt</b:fileName><b:readOnly>false</b:readOnly>" +
                 "<b:base64FileBuffer>" + B64("x") + "</b:base64FileBuffer>"));
             Assert.Contains("\"code\":0", Call("SubmitWork", "<b:assignOID>" + assign + "</b:assignOID><b:opinion>请审批</b:opinion><b:toUserOID>7030</b:toUserOID>" +

@@ -171,7 +171,7 @@ namespace norviNia.Tests
         }
 
         // The dialog page the work page's submit opens (through submitbkfrm.aspx).
-        private static string SubmitDialog(SiteClient c, long assignOID)
+        internal static string SubmitDialog(SiteClient c, long assignOID)
         {
             string act = "CurWork/actions.aspx?assign=" + assignOID + "&source=wkitem";
             string page = c.PostBack(act, c.Get(act), SiteClient.Form("__EVENTTARGET", "lnkbtnSubmit", "__EVENTARGUMENT", "", "formdatas", ""));
@@ -206,6 +206,7 @@ namespace norviNia.Tests
             Assert.Equal(10L, DbAccess.ScalarInt64("select state from eng_process where oid = :p0", proc));
             Assert.Equal(0L, DbAccess.ScalarInt64("select procresult from eng_process where oid = :p0", proc));
             Assert.Equal(1L, DbAccess.ScalarInt64("select count(*) from frm_archives where processoid = :p0", proc));
+            DbAccess.Execute("delete from frm_archivescontent where archivesoid in (select oid from frm_archives where processoid = :p0)", proc);
             DbAccess.Execute("delete from frm_archives where processoid = :p0", proc);
 
             string trace = site.Get("CurWork/TraceEntryList.aspx?proc=" + proc);

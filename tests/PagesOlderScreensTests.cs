@@ -27,6 +27,7 @@ namespace norviNia.Tests
 
         public void Dispose()
         {
+            DbAccess.Execute("delete from frm_archivescontent where archivesoid in (select a.oid from frm_archives a inner join eng_process p on a.processoid = p.oid where p.subject like :p0)", tag + "%");
             DbAccess.Execute("delete from frm_archives where processoid in (select oid from eng_process where subject like :p0)", tag + "%");
             DbAccess.Execute("delete from biz_fysq where processoid in (select oid from eng_process where subject like :p0)", tag + "%");
             DbAccess.Execute("delete from eng_assignlog where assignoid in (select a.oid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid " +

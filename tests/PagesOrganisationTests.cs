@@ -44,6 +44,7 @@ namespace norviNia.Tests
         public void DepartmentsAndWorkGroupsAreAddedShownAndDeleted()
         {
             string dep = AddUnit("Common/DepManage/Add.aspx?OID=5000", "机构" + tag, "Main.aspx");
+            Assert.True(long.Parse(dep) > norviNia.Web.OracleDAL.DbAccess.ScalarInt64("select max(oid) from eng_actualpost where oid < 1000000"), "a new department takes its number from the global generator");
             Assert.Contains("机构" + tag, site.Get("Common/DepManage/left.aspx"));
             Assert.Contains("value=\"机构" + tag + "\"", site.Get("Common/DepManage/Main.aspx?OID=" + dep));
 
