@@ -60,7 +60,8 @@ namespace norviNia.Tests
         [Fact]
         public void DepartmentPathsLeaveOutTheRootUnlessAsked()
         {
-            Assert.Equal("", PublicAssistant.GetDeptPath(PublicAssistant.RootDeptOID, false));
+            Assert.Equal("业务部", PublicAssistant.GetDeptPath(7010, false));
+            Assert.Equal("总部", PublicAssistant.GetDeptPath(PublicAssistant.RootDeptOID, false));
             Assert.Equal("总部", PublicAssistant.GetDeptPath(PublicAssistant.RootDeptOID, true));
             PublicAssistant.asDeptPostUserInfo info = PublicAssistant.GetDeptPostUserInfo(10000, 10201, true);
             Assert.Equal("系统管理员", info.userName);

@@ -63,7 +63,7 @@ namespace norviNia.Web.Business.CurWork
         public AttachedFileList GetAssginAttachedFiles(long assignOID)
         {
             return ActAttachedFiles("inner join eng_assignment w on w.oid = :p0 and a.activityoid = w.activityoid " +
-                "where a.ispublic = 1 or a.uploaderoid = w.performeroid or a.uploadassignoid = w.oid or coalesce(ua.activityoid, 0) <> w.activityoid", assignOID);
+                "where a.ispublic = 1 or a.uploaderoid = w.performeroid or a.uploadassignoid = w.oid or ua.activityoid <> w.activityoid", assignOID);
         }
 
         /// <summary>档案中的附件（FRM_ARCHIVESCONTENT 中 ISATTACH 为 1 的）；失败返回 null</summary>
