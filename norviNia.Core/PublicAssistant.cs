@@ -78,7 +78,7 @@ namespace norviNia.Core
 
         public static string GetDeptPath(DbCommand comm, long deptOID, bool includeRoot)
         {
-            return DeptPath(DeptTable(comm), deptOID, includeRoot);
+            return DeptPath(DeptTable(comm), deptOID, includeRoot || deptOID == RootDeptOID);
         }
 
         private static string DeptPath(DataTable depts, long deptOID, bool includeRoot)

@@ -60,6 +60,7 @@ namespace norviNia.Tests
         [Fact]
         public void DepartmentPathsLeaveOutTheRootUnlessAsked()
         {
+            Assert.Equal("业务部", PublicAssistant.GetDeptPath(7010, false));
             // the root alone is named (the department choice of the business data index lists it)
             Assert.Equal("总部", PublicAssistant.GetDeptPath(PublicAssistant.RootDeptOID, false));
             Assert.Equal("总部", PublicAssistant.GetDeptPath(PublicAssistant.RootDeptOID, true));
