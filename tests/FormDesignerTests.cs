@@ -79,8 +79,8 @@ namespace norviNia.Tests
         }
 
         /// <summary>
-        /// A text box bound to 天数 is given the column 申请人 that another box holds: the property dialog refuses it (its
-        /// message is closed), and the box keeps its own binding.
+        /// Text boxes bound by dragging their columns from the field tree: the box bound to 天数 is given the column 申请人
+        /// that the other box holds: the property dialog refuses it (its message is closed), and the box keeps its own binding.
         /// </summary>
         [Fact]
         public void RefusedColumnBindingLeavesTheBoxItsOwn()
@@ -90,8 +90,8 @@ namespace norviNia.Tests
             editor.NewDocument("<HTML><BODY><INPUT type=text id=1><INPUT type=text id=2></BODY></HTML>");
             var host = new FormExtHost();
             host.CtrlDataSourceList.AddTableName("BIZ_LEAVE");
-            host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TextBox, HtmlControlID = "1", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.APPLICANT", FieldCNName = "请假单.申请人" });
-            host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TextBox, HtmlControlID = "2", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.DAYS", FieldCNName = "请假单.天数" });
+            host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TEXT_TableField, HtmlControlID = "1", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.APPLICANT", FieldCNName = "请假单.申请人" });
+            host.CtrlDataSourceList.CtrlDbSourceList.Add(new CtrlDataSourceItem { DataSourceType = CtrlDataSourceType.TEXT_TableField, HtmlControlID = "2", TableName = "BIZ_LEAVE", FieldName = "BIZ_LEAVE.DAYS", FieldCNName = "请假单.天数" });
             FormText dlg = new FormText((mshtml.IHTMLElement)editor.Document.getElementById("2"), host, editor);
             ComboBox field = dlg.Controls.OfType<ComboBox>().First(c => c.Items.Count > 1);
             Assert.Equal("BIZ_LEAVE.DAYS", ((DropDownListItem)field.SelectedItem).IValue);
@@ -117,6 +117,19 @@ namespace norviNia.Tests
             mshtml.IHTMLElement box = (mshtml.IHTMLElement)editor.Document.getElementById("1");
             new FormText(box, new FormExtHost(), editor).SetPosition(box, new CheckBox { Checked = true });
             Assert.Contains("style=\"POSITION: absolute\"", box.outerHTML);
+        }
+
+        /// <summary>A label that is not positioned, opened in its property dialog and confirmed, stays in the flow of its cell.</summary>
+        [Fact]
+        public void LabelPropertiesKeepAnUnpositionedLabelInTheFlow()
+        {
+            HTMLEditor editor = new HTMLEditor();
+            editor.NewDocument("<HTML><BODY><TABLE><TBODY><TR><TD><SPAN id=1>天数</SPAN></TD></TR></TBODY></TABLE></BODY></HTML>");
+            mshtml.IHTMLElement label = (mshtml.IHTMLElement)editor.Document.getElementById("1");
+            FormLabel dlg = new FormLabel(label, new FormExtHost());
+            dlg.Show();
+            typeof(FormLabel).GetMethod("ConfirmOption", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+            Assert.DoesNotContain("POSITION", label.outerHTML);
         }
 
         /// <summary>

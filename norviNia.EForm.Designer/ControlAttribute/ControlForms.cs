@@ -174,7 +174,7 @@ namespace norviNia.EForm.Designer.ControlAttribute
             Attr("默认值：", "value");
             Attr("最大长度：", "maxLength");
             Style("宽度：", "width");
-            Binding(CtrlDataSourceType.TextBox);
+            Binding(CtrlDataSourceType.TEXT_TableField);
             Domain(HtmlControlType.Text);
             Finish();
         }

@@ -485,7 +485,8 @@ namespace mshtml
 		public void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1) { Set(strAttributeName, AttributeValue); }
 		public bool removeAttribute(string strAttributeName, int lFlags = 1) { bool had = Get(strAttributeName) != null; Set(strAttributeName, null); return had; }
 		public object color { get { return S("color"); } set { Set("color", value); } }
-		public string position { get { return S("position"); } set { Set("position", value); } }
+		/// <summary>Null when the element has no position, as the browser answers (the property dialogs tick 绝对定位 on a non-null one).</summary>
+		public string position { get { return Get("position"); } set { Set("position", value); } }
 		public object width { get { return S("width"); } set { Set("width", value); } }
 		public object height { get { return S("height"); } set { Set("height", value); } }
 		public int pixelWidth { get { return Px("width"); } set { Set("width", value + "px"); } }
