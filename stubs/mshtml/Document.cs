@@ -62,6 +62,7 @@ namespace mshtml
 			_html.Append(head);
 			_html.Append(new HTMLDOMTextNode("\r\n", true));
 			_html.Append(body);
+			SetDoc(_html, this);
 			selType = "None";
 			selElement = body;
 			Touch();
