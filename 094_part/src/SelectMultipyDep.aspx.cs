@@ -98,7 +98,8 @@ public partial class SelectOptions_SelectBulletinNotice_SelectMultipyDep : BaseP
     }
     protected void CtrlTree_TreeNodePopulate(object sender, TreeNodeEventArgs e)
     {
-        BindChildNode(e.Node);
+        // The first node's children are bound before it is expanded (Mono populates it again on Expand).
+        if (e.Node.ChildNodes.Count == 0) BindChildNode(e.Node);
     }
     protected bool JudgeSub(long oid)
     {
