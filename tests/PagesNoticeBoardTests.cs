@@ -86,7 +86,10 @@ namespace norviNia.Tests
 
             SiteClient reader = SignedIn(UserId);
             Assert.Contains("R5全员大会", reader.Get("notice/mine.aspx"));
-            Assert.Contains("R5全员大会的正文", reader.Get("notice/r.aspx?o=" + ids[0]));
+            string read = reader.Get("notice/r.aspx?o=" + ids[0]);
+            Assert.Contains("R5全员大会的正文", read);
+            // the attachment opens in the frame the page's script names (fvattach.location)
+            Assert.Contains("name=\"" + Regex.Match(read, "(\\w+)\\.location\\.href = \"getf.aspx").Groups[1].Value + "\"", read);
             Assert.NotNull(DbAccess.Scalar("select readtime from frm_noticeuser where noticeoid = :p0 and useroid = :p1", ids[0], User));
             Assert.Equal("R5附件内容", reader.Http.GetByteArrayAsync("notice/getf.aspx?o=" + ids[1]).Result is byte[] b ? Encoding.UTF8.GetString(b) : null);
         }

@@ -77,7 +77,7 @@
             <% if (attachHtml != "") {%>
             <div style="width: 100%; height: 200%; background-image: url('null.htm'); pointer-events: none;"></div>
             <% } %>
-            <iframe id="fvattach" src="about:blank" style="width: 100%; height: 100%; border: 0;" onload="divLoading.style.display = 'none';" class="viewframe" name="fvattch"></iframe>
+            <iframe id="fvattach" src="about:blank" style="width: 100%; height: 100%; border: 0;" onload="divLoading.style.display = 'none';" class="viewframe" name="fvattach"></iframe>
         </div>
     </form>
 </body>
