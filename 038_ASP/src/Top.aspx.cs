@@ -38,7 +38,7 @@ public partial class Top : BasePage
         //判断是否是最高管理者
         if (NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID) || NewAssistant.IsCurrentUserHasRight("流程检索权"))
         {
-            flowhlDisplay = "block";
+            flowhlDisplay = "table-cell";
         }
 
         hidTimerInterval.Value = NewAssistant.OnlineUserTimerInterval.ToString();
@@ -171,7 +171,7 @@ public partial class Top : BasePage
     {
         if (b)
         {
-            return "block";
+            return "table-cell";
         }
         return "none";
     }
