@@ -8,7 +8,8 @@ namespace norviNia.Web.Business.CurWork
 {
     public partial class CurWorkBll
     {
-        // A user's submitted (or distributed) work items whose receivers have not accepted any of them yet.
+        // A user's submitted (or distributed) work items whose receivers have not accepted any of them yet (receivers who refused
+        // an earlier sending, 15, and deleted ones, 20, left it).
         private const string TakeBackSql =
             "select a.oid as assignoid, a.state, a.leavetime as entertime, a.activityoid, a.performeroid, a.delayreason, " +
             "p.oid as processoid, p.subject, p.importance, p.limitdate as processlimitdate, coalesce(p.definitionoid, 0) as bizdefoid, p.secrecylevel, " +
@@ -19,8 +20,8 @@ namespace norviNia.Web.Business.CurWork
             "and c.userpostoid = a.postoid and c.replaceuseroid = :p0) as consigner " +
             "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
             "where p.state in (2, 4) and a.state in (10, 14) " +
-            "and exists (select 1 from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.state <> 20) " +
-            "and not exists (select 1 from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.state not in (1, 4, 20))";
+            "and exists (select 1 from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.state not in (15, 20)) " +
+            "and not exists (select 1 from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.state not in (1, 4, 15, 20))";
 
         /// <summary>
         /// 用户（consigned 时为委托给用户的人）可收回的工作：已提交或已分发、接收人都还未签收的，按主题与紧急程度过滤；
@@ -80,7 +81,7 @@ namespace norviNia.Web.Business.CurWork
                     foreach (DataRow t in DbAccess.Query("select t.activityoid, b.activityname, u.name, d.shortname from eng_assignlog l " +
                         "inner join eng_assignment t on l.assignoid = t.oid inner join eng_activity b on t.activityoid = b.oid left join eng_user u on t.performeroid = u.oid " +
                         "left join eng_actualpost ap on t.postoid = ap.oid left join eng_department d on ap.departmentoid = d.oid " +
-                        "where l.fromassignoid = :p0 and t.state <> 20 order by t.oid", r["assignoid"]).Rows)
+                        "where l.fromassignoid = :p0 and t.state not in (15, 20) order by t.oid", r["assignoid"]).Rows)
                     {
                         n["ActivityOID"] = t["activityoid"];
                         n["ActivityName"] = t["activityname"];

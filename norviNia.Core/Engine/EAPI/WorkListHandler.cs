@@ -168,7 +168,8 @@ namespace norviNia.Core.Engine.EAPI
             if (withTo)
             {
                 foreach (DataRow t in s.Query("select t.*, b.activityid, b.activityname from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid " +
-                    "inner join eng_activity b on t.activityoid = b.oid where l.fromassignoid = :p0 and t.state <> :p1 order by t.oid", assignOID, (int)AssignmentState.已删除).Rows)
+                    "inner join eng_activity b on t.activityoid = b.oid where l.fromassignoid = :p0 and t.state not in (:p1, :p2) order by t.oid",
+                    assignOID, (int)AssignmentState.已删除, (int)AssignmentState.拒绝改派).Rows)
                 {
                     wi.ToPerformers.Add(ToPerformer(t));
                 }
