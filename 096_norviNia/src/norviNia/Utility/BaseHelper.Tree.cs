@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Web.UI.WebControls;
 
 namespace norviNia.Utility
@@ -24,7 +25,7 @@ namespace norviNia.Utility
             {
                 string value = row[valueColumn].ToString();
                 ListItem li = new ListItem(row[textColumn].ToString(), value);
-                li.Selected = selectedValue != null && string.Equals(value, selectedValue, cmp) && ddl.SelectedIndex <= 0;
+                li.Selected = selectedValue != null && string.Equals(value, selectedValue, cmp) && ddl.Items.Cast<ListItem>().All(x => !x.Selected);
                 return li;
             }, "", 0);
         }
