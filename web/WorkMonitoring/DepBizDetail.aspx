@@ -5,6 +5,14 @@
     <title>流转监控</title>
     <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
     <script type="text/javascript" src="../Js/CurWork/wkprocs.js"></script>
+    <% if (NewAssistant.newui) { %>
+    <script type="text/javascript">
+    // A process of the list opens in its process page, whose history offers urging and the steps' time limits.
+    function OpenWorkFlowDetialInfo(vRecordOid) {
+        var ret = wkcomm_showprocui(vRecordOid, 'wkmonitor', 0 /* 业务信息始终在新窗口中查看 */, <%= NewAssistant.n_isInECOS %>);
+    }
+    </script>
+    <% } %>
 </head>
 <body scroll="auto">
     <form id="form1" runat="server">
