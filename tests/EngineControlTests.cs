@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using norviNia.Core.Engine.EAPI;
 using norviNia.Core.Meta;
 using norviNia.Core.Meta.EAPI;
@@ -217,6 +218,9 @@ namespace norviNia.Tests
             WorkItem wi = pc.StartSubProcess(8900208, parent.ProcessOID, "下游", UserB, PostB, WorkImportance.General, BusinessSecrecyLevel.NONE, UserA);
             Assert.True(wi != null, pc.LastError);
             Assert.Equal(AssignmentState.未签收, wlh.GetWorkItem(wi.AssignOID, false, false, false).State);
+            // the home page's pending list names who sent it: the operator
+            Assert.Equal(UserA, new norviNia.Web.Business.CurWork.HandlerBll().GetTopNonAcceptedWorkListOfUser(UserB, 100)
+                .Single(w => w.AssignOID == wi.AssignOID).FromPerformers[0].UserOID);
             Assert.Equal(parent.ProcessOID, pc.GetProcess(wi.ProcessOID, false, false, false).ParentProcessOID);
             Assert.Equal(new List<long> { 8900208 }, pc.GetProcess(parent.ProcessOID, false, false, false).SubBizOIDs);
         }

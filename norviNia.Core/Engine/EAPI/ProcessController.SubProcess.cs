@@ -47,7 +47,7 @@ namespace norviNia.Core.Engine.EAPI
 
         /// <summary>
         /// 由正常结束的上游业务发起下游业务（须是上游业务的定义所设的下游业务之一，且已启用）：按其启用的版本建立业务，记下上游业务与操作人，
-        /// 所选的发起人（用户及岗位）在第一个环节中有一项待签收的工作。返回这项工作，失败时返回 null
+        /// 所选的发起人（用户及岗位）在第一个环节中有一项待签收的工作，由操作人呈送。返回这项工作，失败时返回 null
         /// </summary>
         public WorkItem StartSubProcess(long bizOID, long parentProcOID, string subject, long initUserOID, long initPostOID, WorkImportance importance,
             BusinessSecrecyLevel secrecyLevel, long opUserOID)
@@ -85,7 +85,7 @@ namespace norviNia.Core.Engine.EAPI
             ok = Run(s =>
             {
                 s.Execute("update eng_process set parentprocessoid = :p0, draftuseroid = :p1 where oid = :p2", parentProcOID, opUserOID, wi.ProcessOID);
-                s.Execute("update eng_assignment set state = :p0 where oid = :p1", (int)AssignmentState.未签收, wi.AssignOID);
+                s.Execute("update eng_assignment set state = :p0, fromuseroid = :p2 where oid = :p1", (int)AssignmentState.未签收, wi.AssignOID, opUserOID);
             });
             wi.State = AssignmentState.未签收;
             return ok ? wi : null;
