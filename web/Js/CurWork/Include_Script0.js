@@ -254,6 +254,13 @@ if (!window.viewactinfo) {
     };
 }
 
+// A process's flow diagram (the subject links of the trace and delay lists); pages that have their own keep it.
+if (!window.ShowProcImg) {
+    window.ShowProcImg = function (procOID) {
+        window.open(SiteRoot + "flow/flowimg.aspx?proc=" + procOID, "_blank");
+    };
+}
+
 // A step of a flow's definition (the step links of the submit dialogs).
 function viewactinfo2(bizDefOID, actID) {
     window.open(SiteRoot + "common/getCSinfo.aspx?type=A&bizdef=" + bizDefOID + "&actid=" + encodeURIComponent(actID), "actinfo", "width=420,height=300,resizable=yes");

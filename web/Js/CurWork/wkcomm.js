@@ -46,11 +46,19 @@ function showdelayreason(edit) {
 function sui_onmodwkimp(procOID) {
     wkcomm_dlg("modwkimp.aspx?proc=" + procOID + "&oldimp=" + nwkimp, 360, 160);
 }
+// The subject link (点击链接修改) of a running process opened by its initiator or a monitor: its urgency.
+function onmodinfos(procOID) {
+    sui_onmodwkimp(procOID);
+}
 function viewFromPerformers() {
     alert(document.getElementById("hdFromPerformers").value);
 }
 function viewToPerformers() {
     alert(document.getElementById("hdToPerformers").value);
+}
+// The subject box of the work pages: Enter does not post the page.
+function disableEnterKey() {
+    return window.event.keyCode != 13;
 }
 function wkcomm_viewactinfo(actOID) {
     window.open("../common/getCSinfo.aspx?type=AI&act=" + actOID, "actinfo", "width=420,height=300,resizable=yes");
