@@ -6,6 +6,7 @@
     <title>延时统计</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript" src="../Js/ModalDialog.js"></script>
+    <script type="text/javascript" src="../Js/CurWork/Include_Script0.js"></script>
     <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
     <script type="text/javascript" src="../Js/CurWork/wkprocs.js"></script>
     <script type="text/javascript" src="../Js/CurWork/wkstats.js"></script>
