@@ -104,6 +104,7 @@ namespace norviNia.Tests
             Assert.Contains(work.Tag + "统计", site.Get("common/delays.aspx"));
 
             string items = site.Get("common/delayeditems.aspx");
+            PagesScriptsTests.Defines(PagesScriptsTests.WithScripts(site, "common/delayeditems.aspx"), "ShowDateControl", "dtjs_CheckDate");
             string row = WorkMaker.Row(items, work.Tag + "统计");
             Assert.Contains("审批人", row);
             Assert.Contains("1天", row);

@@ -170,6 +170,26 @@ namespace norviNia.Tests
             PagesScriptsTests.Defines(b.Get("OFramer/ShowOFramer.aspx"), "RestoreUserName");
         }
 
+        [Fact]
+        public void WorkPagesLinksGetTheScriptsTheyCall()
+        {
+            long draft = Draft(tag + "标题");
+            Assert.Equal("1", site.Get("Common/utl.aspx?cmd=regrequest&sk=" + draft + "wkitem"));
+            string main = PagesScriptsTests.WithScripts(site, "CurWork/main.aspx?assign=" + draft + "&source=wkitem");
+            Assert.Contains("onkeydown=\"return disableEnterKey()\"", main);
+            PagesScriptsTests.Defines(main, "disableEnterKey");
+
+            long proc = DbAccess.ScalarInt64("select b.processoid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where a.oid = :p0", SendToB(draft));
+            Assert.Equal("1", site.Get("Common/utl.aspx?cmd=regrequest&sk=" + proc + "qksearch"));
+            string view = PagesScriptsTests.WithScripts(site, "CurWork/main.aspx?proc=" + proc + "&source=qksearch");
+            Assert.Contains("javascript:onmodinfos(" + proc + ")", view);
+            PagesScriptsTests.Defines(view, "onmodinfos", "sui_onmodwkimp");
+
+            string trace = PagesScriptsTests.WithScripts(site, "CurWork/TraceEntryList.aspx?proc=" + proc);
+            Assert.Contains("javascript:ShowProcImg(" + proc + ");", trace);
+            Assert.Contains("window.ShowProcImg = function (procOID)", trace);
+        }
+
         // width and height of a GIF the site serves
         private static int[] GifSize(string url)
         {
