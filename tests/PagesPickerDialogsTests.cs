@@ -9,7 +9,7 @@ namespace norviNia.Tests
     /// Issue 22: the pickers and dialogs that opened only through IE's showModalDialog open in the page (Js/ModalDialog.js),
     /// over HTTP against the running site: the pages and the scripts they include call no showModalDialog and define
     /// what they call, the framed pickers' pages answer, and what a picker hands back is what its caller posts. The
-    /// department 8620501 with the user 8620511 on the post 8620521, and the notice 8620601 waiting to be published
+    /// department 8620501 with the user 8620511 on the post 8620521, the table XBIZ_D22T, and the notice 8620601 waiting to be published
     /// (as PagesNoticeTests makes it), belong to these tests.
     /// </summary>
     public class PagesPickerDialogsTests : IDisposable
@@ -29,6 +29,7 @@ namespace norviNia.Tests
             DbAccess.Execute("insert into frm_archives (oid, processoid, archivestime) values (:p0, :p0, localtimestamp)", Notice);
             DbAccess.Execute("insert into frm_elecnotice (oid, processoid, creatoroid, createdate, processstartdate, state, title) " +
                 "values (:p0, :p0, 10000, localtimestamp, localtimestamp, 1, 'D22通知')", Notice);
+            DbAccess.Execute("insert into eng_xbiztable (tablename, catalogoid, cnname, ispublic) values ('XBIZ_D22T', 79001, 'D22表', 0)");
             console.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
         }
 
@@ -42,6 +43,7 @@ namespace norviNia.Tests
             DbAccess.Execute("delete from eng_actualpost where oid = :p0", Post);
             DbAccess.Execute("delete from eng_user where oid = :p0", User);
             DbAccess.Execute("delete from eng_department where oid = :p0", Dep);
+            DbAccess.Execute("delete from eng_xbiztable where tablename = 'XBIZ_D22T'");
         }
 
         /// <summary>The page opens its dialogs in the page: no showModalDialog, and the functions named are defined.</summary>
@@ -68,7 +70,7 @@ namespace norviNia.Tests
             OpensDialogsInPage(console, Cat + "Tables.aspx?OID=0&codeName=c", "newtb", "addtb", "editit");
             OpensDialogsInPage(console, Cat + "createtb.aspx?cat=79001", "colDlg", "addcol", "readdcol");
             OpensDialogsInPage(console, Cat + "Main.aspx", "SelCatalog");
-            Assert.Contains("SelectUser/Index.aspx?DEPOID=5000", OpensDialogsInPage(console, Cat + "tbusers.aspx?type=0&name=T&cnname=t", "onadd", "ondept"));
+            Assert.Contains("SelectUser/Index.aspx?DEPOID=5000", OpensDialogsInPage(console, Cat + "tbusers.aspx?type=0&name=XBIZ_D22T&cnname=D22", "onadd", "ondept"));
         }
 
         [Fact]
