@@ -98,6 +98,8 @@ public partial class SelectOptions_SelectBulletinNotice_SelectMultipyDep : BaseP
     }
     protected void CtrlTree_TreeNodePopulate(object sender, TreeNodeEventArgs e)
     {
+        // Mono populates the expanded top node again though TopNodes bound its children
+        if (e.Node.ChildNodes.Count == 0)
         BindChildNode(e.Node);
     }
     protected bool JudgeSub(long oid)
