@@ -59,6 +59,8 @@ namespace norviNia.Tests
             Defines(menu, "SetInfo", "LoadCss");
             Assert.Matches("id=\"hidSetClick\"[^>]*value=\"6\"", menu);
             Assert.Matches("\\[6, \"[^\"]+\", \"HastnManager/HastnAccepted.aspx\"\\]", menu);
+            // the home page's work block opens 在办工作 as Frame.aspx?Flag=3 (WorkInfoOfCurrentUser)
+            Assert.Matches("\\[3, \"在办工作\", \"CurWork/AcceptedWork.aspx\"\\]", menu);
             Assert.Contains("LeftDiv1", site.Get("CSS/MainForm/Menu.css"));
             Defines(WithScripts(site, "BulletinNotice/left.aspx"), "SetInfo", "LoadCss");
 

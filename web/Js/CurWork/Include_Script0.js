@@ -50,6 +50,7 @@ var MenuItems = {
         [0, "新建工作", "CurWork/NewBizWork.aspx", true],
         [0, "草稿箱", "CurWork/WorkDraft.aspx", true],
         [2, "待签收工作", "CurWork/WorkWait.aspx"],
+        [3, "在办工作", "CurWork/AcceptedWork.aspx"],
         [0, "个人助理", "PersonalAssistant/Index.aspx", false, "MiddleFrame"],
         [0, "通知公告", "BulletinNotice/Index.aspx", false, "MiddleFrame"],
         [0, "公告栏", "notice/def.aspx", false, "MiddleFrame"],
