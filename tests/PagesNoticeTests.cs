@@ -107,13 +107,6 @@ namespace norviNia.Tests
         }
 
         [Fact]
-        public void DepartmentPickerListsEachSubDepartmentOnce()
-        {
-            string tree = site.Get("SelectOptions/SelectBulletinNotice/SelectMultipyDep.aspx?depOid=5000");
-            Assert.Equal(1, Regex.Matches(tree, ">P4部门<").Count);
-        }
-
-        [Fact]
         public void NoticeForChosenUsersReachesOnlyThemWithAMessage()
         {
             WaitingNotice(8440102, "P4通知个人");

@@ -78,8 +78,7 @@ namespace norviNia.Tests
         {
             string edit = OpensDialogsInPage(console, "DepAdmin/msgtimer/edit.aspx", "seluser");
             Assert.Contains("SelectUser/Index.aspx?DEPOID=5000", edit);
-            // the picker's frameset first, as the dialog loads it: it names its tree left.aspx, a page whose file is Left.aspx,
-            // which Mono finds only once the folder's pages are compiled
+            // the picker's frameset, as the dialog loads it, and its tree
             Assert.Contains("left.aspx?DEPOID=5000", console.Get("Common/UserControl/SelectUser/Index.aspx?DEPOID=5000"));
             Assert.Contains("Main.aspx?DepOID=" + Dep + "&amp;", console.Get("Common/UserControl/SelectUser/left.aspx?DEPOID=5000"));
             Assert.Contains("d22user【D22用户】", console.Get("Common/UserControl/SelectUser/Main.aspx?DepOid=" + Dep));
