@@ -167,7 +167,7 @@ namespace norviNia.Tests
             long item = SendToB(Draft(tag + "完成"));
             Assert.True(new HandlerBll().act(item));
             PagesScriptsTests.Defines(b.Get("CurWork/finishwk.aspx?assign=" + item), "onok");
-            PagesScriptsTests.Defines(b.Get("OFramer/ShowOFramer.aspx"), "RestoreUserName");
+            PagesScriptsTests.Defines(b.Get("OFramer/ShowOFramer.aspx?geturl=x&type=2&attr=00000&sc=oldformprt"), "RestoreUserName");
         }
 
         [Fact]
