@@ -132,6 +132,19 @@ namespace norviNia.Tests
             byte[] png = new ADClass2().GenGanttChart(proc, trace, System.Drawing.Imaging.ImageFormat.Png, out width, out height);
             Assert.True(width > 0 && height > 0);
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, new ArraySegment<byte>(png, 0, 4));
+            // each task's name cell (10-60 mm across, its three 5 mm rows below the three header rows) holds drawn text
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(new System.IO.MemoryStream(png)))
+            {
+                float mm = bmp.HorizontalResolution / 25.4f;
+                for (int task = 0; task < 2; task++)
+                {
+                    int dark = 0;
+                    for (int x = (int)(11 * mm); x < 59 * mm; x++)
+                        for (int y = (int)((16 + 15 * task) * mm); y < (29 + 15 * task) * mm; y++)
+                            if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) dark++;
+                    Assert.True(dark > 20, "task " + (task + 1) + ": " + dark);
+                }
+            }
             Assert.Null(new ADClass2().GenGanttChart(proc, null, System.Drawing.Imaging.ImageFormat.Png));
         }
     }

@@ -29,7 +29,7 @@ namespace NorvaNia
 		private string actionName = "";
 		private string inText = "";
 
-		private Font font = new Font("Arial", 9);
+		private Font font = new Font("Arial", 9 * 25.4f / 72, GraphicsUnit.World);
 		private SolidBrush brush = new SolidBrush(Color.Black);
 		private StringFormat stringFormat = new StringFormat();
 

@@ -12,7 +12,7 @@ namespace NorvaNia
 		private int actionCount;
 
 		private string text = "";
-		private Font font = new Font("Arial", 9);
+		private Font font = new Font("Arial", 9 * 25.4f / 72, GraphicsUnit.World);
 		private SolidBrush brush = new SolidBrush(Color.Black);
 		private StringFormat stringFormat = new StringFormat();
 
@@ -203,7 +203,7 @@ namespace NorvaNia
 			}
 
 			//画出图表左上角一排数字 总用时
-			Font totalFont = new Font("Arial", 9, FontStyle.Bold);
+			Font totalFont = new Font("Arial", 9 * 25.4f / 72, FontStyle.Bold, GraphicsUnit.World);
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Near;
 			sf.LineAlignment = StringAlignment.Center;

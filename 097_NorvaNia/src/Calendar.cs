@@ -79,7 +79,7 @@ namespace NorvaNia
 			if (EntityDefaultProperty.ProjectName != string.Empty)
 			{
 				//»æÖÆ¹«æ€Ãû³Æ
-                Font fnt = new Font("Arial",9,FontStyle.Bold);
+                Font fnt = new Font("Arial",9 * 25.4f / 72,FontStyle.Bold,GraphicsUnit.World);
 				SolidBrush	brush = new SolidBrush(Color.Black);
 				StringFormat strFormat = new StringFormat();
 				strFormat.Alignment = StringAlignment.Near;
@@ -435,9 +435,10 @@ namespace NorvaNia
 			
 				image = new Bitmap(drawSize.Width,drawSize.Height);
 				g = Graphics.FromImage(image);
-				// The page unit must match the unit used to measure, or the drawing would not fit
-				// the bitmap size.
-				g.PageUnit = GraphicsUnit.Millimeter;
+				// The drawing is in millimetres, as measured: pixels scaled to millimetres (libgdiplus
+				// draws no text laid out in a rectangle under a millimetre PageUnit).
+				g.PageUnit = GraphicsUnit.Pixel;
+				g.ScaleTransform(g.DpiX / 25.4f, g.DpiY / 25.4f);
 
 				// The background is filled explicitly, because a new Bitmap starts transparent and
 				// formats such as JPEG would show that as black.
