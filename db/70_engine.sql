@@ -27,6 +27,9 @@ alter table eng_assignment add column if not exists formerpostoid bigint;
 alter table eng_assignment add column if not exists reassignuseroid bigint;
 alter table eng_assignment add column if not exists reassigntime timestamp;
 alter table eng_assignment add column if not exists reassignreason varchar(500);
+-- delegated work: the trustee's item on the delegated post, with the user (and post) who delegated it
+alter table eng_assignment add column if not exists consigneroid bigint;
+alter table eng_assignment add column if not exists consignerpostoid bigint;
 
 -- a work item's forms (ENG_ACTIVITYFORM per activity; REMOVEASSIGNOID: the work item that removed it) and the table of
 -- business data a form of an activity or a definition shows (XBIZTBNAME), as the given SQL reads them

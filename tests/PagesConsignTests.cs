@@ -95,6 +95,36 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void TrusteeOpensTheDelegatedWorkHeAccepted()
+        {
+            // shenpi's pending work goes to the trustee when he confirms shenpi's delegation of 审批岗 (立即更新当前所有待签收工作)
+            WorkMaker work = new WorkMaker();
+            try
+            {
+                long item = work.Send(work.Draft("委托"));
+                DbAccess.Execute("insert into eng_user (oid, id, name, pwd, departmentoid, delflag, islocked, orderid) values (9620001, 'hb7t', 'HB7受托人', :p0, 5000, 0, 0, 1)", Pwd);
+                DbAccess.Execute("insert into eng_actualpost (oid, name, departmentoid, isdeleted) values (9620003, 'HB7岗', 5000, 0)");
+                DbAccess.Execute("insert into eng_userpost (useroid, postoid, priority, userpriority) values (9620001, 9620003, 1, 1)");
+                DbAccess.Execute("insert into frm_consignreg (oid, useroid, userpostoid, replaceuseroid, reason, state, createdate, updatestate) values (9620002, 7030, 7020, 9620001, '出差', 0, localtimestamp, 1)");
+                SiteClient trustee = SignIn("hb7t");
+                trustee.PostBack("ConsignReg/WaitAffirmConsignReg.aspx", new Dictionary<string, string> { { "GViewInfo$ctl02$CBox_Select", "on" }, { "Btn_Accept", "接受委托" } });
+                Assert.True(new norviNia.Web.Business.CurWork.HandlerBll().act(item));
+                trustee.Get("Common/utl.aspx?cmd=regrequest&sk=" + item + "wkitem");
+                string main = trustee.Get("CurWork/main.aspx?assign=" + item + "&source=wkitem");
+                Assert.Contains("HB7受托人", main);
+                Assert.Contains("受【业务部\\审批人(审批岗)】的委托", main);
+            }
+            finally
+            {
+                work.Dispose();
+                DbAccess.Execute("delete from frm_consignreg where oid = 9620002");
+                DbAccess.Execute("delete from eng_userpost where useroid = 9620001");
+                DbAccess.Execute("delete from eng_actualpost where oid = 9620003");
+                DbAccess.Execute("delete from eng_user where oid = 9620001");
+            }
+        }
+
+        [Fact]
         public void OnlyTheConsignerDeletesHisApplications()
         {
             ConsignRegBll bll = new ConsignRegBll();

@@ -49,21 +49,18 @@ namespace norviNia.Web.Business.CurWork
             "p.bizcharacter, p.state as procstate, p.starttime, coalesce(ad.cannotreject, 0) as cannotreject, " +
             "coalesce((select max(bz.oid) from eng_business bz where bz.definitionoid = p.definitionoid " +
             "or bz.name = (select d.name from eng_businessdefinition d where d.oid = p.definitionoid)), 0) as bizoid, " +
-            "(select max(cu.name) from frm_consignreg c inner join eng_user cu on c.useroid = cu.oid where c.state = 1 and c.useroid = a.performeroid " +
-            "and c.userpostoid = a.postoid and c.replaceuseroid = :p0) as consigner, " +
+            "(select cu.name from eng_user cu where cu.oid = a.consigneroid) as consigner, " +
             "(select max(t.rejectreason) from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.state = 15) as rejectreason " +
             "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
             "left join eng_activitydefinition ad on ad.bizdefoid = p.definitionoid and ad.activityid = b.activityid " +
             "where p.state in (2, 4) and b.state = 2 and a.state = :p1";
 
-        // The user's own work items in the given state, or (consigned) those of the users who delegated their work
-        // to the user; filtered by subject and importance, one page of them ordered by arrival.
+        // The user's work items in the given state, or (consigned) those of them delegated to the user (ENG_ASSIGNMENT.CONSIGNEROID);
+        // filtered by subject and importance, one page of them ordered by arrival.
         private DataTable QueryWork(long userOID, bool consigned, AssignmentState state, string subject, WorkImportance? importance)
         {
             List<object> args = new List<object> { userOID, (int)state };
-            string sql = WorkSql + (consigned
-                ? " and exists (select 1 from frm_consignreg c where c.state = 1 and c.useroid = a.performeroid and c.userpostoid = a.postoid and c.replaceuseroid = :p0)"
-                : " and a.performeroid = :p0");
+            string sql = WorkSql + " and a.performeroid = :p0" + (consigned ? " and a.consigneroid > 0" : "");
             if (!string.IsNullOrEmpty(subject))
             {
                 args.Add("%" + subject + "%");
@@ -156,8 +153,8 @@ namespace norviNia.Web.Business.CurWork
                 List<string> names = new List<string>(), depts = new List<string>(), opinions = new List<string>(), consigners = new List<string>(), reassigners = new List<string>();
                 if (withSenders)
                 {
-                    foreach (DataRow f in DbAccess.Query("select f.state, f.signopinion, u.name, d.shortname from eng_assignlog l inner join eng_assignment f on l.fromassignoid = f.oid " +
-                        "left join eng_user u on f.performeroid = u.oid left join eng_actualpost ap on f.postoid = ap.oid left join eng_department d on ap.departmentoid = d.oid " +
+                    foreach (DataRow f in DbAccess.Query("select f.state, f.signopinion, u.name, d.shortname, cu.name as consigner from eng_assignlog l inner join eng_assignment f on l.fromassignoid = f.oid " +
+                        "left join eng_user u on f.performeroid = u.oid left join eng_user cu on f.consigneroid = cu.oid left join eng_actualpost ap on f.postoid = ap.oid left join eng_department d on ap.departmentoid = d.oid " +
                         "where l.assignoid = :p0 order by f.oid", r["assignoid"]).Rows)
                     {
                         if (Convert.ToInt32(f["state"]) == (int)AssignmentState.已改派)
@@ -168,7 +165,7 @@ namespace norviNia.Web.Business.CurWork
                         names.Add(f["name"].ToString());
                         depts.Add(f["shortname"].ToString());
                         opinions.Add(f["signopinion"].ToString());
-                        consigners.Add("");
+                        consigners.Add(f["consigner"].ToString());
                     }
                 }
                 n["FromUserNames"] = names;
@@ -204,7 +201,7 @@ namespace norviNia.Web.Business.CurWork
         }
 
         /// <summary>
-        /// 用户待签收的工作（consigned 时为委托给用户的人的）；失败返回 null，原因在 ErrMsg 中
+        /// 用户待签收的工作（consigned 时为其中受委托的）；失败返回 null，原因在 ErrMsg 中
         /// </summary>
         public DataTable GetWaitWorkList(long UserOID, bool consigned, string Subject, BusinessCharacter[] characters, WorkImportance? importance, string orderBy)
         {
@@ -212,7 +209,7 @@ namespace norviNia.Web.Business.CurWork
         }
 
         /// <summary>
-        /// 用户在办（已签收未提交）的工作（consigned 时为委托给用户的人的）；失败返回 null，原因在 ErrMsg 中
+        /// 用户在办（已签收未提交）的工作（consigned 时为其中受委托的）；失败返回 null，原因在 ErrMsg 中
         /// </summary>
         public DataTable GetAcceptWork(long UserOID, bool consigned, string Subject, BusinessCharacter[] characters, WorkImportance? importance, string orderBy)
         {

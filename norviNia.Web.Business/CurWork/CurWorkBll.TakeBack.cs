@@ -16,15 +16,14 @@ namespace norviNia.Web.Business.CurWork
             "p.state as procstate, p.starttime, " +
             "coalesce((select max(bz.oid) from eng_business bz where bz.definitionoid = p.definitionoid " +
             "or bz.name = (select d.name from eng_businessdefinition d where d.oid = p.definitionoid)), 0) as bizoid, " +
-            "(select max(cu.name) from frm_consignreg c inner join eng_user cu on c.useroid = cu.oid where c.state = 1 and c.useroid = a.performeroid " +
-            "and c.userpostoid = a.postoid and c.replaceuseroid = :p0) as consigner " +
+            "(select cu.name from eng_user cu where cu.oid = a.consigneroid) as consigner " +
             "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
             "where p.state in (2, 4) and a.state in (10, 14) " +
             "and exists (select 1 from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.state not in (15, 20)) " +
             "and not exists (select 1 from eng_assignlog l inner join eng_assignment t on l.assignoid = t.oid where l.fromassignoid = a.oid and t.state not in (1, 4, 15, 20))";
 
         /// <summary>
-        /// 用户（consigned 时为委托给用户的人）可收回的工作：已提交或已分发、接收人都还未签收的，按主题与紧急程度过滤；
+        /// 用户（consigned 时为其中受委托的）可收回的工作：已提交或已分发、接收人都还未签收的，按主题与紧急程度过滤；
         /// 所处环节、接收人及其部门为接收人的。失败返回 null，原因在 ErrMsg 中
         /// </summary>
         public DataTable GetTackBackableWorkList(long UserOID, bool consigned, string Subject, BusinessCharacter[] characters, WorkImportance? importance, string orderBy)
@@ -32,9 +31,7 @@ namespace norviNia.Web.Business.CurWork
             try
             {
                 List<object> args = new List<object> { UserOID };
-                string sql = TakeBackSql + (consigned
-                    ? " and exists (select 1 from frm_consignreg c where c.state = 1 and c.useroid = a.performeroid and c.userpostoid = a.postoid and c.replaceuseroid = :p0)"
-                    : " and a.performeroid = :p0");
+                string sql = TakeBackSql + " and a.performeroid = :p0" + (consigned ? " and a.consigneroid > 0" : "");
                 if (!string.IsNullOrEmpty(Subject))
                 {
                     args.Add("%" + Subject + "%");

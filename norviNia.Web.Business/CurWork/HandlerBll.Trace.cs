@@ -17,7 +17,8 @@ namespace norviNia.Web.Business.CurWork
         {
             try
             {
-                DataTable dt = DbAccess.Query("select a.oid, b.activityname, a.performeroid, a.postoid, a.state, a.entertime, a.leavetime, b.limitdate, a.signopinion, a.evalscore, b.state as actstate " +
+                DataTable dt = DbAccess.Query("select a.oid, b.activityname, a.performeroid, a.postoid, a.state, a.entertime, a.leavetime, b.limitdate, a.signopinion, a.evalscore, b.state as actstate, " +
+                    "coalesce(a.consigneroid, 0) as consigneroid, coalesce(a.consignerpostoid, 0) as consignerpostoid " +
                     "from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where b.processoid = :p0 and a.state <> 20 and b.state <> 20 " +
                     "order by a.entertime, a.oid", procOID);
                 Dictionary<long, List<long>> toAssigns = new Dictionary<long, List<long>>();
@@ -39,6 +40,8 @@ namespace norviNia.Web.Business.CurWork
                     te.ActivityName = Convert.ToString(r["activityname"]);
                     te.PerformerOID = r["performeroid"] == DBNull.Value ? 0 : Convert.ToInt64(r["performeroid"]);
                     te.PerformerPostOID = r["postoid"] == DBNull.Value ? 0 : Convert.ToInt64(r["postoid"]);
+                    te.ConsignerOID = Convert.ToInt64(r["consigneroid"]);
+                    te.ConsignerPostOID = Convert.ToInt64(r["consignerpostoid"]);
                     te.State = r["state"] == DBNull.Value ? AssignmentState.无 : (AssignmentState)Convert.ToInt32(r["state"]);
                     te.EnterTime = r["entertime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["entertime"]);
                     te.LeaveTime = r["leavetime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["leavetime"]);

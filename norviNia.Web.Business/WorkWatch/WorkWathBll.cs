@@ -9,7 +9,7 @@ using norviNia.Web.OracleDAL;
 namespace norviNia.Web.Business.WorkWatch
 {
     /// <summary>
-    /// 委托办理的工作：用户委托出去的岗位上、在委托生效期间（确认后至撤销前）到达的工作项
+    /// 委托办理的工作：用户委托出去的岗位上交给代理人办理的工作项（ENG_ASSIGNMENT.CONSIGNEROID）
     /// </summary>
     public class WorkWathBll
     {
@@ -31,8 +31,7 @@ namespace norviNia.Web.Business.WorkWatch
             try
             {
                 List<object> args = new List<object> { userOID };
-                string where = "c.useroid = :p0 and c.state in (1, 2) and a.performeroid = c.useroid and a.postoid = c.userpostoid " +
-                    "and a.entertime >= coalesce(c.confirmdate, c.createdate) and a.entertime <= coalesce(c.logoutdate, localtimestamp) and a.state <> 20 and p.state <> 20";
+                string where = "c.useroid = :p0 and a.state <> 20 and p.state <> 20";
                 Func<object, string> arg = v => { args.Add(v); return ":p" + (args.Count - 1); };
                 if (para.ConsignPostOID > 0) where += " and c.userpostoid = " + arg(para.ConsignPostOID);
                 if (para.ConsignReplacerOID > 0) where += " and c.replaceuseroid = " + arg(para.ConsignReplacerOID);
@@ -42,8 +41,8 @@ namespace norviNia.Web.Business.WorkWatch
                 if (para.StartDate != DateTime.MinValue) where += " and " + timeCol + " >= " + arg(para.StartDate);
                 if (para.EndDate != DateTime.MinValue) where += " and " + timeCol + " <= " + arg(para.EndDate);
                 string from = " from eng_assignment a inner join eng_activity b on a.activityoid = b.oid inner join eng_process p on b.processoid = p.oid " +
-                    "inner join frm_consignreg c on c.oid = (select max(c2.oid) from frm_consignreg c2 where c2.useroid = a.performeroid and c2.userpostoid = a.postoid " +
-                    "and c2.state in (1, 2) and a.entertime >= coalesce(c2.confirmdate, c2.createdate) and a.entertime <= coalesce(c2.logoutdate, localtimestamp)) " +
+                    "inner join frm_consignreg c on c.oid = (select max(c2.oid) from frm_consignreg c2 where c2.useroid = a.consigneroid and c2.userpostoid = a.consignerpostoid " +
+                    "and c2.replaceuseroid = a.performeroid and c2.state in (1, 2)) " +
                     "left join eng_actualpost ap on c.userpostoid = ap.oid left join eng_user r on c.replaceuseroid = r.oid where " + where;
                 long total = DbAccess.ScalarInt64("select count(*)" + from, args.ToArray());
                 long size = para.PageSize > 0 ? para.PageSize : 15;

@@ -100,12 +100,15 @@ namespace norviNia.Web.OracleDAL.ConsignReg
             return Run("update frm_consignreg set state = :p0, logoutdate = localtimestamp where oid = :p1", _ConsingnRegInfo.State, _ConsingnRegInfo.Oid);
         }
 
-        /// <summary>代理人确认（或拒绝）委托：状态改为给定值，记下确认人、意见和时间</summary>
+        /// <summary>代理人确认（或拒绝）委托：状态改为给定值，记下确认人、意见和时间；确认时委托岗位上待签收（UPDATESTATE 含 1）、
+        /// 在办（含 2）的工作交给代理人，委托人记为其委托人</summary>
         public override bool ConfirmRecord(ConsignRegInfo _ConsingnRegInfo)
         {
             ConsignRegInfo c = _ConsingnRegInfo;
             return Run("update frm_consignreg set state = :p0, assessor = :p1, assessoridea = :p2, assessdate = localtimestamp, confirmdate = localtimestamp where oid = :p3",
-                c.State, c.Assessor, c.Assessoridea, c.Oid);
+                c.State, c.Assessor, c.Assessoridea, c.Oid)
+                && Run("update eng_assignment a set performeroid = c.replaceuseroid, consigneroid = c.useroid, consignerpostoid = c.userpostoid from frm_consignreg c " +
+                "where c.oid = :p0 and c.state = 1 and a.performeroid = c.useroid and a.postoid = c.userpostoid and a.state in (1, 2) and (c.updatestate & a.state) <> 0", c.Oid);
         }
 
         public override bool ConsignDelete(ConsignRegInfo _ConsingnRegInfo)

@@ -187,9 +187,12 @@ namespace norviNia.Core.Engine.EAPI
         internal static long NewAssignment(EngineSession s, long actOID, long userOID, long postOID, AssignmentState state, WorkItem from)
         {
             long oid = s.NewOID("ENG_ASSIGNMENT");
-            s.Execute("insert into eng_assignment (oid, activityoid, performeroid, postoid, entertime, state, fromuseroid, frompostoid, isactionpassive) " +
-                "values (:p0, :p1, :p2, :p3, :p4, :p5, :p6, :p7, 0)",
-                oid, actOID, userOID, postOID, DateTime.Now, (int)state, from == null ? (object)null : from.PerformerOID, from == null ? (object)null : from.PerformerPostOID);
+            // Work sent to a post its user has delegated (a confirmed FRM_CONSIGNREG) is the trustee's, with the user as consigner.
+            long trustee = from == null ? 0 : s.Int64("select max(replaceuseroid) from frm_consignreg where state = 1 and useroid = :p0 and userpostoid = :p1", userOID, postOID);
+            s.Execute("insert into eng_assignment (oid, activityoid, performeroid, postoid, entertime, state, fromuseroid, frompostoid, isactionpassive, consigneroid, consignerpostoid) " +
+                "values (:p0, :p1, :p2, :p3, :p4, :p5, :p6, :p7, 0, :p8, :p9)",
+                oid, actOID, trustee > 0 ? trustee : userOID, postOID, DateTime.Now, (int)state, from == null ? (object)null : from.PerformerOID, from == null ? (object)null : from.PerformerPostOID,
+                trustee > 0 ? (object)userOID : null, trustee > 0 ? (object)postOID : null);
             if (from != null)
             {
                 s.Execute("insert into eng_assignlog (assignoid, fromassignoid) values (:p0, :p1)", oid, from.AssignOID);

@@ -85,6 +85,8 @@ namespace norviNia.Core.Engine.EAPI
             wi.State = (AssignmentState)EngineSession.I(r["state"]);
             wi.PerformerOID = EngineSession.L(r["performeroid"]);
             wi.PerformerPostOID = EngineSession.L(r["postoid"]);
+            wi.ConsignerOID = EngineSession.L(r["consigneroid"]);
+            wi.ConsignerPostOID = EngineSession.L(r["consignerpostoid"]);
             wi.EnterTime = EngineSession.T(r["entertime"]);
             wi.LeaveTime = EngineSession.T(r["leavetime"]);
             wi.Opinion = r["signopinion"].ToString();
@@ -183,6 +185,7 @@ namespace norviNia.Core.Engine.EAPI
             p.AssignOID = EngineSession.L(r["oid"]);
             p.UserOID = EngineSession.L(r["performeroid"]);
             p.PostOID = EngineSession.L(r["postoid"]);
+            p.ConsignerOID = EngineSession.L(r["consigneroid"]);
             p.Action = (AssignmentState)EngineSession.I(r["state"]);
             p.Opinion = r["signopinion"].ToString();
             p.RejectReason = r["rejectreason"].ToString();
