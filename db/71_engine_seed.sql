@@ -2,11 +2,11 @@
 -- definitions into the same tables: ENG_BUSINESSDEFINITION (FORWARDPATHS2: one path a line, activity ids and the end point
 -- last), ENG_ACTIVITYDEFINITION, and the flow registered in the business plan (ENG_BUSINESS, enabled version DEFINITIONOID).
 
--- the approver: login shenpi, password ecos123, on the approval post of the business department
+-- the approver: login shenpi, password ecos123, on the approval post (basic post 职员) of the business department
 insert into eng_department (oid, parentoid, shortname, longname, code, isgroup, isdeleted, orderid, levelno)
 values (7010, 5000, '业务部', '业务部', '7010', 0, 0, 1, 2);
 insert into eng_actualpost (oid, name, code, departmentoid, departmentname, underlyingpostoid, isdeleted)
-values (7020, '审批岗', '7020', 7010, '业务部', null, 0);
+values (7020, '审批岗', '7020', 7010, '业务部', 10101, 0);
 insert into eng_user (oid, id, name, pwd, departmentoid, delflag, islocked, orderid)
 values (7030, 'shenpi', '审批人', upper(md5('ecos123')), 7010, 0, 0, 1);
 insert into eng_userpost (useroid, postoid, priority, userpriority) values (7030, 7020, 1, 1);

@@ -96,5 +96,12 @@ namespace norviNia.Tests
             Assert.Contains("该岗位上尚有用户", DeletePost("单" + tag));
             Assert.Contains("单" + tag, site.Get("DepAdmin/ActualPost/Main.aspx?OID=5000"));
         }
+
+        [Fact]
+        public void ApproversPostIsListedAmongHisPosts()
+        {
+            // the list leaves out the administrators' posts (basic post 10100), and so any post without a basic post
+            Assert.Contains("审批岗", site.Get("DepAdmin/UserManage/UserPost/Main.aspx?USEROID=7030"));
+        }
     }
 }
