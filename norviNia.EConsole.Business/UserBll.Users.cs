@@ -93,7 +93,7 @@ namespace norviNia.EConsole.Business
         {
             userOid = oid;
             count = DbAccess.ScalarInt64("select count(distinct p.oid) from eng_process p join eng_activity a on a.processoid = p.oid " +
-                "join eng_assignment s on s.activityoid = a.oid where s.performeroid = :p0 and p.endtime is null", oid);
+                "join eng_assignment s on s.activityoid = a.oid where s.performeroid = :p0 and p.state in (2, 4)", oid);
             return 0;
         }
 

@@ -52,7 +52,7 @@ namespace norviNia.EConsole.Business
         public int ContainsWorkUserPost(long userOid, long postOid, ref long runningCount, ref long consignCount)
         {
             runningCount = DbAccess.ScalarInt64("select count(distinct p.oid) from eng_process p join eng_activity a on a.processoid = p.oid " +
-                "join eng_assignment s on s.activityoid = a.oid where s.performeroid = :p0 and s.postoid = :p1 and p.endtime is null", userOid, postOid);
+                "join eng_assignment s on s.activityoid = a.oid where s.performeroid = :p0 and s.postoid = :p1 and p.state in (2, 4)", userOid, postOid);
             consignCount = DbAccess.ScalarInt64("select count(*) from frm_consignreg where useroid = :p0 and userpostoid = :p1 and state in (0, 1)", userOid, postOid);
             return 0;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using norviNia.Core.Database;
+using norviNia.Web.OracleDAL;
 using Xunit;
 
 namespace norviNia.Tests
@@ -102,6 +103,39 @@ namespace norviNia.Tests
         {
             // the list leaves out the administrators' posts (basic post 10100), and so any post without a basic post
             Assert.Contains("审批岗", site.Get("DepAdmin/UserManage/UserPost/Main.aspx?USEROID=7030"));
+        }
+
+        [Fact]
+        public void UserWhoseOnlyProcessIsADeletedDraftLosesHisPostAndIsDeleted()
+        {
+            const long user = 9640001;
+            try
+            {
+                DbAccess.Execute("insert into eng_user (oid, id, name, departmentoid, delflag) values (:p0, 'hd8user', 'HD8用户', 5000, 0)", user);
+                DbAccess.Execute("insert into eng_userpost (useroid, postoid, priority, userpriority) values (:p0, 10201, 1, 1)", user);
+                // his draft, deleted: process, step and work item 20, as the engine leaves them
+                DbAccess.Execute("insert into eng_process (oid, subject, state, starttime, initiatoroid) values (9640002, 'HD8草稿', 20, localtimestamp, :p0)", user);
+                DbAccess.Execute("insert into eng_activity (oid, processoid, activityname, state) values (9640002, 9640002, '拟稿', 20)");
+                DbAccess.Execute("insert into eng_assignment (oid, activityoid, performeroid, postoid, state) values (9640002, 9640002, :p0, 10201, 20)", user);
+
+                string posts = "DepAdmin/UserManage/UserPost/Main.aspx?USEROID=" + user;
+                Assert.DoesNotContain("正在运行中", site.PostBack(posts, SiteClient.Form("CtrlGrid$ctl02$CheckBox_Sel", "on", "btnDelete", "删除岗位")));
+                Assert.Equal(0L, DbAccess.ScalarInt64("select count(*) from eng_userpost where useroid = :p0", user));
+
+                string list = "DepAdmin/UserManage/Main.aspx?DEPOID=5000", page = site.Get(list);
+                string box = Regex.Match(page, "name=\"(CtrlGrid\\$ctl\\d+\\$CheckBox_Sel)\"(?:(?!</tr>).)*UserOID=" + user + "&", RegexOptions.Singleline).Groups[1].Value;
+                Assert.DoesNotContain("正在运行中", site.PostBack(list, page, SiteClient.Form(box, "on", "btnDelete", "删除用户")));
+                Assert.Equal(1L, DbAccess.ScalarInt64("select delflag from eng_user where oid = :p0", user));
+            }
+            finally
+            {
+                foreach (string t in new[] { "eng_assignment", "eng_activity", "eng_process", "eng_user" })
+                {
+                    DbAccess.Execute("delete from " + t + " where oid between 9640000 and 9649999");
+                }
+                DbAccess.Execute("delete from eng_userpost where useroid = :p0", user);
+                DbAccess.Execute("delete from eng_userposthis where useroid = :p0", user);
+            }
         }
     }
 }
