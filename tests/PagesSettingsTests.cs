@@ -129,6 +129,14 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void DepartmentConsoleMenuOpensTheCodeTables()
+        {
+            site.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
+            string url = Regex.Match(site.Get("DepAdmin/Menu.aspx"), "function ondicitems\\(\\)\\s*\\{\\s*window.open\\(\"([^\"]+)\"").Groups[1].Value;
+            Assert.Contains("btnAddDic", site.Get(new Uri(new Uri(SiteClient.Root + "DepAdmin/Menu.aspx"), url).ToString()));
+        }
+
+        [Fact]
         public void PostLevelInUseByABasicPostCannotBeDeleted()
         {
             string url = "SysAdmin/DictionaryManage/Main.aspx?TABLENAME=CON_UNDERLYINGPOSTLEVEL&CNNAME=" + Uri.EscapeDataString("岗位级别");

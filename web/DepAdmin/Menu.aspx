@@ -15,7 +15,7 @@
     }
     function ondicitems()
     {
-        window.open("/SysAdmin/Meta.Value.aspx","MainFrame");
+        window.open("../Common/dicitems.aspx","MainFrame");
     }
     </script>
 </head>
