@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Text.RegularExpressions;
 using norviNia.Web.OracleDAL;
 using Xunit;
 
@@ -57,6 +59,17 @@ namespace norviNia.Tests
             Assert.Contains("Q4用户", dep);
             Assert.Contains(">(1)</a>", dep);
 
+        }
+
+        [Fact]
+        public void PersonLinksOfADepartmentWithoutSubDepartmentsListTheWorkTheirColumnsCount()
+        {
+            string page = site.Get("WorkMonitoring/MonitorMainForBasicLeader.aspx?depId=5440001");
+            foreach (string[] link in new[] { new[] { "hyTotalUserName", "待签收及在办" }, new[] { "hyWaitUser", "待签收" }, new[] { "hyDoingUser", "在办" }, new[] { "hyOverTimeUser", "延迟" } })
+            {
+                string url = Regex.Match(page, "_" + link[0] + "_0\"[^>]*href=\"javascript:openPage\\(&#39;([^\"]*)&#39;\\);\"").Groups[1].Value;
+                Assert.Contains("用户【Q4用户】" + link[1] + "工作项", site.Get("WorkMonitoring/" + WebUtility.HtmlDecode(url)));
+            }
         }
 
         [Fact]

@@ -59,13 +59,13 @@ public partial class WorkMonitoring_MonitorMainForBasicLeader : PageBase
             HyperLink hypTotalUserName = (HyperLink)e.Row.FindControl("hyTotalUserName");
             if (hypTotalUserName != null && userid > 0)
             {
-                hypTotalUserName.NavigateUrl = "javascript:openPage('MonForDB_New.aspx?depId=" + Convert.ToInt64(hidDepId.Value) + "&UserId=" + userid + "');";
+                hypTotalUserName.NavigateUrl = "javascript:openPage('PersonWorkDetail.aspx?SelectUserOid=" + userid + "&workState=0&retrunDepOid=" + Convert.ToInt64(hidDepId.Value) + "');";
             }
 
             HyperLink hypWaitUser = (HyperLink)e.Row.FindControl("hyWaitUser");
             if (hypWaitUser != null && userid > 0)
             {
-                hypWaitUser.NavigateUrl = "javascript:openPage('MonForDWait_New.aspx?depId=" + Convert.ToInt64(hidDepId.Value) + "&UserId=" + userid + "');";
+                hypWaitUser.NavigateUrl = "javascript:openPage('PersonWorkDetail.aspx?SelectUserOid=" + userid + "&workState=1&retrunDepOid=" + Convert.ToInt64(hidDepId.Value) + "');";
                 int waitingSum = Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "WaitingSum"));
                 int overt_sum = Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "Overt_sum"));
                 var straddsign = "";
@@ -76,13 +76,13 @@ public partial class WorkMonitoring_MonitorMainForBasicLeader : PageBase
             HyperLink hypDoingUser = (HyperLink)e.Row.FindControl("hyDoingUser");
             if (hypDoingUser != null && userid > 0)
             {
-                hypDoingUser.NavigateUrl = "javascript:openPage('MonForDDoing_New.aspx?depId=" + Convert.ToInt64(hidDepId.Value) + "&UserId=" + userid + "');";
+                hypDoingUser.NavigateUrl = "javascript:openPage('PersonWorkDetail.aspx?SelectUserOid=" + userid + "&workState=2&retrunDepOid=" + Convert.ToInt64(hidDepId.Value) + "');";
             }
 
             HyperLink hypOverTimeUser = (HyperLink)e.Row.FindControl("hyOverTimeUser");
             if (hypOverTimeUser != null)
             {
-                hypOverTimeUser.NavigateUrl = "javascript:openPage('MonForDwOverTimeL_New.aspx?depId=" + Convert.ToInt64(hidDepId.Value) + "&UserId=" + userid + "');";
+                hypOverTimeUser.NavigateUrl = "javascript:openPage('PersonWorkDetail.aspx?SelectUserOid=" + userid + "&workState=3&retrunDepOid=" + Convert.ToInt64(hidDepId.Value) + "');";
                 hypOverTimeUser.Text = "" + DataBinder.Eval(e.Row.DataItem, "OverTimeWork");
             }
         }
