@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
 using System.Text.RegularExpressions;
 using norviNia.Core.Engine.EAPI;
 using norviNia.Web.Business.CurWork;
@@ -51,6 +53,26 @@ namespace norviNia.Tests
             Assert.Contains("display: table-cell\" align=\"center\" id=\"td6\"", top);
             byte[] gif = site.Http.GetByteArrayAsync("Images/Topmenu/" + Uri.EscapeDataString("归档检索") + ".gif").Result;
             Assert.True(gif[6] + gif[7] * 256 > 16);
+        }
+
+        [Fact]
+        public void TopBarsDataManagementAndTheBusinessDataTreeShowTheirImages()
+        {
+            try
+            {
+                // the top bar shows 数据管理 once data tables exist
+                DbAccess.Execute("insert into mis_tb (oid, tablename, cnname) values (9640101, 'HD11_TB', 'HD11表')");
+                var missing = new List<string>();
+                foreach (Match m in Regex.Matches(site.Get("Top.aspx") + site.Get("biz/xbizdataindex.aspx").Replace("../Images/", "Images/"), "src=\"(Images/[^\"]+)\""))
+                {
+                    if (site.Http.GetAsync(m.Groups[1].Value).Result.StatusCode != HttpStatusCode.OK) missing.Add(m.Groups[1].Value);
+                }
+                Assert.Empty(missing);
+            }
+            finally
+            {
+                DbAccess.Execute("delete from mis_tb where oid = 9640101");
+            }
         }
 
         [Fact]
