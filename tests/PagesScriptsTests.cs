@@ -140,6 +140,17 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void ScheduledTaskReceiversAndDelayUsersArePickedFromTheRootDepartment()
+        {
+            SiteClient site = new SiteClient();
+            site.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
+            Assert.Contains("SelectUser/Index.aspx?DEPOID=5000\"", site.Get("DepAdmin/scheming/tousers.aspx"));
+            string edit = WithScripts(site, "DepAdmin/scheming/edit.aspx?d=5000&n=root&PostOid=10100");
+            Assert.Contains("rootDeptOID = 5000;", edit);
+            Assert.Contains("SelectUser/Index.aspx?DEPOID=\" + rootDeptOID", edit);
+        }
+
+        [Fact]
         public void ScheduledTaskIsSetUpOnTheFlowAndExecutorThePickersAnswer()
         {
             SiteClient site = new SiteClient();

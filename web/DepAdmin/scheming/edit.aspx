@@ -8,7 +8,7 @@
     <script type="text/javascript" src="../../Js/Calendar.js"></script>
     <script type="text/javascript" src="../../Js/ModalDialog.js"></script>
     <script type="text/javascript" src="edit.js"></script>
-    <script type="text/javascript">var selUserRootDeptOID = <%= selUserRootDeptOID %>, taskOID = "<%= taskOID %>";</script>
+    <script type="text/javascript">var selUserRootDeptOID = <%= selUserRootDeptOID %>, taskOID = "<%= taskOID %>", rootDeptOID = <%= norviNia.Web.Common.SysBizInfo.SysBizString.Instance.DepRoot %>;</script>
     <link href="./edit.css" type="text/css" rel="stylesheet" />
 </head>
 <body>

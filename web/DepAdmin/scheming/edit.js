@@ -50,7 +50,7 @@ function removetaskuser() {
 
 // A user told of delays: "userOID,name" in txtDelayUserToAdd (the picker answers "OID,ID【NAME】").
 function adddelayuser() {
-    return pick("选择用户", "../../Common/UserControl/SelectUser/Index.aspx", 600, 480, function (v) {
+    return pick("选择用户", "../../Common/UserControl/SelectUser/Index.aspx?DEPOID=" + rootDeptOID, 600, 480, function (v) {
         el("txtDelayUserToAdd").value = v;
         __doPostBack("btnAddDelayUser", "");
     });
@@ -105,7 +105,7 @@ function onseldepts() {
 }
 
 function onselusers() {
-    return pick("设置接收人", "tousers.aspx?oids=" + el("txtToUserOIDs").value, 420, 520, function (v) { el("txtToUserOIDs").value = v; });
+    return pick("设置接收人", "tousers.aspx?oids=" + el("txtToUserOIDs").value, 620, 520, function (v) { el("txtToUserOIDs").value = v; });
 }
 
 // An uploaded attachment of the task (taskOID, written by the page: a task just saved has it, its address not): its

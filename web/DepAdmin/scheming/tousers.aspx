@@ -11,7 +11,7 @@
         function onadd() {
             if (picked) { picked = false; return true; }
             var dlg = createMDIWindow("选择用户", 600, 420);
-            dlg.setURL("../../Common/UserControl/SelectUser/Index.aspx");
+            dlg.setURL("../../Common/UserControl/SelectUser/Index.aspx?DEPOID=<%= norviNia.Web.Common.SysBizInfo.SysBizString.Instance.DepRoot %>");
             dlg.setCloseHandler(function (d, v) { if (v) { document.getElementById("txtHideArg").value = v.split(",").length < 3 ? v + "," : v; picked = true; document.getElementById("btnAdd").click(); } });
             dlg.show();
             return false;
