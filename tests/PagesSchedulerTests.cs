@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using norviNia.Scheduler;
 using norviNia.Web.OracleDAL;
 using Xunit;
@@ -26,6 +27,7 @@ namespace norviNia.Tests
 
         public void Dispose()
         {
+            DbAccess.Execute("delete from con_scheduledtaskattach where taskoid = :p0", Task);
             DbAccess.Execute("delete from con_scheduledtaskuser where taskoid = :p0", Task);
             DbAccess.Execute("delete from con_scheduledtask where oid = :p0", Task);
             DbAccess.Execute("delete from eng_business where oid = :p0", Biz);
@@ -71,6 +73,20 @@ namespace norviNia.Tests
 
             site.PostBack("scheming/md.aspx?o=" + Task, SiteClient.Form("txtSubjectFormat", "R6新主题{MM}", "txtDraftOpinion", "按时完成", "ddlWorkImportance", "1", "btnOK", "x"));
             Assert.Equal("R6新主题{MM}", DbAccess.Scalar("select subjectformat from con_scheduledtask where oid = :p0", Task));
+        }
+
+        [Fact]
+        public void ExecutorRemovesAnAttachmentThroughAHiddenFrameOfTheView()
+        {
+            SiteClient site = new SiteClient();
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            string url = "scheming/view.aspx?oid=" + Task;
+            string view = site.Get(url);
+            // the commands post into a hidden frame, whose answer calls the view's onfileremoved through top
+            string target = Regex.Match(view, "<form [^>]*target=\"(\\w+)\"").Groups[1].Value;
+            Assert.Matches("<iframe [^>]*name=\"" + target + "\"[^>]*display: none", view);
+            DbAccess.Execute("insert into con_scheduledtaskattach (taskoid, filename, isreadonly) values (:p0, 'R6附件.txt', 0)", Task);
+            Assert.Contains("top.onfileremoved('R6附件.txt');", site.PostBack(url, view, SiteClient.Form("fieldCmd", "remove", "fieldArg", "R6附件.txt")));
         }
 
         /// <summary>The first run strictly after "from": every N days/weeks from the start date, chosen months' day or first/last weekday, within start and end.</summary>
