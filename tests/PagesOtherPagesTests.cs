@@ -126,8 +126,11 @@ namespace norviNia.Tests
             int modules = 0;
             foreach (Match entry in Regex.Matches(menu, "\\[\\d+, \"[^\"]+\", \"([^\"]+)\"(?:, (?:true|false))?(?:, \"(\\w+)\")?\\]"))
             {
-                bool ownMainFrame = Regex.IsMatch(site.Get(entry.Groups[1].Value), "<frame [^>]*name=\"MainFrame\"");
-                Assert.Equal(ownMainFrame ? "MiddleFrame" : "", entry.Groups[2].Value);
+                string page = site.Get(entry.Groups[1].Value);
+                bool ownMainFrame = Regex.IsMatch(page, "<frame [^>]*name=\"MainFrame\"");
+                // the knowledge library's pages refresh its folder tree as top.document.all.frmcat: a window of its own
+                bool ownWindow = page.Contains("name=\"frmcat\"");
+                Assert.Equal(ownMainFrame ? "MiddleFrame" : ownWindow ? "_blank" : "", entry.Groups[2].Value);
                 modules += ownMainFrame ? 1 : 0;
             }
             Assert.True(modules >= 3);

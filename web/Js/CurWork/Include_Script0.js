@@ -44,7 +44,8 @@ function LoadCss(root, name) {
 // The entries of the left menus, by menu page: [Flag, title, page from the site root, in the drafts block, frame].
 // Flag n (Frame.aspx?Flag=n, Index.aspx?Flag=n) opens the entry with the menu; 0 is none. An entry of the
 // drafts block shows only to users who may start processes (draftLinkAttr of Menu.aspx). A page opens in MainFrame;
-// a module with its own menu and MainFrame opens in place of the portal's frames (MiddleFrame), as the consoles' menus do.
+// a module with its own menu and MainFrame opens in place of the portal's frames (MiddleFrame), as the consoles' menus do;
+// the knowledge library, whose pages reach its folder tree through top, opens in a window of its own (_blank).
 var MenuItems = {
     "menu.aspx": [
         [0, "新建工作", "CurWork/NewBizWork.aspx", true],
@@ -59,7 +60,7 @@ var MenuItems = {
         [0, "通讯录", "contacts/list.aspx"],
         [0, "在线人员", "OnlineUser/Index.aspx", false, "MiddleFrame"],
         [0, "计划任务", "scheming/list.aspx"],
-        [0, "知识共享", "pubfile/def.aspx"],
+        [0, "知识共享", "pubfile/def.aspx", false, "_blank"],
         [6, "收到的督办", "HastnManager/HastnAccepted.aspx"],
         [0, "发出的督办", "HastnManager/HastnSended.aspx"]
     ],
