@@ -66,6 +66,16 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void AddressBookListOpensTheNewContactPage()
+        {
+            site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            string list = site.Get("contacts/list.aspx");
+            Assert.Contains("value=\"新建联系人\" onclick=\"onadd();\"", list);
+            Assert.Contains("function onadd()", list);
+            Assert.Contains("window.open(\"add.aspx\")", list);
+        }
+
+        [Fact]
         public void OnlineColleaguesAreListedByDepartmentAndTheClientRemovesItsRecordOnExit()
         {
             site.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);

@@ -16,6 +16,17 @@
         function onedit(oid) {
             window.open("add.aspx?o=" + oid);
         }
+        // 新建联系人: the page stays open for the next contact; the list is reloaded when it is closed
+        function onadd() {
+            var w = window.open("add.aspx");
+            var t = setInterval(function () {
+                if (w.closed) {
+                    clearInterval(t);
+                    document.getElementById("fieldCmd").value = "reload";
+                    document.forms[0].submit();
+                }
+            }, 500);
+        }
     </script>
 </head>
 <body scroll="no" style="background-color: #FFFFFF;">
@@ -33,6 +44,7 @@
                                             </div>
                                             <div style="float: left; font-size: 9pt;">
                                                 &nbsp;<asp:Button ID="btnSearch" runat="server" CssClass="imgbtn" Text="查 询" OnClick="btnSearch_Click" />
+                                                <input type="button" class="imgbtn" value="新建联系人" onclick="onadd();" />
                         </div>
                     </div>
                 </td>
