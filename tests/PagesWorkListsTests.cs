@@ -165,6 +165,19 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void CustomBusinessListReassignsWorkThroughItsScript()
+        {
+            long item = work.Send(work.Draft("改派"));
+            string list = PagesScriptsTests.WithScripts(site, "custbiz/list.aspx?o=" + WorkMaker.Biz + "&r=1");
+            Assert.Contains("javascript:onreass(" + item + ",", list);
+            PagesScriptsTests.Defines(list, "onreass", "onselreass", "createMDIWindow");
+            // cfmreassign.aspx as onreass opens it with the picker's answer (postOID:userOID:name)
+            string cfm = "custbiz/cfmreassign.aspx?assign=" + item + "&touser=10000&topost=10200&oldun=" + Uri.EscapeDataString("审批人") + "&newun=" + Uri.EscapeDataString("管理员");
+            Assert.Contains("window.returnValue='1'", site.PostBack(cfm, SiteClient.Form("txtReason", "出差", "btnOK", "确  定")));
+            Assert.Equal(WorkMaker.Admin, DbAccess.ScalarInt64("select performeroid from eng_assignment where oid = :p0", item));
+        }
+
+        [Fact]
         public void ScriptsEndpointAnswersAndTheScheduledTaskTestRunStartsTheFlow()
         {
             Assert.StartsWith("1", site.Get("asyncutl/utl.aspx?cmd=gethmproccnt"));

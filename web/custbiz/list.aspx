@@ -9,7 +9,41 @@
     <script src="../Js/util.js" type="text/javascript"></script>
     <script src="../Js/CurWork/wkcomm.js" type="text/javascript"></script>
     <script src="../Js/CurWork/wkprocs.js" type="text/javascript"></script>
-    <script type="text/javascript">var reassignRootDeptOID = "<%= reassignRootDeptOID %>";</script>
+    <script src="../Js/ModalDialog.js" type="text/javascript"></script>
+    <script type="text/javascript">
+    var reassignRootDeptOID = "<%= reassignRootDeptOID %>";
+    // 改派: the new handler is picked under reassignRootDeptOID (the handler's own department without the root right),
+    // the reason given in cfmreassign.aspx; the list is reloaded when it answers success ("1").
+    function onreass(assignOID, olduser, deptOID) {
+        var dlg = createMDIWindow("选择改派对象", 760, 460);
+        dlg.setURL("../SelectOptions/SelectDepPostUserIndex.aspx?CheckType=single&depOid=" + (reassignRootDeptOID > 0 ? reassignRootDeptOID : deptOID));
+        dlg.setMask(true);
+        dlg.setCloseHandler(function (d, value) {
+            if (!value) return;
+            var a = String(value).split(":");   // postOID:userOID:name
+            var cfm = createMDIWindow("改派工作", 480, 260);
+            cfm.setURL("cfmreassign.aspx?assign=" + assignOID + "&touser=" + a[1] + "&topost=" + a[0] +
+                "&oldun=" + encodeURIComponent(olduser) + "&newun=" + encodeURIComponent(a[2]));
+            cfm.setMask(true);
+            cfm.setCloseHandler(function (d, ok) { if (ok == "1") document.getElementById("btnSearch").click(); });
+            cfm.show();
+        });
+        dlg.show();
+    }
+    // Several handlers: their list (reprocmis<proc>, an item reass_<assign>_<top department> each) opens under the link.
+    function onselreass(procOID) {
+        var list = document.getElementById("reprocmis" + procOID);
+        list.style.display = list.style.display == "none" ? "block" : "none";
+        for (var i = 0; i < list.children.length; i++) {
+            list.children[i].style.cursor = "pointer";
+            list.children[i].onclick = function () {
+                var id = this.id.split("_");
+                list.style.display = "none";
+                onreass(id[1], this.innerText, id[2]);
+            };
+        }
+    }
+    </script>
     <style type="text/css">#bzProcListCtrl div { height: auto !important; }</style>
 </head>
 <body>
