@@ -58,7 +58,7 @@
             </asp:TreeView>
         </div>
         <div id="treefrmarea">
-            <iframe scrolling="auto" frameborder="0" name="f3" src="list.aspx?o=<%= bizOID %>&r=1" style="z-index:1; float:left;height:90%;width:100%;"></iframe>
+            <iframe scrolling="auto" frameborder="0" name="f3" src="list.aspx?o=<%= bizOID %>&r=1" style="z-index:1; float:left;height:90vh;width:100%;"></iframe>
         </div>
     </div>
     </form>
