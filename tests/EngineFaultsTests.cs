@@ -166,6 +166,7 @@ namespace norviNia.Tests
             string trace = site.Get("CurWork/wktrace.aspx?assign=" + draft + "&source=wkitem");
             Assert.Contains("已拒签", trace);
             Assert.DoesNotContain("被取消", trace);
+            Assert.Contains("已拒签", site.Get("CurWork/TraceEntryList.aspx?proc=" + Proc(draft)));
         }
 
         [Fact]
