@@ -6,10 +6,10 @@
     <title>上传附件</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
     <script type="text/javascript">
-    // The title of an attachment is its file's name without the extension, until one is typed.
+    // The title of an attachment is its file's name without the extension, taken from each file picked (it may then be changed).
     function settitle(file, titleID) {
         var t = document.getElementById(titleID), name = file.value.replace(/^.*[\\\/]/, "");
-        if (t.value == "" && name.lastIndexOf(".") > 0) t.value = name.substring(0, name.lastIndexOf("."));
+        if (name.lastIndexOf(".") > 0) t.value = name.substring(0, name.lastIndexOf("."));
     }
     // After an upload the page that opened this one refreshes its list when it is closed.
     window.onload = function () {
