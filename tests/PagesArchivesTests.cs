@@ -130,6 +130,14 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void NoticePaneDownloadsAnAttachmentWhoseNameHoldsCapitals()
+        {
+            string url = "CurWork/attches.aspx?source=notice&archive=4343201", page = site.Get(url);
+            Assert.Contains("docmd('download', '4343101|Q3合同正文.txt')", page);
+            Assert.Contains("Q3 contract text", site.PostBack(url, page, SiteClient.Form("fieldCmd", "download", "fieldArg", "4343101|Q3合同正文.txt")));
+        }
+
+        [Fact]
         public void PublishedProcessDocumentsListTheFinishedProcessAndDownloadItsAttachment()
         {
             Assert.Contains("refreshMainFrame(1,", site.Get("pubcat/left.aspx"));

@@ -528,11 +528,11 @@ public partial class CurWork_attches : BasePageV3, System.Web.SessionState.IRequ
             string fieldCmd = Request.Form["fieldCmd"] + "";
             string fieldArg = Request.Form["fieldArg"] + "";
             fieldCmd = fieldCmd.ToLower().Trim();
-            fieldArg = fieldArg.ToLower().Trim();
+            fieldArg = fieldArg.Trim();
 
             if (fieldCmd == "switchview")
             {
-                if (fieldArg == "byicon")
+                if (string.Equals(fieldArg, "byicon", StringComparison.OrdinalIgnoreCase))
                 {
                     viewByIcons = true;
                 }
