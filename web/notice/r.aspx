@@ -26,6 +26,8 @@
             }
             divLoading.style.display = "block";
             fvattach.location.href = "getf.aspx?o=" + fid;
+            // getf answers with a download, which loads nothing into the frame: the cover goes once it is under way
+            setTimeout(function () { divLoading.style.display = "none"; }, 1000);
         }
     </script>
     <style type="text/css">
