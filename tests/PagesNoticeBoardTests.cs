@@ -92,6 +92,8 @@ namespace norviNia.Tests
             Assert.Contains("name=\"" + Regex.Match(read, "(\\w+)\\.location\\.href = \"getf.aspx").Groups[1].Value + "\"", read);
             Assert.NotNull(DbAccess.Scalar("select readtime from frm_noticeuser where noticeoid = :p0 and useroid = :p1", ids[0], User));
             Assert.Equal("R5附件内容", reader.Http.GetByteArrayAsync("notice/getf.aspx?o=" + ids[1]).Result is byte[] b ? Encoding.UTF8.GetString(b) : null);
+            // the file's name, sent as a browser reads it (GBHeaderForDownload false)
+            Assert.Equal("议程.txt", Uri.UnescapeDataString(reader.Http.GetAsync("notice/getf.aspx?o=" + ids[1]).Result.Content.Headers.ContentDisposition.FileName.Trim('"')));
         }
 
         [Fact]
