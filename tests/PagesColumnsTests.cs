@@ -99,6 +99,18 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void TableWithAWholeNumberColumnOpensForChange()
+        {
+            CreateTable();
+            // a number column without decimals, numeric(10,0), added to the table by the column editor
+            Assert.Equal("CNT|件数|20|10|0|1", Returned(ColumnEditor("XBIZ_C2T", "CNT", "件数", "20", "10", "0")));
+            string page = site.Get(Cat + "createtb.aspx?cat=" + Catalog + "&name=XBIZ_C2T&cnname=C2");
+            Assert.DoesNotContain("Input string", page);
+            Assert.Contains("修改表结构", page);
+            Assert.Contains("CNT", page);
+        }
+
+        [Fact]
         public void ColumnEditorRefusesEmptyAndBuiltInNames()
         {
             CreateTable();

@@ -76,12 +76,13 @@ namespace norviNia.Core.Database
                 row["ColumnOrdinal"] = c.ColumnOrdinal ?? 0;
                 string typeName = (c.PostgresType != null ? c.PostgresType.Name : c.DataTypeName) ?? "";
                 // 整数列的精度为其二进制位数能完整容纳的十进制位数（如 Oracle 的 NUMBER(p) 给出的十进制精度），不限精度的
-                // numeric 按 SQL Server 的习惯给出精度与小数位；不限长度的 text/bytea 长度为 int.MaxValue
+                // numeric 按 SQL Server 的习惯给出精度与小数位，有精度无小数位的 numeric(p) 小数位为 0；不限长度的 text/bytea 长度为 int.MaxValue
                 int? precision = c.NumericPrecision, scale = c.NumericScale;
                 if (typeName == "smallint") { precision = 4; scale = 0; }
                 else if (typeName == "integer") { precision = 9; scale = 0; }
                 else if (typeName == "bigint") { precision = 18; scale = 0; }
                 else if (typeName == "numeric" && !precision.HasValue) { precision = 38; scale = 10; }
+                else if (typeName == "numeric" && !scale.HasValue) { scale = 0; }
                 if (precision.HasValue) row["NumericPrecision"] = precision.Value;
                 if (scale.HasValue) row["NumericScale"] = scale.Value;
                 row["ColumnSize"] = precision ?? (c.ColumnSize.HasValue && c.ColumnSize.Value > 0 ? c.ColumnSize.Value
