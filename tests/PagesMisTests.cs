@@ -230,6 +230,16 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void PortalUserSeesTheTablesGrantedToTheDepartment()
+        {
+            CreateTable();
+            // the admin is of the root department, 总部, granted the catalog by CreateTable
+            var user = new SiteClient();
+            user.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            Assert.Contains("setSelTb(&#39;" + Tb, user.Get("mis/data/def.aspx"));
+        }
+
+        [Fact]
         public void FixedFlowsOpenForEditing()
         {
             Assert.Contains("chkUseSimplifiedUI", site.Get("DepAdmin/FixWFManage/Edit.aspx?OID=7060"));

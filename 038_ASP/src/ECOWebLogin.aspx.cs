@@ -322,6 +322,9 @@ public class ECOWebLogin : BasePage
                 lpDeptPathStr = dtUser.Rows[0]["shortname"].ToString(); // 失败则用单位的简称
             }
             Session["userDeptPathName"] = lpDeptPathStr;
+            PublicAssistant.asDeptPostUserInfo asinfo = PublicAssistant.GetDeptPostUserInfo(Convert.ToInt64(dtUser.Rows[0]["userOid"]), 0, false);
+            Session["UserDeptOIDL2"] = NewAssistant.getL2DeptOID(asinfo.userDeptOID);
+            Session["UserDeptNameL2"] = NewAssistant.getL2DeptName(asinfo.userDeptOID);
 
             NewAssistant.SetTopMostUserOIDs();
 
