@@ -111,6 +111,15 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void SumAndAverageColumnPickerListsTheNumberColumns()
+        {
+            CreateTable();
+            string page = site.Get(Cat + "selcolfortemp.aspx?t=num&tb=XBIZ_C2T");
+            Assert.Contains("value=\"QTY\"", page);
+            Assert.DoesNotContain("value=\"DEPT\"", page);
+        }
+
+        [Fact]
         public void ColumnEditorRefusesEmptyAndBuiltInNames()
         {
             CreateTable();

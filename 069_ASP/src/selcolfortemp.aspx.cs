@@ -85,7 +85,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_selcolfortemp : BasePageV3
                         }
                         else
                         {
-                            isOK = columnSchema.PresumedECODataType == norviNia.Core.Database.norviNiaDataType.Int32;
+                            isOK = columnSchema.PresumedECODataType == norviNia.Core.Database.norviNiaDataType.INT;
                         }
 
                         if (isOK)

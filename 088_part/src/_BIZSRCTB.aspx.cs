@@ -344,7 +344,7 @@ public partial class mis_admin_bizsrctb : BasePageV3
                 {
                     continue;
                 }
-                if (xcos.PresumedECODataType == norviNiaDataType.Int32)
+                if (xcos.PresumedECODataType == norviNiaDataType.INT)
                 {
                     this.ddlSrcColsForSrc.Items.Add(new ListItem(xcos.DisplayName, string.Format("{0}=", xcos.Name)));
                     this.ddlSrcColsForThis.Items.Add(new ListItem(xcos.DisplayName, string.Format("{{{0}}}", xcos.Name)));

@@ -29,6 +29,9 @@ namespace norviNia.Core.Database
         MULTIPLELINESTRING = 8,
         gridsubsql = 9,
         PHO = 10,
-        VE = 11
+        VE = 11,
+
+        // The name 069 selcolfortemp and 088 _BIZSRCTB compare a number column's type with.
+        INT = Numeric
     }
 }
