@@ -131,5 +131,19 @@ namespace norviNia.Tests
             Assert.Contains("乙号", rows);
             Assert.DoesNotContain("甲号", rows);
         }
+
+        [Fact]
+        public void RowsOfAFinishedProcessAreListedAsFinished()
+        {
+            using (var work = new WorkMaker())
+            {
+                long draft = work.Draft("明细");
+                Exec("insert into xbiz_fymx (xm, procoid, postdeptoid, state) values ('" + work.Tag + "行', " + WorkMaker.Proc(draft) + ", 5000, 2)");
+                work.Finish(work.Send(draft));
+                const string fymx = "Biz/xbizdata.aspx?type=0&name=XBIZ_FYMX&ft=1&ftoid=5000&psize=20&_sk=fymx_&pstate=";
+                Assert.Contains(work.Tag + "行", site.Get(fymx + "2"));
+                Assert.DoesNotContain(work.Tag + "行", site.Get(fymx + "1"));
+            }
+        }
     }
 }

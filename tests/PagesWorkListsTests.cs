@@ -61,6 +61,7 @@ namespace norviNia.Tests
         public void Dispose()
         {
             string procs = "(select oid from eng_process where subject like :p0)";
+            DbAccess.Execute("delete from xbiz_fymx where procoid in " + procs, Tag + "%");
             DbAccess.Execute("delete from eng_assignlog where assignoid in (select a.oid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where b.processoid in " + procs + ")", Tag + "%");
             DbAccess.Execute("delete from eng_assignment where activityoid in (select oid from eng_activity where processoid in " + procs + ")", Tag + "%");
             DbAccess.Execute("delete from eng_activity where processoid in " + procs, Tag + "%");

@@ -179,7 +179,8 @@ namespace norviNia.Core.Engine.EAPI
         }
 
         /// <summary>
-        /// 结束业务：在办的工作项办理完毕，其环节离开，业务正常结束并记下结束人、时间与结果（1 通过，0 不通过）
+        /// 结束业务：在办的工作项办理完毕，其环节离开，业务正常结束并记下结束人、时间与结果（1 通过，0 不通过）；
+        /// 其业务数据表单（XBIZ_）中本业务的记录随之完成（STATE 10，业务数据查询的“已完成”与统计按此读取）
         /// </summary>
         public bool FinishProcess(long assignOID, int procResult)
         {
@@ -202,6 +203,15 @@ namespace norviNia.Core.Engine.EAPI
                 s.Execute("update eng_activity set state = :p0 where oid = :p1", (int)ActivityState.Completed, wi.ActivityOID);
                 s.Execute("update eng_process set state = :p0, endtime = :p1, enderoid = :p2, enderpostoid = :p3, procresult = :p4 where oid = :p5",
                     (int)ProcessState.正常结束, DateTime.Now, wi.PerformerOID, wi.PerformerPostOID, procResult, wi.ProcessOID);
+                foreach (DataRow t in s.Query("select xbiztbname from eng_activitydefxform where bizdefoid = :p0 union " +
+                    "select xbiztbname from eng_businessdefxform where bizdefoid = :p0", wi.BizDefOID).Rows)
+                {
+                    string tb = t[0].ToString().Trim().ToUpper();
+                    if (System.Text.RegularExpressions.Regex.IsMatch(tb, @"^XBIZ_[\w$#]+$"))
+                    {
+                        s.Execute("update " + tb + " set state = :p0 where procoid = :p1", (int)ProcessState.正常结束, wi.ProcessOID);
+                    }
+                }
             });
         }
     }
