@@ -10,11 +10,11 @@ namespace norviNia.Tests
     /// over HTTP against the running site: the pages and the scripts they include call no showModalDialog and define
     /// what they call, the framed pickers' pages answer, and what a picker hands back is what its caller posts. The
     /// department 8620501 with the user 8620511 on the post 8620521, the table XBIZ_D22T, and the notice 8620601 waiting to be published
-    /// (as PagesNoticeTests makes it), belong to these tests.
+    /// (as PagesNoticeTests makes it), and the form category 9630001 belong to these tests.
     /// </summary>
     public class PagesPickerDialogsTests : IDisposable
     {
-        private const long Dep = 8620501, User = 8620511, Post = 8620521, Notice = 8620601;
+        private const long Dep = 8620501, User = 8620511, Post = 8620521, Notice = 8620601, Catalog = 9630001;
 
         private readonly SiteClient console = new SiteClient();
 
@@ -44,6 +44,7 @@ namespace norviNia.Tests
             DbAccess.Execute("delete from eng_user where oid = :p0", User);
             DbAccess.Execute("delete from eng_department where oid = :p0", Dep);
             DbAccess.Execute("delete from eng_xbiztable where tablename = 'XBIZ_D22T'");
+            DbAccess.Execute("delete from eng_businesscatalog where oid = :p0", Catalog);
         }
 
         /// <summary>The page opens its dialogs in the page: no showModalDialog, and the functions named are defined.</summary>
@@ -71,6 +72,20 @@ namespace norviNia.Tests
             OpensDialogsInPage(console, Cat + "createtb.aspx?cat=79001", "colDlg", "addcol", "readdcol");
             OpensDialogsInPage(console, Cat + "Main.aspx", "SelCatalog");
             Assert.Contains("SelectUser/Index.aspx?DEPOID=5000", OpensDialogsInPage(console, Cat + "tbusers.aspx?type=0&name=XBIZ_D22T&cnname=D22", "onadd", "ondept"));
+        }
+
+        [Fact]
+        public void TemplateDepartmentIsPickedInThePageAndAdded()
+        {
+            DbAccess.Execute("insert into eng_businesscatalog (oid, code, name, parentoid, orderid) values (:p0, 'hc5', 'HC5类', 0, 1)", Catalog);
+            string url = "DepAdmin/BusinessPlan/Catalog/bizrptright.aspx?o=" + Catalog;
+            string page = OpensDialogsInPage(console, url, "onadd");
+            Assert.Contains("Common/UserControl/DepSelect.aspx", page);
+            Assert.Contains("name=\"fieldVal1\"", page);
+            Assert.Contains("name=\"fieldVal2\"", page);
+            // what onadd posts with the add button: the picked department's OID and name
+            Assert.Contains(">D22部门</option>", console.PostBack(url, SiteClient.Form("fieldVal1", Dep.ToString(), "fieldVal2", "D22部门", "btnAdd", "添加部门")));
+            Assert.Equal(Dep.ToString(), DbAccess.Scalar("select bizrptdeptoids from eng_businesscatalog where oid = :p0", Catalog));
         }
 
         [Fact]

@@ -5,9 +5,32 @@
     <title>统计模版权限设置</title>
     <base target="_self" />
     <link href="../../../Css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../../../Js/ModalDialog.js"></script>
+    <script type="text/javascript">
+        var picked = false;
+        function onadd() {
+            // the department picker answers "name:departmentOID"; btnAdd posts them in fieldVal1 (OID) and fieldVal2 (name)
+            if (picked) { picked = false; return true; }
+            var d = createMDIWindow("选择部门", 300, 500);
+            d.setURL("../../../Common/UserControl/DepSelect.aspx");
+            d.setMask(true);
+            d.setCloseHandler(function (d, v) {
+                if (!v) return;
+                var a = v.split(":");
+                document.getElementById("fieldVal1").value = a[1];
+                document.getElementById("fieldVal2").value = a[0];
+                picked = true;
+                document.getElementById("btnAdd").click();
+            });
+            d.show();
+            return false;
+        }
+    </script>
 </head>
 <body style="padding: 5px;">
     <form id="form1" runat="server">
+    <input type="hidden" id="fieldVal1" name="fieldVal1" />
+    <input type="hidden" id="fieldVal2" name="fieldVal2" />
     <table>
         <tr>
             <td>
