@@ -62,6 +62,18 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void PostIsAddedToTheDepartmentPickedForIt()
+        {
+            // opened on the root department, 业务部 picked in the department picker
+            var form = SiteClient.Form("txtName", "HC岗" + tag, "hidUnderlyingPost", "10101", "selTxtParentoidValue", "7010", "btnAdd", "添加");
+            string tip = Tip(site.PostBack("DepAdmin/ActualPost/Add1.aspx?OID=5000", form));
+            object dept = db.ExecuteScalar("select departmentoid from eng_actualpost where name = 'HC岗" + tag + "'");
+            db.ExecuteNonQuery("delete from eng_actualpost where name = 'HC岗" + tag + "'");
+            Assert.Equal("添加成功", tip);
+            Assert.Equal(7010L, Convert.ToInt64(dept));
+        }
+
+        [Fact]
         public void UserIsAddedGivenAPostAndHasPasswordReset()
         {
             string res = site.PostBack("DepAdmin/UserManage/UserInfo/Add.aspx?DEPOID=5000", SiteClient.Form("txtId", "u" + tag, "txtName", "用户" + tag, "drpDepartmentoid", "5000", "btnAdd", "添　加"));

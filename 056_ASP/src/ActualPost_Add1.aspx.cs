@@ -35,8 +35,11 @@ public partial class DepAdmin_ActualPost_Add1 : BasePage
         DepartmentData depModel = new DepartmentBll().GetModel(OID);
         if (depModel != null)
         {
-            selTxtParentoid.Text = depModel.Shortname;
-            selTxtParentoidValue.Value = depModel.Oid.ToString();
+            if (!IsPostBack)
+            {
+                selTxtParentoid.Text = depModel.Shortname;
+                selTxtParentoidValue.Value = depModel.Oid.ToString();
+            }
             ParentCation = "所属机构";
             link1.HRef = "javascript:SelDep('selTxtParentoid')";
         }
@@ -45,8 +48,11 @@ public partial class DepAdmin_ActualPost_Add1 : BasePage
             WorkgroupData workgroupModel = new WorkgroupBll().GetModel(OID);
             if (workgroupModel != null)
             {
-                selTxtParentoid.Text = workgroupModel.Shortname;
-                selTxtParentoidValue.Value = workgroupModel.Oid.ToString();
+                if (!IsPostBack)
+                {
+                    selTxtParentoid.Text = workgroupModel.Shortname;
+                    selTxtParentoidValue.Value = workgroupModel.Oid.ToString();
+                }
                 ParentCation = "所属工作组";
                 link1.HRef = "javascript:SelWorkGroup('selTxtParentoid')";
             }
