@@ -117,6 +117,21 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void HomePageShowsTheWorkBlockWhoseScriptAsksForTheRootDepartmentsCounts()
+        {
+            SiteClient admin = new SiteClient();
+            admin.SignIn(SiteClient.AdminId, SiteClient.AdminPwd);
+            string home = Scripts(admin, "main.aspx");
+            Assert.Contains("<a id=\"_hm_proccnthref2\" class=\"wkinfoctrl_href\" href=\"javascript:openbiztree();\">?&nbsp;件</a>", home);
+            Assert.Contains("href=\"javascript:opendelays();\"", home);
+            Assert.Contains("href=\"custbiz/frm.aspx?o=86060\" target=\"MiddleFrame\"", home);
+            Defines(home, "set_getproccounts_timer", "opentasks", "openbiztree", "opendelays", "onhmcustbizmore");
+            // the counts as the page's script posts the command
+            var post = new System.Net.Http.FormUrlEncodedContent(SiteClient.Form("cmd", "gethmproccnt"));
+            Assert.Matches("^1\\d+&nbsp;件\\$\\d+\\$\\d+&nbsp;件\\$\\d+$", admin.Http.PostAsync("asyncutl/utl.aspx", post).Result.Content.ReadAsStringAsync().Result);
+        }
+
+        [Fact]
         public void PortalMenuOpensAModuleWithItsOwnMainFrameInPlaceOfThePortalsFrames()
         {
             SiteClient site = new SiteClient();
