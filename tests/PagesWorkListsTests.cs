@@ -178,6 +178,19 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void CustomBusinessListOpensTheProcessAndTheWorkItemThroughItsScript()
+        {
+            long item = work.Send(work.Draft("查看"));
+            string url = "custbiz/list.aspx?o=" + WorkMaker.Biz + "&r=1", list = PagesScriptsTests.WithScripts(site, url);
+            Assert.Contains("javascript:_bzprocctrl_viewdetail(" + WorkMaker.Proc(item) + ")", list);
+            PagesScriptsTests.Defines(list, "wkcomm_showprocui_s", "wkcomm_showwkui_s");
+            Assert.Contains("window.open(\"../CurWork/main.aspx?\"", list);
+            SiteClient approver = new SiteClient();
+            approver.SignIn("shenpi", "ecos123");
+            Assert.Contains("javascript:_bzprocctrl_openwkitem(" + item + ")", approver.Get(url));
+        }
+
+        [Fact]
         public void ScriptsEndpointAnswersAndTheScheduledTaskTestRunStartsTheFlow()
         {
             Assert.StartsWith("1", site.Get("asyncutl/utl.aspx?cmd=gethmproccnt"));
