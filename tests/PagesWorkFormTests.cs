@@ -186,6 +186,17 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void MonitoringViewOfARunningProcessListsAndDownloadsItsAttachment()
+        {
+            long assign = Draft("监控附件");
+            Assert.Contains("上传成功。", Upload(assign, ("说明", "a.txt", Encoding.UTF8.GetBytes("第一版"))));
+            long proc = DbAccess.ScalarInt64("select b.processoid from eng_assignment a inner join eng_activity b on a.activityoid = b.oid where a.oid = :p0", assign);
+            string pane = "CurWork/attches.aspx?proc=" + proc + "&source=wkmonitor", list = site.Get(pane);
+            Assert.Contains("docmd('download', '" + proc + "|说明.txt')", list);
+            Assert.Equal("第一版", site.PostBack(pane, list, SiteClient.Form("fieldCmd", "download", "fieldArg", proc + "|说明.txt")));
+        }
+
+        [Fact]
         public void OpinionIsWrittenWithACommonPhrase()
         {
             HandlerBll hb = new HandlerBll();

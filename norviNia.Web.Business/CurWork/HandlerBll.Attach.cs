@@ -22,7 +22,8 @@ namespace norviNia.Web.Business.CurWork
         }
 
         /// <summary>
-        /// 取业务的附件列表：结束时成为业务附件的（FRM_PROCESSATTACH），没有时为其未结束的环节所带的附件；失败返回 null
+        /// 取业务的附件列表：结束时成为业务附件的（FRM_PROCESSATTACH），没有时为其未结束的环节所带的附件（文件在写入环节时也写入业务附件目录，
+        /// 附件在那里读取）；失败返回 null
         /// </summary>
         public AttachedFileList Getprcattaches(long procOID)
         {

@@ -183,7 +183,7 @@ namespace norviNia.Web.Business.CurWork
             }
         }
 
-        /// <summary>保存修改后的附件：saveFile 把文件写入附件在其环节中的目录，附件记为已修改</summary>
+        /// <summary>保存修改后的附件：saveFile 把文件写入附件在其环节中的目录及业务附件目录，附件记为已修改</summary>
         public bool SaveAttach(long assignOID, AttachedFile file, SaveFileDelegate saveFile)
         {
             try
@@ -195,6 +195,7 @@ namespace norviNia.Web.Business.CurWork
                     return false;
                 }
                 saveFile(PublicAssistant.GetActivityAttachFilePath(SysBizString.Instance.FSConfigFilePath, af.ProcessOID, af.ActivityOID, af.ProcessStartTime));
+                saveFile(PublicAssistant.GetProcessAttachFilePath(SysBizString.Instance.FSConfigFilePath, af.ProcessOID, af.ProcessStartTime));
                 DbAccess.Execute("update frm_activityattach set ismodified = 1 where oid = :p0", af.OID);
                 return true;
             }

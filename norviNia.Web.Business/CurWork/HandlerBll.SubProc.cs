@@ -49,6 +49,7 @@ namespace norviNia.Web.Business.CurWork
                     {
                         Directory.CreateDirectory(destDir);
                         File.Copy(src, Path.Combine(destDir, f.FileName), true);
+                        File.Copy(src, Path.Combine(PublicAssistant.GetProcessAttachFilePath(SysBizString.Instance.FSConfigFilePath, wi.ProcessOID, start), f.FileName), true);
                     }
                     DbAccess.Execute("insert into frm_activityattach (oid, activityoid, existsinproc, fileext, ismodified, title, state, uploaderoid) " +
                         "values (:p0, :p1, 0, :p2, 0, :p3, 0, :p4)", PublicAssistant.NewObjectID("FRM_ACTIVITYATTACH"), wi.ActivityOID, f.FileExt, f.Title, opUserOID);

@@ -123,7 +123,7 @@ namespace norviNia.Web.Business.CurWork
         }
 
         /// <summary>
-        /// 为办理中的工作上传附件：文件存入其环节的附件目录（已有同名的替换），登记为环节附件（readOnly 时 STATE 为 1，不能修改、删除）
+        /// 为办理中的工作上传附件：文件存入其环节的附件目录及业务附件目录（已有同名的替换），登记为环节附件（readOnly 时 STATE 为 1，不能修改、删除）
         /// </summary>
         public void WSUploadAttachFile(long assignOID, string fileName, string fileEX, bool readOnly, byte[] buffer)
         {
@@ -131,6 +131,7 @@ namespace norviNia.Web.Business.CurWork
             string dir = PublicAssistant.GetActivityAttachFilePath(SysBizString.Instance.FSConfigFilePath, wi.ProcessOID, wi.ActivityOID, wi.ProcessStartTime);
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(Path.Combine(dir, fileName + fileEX), buffer);
+            File.WriteAllBytes(Path.Combine(PublicAssistant.GetProcessAttachFilePath(SysBizString.Instance.FSConfigFilePath, wi.ProcessOID, wi.ProcessStartTime), fileName + fileEX), buffer);
             DbAccess.Execute("delete from frm_activityattach where activityoid = :p0 and title = :p1 and fileext = :p2", wi.ActivityOID, fileName, fileEX);
             DbAccess.Execute("insert into frm_activityattach (oid, activityoid, existsinproc, fileext, ismodified, title, state, uploaderoid, uploadpostoid, uploadassignoid, uploadtime) " +
                 "values (:p0, :p1, 1, :p2, 0, :p3, :p4, :p5, :p6, :p7, :p8)", PublicAssistant.NewObjectID("FRM_ACTIVITYATTACH"), wi.ActivityOID, fileEX, fileName,
