@@ -8,23 +8,14 @@ function wkreg(oid, source) {
     x.send(null);
 }
 
-// Opens the work page of a work item (source wkitem) or of a process.
+// Opens the work page of a work item (source wkitem) or of a process, from CurWork and from the pages of other folders
+// (the custom-business lists of custbiz/, CustBizProcessListControl, call it wkcomm_showwkui_s).
 function wkcomm_showwkui(oid, source, inDialog, inECOS) {
-    wkreg(oid, source);
-    var arg = source == "wkitem" || source == "traceitem" ? "assign" : "proc";
-    return window.open("main.aspx?" + arg + "=" + oid + "&source=" + source, "_blank");
-}
-
-// The same from pages outside CurWork (the custom-business lists of custbiz/, CustBizProcessListControl): the work page of a
-// work item, and a process's page.
-function wkcomm_showwkui_s(oid, source, inDialog, inECOS) {
     wkreg(oid, source);
     var arg = source == "wkitem" || source == "traceitem" ? "assign" : "proc";
     return window.open("../CurWork/main.aspx?" + arg + "=" + oid + "&source=" + source, "_blank");
 }
-function wkcomm_showprocui_s(procOID, source, inDialog, inECOS, callback) {
-    return wkcomm_showwkui_s(procOID, source, inDialog, inECOS);
-}
+function wkcomm_showwkui_s(oid, source, inDialog, inECOS) { return wkcomm_showwkui(oid, source, inDialog, inECOS); }
 
 // Opens a work item from a list.
 function winopen(assignOID) {

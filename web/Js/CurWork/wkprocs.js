@@ -28,6 +28,8 @@ function wkcomm_showprocui(procOID, source, inDialog, inECOS) {
     wkreg(procOID, source);
     return wkprocs_open("CurWork/main.aspx?proc=" + procOID + "&source=" + source);
 }
+// The same from the custom-business lists (CustBizProcessListControl).
+function wkcomm_showprocui_s(procOID, source, inDialog, inECOS, callback) { return wkcomm_showprocui(procOID, source, inDialog, inECOS); }
 
 // Who suspended or cancelled a process, when and why.
 function viewsuspendinfo(procOID) { wkprocs_open("common/getCSinfo.aspx?type=S&proc=" + procOID); }
