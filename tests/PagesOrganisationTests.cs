@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using norviNia.Web.OracleDAL;
 using Xunit;
 
 namespace norviNia.Tests
@@ -97,6 +98,25 @@ namespace norviNia.Tests
 
             string main = "Common/BasicPost/ExcPostMain.aspx?OID=" + oid + "&retUrl=BasicPostMain.aspx";
             Assert.Contains("暂无互斥岗位信息", site.PostBack(main, new Dictionary<string, string> { { "CtrlGrid$ctl02$chkBasicPost", "on" }, { "btnDelete", "删除" } }));
+        }
+
+        [Fact]
+        public void BasicPostLevelsAreThePostLevelCodeTable()
+        {
+            DbAccess.Execute("insert into con_underlyingpostlevel (levelno, name) values (9710, :p0)", "科级" + tag);
+            try
+            {
+                string option = "<option value=\"9710\">科级" + tag + "</option>";
+                Assert.Contains(option, site.Get("Common/BasicPost/BasicPostAdd.aspx"));
+                Assert.Contains(option, site.Get("Common/BasicPost/BasicPostMain.aspx"));
+                DbAccess.Execute("insert into eng_underlyingpost (oid, name, levelno, isparty, isdeleted) values (9710001, :p0, 9710, 0, 0)", "科员" + tag);
+                Assert.Contains("<option selected=\"selected\" value=\"9710\">科级" + tag + "</option>", site.Get("Common/BasicPost/BasicPostEdit.aspx?OID=9710001"));
+            }
+            finally
+            {
+                DbAccess.Execute("delete from eng_underlyingpost where oid = 9710001");
+                DbAccess.Execute("delete from con_underlyingpostlevel where levelno = 9710");
+            }
         }
     }
 }
