@@ -76,6 +76,20 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void CustomBusinessPageLoadsItsStyleSheetAndTreeImages()
+        {
+            // 物品采购计划 of the home page's work block: its style sheet, tree lines and node icons
+            MatchCollection ms = Regex.Matches(site.Get("custbiz/frm.aspx?o=86060"), "(?:src|href)=\"\\.\\./([^\"]+)\"");
+            Assert.True(ms.Count >= 5);
+            var missing = new List<string>();
+            foreach (Match m in ms)
+            {
+                if (site.Http.GetAsync(m.Groups[1].Value).Result.StatusCode != HttpStatusCode.OK) missing.Add(m.Groups[1].Value);
+            }
+            Assert.Empty(missing);
+        }
+
+        [Fact]
         public void NoticeDepartmentPickerListsEachDepartmentOnce()
         {
             string page = site.Get("SelectOptions/SelectBulletinNotice/SelectMultipyDep.aspx?depOid=5000&SelectDepoids=");

@@ -5,7 +5,7 @@
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head runat="server">
     <title>业务状态搜索结果</title>
-    <link href="../css/tree.css" type="text/css" rel="stylesheet" />
+    <link href="../CSS/Tree.css" type="text/css" rel="stylesheet" />
     <style type="text/css">
         #contentarea
         {
