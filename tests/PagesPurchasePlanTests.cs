@@ -80,5 +80,21 @@ namespace norviNia.Tests
             Assert.Contains(tag + "纸", site.Get("Customer/pelnelia/pplans_rpt_fully_customized.aspx"));
             Assert.Contains("参数错误", site.Get("Customer/pelnelia/pplans_rpt.aspx?ft=3"));
         }
+
+        [Fact]
+        public void FinishingThePlanCompletesItsRows()
+        {
+            long draft = new ProcessController().StartProcess(Def, tag + "完成", WorkImportance.General, 10000, 10200, 0, 0, BusinessSecrecyLevel.NONE, 0).AssignOID;
+            long proc = DbAccess.ScalarInt64("select processoid from eng_activity where oid = (select activityoid from eng_assignment where oid = :p0)", draft);
+            DbAccess.Execute("insert into xbiz_wpcgjhb (oid, wpmc, procoid, state) values (:p0, :p1, :p2, 2), (:p3, :p1, :p2, 2)", 9720001L, tag + "纸", proc, 9720002L);
+            HandlerBll hb = new HandlerBll();
+            ActivityInstructionList ais = hb.GetSubmitInstruction(draft).ActivityInstructions;
+            ais[0].PerformerInstructions.Add(new PerformerInstruction(7030, 7020, 0, 0));
+            Assert.True(hb.SubmitBizWork(draft, ais, false, null), hb.Error);
+            long approval = DbAccess.ScalarInt64("select assignoid from eng_assignlog where fromassignoid = :p0", draft);
+            Assert.True(hb.act(approval), hb.Error);
+            Assert.True(new ProcessController().FinishProcess(approval, 1));
+            Assert.Equal(2L, DbAccess.ScalarInt64("select count(*) from xbiz_wpcgjhb where procoid = :p0 and state = 10", proc));
+        }
     }
 }

@@ -204,7 +204,8 @@ namespace norviNia.Core.Engine.EAPI
                 s.Execute("update eng_process set state = :p0, endtime = :p1, enderoid = :p2, enderpostoid = :p3, procresult = :p4 where oid = :p5",
                     (int)ProcessState.正常结束, DateTime.Now, wi.PerformerOID, wi.PerformerPostOID, procResult, wi.ProcessOID);
                 foreach (DataRow t in s.Query("select xbiztbname from eng_activitydefxform where bizdefoid = :p0 union " +
-                    "select xbiztbname from eng_businessdefxform where bizdefoid = :p0", wi.BizDefOID).Rows)
+                    "select xbiztbname from eng_businessdefxform where bizdefoid = :p0 union " +
+                    "select biztbname from eng_business where oid = :p1", wi.BizDefOID, wi.BizOID).Rows)
                 {
                     string tb = t[0].ToString().Trim().ToUpper();
                     if (System.Text.RegularExpressions.Regex.IsMatch(tb, @"^XBIZ_[\w$#]+$"))
