@@ -56,7 +56,7 @@ insert into con_postright (postoid, rightoid, createpostoid) select 10200, oid, 
 
 -- The administrator also works in the portal: the portal admits only users with a business post
 -- (a post whose base post is not the administrators' 10100).
-insert into eng_underlyingpost (oid, name, levelno, isparty, isdeleted) values (10101, '职员', 1, 0, 0);
+insert into eng_underlyingpost (oid, name, levelno, isparty, isdeleted) values (10101, '职员', 10, 0, 0);
 insert into eng_actualpost (oid, name, code, departmentoid, departmentname, underlyingpostoid, isdeleted)
 values (10201, '综合岗', '10201', 5000, '总部', 10101, 0);
 insert into eng_userpost (useroid, postoid, priority, userpriority) values (10000, 10201, 2, 1);

@@ -66,6 +66,14 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void BasicPostPickerOffersStaffBelowTheRoot()
+        {
+            string page = site.Get("Common/UserControl/SelUnderlyingPost.aspx?depOId=7010");
+            Assert.Contains("职员[一般职员]", page);
+            Assert.DoesNotContain("部门管理员", page);
+        }
+
+        [Fact]
         public void UserPostAddOpensThePostFrames()
         {
             string url = "DepAdmin/UserManage/UserPost/Main.aspx?USEROID=7030";
