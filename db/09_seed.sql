@@ -7,7 +7,7 @@ values (5000, null, '总部', '总部', '5000', 0, 0, 0, 1);
 
 -- base post of the department administrators (ConstData.GetDepAdminUnderlyingpostOid), at the highest level: only the
 -- root department picks it (common/UserControl/SelUnderlyingPost.aspx)
-insert into eng_underlyingpost (oid, name, levelno, isparty, isdeleted) values (10100, '部门管理员', 20, 0, 0);
+insert into eng_underlyingpost (oid, name, levelno, isparty, isdeleted) values (10100, '部门管理员', 40, 0, 0);
 
 -- the root administrator post in the root department
 insert into eng_actualpost (oid, name, code, departmentoid, departmentname, underlyingpostoid, isdeleted)

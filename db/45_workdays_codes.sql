@@ -26,7 +26,7 @@ alter table frm_activityattach add column if not exists editassignoid bigint;
 alter table con_underlyingpostlevel drop column if exists oid;
 alter table con_underlyingpostlevel add primary key (levelno);
 -- the levels of the seeded base posts (the page's rule: 10 for ordinary staff, higher numbers for higher posts)
-insert into con_underlyingpostlevel (levelno, name) values (10, '一般职员'), (20, '科级');
+insert into con_underlyingpostlevel (levelno, name) values (10, '一般职员'), (40, '总经理级');
 alter table con_evalprop drop column if exists oid;
 alter table con_evalprop drop column if exists isgroup;
 alter table con_evalprop alter column code type integer using code::integer;
