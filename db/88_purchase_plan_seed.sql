@@ -15,9 +15,9 @@ insert into eng_activitydefxform (bizdefoid, activityid, xformoid, canadd, cande
 values (86050, 'A1', 86070, 1, 1, 1, null),
        (86050, 'A2', 86070, 0, 0, 0, 'fulllist');
 insert into eng_businessdefxform (bizdefoid, xformoid, customtag) values (86050, 86070, 'fulllist');
-insert into eng_biztable (tablename, name, cnname, catalogoid, oid, ispublic, defaultvisible) values ('XBIZ_WPCGJHB', 'XBIZ_WPCGJHB', '物品采购计划', 7045, 86080, 0, 0);
-insert into eng_bizcolumn (tablename, columnname, cnname, orderid) values
-    ('XBIZ_WPCGJHB', 'WPMC', '物品名称', 1),
-    ('XBIZ_WPCGJHB', 'GGXH', '规格/型号', 2),
-    ('XBIZ_WPCGJHB', 'JSDW', '单位', 3),
-    ('XBIZ_WPCGJHB', 'CGSL', '数量', 4);
+insert into eng_xbiztable (tablename, cnname, catalogoid, ispublic, hasoidpk, defaultvisible) values ('XBIZ_WPCGJHB', '物品采购计划', 7045, 0, 1, 0);
+insert into eng_xbiztablecolumn (tablename, columnname, cnname, orderid, hidecol, colvaltype, sumcol, avgcol, multiline, selvalonly, textboxtype) values
+    ('XBIZ_WPCGJHB', 'WPMC', '物品名称', 1, 0, 0, 0, 0, 0, 0, 1),
+    ('XBIZ_WPCGJHB', 'GGXH', '规格/型号', 2, 0, 0, 0, 0, 0, 0, 1),
+    ('XBIZ_WPCGJHB', 'JSDW', '单位', 3, 0, 0, 0, 0, 0, 0, 1),
+    ('XBIZ_WPCGJHB', 'CGSL', '数量', 4, 0, 0, 0, 0, 0, 0, 1);

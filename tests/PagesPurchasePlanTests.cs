@@ -32,6 +32,7 @@ namespace norviNia.Tests
             DbAccess.Execute("delete from eng_assignment where activityoid in (select oid from eng_activity where processoid in " + procs + ")", tag + "%");
             DbAccess.Execute("delete from eng_activity where processoid in " + procs, tag + "%");
             DbAccess.Execute("delete from eng_process where subject like :p0", tag + "%");
+            DbAccess.Execute("delete from eng_userxbiz where xbizname = 'XBIZ_WPCGJHB' and useroid = 10000");
         }
 
         private string AddRow(long assign, string name, string count)
@@ -95,6 +96,10 @@ namespace norviNia.Tests
             Assert.True(hb.act(approval), hb.Error);
             Assert.True(new ProcessController().FinishProcess(approval, 1));
             Assert.Equal(2L, DbAccess.ScalarInt64("select count(*) from xbiz_wpcgjhb where procoid = :p0 and state = 10", proc));
+            // granted to a user, 业务数据 lists the table as a data table (type 0), and its 已完成 shows the rows
+            DbAccess.Execute("insert into eng_userxbiz (xbizname, useroid, deptoids, enablerowfilter) values ('XBIZ_WPCGJHB', 10000, '5000+', 0)");
+            Assert.Contains("onnodeclk('5000+', '总部', 0, 'XBIZ_WPCGJHB'", site.Get("biz/xbizdataindex.aspx"));
+            Assert.Equal(2, Regex.Matches(site.Get("Biz/xbizdata.aspx?type=0&name=XBIZ_WPCGJHB&ft=1&ftoid=5000&psize=20&_sk=pp_&pstate=2"), tag + "纸").Count);
         }
     }
 }

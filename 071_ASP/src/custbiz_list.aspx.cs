@@ -57,7 +57,7 @@ public partial class custbiz_list : BasePageV3
                 ddlBizCols.Items.Add(new ListItem("工作主题", ""));
                 if (table.Trim() != "")
                 {
-                    DataTable cols = _dbHelper.ExecuteDataTable("select columnname, cnname from eng_bizcolumn where lower(tablename) = @p0 order by orderid, columnname",
+                    DataTable cols = _dbHelper.ExecuteDataTable("select columnname, cnname from " + (table.Trim().ToUpper().StartsWith("XBIZ_") ? "eng_xbiztablecolumn" : "eng_bizcolumn") + " where lower(tablename) = @p0 order by orderid, columnname",
                         table.Trim().ToLower());
                     foreach (DataRow c in cols.Rows)
                     {

@@ -357,7 +357,7 @@ namespace norviNia.Web.Business.CurWork
             {
                 return;
             }
-            DataTable cols = DbAccess.Query("select columnname from eng_bizcolumn where lower(tablename) = lower(:p0) and coalesce(hidecol, 0) = 0 " +
+            DataTable cols = DbAccess.Query("select columnname from " + (table.ToUpper().StartsWith("XBIZ_") ? "eng_xbiztablecolumn" : "eng_bizcolumn") + " where lower(tablename) = lower(:p0) and coalesce(hidecol, 0) = 0 " +
                 "order by orderid, columnname", table);
             if (cols.Rows.Count == 0)
             {
