@@ -25,15 +25,14 @@ namespace norviNia.EConsole.Business
         /// 基础岗位的级别（ENG_UNDERLYINGPOST.LEVELNO）取码表 CON_UNDERLYINGPOSTLEVEL 的各级“名称:级别序号”，再加码表中没有的已用级别</summary>
         public string GetFKeyValues(string tableName, string fieldName)
         {
-            string sql = string.Format("select v from (select dicitem as v, orderid as o from con_dicitems where dicname = :p0 " +
-                "union select distinct cast({1} as varchar), cast(null as integer) from {0} where {1} is not null and cast({1} as varchar) not in " +
-                "(select dicitem from con_dicitems where dicname = :p0)) x order by o, v", tableName, fieldName);
-            if ((tableName + "." + fieldName).ToUpper() == "ENG_UNDERLYINGPOST.LEVELNO")
-            {
-                sql = "select v from (select name || ':' || levelno as v, levelno as o from con_underlyingpostlevel union select distinct cast(levelno as varchar), levelno " +
-                    "from eng_underlyingpost where levelno not in (select levelno from con_underlyingpostlevel)) x order by o, v";
-            }
-            DataTable dt = DbAccess.Query(sql, (tableName + "." + fieldName).ToUpper());
+            string dicName = (tableName + "." + fieldName).ToUpper();
+            string sql = dicName == "ENG_UNDERLYINGPOST.LEVELNO"
+                ? "select v from (select name || ':' || levelno as v, levelno as o from con_underlyingpostlevel union select distinct cast(levelno as varchar), levelno " +
+                    "from eng_underlyingpost where levelno not in (select levelno from con_underlyingpostlevel)) x order by o, v"
+                : string.Format("select v from (select dicitem as v, orderid as o from con_dicitems where dicname = :p0 " +
+                    "union select distinct cast({1} as varchar), cast(null as integer) from {0} where {1} is not null and cast({1} as varchar) not in " +
+                    "(select dicitem from con_dicitems where dicname = :p0)) x order by o, v", tableName, fieldName);
+            DataTable dt = DbAccess.Query(sql, dicName);
             string[] vals = new string[dt.Rows.Count];
             for (int i = 0; i < vals.Length; i++)
             {
