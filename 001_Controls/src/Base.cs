@@ -289,6 +289,12 @@
               case "doc":
                   Result = 2;
                   break;
+              case "ppt":
+                  Result = 8;
+                  break;
+              case "mpp":
+                  Result = 10;
+                  break;
               default:
                   Result = 0;
                   break;
@@ -471,13 +477,13 @@
       #endregion
 
       /// <summary>
-      /// The message and URL are inserted raw inside single-quoted JavaScript, so a quote in either
-      /// breaks the script. The script is written inline, and the response keeps running.
+      /// The message and URL are encoded as JavaScript string content before going inside
+      /// single-quoted JavaScript. The script is written inline, and the response keeps running.
       /// </summary>
       public void AlertAndRedirect(string message, string toURL)
       {
           const string ALERTSTR = "<script language=javascript>alert('{0}');window.location.replace('{1}')</script>";
-          Response.Write(String.Format(ALERTSTR, message, toURL));
+          Response.Write(String.Format(ALERTSTR, HttpUtility.JavaScriptStringEncode(message), HttpUtility.JavaScriptStringEncode(toURL)));
       }
       public void GoHistory(int value)
       {
@@ -491,12 +497,12 @@
       }
       /// <summary>
       /// Unlike GoHistory, this writes directly and ends the response, so code after the call does
-      /// not run. The message is not escaped.
+      /// not run. The message is encoded as JavaScript string content.
       /// </summary>
       public void AlertAndGoHistory(string message, int value)
       {
           StringBuilder str = new StringBuilder("<script Language=\"Javascript\">");
-          str.Append("alert('" + message + "');");
+          str.Append("alert('" + HttpUtility.JavaScriptStringEncode(message) + "');");
           str.Append("history.go(" + value + ")");
           str.Append(";<").Append("/").Append("script>");
           Response.Write(str.ToString());
@@ -661,7 +667,7 @@
           if (exc != null)
           {
               WriteExceptionLogInfo(exc.GetType().ToString(), exc.ToString());
-              Response.Write(exc.Message);
+              Response.Write(HttpUtility.HtmlEncode(exc.Message));
           }
           // Clear the error from the server
           Server.ClearError();
