@@ -579,7 +579,7 @@ namespace Controls
                 for (int j = 0; j < _procList[i].BizTableColNames.Count; j++)
                 {
                     val = _procList[i].BizTableColVals[j].ToString();
-                    XBizColumnSchema colSchema = (XBizColumnSchema)colSchemas[j];
+                    XBizColumnSchema colSchema = j < colSchemas.Count ? (XBizColumnSchema)colSchemas[j] : null;
                     if (val != "" && colSchema != null && colSchema.DataFormat.Length > 2)
                     {
                         val = _ad2.formatXBizColVal(val, _procList[i].BizTableColVals[j], colSchema.DataFormat);
@@ -849,7 +849,7 @@ namespace Controls
                                 || searchRootDeptOID <= 0 && cfg.AllowPerformerCancelProcess
                                 || _procList[i].InitiatorOID == NewAssistant.CurrentUserOID && cfg.AllowInitiatorCancelProcess)
                             {
-                                val += "&nbsp;" + string.Format(cancelProc, _procList[i].Oid, _procList[i].Subject.Replace("\\", "\\\\"));
+                                val += "&nbsp;" + string.Format(cancelProc, _procList[i].Oid, jsArg(_procList[i].Subject));
                             }
                         }
                     }	// 工作中止 end //
@@ -865,11 +865,11 @@ namespace Controls
                             {
                                 if (_procList[i].State == ProcessState.RUNNING)
                                 {
-                                    val += "&nbsp;" + string.Format(suspendProc, _procList[i].Oid, _procList[i].Subject.Replace("\\", "\\\\"));
+                                    val += "&nbsp;" + string.Format(suspendProc, _procList[i].Oid, jsArg(_procList[i].Subject));
                                 }
                                 if (_procList[i].State == ProcessState.SUSPENDED)
                                 {
-                                    val += "&nbsp;" + string.Format(resumeProc, _procList[i].Oid, _procList[i].Subject.Replace("\\", "\\\\"));
+                                    val += "&nbsp;" + string.Format(resumeProc, _procList[i].Oid, jsArg(_procList[i].Subject));
                                 }
                             }
                         }
@@ -882,7 +882,7 @@ namespace Controls
                         {
                             val += "&nbsp;" + string.Format(procTrace,
                                 _procList[i].Oid,
-                                _procList[i].Subject.Replace("\\", "\\\\"),
+                                jsArg(_procList[i].Subject),
                                 _procList[i].BizOID);
                         }
                     }
@@ -904,14 +904,14 @@ namespace Controls
                         }
                         if (assignOID > 0)
                         {
-                            val += "&nbsp;" + string.Format(delDraft, assignOID, _procList[i].Subject.Replace("\\", "\\\\"));
+                            val += "&nbsp;" + string.Format(delDraft, assignOID, jsArg(_procList[i].Subject));
                         }
 
                         #region 删除流程实例
 
                         if (assignOID == 0 && NewAssistant.ParseConfigBoolean("EnableProcDelete", false) && NewAssistant.IsCurrentUserCanDeleteProcess)
                         {
-                            val += "&nbsp;" + string.Format(delProc, _procList[i].Oid, _procList[i].Subject.Replace("\\", "\\\\"));
+                            val += "&nbsp;" + string.Format(delProc, _procList[i].Oid, jsArg(_procList[i].Subject));
                         }
 
                         #endregion
@@ -958,6 +958,13 @@ namespace Controls
                 (assignOID > 0 ? assignOID : proc.Oid),
                 NewAssistant.getClassAttrByImportance((int)proc.Importance, true, false, null), 
                 BaseHelper.WebReplaceForInnerText(s));
+        }
+
+        private string jsArg(string s)
+        {
+            s = s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"")
+                 .Replace("\r", "\\r").Replace("\n", "\\n").Replace("%", "%25");
+            return HttpUtility.HtmlAttributeEncode(s);
         }
 
         /// <summary>
