@@ -144,7 +144,8 @@ namespace Controls
                 writer.Write("<div class=\"bulletinsonmain\">");
                 writer.Write(String.Format("<marquee onmouseout=\"this.start()\" onmouseover=\"this.stop()\" scrollAmount=\"{0}\" scrollDelay=\"{1}\" trueSpeed=\"{2}\">"
                     , _MARQUEE_scrollAmount, _MARQUEE_scrollDelay, (_MARQUEE_trueSpeed ? "true" : "false")));
-                for (int i = 0; i < bulletinsTable.Rows.Count; i++)
+                int shownCount = Math.Min(bulletinsTable.Rows.Count, _bulletinCount);
+                for (int i = 0; i < shownCount; i++)
                 {
                     DataRow bulletinRow = bulletinsTable.Rows[i];
                     // Only a value of 1 counts as unread; any other value renders without
@@ -180,7 +181,7 @@ namespace Controls
 
                     #region 3: sep
                     // Spacing goes only between items, not after the last.
-                    if (i < bulletinsTable.Rows.Count - 1)
+                    if (i < shownCount - 1)
                     {
                         writer.Write("&nbsp;&nbsp;&nbsp;");
                     }
