@@ -230,6 +230,10 @@ namespace Controls
         /// <param name="writer"></param>
         public override void RenderControl(HtmlTextWriter writer)
         {
+            if (!Visible)
+            {
+                return;
+            }
             string html = GetPagerHtml();
             // Nothing is written when the pager is suppressed for having no entries.
             if (string.IsNullOrEmpty(html))
