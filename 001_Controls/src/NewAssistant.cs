@@ -1662,11 +1662,10 @@ public partial class NewAssistant
 
             //查找 postOID 对应几个用户，如果不是1个则返回这个数
             DbCommand dbcomm = dbconn.CreateCommand();
-            // "order by" in a count query has no effect on the count; the same filter is reused so
-            // both queries agree.
+            // The same filter as the detail query below is reused so both queries agree.
             dbcomm.CommandText = string.Format(
               "select count(*) from eng_actualpost a, eng_userpost b, eng_user c where a.oid = b.postoid and b.useroid = c.oid and " +
-                      "      a.oid = {0} and c.delflag = 0 {1} order by c.orderid, c.oid",
+                      "      a.oid = {0} and c.delflag = 0 {1}",
                     postOID, noneLocked ? "and c.islocked = 0" : "");
             // Returns the int count when it is not exactly one. 0 means no user, and 2 or more is
             // the number of users.
