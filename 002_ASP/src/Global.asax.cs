@@ -48,9 +48,9 @@ namespace ASP
                 for (int i = 0; i < currentAssemblies.Length; i++)
                 {
                     Assembly assembly = currentAssemblies[i];
-                    // This is a prefix match, so a request for "Lib" also accepts an already
-                    // loaded "Lib.Extra"; the first match in load order wins.
-                    if (assembly.FullName.StartsWith(argsName))
+                    // The short name must match exactly, so a request for "Lib" does not accept an
+                    // already loaded "Lib.Extra"; the first match in load order wins.
+                    if (assembly.FullName.StartsWith(argsName + ","))
                     {
                         // The AR_ entry records how the name was resolved: "1" from an already
                         // loaded assembly, "2" from the bin folder.
@@ -68,9 +68,9 @@ namespace ASP
             catch
             { }
 
-            // When nothing matches, or any step throws, the executing assembly is returned instead
-            // of null, so the caller receives this assembly rather than a load failure.
-            return Assembly.GetExecutingAssembly();
+            // When nothing matches, or any step throws, null is returned, so the caller
+            // receives a load failure.
+            return null;
         }
 
         void Application_End(object sender, EventArgs e)
