@@ -44,7 +44,7 @@ public partial class mis_admin_copytb : BasePageMIS
                 tbCatOIDPath = dtTable.Rows[0]["ECO_CATALOGOIDPATH"].ToString();
             }
         }
-        if (IsPostBack)
+        if (IsPostBack && Request.Form[btnOK.UniqueID] != null)
         {
             if (tbCatOIDPath.EndsWith("\\") == false)
                 tbCatOIDPath += "\\";
@@ -54,10 +54,10 @@ public partial class mis_admin_copytb : BasePageMIS
             if (long.TryParse(hdtxtCatOID.Value, out catOID))
             {
                 string newCatOIDPath = tbCatOIDPath + catOID + "\\";
-                newCatOIDPath = newCatOIDPath.Replace("\\", "\\\\");
-                if (newCatOIDPath == tbCatOIDPath.Replace("\\", "\\\\"))
+                string likeCatOIDPath = newCatOIDPath.Replace("\\", "\\\\");
+                if (likeCatOIDPath == tbCatOIDPath.Replace("\\", "\\\\"))
                     ShowMessage("未选取复制目的地!");
-                else if (_dbHelper.GetDataTable("select * from MIS_TB where ECO_CATALOGOIDPATH like '" + newCatOIDPath.Replace("'", "''") + "'", System.Data.CommandType.Text).Rows.Count != 0)
+                else if (_dbHelper.GetDataTable("select * from MIS_TB where ECO_CATALOGOIDPATH like '" + likeCatOIDPath.Replace("'", "''") + "'", System.Data.CommandType.Text).Rows.Count != 0)
                     ShowMessage("此目录已有本表!");
                 else if (Convert.ToInt32(_dbHelper.GetValue("select count(*) from MIS_TB where tablename=:tbname", System.Data.CommandType.Text,
                     new OleDbParameter("tbname", tbNamePre + txtNewTbName.Text))) > 0)
