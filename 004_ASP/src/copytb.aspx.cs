@@ -45,7 +45,7 @@ public partial class mis_admin_copytb : BasePageMIS
                 // If the source table has no MIS_TB row, the label shows an empty name in the
                 // brackets instead of failing.
                 string curTbName = (objVal == null ? "" : objVal + "");
-                lbCopyTb.Text = string.Format("{0}【{1}】", copyTb, curTbName);
+                lbCopyTb.Text = string.Format("{0}【{1}】", HttpUtility.HtmlEncode(copyTb), HttpUtility.HtmlEncode(curTbName));
             }
             catch (Exception ex)
             {
