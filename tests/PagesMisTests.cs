@@ -79,6 +79,10 @@ namespace norviNia.Tests
             // built-in columns first, then the user's
             Assert.Equal(8, Db().ExecuteScalarInt32("select count(*) from information_schema.columns where table_name = 'eco_tbq47t'"));
             Assert.Contains("NAME", site.Get("mis/admin/tbcols.aspx?tb=" + Tb));
+            // a text default keeps its case
+            site.PostBack("mis/admin/createcol.aspx?tb=" + Tb, SiteClient.Form("txtColName", "NOTE", "ddlColType", "1", "txtColSize", "20",
+                "chkNullable", "on", "txtColDefVal", "Abc", "__EVENTTARGET", "lnkbtnOK"));
+            Assert.Contains("'Abc'", Db().ExecuteScalar("select column_default from information_schema.columns where table_name = 'eco_tbq47t' and column_name = 'note'") + "");
         }
 
         [Fact]

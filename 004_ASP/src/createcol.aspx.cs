@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using System.Threading;
 using norviNia.Utility;
 
@@ -170,9 +171,12 @@ public class mis_admin_createcol : BasePageMIS, System.Web.SessionState.IRequire
         txtColCNName.Text = txtColCNName.Text.Trim();
         txtColSize.Text = txtColSize.Text.Trim();
         txtColScale.Text = txtColScale.Text.Trim();
-        // The default value is lower-cased so that typed forms like "GETDATE" or "SYSDATE" match
+        // A date default is lower-cased so that typed forms like "GETDATE" or "SYSDATE" match
         // the literals checked below.
-        txtColDefVal.Text = txtColDefVal.Text.Trim().ToLower();
+        txtColDefVal.Text = txtColDefVal.Text.Trim();
+        if (ddlColType.SelectedValue == "31") {
+            txtColDefVal.Text = txtColDefVal.Text.ToLower();
+        }
 
         if (txtColName.Text == "") {
             NewAssistant.Alert(this, "请输入字段名称。");
@@ -241,7 +245,7 @@ public class mis_admin_createcol : BasePageMIS, System.Web.SessionState.IRequire
         }
 
         DateTime tempDt;
-        float tempFt;
+        decimal tempFt;
         if (txtColDefVal.Visible && txtColDefVal.Text != "") {
 
             // On SQL Server a bare "getdate" is completed to "getdate()" before validation. On
@@ -267,8 +271,8 @@ public class mis_admin_createcol : BasePageMIS, System.Web.SessionState.IRequire
                     return;
                 }
             } else if (columnType == 20) {
-                // A numeric default is round-tripped through float, so "1.50" is stored as "1.5".
-                if (float.TryParse(txtColDefVal.Text, out tempFt)) {
+                // A numeric default is round-tripped through decimal, so "1e2" is stored as "100".
+                if (decimal.TryParse(txtColDefVal.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out tempFt)) {
                     txtColDefVal.Text = tempFt.ToString();
                 } else {
                     NewAssistant.Alert(this, "输入的默认值无效。");
