@@ -52,6 +52,8 @@ public class mis_admin_def : BasePageMIS
                             toPath = PublicAssistant.ecoGetTreeNamePath("MIS_TBCATALOG", toOID);
                         if (cmd == "movecat" && selOID > 0)
                         {
+                            if (IsSelfOrDescendant(selOID, toOID))
+                                throw new Exception("不能将目录移动到自身或其下级目录中");
                             string sql = string.Format("update MIS_TBCATALOG set parentoid={0} where oid={1}",
                                 (toOID > 0) ? toOID.ToString() : "null",
                                 selOID);
@@ -126,6 +128,22 @@ public class mis_admin_def : BasePageMIS
             dtTree.Rows.Remove(drv.Row);
             BindChildNodes(child);
         }
+    }
+
+    private bool IsSelfOrDescendant(long oid, long targetOID)
+    {
+        DataTable dt = PublicAssistant.ecoGetTreeDataTable("MIS_TBCATALOG", 0);
+        long cur = targetOID;
+        for (int i = 0; cur > 0 && i <= dt.Rows.Count; i++)
+        {
+            if (cur == oid)
+                return true;
+            DataRow[] rows = dt.Select(string.Format("oid = {0}", cur));
+            if (rows.Length == 0 || rows[0]["parentoid"] == DBNull.Value)
+                return false;
+            cur = Convert.ToInt64(rows[0]["parentoid"]);
+        }
+        return cur > 0;
     }
 
     private TreeNode createNode(DataRow row)
