@@ -112,7 +112,7 @@ public partial class mis_admin_folderorder : BasePageMIS
 
             string s3 = strTdTemp5;
             string jsonString = string.Format("{{WEBPOSTMKEY:'WEBPOST_KEY_PLACEHOLDER', arg1:'{0}', arg2:'{1}', arg3:'{2}'}}", tbName, keyString, "cnname");
-            s3 = string.Format(s3, rowClassName, catoid, jsonString.Replace("\"", "'"), tbName, keyString);
+            s3 = string.Format(s3, rowClassName, catoid, jsonString.Replace("\"", "'").Replace("'", "\\'"), tbName, keyString);
             tableString += string.Format(strTdTemp, rowClassName, s3);
             if (dt.Rows.Count > 1)
             {
