@@ -18,6 +18,11 @@ public partial class mis_admin_addfolder : System.Web.UI.Page
         var catPath = Request.QueryString["catPath"];
         var name = txtName.Text.Trim();
 
+        if (!(Session["isAdmin"] is bool))
+        {
+            ClientScript.RegisterStartupScript(this.GetType(), "", "<script>alert('操作失败');window.close();</script>");
+            return;
+        }
         var isAdmin = (bool)Session["isAdmin"];
         if (isAdmin)
         {
