@@ -78,7 +78,7 @@ public partial class mis_admin_createtb : System.Web.UI.Page
             if (j == 0 || j == 2 || j == 3 || j == 4 || j == 5)
             {
                 var dsHtmlRow = String.Format(dsHtmlTemplate, j, "none");
-                dsHtmlString += dsHtmlRow.Replace("select name=\"selType_0\">", "select name=\"selType_" + j + "\"><option selected=\"selected\" value=\"-2\">" + MISCols.MISCol_TreeParentName + "</option>");
+                dsHtmlString += dsHtmlRow.Replace("select name=\"selType_" + j + "\">", "select name=\"selType_" + j + "\"><option selected=\"selected\" value=\"-2\">" + MISCols.MISCol_TreeParentName + "</option>");
             }
             else
             {
@@ -98,19 +98,19 @@ public partial class mis_admin_createtb : System.Web.UI.Page
             {
                 var dsTr = String.Format(dsHtmlTemplate, i, initCols[i].Type == 7 || initCols[i].Type < 0 ? "none" : "block");
 
-                dsTr = dsTr.Replace("value=\"1\"", initCols[i].Type == 1 ? "value=\"1\" selected" : "")
-                .Replace("value=\"2\"", initCols[i].Type == 2 ? "value=\"2\" selected" : "")
-                .Replace("value=\"3\"", initCols[i].Type == 3 ? "value=\"3\" selected" : "")
-                .Replace("value=\"4\"", initCols[i].Type == 4 ? "value=\"4\" selected" : "")
-                .Replace("value=\"5\"", initCols[i].Type == 5 ? "value=\"5\" selected" : "")
-                .Replace("value=\"6\"", initCols[i].Type == 6 ? "value=\"6\" selected" : "")
-                .Replace("value=\"7\"", initCols[i].Type == 7 ? "value=\"7\" selected" : "")
-                .Replace("value=\"8\"", initCols[i].Type == 8 ? "value=\"8\" selected" : "")
-                .Replace("value=\"9\"", initCols[i].Type == 9 ? "value=\"9\" selected" : "")
-                .Replace("value=\"10\"", initCols[i].Type == 10 ? "value=\"10\" selected" : "")
-                .Replace("value=\"11\"", initCols[i].Type == 11 ? "value=\"11\" selected" : "")
-                 .Replace("value=\"12\"", initCols[i].Type == 12 ? "value=\"12\" selected" : "")
-                .Replace("value=\"13\"", initCols[i].Type == 13 ? "value=\"13\" selected" : "")
+                dsTr = dsTr.Replace("value=\"1\"", initCols[i].Type == 1 ? "value=\"1\" selected" : "value=\"1\"")
+                .Replace("value=\"2\"", initCols[i].Type == 2 ? "value=\"2\" selected" : "value=\"2\"")
+                .Replace("value=\"3\"", initCols[i].Type == 3 ? "value=\"3\" selected" : "value=\"3\"")
+                .Replace("value=\"4\"", initCols[i].Type == 4 ? "value=\"4\" selected" : "value=\"4\"")
+                .Replace("value=\"5\"", initCols[i].Type == 5 ? "value=\"5\" selected" : "value=\"5\"")
+                .Replace("value=\"6\"", initCols[i].Type == 6 ? "value=\"6\" selected" : "value=\"6\"")
+                .Replace("value=\"7\"", initCols[i].Type == 7 ? "value=\"7\" selected" : "value=\"7\"")
+                .Replace("value=\"8\"", initCols[i].Type == 8 ? "value=\"8\" selected" : "value=\"8\"")
+                .Replace("value=\"9\"", initCols[i].Type == 9 ? "value=\"9\" selected" : "value=\"9\"")
+                .Replace("value=\"10\"", initCols[i].Type == 10 ? "value=\"10\" selected" : "value=\"10\"")
+                .Replace("value=\"11\"", initCols[i].Type == 11 ? "value=\"11\" selected" : "value=\"11\"")
+                 .Replace("value=\"12\"", initCols[i].Type == 12 ? "value=\"12\" selected" : "value=\"12\"")
+                .Replace("value=\"13\"", initCols[i].Type == 13 ? "value=\"13\" selected" : "value=\"13\"")
                 .Replace("value=\"-2\"", initCols[i].Type == -2 ? "value=\"-2\" selected" : "");
                
                 if (initCols[i].Type == (int)MISColType.MISCol_TreeParentName)
@@ -289,7 +289,7 @@ public partial class mis_admin_createtb : System.Web.UI.Page
                 if (i == j) continue;
                 if (System.Web.HttpUtility.UrlDecode(Request.Form["txtName_" + j]) == colName)
                 {
-                    lbErr.Text = "名称[" + colName + "]重复，请更改。";
+                    lbErr.Text = "名称[" + HttpUtility.HtmlEncode(colName) + "]重复，请更改。";
                     return;
                 }
             }
@@ -315,13 +315,13 @@ public partial class mis_admin_createtb : System.Web.UI.Page
 
         //检查第一行及第二行是否合法
         string firstType = Request.Form["selType_0"]  ;
-        if (firstType != MISColType.MISCol_TreeParentName.ToString())
+        if (firstType != ((int)MISColType.MISCol_TreeParentName).ToString())
         {
             lbErr.Text = "第一行的类型必须是[目录]，请更改。";
             return;
         }
         string secondType = Request.Form["selType_1"];
-        if (secondType != MISColType.SingleLineText.ToString() || Request.Form["txtName_1"]!="名称")
+        if (secondType != ((int)MISColType.SingleLineText).ToString() || Request.Form["txtName_1"]!="名称")
         {
             lbErr.Text = "第二行的类型必须是[单行型且字段名为名称]，请更改。";
             return;
