@@ -12,7 +12,7 @@ using norviNia.Utility;
 using norviNia.Core.Database;
 using norviNia.Core;
 
-public class mis_admin_selmistb : BasePageMIS, System.Web.SessionState.IRequiresSessionState
+public partial class mis_admin_selmistb : BasePageMIS, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlForm form1;
 
