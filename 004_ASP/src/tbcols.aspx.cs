@@ -171,14 +171,14 @@ public partial class mis_admin_tbcols : BasePageMIS
 
             #region 下拉框选项
             if (!xbizDataBuiltInCols.Contains(colname) && (colType == norviNiaDataType.Numeric || colType == norviNiaDataType.String))
-                html += string.Format(spnedit1, cssuf, colname, "DATAOPTS", "下拉框选项", NewAssistant.ReplaceQuotsForHrefText(dataopts), dataopts == "" ? "(设置)" : dataopts);
+                html += string.Format(spnedit1, cssuf, colname, "DATAOPTS", "下拉框选项", NewAssistant.ReplaceQuotsForHrefText(dataopts), dataopts == "" ? "(设置)" : HttpUtility.HtmlEncode(dataopts));
             else
                 html += string.Format(tdDataBegin, cssuf, "&nbsp;");
             #endregion//
 
             #region 输出格式
             if (!xbizDataBuiltInCols.Contains(colname) && (colType == norviNiaDataType.Numeric || colType == norviNiaDataType.DateTime))
-                html += string.Format(spnedit2, cssuf, colname, "DATAFORMAT", "输出格式", NewAssistant.ReplaceQuotsForHrefText(dataformat), dataformat == "" ? "(设置)" : dataformat);
+                html += string.Format(spnedit2, cssuf, colname, "DATAFORMAT", "输出格式", NewAssistant.ReplaceQuotsForHrefText(dataformat), dataformat == "" ? "(设置)" : HttpUtility.HtmlEncode(dataformat));
             else
                 html += string.Format(tdDataBegin, cssuf, "&nbsp;");
             #endregion//
