@@ -335,11 +335,11 @@ public partial class mis_data_def : BasePageMIS
     private TreeNode createTbNode(DataRow row, string catPath)
     {
         TreeNode nd = new TreeNode();
-        nd.Text = string.Format(nodeTextFmt, row["TABLENAME"], row["CNNAME"], "ndnormal");
+        nd.Text = string.Format(nodeTextFmt, HttpUtility.HtmlEncode(row["TABLENAME"].ToString()), HttpUtility.HtmlEncode(row["CNNAME"].ToString()), "ndnormal");
         nd.Value = row["TABLENAME"].ToString().ToUpper();
         nd.ImageUrl = "../../Images/works/xbiztb.gif";
         nd.SelectAction = TreeNodeSelectAction.SelectExpand;
-        nd.NavigateUrl = string.Format("javascript:setSelTb('{0}', '{1}', '{2}');", row["TABLENAME"], catPath.Replace("\\", "\\\\"), row["CNNAME"]);
+        nd.NavigateUrl = string.Format("javascript:setSelTb('{0}', '{1}', '{2}');", jsEncode(row["TABLENAME"].ToString()), jsEncode(catPath), jsEncode(row["CNNAME"].ToString()));
         if (row["TABLENAME"].ToString().ToUpper() == selTbName.ToUpper())
         {
             nd.Selected = true;
