@@ -38,6 +38,7 @@ public class mis_data_details : BasePageMIS, IRequiresSessionState
         set { ViewState["recOID"] = value; }
     }
     protected int rdOnly = 0;
+    private static readonly object oidLock = new object();
     #region 公共显示部分属性
     /// <summary>
     /// 当前表的信息
@@ -245,6 +246,7 @@ public class mis_data_details : BasePageMIS, IRequiresSessionState
             }
             DateTime now = DateTime.Now;
             long oid = recOID;
+            lock (oidLock) {
             if (recOID > 0) {
                 updCols["LASTUPDUSER"] = NewAssistant.CurrentUserCNName;
                 updCols["LASTUPDTIME"] = now;
@@ -270,6 +272,7 @@ public class mis_data_details : BasePageMIS, IRequiresSessionState
             Dictionary<string, object> whereCols = new Dictionary<string, object>();
             whereCols["OID"] = oid;
             dbHelper.UpdateTableRow(curMisTb.tbName, paramColDataTypes, whereCols, updCols, true, true);
+            }
             norviNia.Core.PublicAssistant.NewOperationLog(NewAssistant.misModuleName, "协作门户", curMisTb.tbName, (recOID > 0 ? "修改" : "添加"), oid.ToString(), keyVal);
 
             string msg = "保存成功。";
