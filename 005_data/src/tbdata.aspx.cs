@@ -170,6 +170,10 @@ public partial class mis_data_tbdata : BasePageMIS
             {
                 try
                 {
+                    if (!curMisTb.canDel)
+                    {
+                        throw new Exception("没有删除权限。");
+                    }
                     long delrecoid = Convert.ToInt64(Request.Form["fieldArg"]);
                     string delrecval = "";
                     string sql = "";
