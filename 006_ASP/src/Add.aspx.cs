@@ -64,7 +64,23 @@ public class BusinessPlan_Content_Add : BasePage
     }
     protected void btnReturn_Click(object sender, EventArgs e)
     {
+        if (!IsLocalUrl(returnUrl))
+        {
+            Response.Redirect("Main.aspx?OID=" + pOID + "&CodeName=" + CodeName);
+            return;
+        }
         Response.Redirect(returnUrl);
+    }
+
+    private static bool IsLocalUrl(string url)
+    {
+        if (string.IsNullOrEmpty(url))
+            return false;
+        url = url.Trim();
+        if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+            return false;
+        Uri uri;
+        return Uri.TryCreate(url, UriKind.Relative, out uri);
     }
 
     #endregion
