@@ -899,8 +899,8 @@ public partial class CurWork_attches : BasePageV3, System.Web.SessionState.IRequ
                             attachFile.OID > 0 ? attachFile.OID : c,
                             NewAssistant.GetHtmlTitleAttrValString(attachInfoString, false),
                             getViewAttachJSFun(attachFile, attachInfo),
-                            attachFileName + attachFile.FileExt,
-                            attachFile.Title + attachFile.FileExt);
+                            NewAssistant.ReplaceForInnerText(attachFileName + attachFile.FileExt),
+                            HttpUtility.HtmlAttributeEncode(attachFile.Title + attachFile.FileExt));
                     }
                     else
                     {
@@ -1004,7 +1004,7 @@ public partial class CurWork_attches : BasePageV3, System.Web.SessionState.IRequ
                     NewAssistant.ReplaceForInnerText(attachFile.Title + attachFile.FileExt)
                         + ((attachFile.IsReadOnly && sourceType != "archive") ? "(只读)" : ""),
                     attachFile.OID > 0 ? attachFile.OID : i,
-                    attachFile.Title + attachFile.FileExt);
+                    HttpUtility.HtmlAttributeEncode(attachFile.Title + attachFile.FileExt));
 
             attachesHtml += string.Format(attachHtml, rowClass, attType.Title2);
             attachesHtml += string.Format(attachHtml, rowClass, attachInfo.fileSize);
@@ -1063,18 +1063,18 @@ public partial class CurWork_attches : BasePageV3, System.Web.SessionState.IRequ
                 isViewMode = "false";
             }
             return string.Format("viewAttach({0}, {1}, '{2}', '{3}', 1, '{4}')",
-                assignOID, attachFile.OID, attachFile.Title + attachFile.FileExt,
+                assignOID, attachFile.OID, jsStr(attachFile.Title + attachFile.FileExt),
                 attachFile.FileExt, isViewMode);
         }
 
         if (archiveOID > 0)
         {
             return string.Format("viewAttach({0}, {1}, '{2}', '{3}', 1, 'true')",
-                attachFile.OID, attachFile.OID, attachFile.Title + attachFile.FileExt, attachFile.FileExt);
+                attachFile.OID, attachFile.OID, jsStr(attachFile.Title + attachFile.FileExt), attachFile.FileExt);
         }
 
         return string.Format("viewAttach({0}, {1}, '{2}', '{3}', 1, 'true')",
-                procOID, procOID, attachFile.Title + attachFile.FileExt, attachFile.FileExt);
+                procOID, procOID, jsStr(attachFile.Title + attachFile.FileExt), attachFile.FileExt);
     }
 
     /// <summary>
@@ -1087,17 +1087,17 @@ public partial class CurWork_attches : BasePageV3, System.Web.SessionState.IRequ
         if (uitype == WkUIType.view)
         {
             return string.Format("docmd('download', '{0}|{1}')",
-                    attachFile.OID, attachFile.Title + attachFile.FileExt);
+                    attachFile.OID, jsStr(attachFile.Title + attachFile.FileExt));
         }
 
         if (archiveOID > 0)
         {
             return string.Format("docmd('download', '{0}|{1}')",
-                   procOID, attachFile.Title + attachFile.FileExt);
+                   procOID, jsStr(attachFile.Title + attachFile.FileExt));
         }
 
         return string.Format("docmd('download', '{0}|{1}')",
-                    procOID, attachFile.Title + attachFile.FileExt);
+                    procOID, jsStr(attachFile.Title + attachFile.FileExt));
     }
 
     #region Operation
@@ -1115,7 +1115,17 @@ public partial class CurWork_attches : BasePageV3, System.Web.SessionState.IRequ
         {
             //检查附件
             AttachedFile attachFile = hdbll.GetActAttachedFile(oid);
-            if (attachFile != null)
+            AttachedFileList actFiles = hdbll.GetActAttachedFiles(assignOID);
+            bool inAssign = false;
+            for (int i = 0; actFiles != null && i < actFiles.Count; i++)
+            {
+                if (actFiles[i].OID == oid)
+                {
+                    inAssign = true;
+                    break;
+                }
+            }
+            if (attachFile != null && inAssign)
             {
                 pathName = NewAssistant.GetActivityAttachFilePathName(attachFile);
             }
@@ -1165,6 +1175,27 @@ public partial class CurWork_attches : BasePageV3, System.Web.SessionState.IRequ
             return false;
         }
         return name != "." && name != "..";
+    }
+
+    private static string jsStr(string s)
+    {
+        if (string.IsNullOrEmpty(s))
+        {
+            return "";
+        }
+        System.Text.StringBuilder sb = new System.Text.StringBuilder(s.Length);
+        foreach (char ch in s)
+        {
+            if (ch < 0x20 || ch == '\\' || ch == '\'' || ch == '"' || ch == '<' || ch == '>' || ch == '&')
+            {
+                sb.AppendFormat("\\u{0:x4}", (int)ch);
+            }
+            else
+            {
+                sb.Append(ch);
+            }
+        }
+        return sb.ToString();
     }
 
     /// <summary>
