@@ -1476,7 +1476,7 @@ public partial class CurWork_main : BasePageV3
                 }
 
                 url = string.Format("freewkcnt.aspx?assign={0}&proc={1}&source={2}&cansave={3}",
-                    this.assignOID, this.procOID, uisource, cansave);
+                    this.assignOID, this.procOID, HttpUtility.UrlEncode(uisource), cansave);
                 this.appendtabs(id, name, title, url, ref html, ref js);
                 tablen += this.gettablen(name);
 
@@ -1723,11 +1723,11 @@ public partial class CurWork_main : BasePageV3
                         string args;
                         if (uitype == WkUIType.WorkItem)
                         {
-                            args = string.Format("assign={0}&xform={1}&source={2}", this.wkItem.AssignOID, xFormItem.XFormOID, uisource);
+                            args = string.Format("assign={0}&xform={1}&source={2}", this.wkItem.AssignOID, xFormItem.XFormOID, HttpUtility.UrlEncode(uisource));
                         }
                         else
                         {
-                            args = string.Format("proc={0}&xform={1}&source={2}", this.procItem.Oid, xFormItem.XFormOID, uisource);
+                            args = string.Format("proc={0}&xform={1}&source={2}", this.procItem.Oid, xFormItem.XFormOID, HttpUtility.UrlEncode(uisource));
                         }
                         #endregion
 
@@ -1841,7 +1841,7 @@ public partial class CurWork_main : BasePageV3
 
                             string url2 = string.Format(
                                "oldform.aspx?assign={0}&form={1}&title={2}&source={3}&cansave={4}{5}",
-                               wkItem.AssignOID, theWf.OID, theWf.Title, uisource, (canormoveto != 1 || theWf.ContentReadOnly) ? 0 : 1, printargs);
+                               wkItem.AssignOID, theWf.OID, theWf.Title, HttpUtility.UrlEncode(uisource), (canormoveto != 1 || theWf.ContentReadOnly) ? 0 : 1, printargs);
                             this.appendtabs(id, name, title, url2, ref html, ref js);
 
                             // needall becomes true once any old form can be saved, which turns on
@@ -1896,7 +1896,7 @@ public partial class CurWork_main : BasePageV3
 
                             string url2 = string.Format(
                                 "oldform.aspx?proc={0}&title={1}&source={2}&archive={3}{4}",
-                                procItem.Oid, theWf.Title, uisource, archiveOID, printargs);
+                                procItem.Oid, theWf.Title, HttpUtility.UrlEncode(uisource), archiveOID, printargs);
                             this.appendtabs(id, name, title, url2, ref html, ref js);
                         }
 
