@@ -49,6 +49,7 @@ public partial class CurWork_opinion : BasePage
             {
                 this.custdisplay = "";
             }
+            ViewState["custdisplay"] = this.custdisplay;
 
 			// Skin 2 gets white button text and any other skin gets black.
 			if (CommonHelper.GetCookieValue("skin") == "2")
@@ -94,6 +95,7 @@ public partial class CurWork_opinion : BasePage
         // The text is JavaScript-string-encoded so quotes cannot break the literal. savedef
         // follows custdisplay, so it is 1 whenever the phrase list was shown. The object reaches
         // the calling window through top.returnValue.
+        this.custdisplay = Convert.ToString(ViewState["custdisplay"]);
         CommonHelper.WriteScript(this.Page, "<script>var obj={opinion:'" + HttpUtility.JavaScriptStringEncode(this.txtOpinion.Text) + "',operator:escape('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(HttpContext.Current.Session["userName"])) + "')," + (this.custdisplay == "none" ? "savedef:0" : "savedef:1") + "};top.returnValue=obj;top.close();</script>");
     }
 }
