@@ -400,14 +400,14 @@ public partial class CurWork_wktrace : BasePageV3, System.Web.SessionState.IRequ
                 {
                     long aa = arrayAA[i];
                     int seq = 0;
-                    for (; seq < trcList.Count; seq++)
+                    for (; seq < wkTraces.Count; seq++)
                     {
-                        if (trcList[seq].AssignOID == aa)
+                        if (wkTraces[seq].traceEntry.AssignOID == aa)
                         {
                             break;
                         }
                     }
-                    if (seq < trcList.Count)
+                    if (seq < wkTraces.Count)
                         toWkSeqs.Add(seq);
                 }
 
@@ -719,7 +719,7 @@ public partial class CurWork_wktrace : BasePageV3, System.Web.SessionState.IRequ
                         {
                             if (trcEty.PerformerOID != NewAssistant.CurrentUserOID)
                             {
-                                temp += string.Format("<a href=\"javascript:onduban({0}, '{1}', {2});\"><img src=\"../Images/CurWork/DuBan.gif\" border=\"0\" style=\"cursor: hand;\" /></a>", trcEty.PerformerOID, wkTrc.userName, trcEty.AssignOID);
+                                temp += string.Format("<a href=\"javascript:onduban({0}, '{1}', {2});\"><img src=\"../Images/CurWork/DuBan.gif\" border=\"0\" style=\"cursor: hand;\" /></a>", trcEty.PerformerOID, HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(wkTrc.userName).Replace("%", "%25")), trcEty.AssignOID);
                             }
                         }
                     }
