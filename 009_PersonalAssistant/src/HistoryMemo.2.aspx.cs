@@ -55,7 +55,11 @@ public partial class PersonalAssistant_HistoryMemo : SearchBasePage
         }
         if (txtDate.Text != "")
         {
-            conditions.AppendFormat(" and EVENTDATE='{0}'", txtDate.Text.Replace("'", "''"));
+            string dateText = txtDate.Text;
+            DateTime parsedDate;
+            if (DateTime.TryParseExact(dateText, "yyyy年M月d日", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out parsedDate))
+                dateText = parsedDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+            conditions.AppendFormat(" and EVENTDATE='{0}'", dateText.Replace("'", "''"));
         }
 
         object count = DbRequestFactory.MemoRequestHandler.QueryMemoCount(conditions.ToString());
@@ -204,6 +208,8 @@ public partial class PersonalAssistant_HistoryMemo : SearchBasePage
             }
             CurrentPageIndex = selectPageIndex;
         }
+        if (CurrentPageIndex < 1)
+            CurrentPageIndex = 1;
         CtrlGrid.PageIndex = CurrentPageIndex - 1;
         SessionOrder();
         BindGrid();
