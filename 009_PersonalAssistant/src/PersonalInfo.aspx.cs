@@ -201,7 +201,13 @@ public partial class PersonalAssistant_PersonalInfo : BasePage
             pData.Name = txtName.Text;
             if (txtBirthdate.Text.Trim() != "")
             {
-                pData.Birthdate = DateTime.Parse(txtBirthdate.Text);
+                DateTime birthdate;
+                if (!DateTime.TryParse(txtBirthdate.Text, out birthdate))
+                {
+                    ShowMessageBox("出生日期格式不正确。");
+                    return;
+                }
+                pData.Birthdate = birthdate;
             }
             else
             {
