@@ -8,10 +8,13 @@ using System.Web.UI.WebControls;
 public partial class PersonalMemo_ShowMemo : System.Web.UI.Page
 {
     /// <summary>
-    /// Static, so one value is shared by every request and user of this page; a concurrent load for
-    /// another date overwrites what this request shows.
+    /// Kept per page instance in view state, so each request and user keeps its own date across postbacks.
     /// </summary>
-    protected static string showDate;
+    protected string showDate
+    {
+        get { return ViewState["ShowDate"] as string; }
+        set { ViewState["ShowDate"] = value; }
+    }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
