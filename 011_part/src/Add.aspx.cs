@@ -137,7 +137,12 @@ public partial class UserManage_UserInfo_Add : BasePage, System.Web.SessionState
 
     protected void btnReturn_Click(object sender, EventArgs e)
     {
-        long aDepOid = long.Parse(GetViewState("DEPOID"));
+        long aDepOid;
+        if (!long.TryParse(GetViewState("DEPOID"), out aDepOid))
+        {
+            Response.Redirect("../Main.aspx");
+            return;
+        }
         Response.Redirect(string.Format("../Main.aspx?DEPOID={0}", aDepOid));
     }
 }
