@@ -180,7 +180,7 @@ public class CurWork_ShowAttachFile : BasePage, IRequiresSessionState {
         else {
             this.ecooffrm.Attributes["src"] = string.Format(SysBizStringEntity.WebRootFullUrl + "/OFramer/showOFramer.aspx?geturl={0}&type={1}&attr={2}&user={3}&prvfun={4}&ext={5}&sc=wkitem", StringUtil.ReplaceDocURLString(topgeturl), doctypestr, ActAttAccess, ProUserCNName, Prvfun, af.FileExt.TrimStart('.'));
         }
-        this.attachFileTitle = (af.Title + af.FileExt);
+        this.attachFileTitle = HttpUtility.HtmlEncode(af.Title + af.FileExt);
     }
     [Ajax.AjaxMethod(Ajax.HttpSessionStateRequirement.ReadWrite)]
     public void EndEditAttachedFile(string aoids, string foids) {
