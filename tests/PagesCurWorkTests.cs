@@ -187,6 +187,9 @@ namespace norviNia.Tests
             Assert.StartsWith("CurWork/BizWorkSubmit3.aspx?assignOID=" + draft + "&UserOID=7030&PostOID=7020", dialog);
             string page = site.Get(dialog);
             Assert.Contains("审批人【业务部：审批岗】", page);
+            SiteClient other = new SiteClient();
+            other.SignIn("admin", "ecos123");
+            Assert.Contains("会话已过期，请重新打开页面。", other.Get(dialog));
 
             string choose = Regex.Replace(dialog, "&UserOID=\\d+&PostOID=\\d+", "");
             Assert.Contains("请选择下一步处理人。", site.PostBack(choose, SiteClient.Form("btnSave", "提  交")));

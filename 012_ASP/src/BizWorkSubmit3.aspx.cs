@@ -50,6 +50,11 @@ public partial class CurWork_BizWorkSubmit3 : System.Web.UI.Page
             ActionList = (ActivityInstructionList)Session["submit_AIList_" + AssignOID];
         }
         
+        if (ActionList == null)
+        {
+            TipInfo.Text = "会话已过期，请重新打开页面。";
+            return;
+        }
         
         ai = ActionList[0];
 
@@ -179,6 +184,10 @@ public partial class CurWork_BizWorkSubmit3 : System.Web.UI.Page
     
     protected void btnSave_Click(object sender, EventArgs e)
     {
+        if (ai == null)
+        {
+            return;
+        }
         PerformerInstructionList pis = new PerformerInstructionList();
         foreach (PerformerInstruction pi in ai.PerformerInstructions)
         {
