@@ -163,9 +163,9 @@ public class CurWork_RejectWork : BasePage, IRequiresSessionState
     protected void btnReject_Click(object sender, EventArgs e)
     {
         bool success = false;
-        if (rblReject.SelectedIndex == 0)
+        if (rblReject.SelectedValue == "0")
             success = hdbll.Reject(AssignOID, txtReason.Text, chkSendSMS.Checked, fw.CopyFiles);
-        if (rblReject.SelectedIndex == 1)
+        if (rblReject.SelectedValue == "1")
             success = hdbll.RejectReassign(AssignOID, txtReason.Text, chkSendSMS.Checked, fw.CopyFiles);
         if (!success)
         {
