@@ -174,7 +174,7 @@ public partial class CurWork_TraceEntryList: BasePage {
 			cfg = SysBizInfo.SysBizString.Instance;
 		}
 		if ( cfg.ShowAssignOID == "1" ) {
-			return string.Format( "{0},{1},{2}", vAssignOID, vActivtyOID, Request.QueryString[ "proc" ] );
+			return string.Format( "{0},{1},{2}", vAssignOID, vActivtyOID, procOID );
 		} else {
 			return "";
 		}
