@@ -63,10 +63,6 @@ public partial class CurWork_UpLoadAttach : BasePage
         this.AttachError = new ApplicationError();
         string toDirectory = null;
         bool succeed = true;
-        if (Request.Browser.Type.ToUpper().Contains("IE") || (Request.Browser.Type.ToUpper().Contains("FIREFOX")))
-        {
-            Page.RegisterStartupScript("__bomd", "<script>try {parent.UploadCompleted ('123',' ',' ');} catch(e){ if (typeof InformMDLDetailPage != \"undefined\"){ InformMDLDetailPage(false); } document.getElementById('UploadButton').disabled = false; document.getElementById('UploadFlag').value = 'false';} finally{}</script>");
-        }
         long refOID = 0;
         short refType = 0;
 
@@ -143,9 +139,10 @@ public partial class CurWork_UpLoadAttach : BasePage
                                         if (AssetProvider.SaveAttachmentFile((Stream)objFiles.InputStream, obj.SavedFilePath, out toDirectory))
                                         {
                                             IAuditWriter<Attachment> writer = persistenceEngine.GetPersistenceKey<Attachment>().AuditWriter();
-                                            int num = (int)writer.Insert(objAttachBLL.PopulateAttachObject(obj));
+                                            Attachment insertedAttach = objAttachBLL.PopulateAttachObject(obj);
+                                            int num = (int)writer.Insert(insertedAttach);
                                             List<Attachment>[] temp = new List<Attachment>[] { new List<Attachment>() };
-                                            temp[0].Add(objAttachBLL.PopulateAttachObject(obj));
+                                            temp[0].Add(insertedAttach);
                                             List<Attachment> modifiedList = businessLogic1(temp[0], refOID);
                                             foreach (Attachment objAttach in modifiedList)
                                             {
@@ -188,6 +185,13 @@ public partial class CurWork_UpLoadAttach : BasePage
                 {
                     Page.RegisterStartupScript("__bomd", "<script>try {parent.UploadCompleted ('UploadComplete'," + GetUploadFileNames(FileNames) + ");}catch(e){ if (typeof InformMDLDetailPage != \"undefined\"){ InformMDLDetailPage(false); } document.getElementById('UploadButton').disabled = false; document.getElementById('UploadFlag').value = 'false';} finally{}</script>");
                 }
+            }
+        }
+        if (Request.Browser.Type.ToUpper().Contains("IE") || (Request.Browser.Type.ToUpper().Contains("FIREFOX")))
+        {
+            if (!Page.IsStartupScriptRegistered("__bomd") && !Page.IsStartupScriptRegistered("__bomdAttach"))
+            {
+                Page.RegisterStartupScript("__bomd", "<script>try {parent.UploadCompleted ('123',' ',' ');} catch(e){ if (typeof InformMDLDetailPage != \"undefined\"){ InformMDLDetailPage(false); } document.getElementById('UploadButton').disabled = false; document.getElementById('UploadFlag').value = 'false';} finally{}</script>");
             }
         }
     }
