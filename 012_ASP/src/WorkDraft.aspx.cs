@@ -123,7 +123,7 @@ public partial class CurWork_WorkDraft : BasePage
                 BusinessCharacter[] GotBusinessCharacter = new BusinessCharacter[1];
                 BusinessCharacter TranBusinessCharacter = (BusinessCharacter)(int)characterValue;
                 GotBusinessCharacter[0] = TranBusinessCharacter;
-                Table = CurWorkOP.GetDraftList(UserOID, subject, null
+                Table = CurWorkOP.GetDraftList(UserOID, subject, GotBusinessCharacter
                     , NewAssistant.GetWorkImportanceInDDL(ddlWorkImportance)
                     , null);
             }

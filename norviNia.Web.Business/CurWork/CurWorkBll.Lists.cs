@@ -57,7 +57,7 @@ namespace norviNia.Web.Business.CurWork
 
         // The user's work items in the given state, or (consigned) those of them delegated to the user (ENG_ASSIGNMENT.CONSIGNEROID);
         // filtered by subject and importance, one page of them ordered by arrival.
-        private DataTable QueryWork(long userOID, bool consigned, AssignmentState state, string subject, WorkImportance? importance)
+        private DataTable QueryWork(long userOID, bool consigned, AssignmentState state, string subject, WorkImportance? importance, BusinessCharacter[] characters = null)
         {
             List<object> args = new List<object> { userOID, (int)state };
             string sql = WorkSql + " and a.performeroid = :p0" + (consigned ? " and a.consigneroid > 0" : "");
@@ -70,6 +70,11 @@ namespace norviNia.Web.Business.CurWork
             {
                 args.Add((int)importance.Value);
                 sql += " and p.importance = :p" + (args.Count - 1);
+            }
+            if (characters != null && characters.Length > 0)
+            {
+                args.Add(Array.ConvertAll(characters, c => (int)c));
+                sql += " and p.businesscharacter = any(:p" + (args.Count - 1) + ")";
             }
             _totalRecordCount = DbAccess.ScalarInt64("select count(*) from (" + sql + ") t", args.ToArray());
             sql += " order by a.entertime desc, a.oid desc";
@@ -179,11 +184,11 @@ namespace norviNia.Web.Business.CurWork
             return dt;
         }
 
-        private DataTable WorkList(long userOID, bool consigned, AssignmentState state, string subject, WorkImportance? importance, bool withSenders)
+        private DataTable WorkList(long userOID, bool consigned, AssignmentState state, string subject, WorkImportance? importance, bool withSenders, BusinessCharacter[] characters = null)
         {
             try
             {
-                return ToWorkList(QueryWork(userOID, consigned, state, subject, importance), withSenders);
+                return ToWorkList(QueryWork(userOID, consigned, state, subject, importance, characters), withSenders);
             }
             catch (Exception ex)
             {
@@ -197,7 +202,7 @@ namespace norviNia.Web.Business.CurWork
         /// </summary>
         public DataTable GetDraftList(long UserOID, string Subject, BusinessCharacter[] characters, WorkImportance? importance, string orderBy)
         {
-            return WorkList(UserOID, false, AssignmentState.拟办, Subject, importance, false);
+            return WorkList(UserOID, false, AssignmentState.拟办, Subject, importance, false, characters);
         }
 
         /// <summary>
