@@ -113,6 +113,10 @@ public partial class CurWork_bizback : BasePage
         }
         catch (Exception ex)
         {
+            if (!IsPostBack && Request.QueryString["oldui"] == null)
+            {
+                NewAssistant.TryEndEditWork(hdbll, AssignOID, true, true);
+            }
             NewAssistant.ClearResponseAndShowError(Response, ex.Message);
             return;
         }
@@ -121,6 +125,10 @@ public partial class CurWork_bizback : BasePage
         // activity has any performer, even if other steps exist.
         if (actHtml == "")
         {
+            if (!IsPostBack && Request.QueryString["oldui"] == null)
+            {
+                NewAssistant.TryEndEditWork(hdbll, AssignOID, true, true);
+            }
             NewAssistant.ClearResponseAndShowError(Response, "找不到可退回环节。");
             return;
         }
