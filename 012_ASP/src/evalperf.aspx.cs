@@ -112,6 +112,7 @@ public class CurWork_evalperf : BasePageV3, IRequiresSessionState
         actID = actID.Trim();
 
         if (NewAssistant.CurrentUserOID <= 0 ||
+            scorerOID != NewAssistant.getWorkItemUserOID(scorerAssignOID) ||
             procOID <= 0 ||
             assignOID <= 0 ||
             userOID <= 0 ||
@@ -121,6 +122,13 @@ public class CurWork_evalperf : BasePageV3, IRequiresSessionState
             bizOID <= 0 ||
             bizDefOID <= 0 ||
             actID == "")
+        {
+            NewAssistant.ClearResponseAndShowError(Response, null);
+            return;
+        }
+
+        object otherScorerCount = _dbHelper.ExecuteDataTable("select count(*) from eng_assignevaldetails where scorerassignoid = @p0 and scoreroid <> @p1", scorerAssignOID, scorerOID).Rows[0][0];
+        if (otherScorerCount != null && otherScorerCount != DBNull.Value && Convert.ToInt64(otherScorerCount) > 0)
         {
             NewAssistant.ClearResponseAndShowError(Response, null);
             return;
