@@ -284,7 +284,14 @@ public partial class CurWork_subproc : System.Web.UI.Page
 
     private ArrayList getAllAttacs()
     {
-        return WorkFlowEngine.THIS.FormManager.GetAttachs(WorkID, BP_ID);
+        ArrayList selected = new ArrayList();
+        foreach (object attach in WorkFlowEngine.THIS.FormManager.GetAttachs(WorkID, BP_ID))
+        {
+            ListItem li = this.chkListAttachs.Items.FindByValue(Convert.ToString(DataBinder.Eval(attach, "VerID")));
+            if (li != null && li.Selected)
+                selected.Add(attach);
+        }
+        return selected;
     }
 
 }
