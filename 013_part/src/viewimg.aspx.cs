@@ -111,6 +111,6 @@ public partial class docxs_viewimg : System.Web.UI.Page
 
         // all done.
         orgPath = orgPath.Replace("\\", "\\\\"); // for passing through HTTP URI.
-        imgSource = string.Format("getfile.aspx?path={0}&mime={1}", orgPath, attachType.NoMimeStreaming ? null : attachType.MimeType);
+        imgSource = string.Format("getfile.aspx?path={0}&mime={1}", HttpUtility.UrlEncode(orgPath), attachType.NoMimeStreaming ? null : attachType.MimeType);
     }
 }
