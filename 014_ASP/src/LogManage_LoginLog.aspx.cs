@@ -18,7 +18,25 @@ public partial class LogManage_LoginLog : System.Web.UI.Page
     LoginlogBll loginLogInfoBll =new LoginlogBll ();
     private void BindGrid(int startRowIndex, int maximumRows)
     {
-        PageGrid.DataSource = loginLogInfoBll.QueryPageAccordingObject(startRowIndex, maximumRows);
+        if (drpFilterType.SelectedValue != "-1")
+        {
+            DateTime timeStart = Convert.ToDateTime(txtStartDate.Date.ToString("D") + " 00 : 00 : 00.00");
+            DateTime timeEnd = Convert.ToDateTime(txtEndDate.Date.ToString("D") + " 23 : 59 : 59.99");
+            DataTable dt = loginLogInfoBll.QueryPageDataTable(startRowIndex, maximumRows, drpFilterType.SelectedValue, txtValue.Text.ToString().Trim().Replace("'", "''"), timeStart, timeEnd);
+            if (dt != null)
+            {
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    string IP = StringUtil.GetConvertToNullOrTrim(dt.Rows[i]["IP"]);
+                    dt.Rows[i]["loginlocation"] = StringUtil.GetConvertToNullOrTrim(getiperea(StringUtil.IpToInt(IP)));
+                }
+            }
+            PageGrid.DataSource = dt;
+        }
+        else
+        {
+            PageGrid.DataSource = loginLogInfoBll.QueryPageAccordingObject(startRowIndex, maximumRows);
+        }
 
         PageGrid.DataBind();
         this.ShowPageInfo();
