@@ -173,12 +173,15 @@ public class CurWork_WorkWait : BasePage
             case "last": NewPageNumber = long.Parse(hidPageCount.Value);
                 break;
             case "Goto":
-                // An empty go-to box is taken as page 1. Non-numeric text makes long.Parse throw.
+                // An empty go-to box is taken as page 1. Non-numeric text is also taken as page 1.
                 if (txtGoToPage.Value == "")
                 {
                     txtGoToPage.Value = "1";
                 }
-                NewPageNumber = long.Parse(txtGoToPage.Value);
+                if (!long.TryParse(txtGoToPage.Value, out NewPageNumber))
+                {
+                    NewPageNumber = 1;
+                }
                 break;
             default:
                 break;
