@@ -33,7 +33,7 @@ public partial class CurWork_PersonWorkInfoTotal : BasePage
         }
 
         userOid = long.Parse(GetParaValueAndJudge("userOid"));
-        workClass = GetParaValue("BizCharactercur") == "" ? 0 : int.Parse(GetParaValue("BizCharactercur"));
+        workClass = ViewState["workClass"] != null ? (int)ViewState["workClass"] : (GetParaValue("BizCharactercur") == "" ? 0 : int.Parse(GetParaValue("BizCharactercur")));
 
         if (!IsPostBack)
         {
@@ -349,6 +349,7 @@ public partial class CurWork_PersonWorkInfoTotal : BasePage
         txtName.Text = "";
 
         workClass = 0;
+        ViewState["workClass"] = workClass;
         lblUserName.Text = "您在指定时间内 " + this.GetBizCharacter(this.workClass) + " 的业务列表";
         this.btnQuery_Click(null, null);
     }
