@@ -661,11 +661,11 @@ public partial class CurWork_WorkSearch : System.Web.UI.Page
             ListItem item0 = rblStarteOnly.Items.FindByValue("2");
             if (item1 != null && item1.Selected)
             {
-                strWhere = "initiatorOID=" + ((NewAssistant)Master).UserOID;
+                strWhere = "initiatorOID='" + ((NewAssistant)Master).UserOID + "'";
             }
             else if (item0 != null && item0.Selected)
             {
-                strWhere = "initiatorOID<>" + ((NewAssistant)Master).UserOID;
+                strWhere = "initiatorOID<>'" + ((NewAssistant)Master).UserOID + "'";
             }
             if (Request.QueryString["FolderOID"] != null)
             {
@@ -712,13 +712,14 @@ public partial class CurWork_WorkSearch : System.Web.UI.Page
             }
         }
 
-        if (Request.QueryString["DefKey"] != null)
+        if (Request.QueryString["DefKey"] != null || strWhere != null)
         {
             //工作查询条件,根据默认的流程定义
             DataRow[] rows;
             if (strWhere == null) strWhere = "";
-            else strWhere += " and ";
-            strWhere += "DefaultProcDefKey='" + Request.QueryString["DefKey"].Replace("'", "''") + "'";
+            else if (Request.QueryString["DefKey"] != null) strWhere += " and ";
+            if (Request.QueryString["DefKey"] != null)
+                strWhere += "DefaultProcDefKey='" + Request.QueryString["DefKey"].Replace("'", "''") + "'";
             rows = ds.Tables["WORKSEARCH"].Select(strWhere);
             DataView dv = ds.Tables["WORKSEARCH"].DefaultView;
             dv.RowFilter = strWhere;
