@@ -159,7 +159,7 @@ public class ECOSBrowser_BrowserLogin : BasePage, System.Web.SessionState.IRequi
             {
                 DataView dvPost = new DataView();
                 dvPost.Table = dsPost.Tables[0];
-                dvPost.RowFilter = "UNDERLYINGPOSTOid =" + ConstData.GetDepAdminUnderlyingpostOid();
+                dvPost.RowFilter = "UNDERLYINGPOSTOid =" + ConstData.GetDepAdminUnderlyingpostOid() + " AND postOid = " + aPostOid;
                 if (dvPost.Count > 0)
                 {
                     entity.Success = "成功";
