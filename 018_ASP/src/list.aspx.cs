@@ -119,25 +119,25 @@ public class DepAdmin_scheming_list : BasePage
             {
                 tdHtml = task.BizName;
             }
-            renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, string.Format(cellbody2A, task.TaskOID, tdHtml));
+            renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, string.Format(cellbody2A, task.TaskOID, HttpUtility.HtmlEncode(tdHtml)));
             if (string.IsNullOrEmpty(task.BizVersion))
             {
                 renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, cellbody3A);
             }
             else
             {
-                renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, task.BizVersion);
+                renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, HttpUtility.HtmlEncode(task.BizVersion));
             }
             //获取人员列表，在表格中显示时只显示前两个
             string taskUserName = task.UserNamesString3;
             string[] taskUserNames = taskUserName.Split(',');
             if (taskUserNames.Length > 2)
             {
-                renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, string.Format(cellbody6A, task.UserNamesString3, (taskUserNames[0] + "," + taskUserNames[1])));
+                renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, string.Format(cellbody6A, HttpUtility.HtmlEncode(task.UserNamesString3), HttpUtility.HtmlEncode(taskUserNames[0] + "," + taskUserNames[1])));
             }
             else
             {
-                renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, task.UserNamesString3);
+                renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, HttpUtility.HtmlEncode(task.UserNamesString3));
             }
             renderHtml += string.Format("<td class=\"dsCell{0}\">{1}</td>", rowStyle, string.Format(cellbody4A, task.TaskOID, cellbody4OID, task.TimeDesc));
             if (task.EndDate != DateTime.MinValue)
@@ -194,7 +194,7 @@ public class DepAdmin_scheming_list : BasePage
             tdHtml = "已删除";
         renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, tdHtml);
         renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, task.AutoDraft ? "是" : "否");
-        renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, task.CreatorName);
+        renderHtml += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", rowStyle, HttpUtility.HtmlEncode(task.CreatorName));
         renderHtml += string.Format("<td class=\"dsCell{0}\">{1}</td>", rowStyle, task.CreateTime.ToString("yyyy-MM-dd HH:mm:ss"));
         renderHtml += "</tr>";
     }
