@@ -112,7 +112,7 @@ public class DepAdmin_scheming_uf : System.Web.UI.Page
             trans = null;
 
             PublicAssistant.NewOperationLog(NewAssistant.CurrentUserOID, "计划任务管理", "控制台", BaseHelper.GetClientIPInHttpRequest(Request), "CON_SCHEDULEDTASK", "添加附件", string.Format("OID={0}", taskOID), filename, null);
-            ClientScript.RegisterClientScriptBlock(this.GetType(), "addedandcloseJS", string.Format(NewAssistant.JSFormatString, string.Format("onclosewin('{0}');", filename + (chkReadOnly.Checked ? "(只读)" : ""))));
+            ClientScript.RegisterClientScriptBlock(this.GetType(), "addedandcloseJS", string.Format(NewAssistant.JSFormatString, string.Format("onclosewin('{0}');", HttpUtility.JavaScriptStringEncode(filename + (chkReadOnly.Checked ? "(只读)" : "")))));
         }
         catch (System.Threading.ThreadAbortException) { }
         catch (Exception ex)
