@@ -29,7 +29,7 @@ namespace norviNia.Tests
         {
             DbAccess.Execute("delete from con_scheduledtaskattach where taskoid = :p0", Task);
             DbAccess.Execute("delete from con_scheduledtaskuser where taskoid = :p0", Task);
-            DbAccess.Execute("delete from con_scheduledtask where oid = :p0", Task);
+            DbAccess.Execute("delete from con_scheduledtask where oid in (:p0, 9770001)", Task);
             DbAccess.Execute("delete from eng_business where oid = :p0", Biz);
         }
 
@@ -61,6 +61,22 @@ namespace norviNia.Tests
 
             Assert.Equal("ecoajaxok", site.Get("DepAdmin/scheming/del.aspx?oid=" + Task));
             Assert.Equal(-1, Convert.ToInt32(DbAccess.Scalar("select state from con_scheduledtask where oid = :p0", Task)));
+        }
+
+        [Fact]
+        public void SkipInAViewMovesItsOwnTaskAfterAnotherViewWasOpened()
+        {
+            DbAccess.Execute("insert into con_scheduledtask (oid, bizoid, workimportance, state, useroids, isanyuser, startdate, tasktime, intervaltype, intervals, " +
+                "nexttime, autodraft, creatoroid, createtime) values (9770001, :p0, 0, 1, '10000', 1, date '2020-01-01', '18:30', 0, '0', " +
+                "current_date + interval '1 day 18:30', 1, 10000, localtimestamp)", Biz);
+            SiteClient site = new SiteClient();
+            site.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
+            DateTime next = NextTime();
+            string url = "DepAdmin/scheming/view.aspx?oid=" + Task, page = site.Get(url);
+            site.Get("DepAdmin/scheming/view.aspx?oid=9770001");
+            site.PostBack(url, page, SiteClient.Form("btnSkipOnce", "x"));
+            Assert.Equal(next.AddDays(1), NextTime());
+            Assert.Equal(next, Convert.ToDateTime(DbAccess.Scalar("select nexttime from con_scheduledtask where oid = 9770001")));
         }
 
         [Fact]

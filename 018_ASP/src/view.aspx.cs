@@ -49,6 +49,8 @@ public class DepAdmin_scheming_view : BasePage
 
                     thetask = ScheduledTasks.GetScheduledTask(taskoid);
                     Session["PreviewScheduledTask"] = thetask;
+                    Session["PreviewScheduledTask_" + taskoid] = thetask;
+                    ViewState["TaskOID"] = taskoid;
 
                     btnReCalculateNextTime.Enabled = thetask.State >= 0;
                     btnSkipOnce.Enabled = thetask.State >= 0;
@@ -90,6 +92,7 @@ public class DepAdmin_scheming_view : BasePage
     #region ReCalculate 和 Skip
     protected void btnReCalculateNextTime_Click(object sender, EventArgs e)
     {
+        if (TheTask == null) { Alert("此页上的任务对象已失效。"); return; }
         try
         {
             DateTime newtime = TheTask.CalculateNextTime(DateTime.Now);
@@ -109,6 +112,7 @@ public class DepAdmin_scheming_view : BasePage
 
     protected void btnSkipOnce_Click(object sender, EventArgs e)
     {
+        if (TheTask == null) { Alert("此页上的任务对象已失效。"); return; }
         try
         {
             DateTime oldtime = TheTask.NextTime;
@@ -440,7 +444,7 @@ public class DepAdmin_scheming_view : BasePage
 
     #region property
 
-    private ScheduledTask TheTask { get { return (ScheduledTask)Session["PreviewScheduledTask"]; } }
+    private ScheduledTask TheTask { get { return (ScheduledTask)Session[ViewState["TaskOID"] == null ? "PreviewScheduledTask" : "PreviewScheduledTask_" + ViewState["TaskOID"]]; } }
 
     private DateTime ActNextTime
     {
