@@ -86,7 +86,7 @@ public partial class docxs_getfile : BasePage
             if (fn.Trim() != "")
             {
                 string localpath = string.Format("{0}\\{1}\\{2}", NewAssistant.TaskAttachRootFolder, curwork, fn);
-                if (File.Exists(localpath))
+                if (IsUnderFolder(string.Format("{0}\\{1}", NewAssistant.TaskAttachRootFolder, curwork), localpath) && File.Exists(localpath))
                 {
                     NewAssistant.DownloadFile(Response, localpath, null);
                     return;
@@ -185,6 +185,19 @@ public partial class docxs_getfile : BasePage
             // 按播放模式读取数据，文本的content-disposition会被指定为inline，直接在浏览器显示
             string mime = Request.QueryString["mime"] + "";
             WriteFile(path, mime);
+        }
+    }
+
+    private static bool IsUnderFolder(string folder, string file)
+    {
+        try
+        {
+            string root = Path.GetFullPath(folder).TrimEnd('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(file).StartsWith(root, StringComparison.OrdinalIgnoreCase);
+        }
+        catch
+        {
+            return false;
         }
     }
 }
