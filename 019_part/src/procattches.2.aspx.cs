@@ -77,7 +77,7 @@ public partial class docxs_procattches : BasePage {
                     xsb.Append("<table class=\"fatt\" style=\"width:95%;\">");
                     xsb.Append("<tr>");
                     xsb.Append("<td><span style=\"cursor:pointer;\" onclick=\"ntfout(ftitle, " + dlurl + ")\" title=\"下载文件\">" + dr["icon"] + "</span></td>");
-                    xsb.Append("<td style=\"width:100%;\"><a href=\"#\" onclick=\"ntfout(ftitle, " + dlurl + "); return false;\" title=\"点击下载\">" + dr["title"] + "</a></td>");
+                    xsb.Append("<td style=\"width:100%;\"><a href=\"#\" onclick=\"ntfout(ftitle, " + dlurl + "); return false;\" title=\"点击下载\">" + HttpUtility.HtmlEncode(atitle) + "</a></td>");
                     xsb.Append("<td><span style=\"white-space:nowrap;\">(" + PublicAssistant.Format(dr["uploadername"]) + ")</span></td>");
                     xsb.Append(icont);
                     xsb.Append("</tr>");
@@ -126,25 +126,25 @@ select CAST(OID AS NVARCHAR(40)) att_oid, title att_title, folder att_path, orde
 source att_source, uploader att_uploader, uploadtime att_uptime
 from FRM_PROCESSATTACH where processoid = @poid and ATTACHROLE=1
 UNION ALL
-select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),md.DATETIME,120)
+select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),da.DATETIME,120)
 from DOC_ATTACHMENTS da inner join FRM_ACTIVITY a ON da.MODULEKEYVALUE=a.OID inner join frm_activitymodulelink ml on a.oid=ml.module_oid inner join workflow_process p on p.oid=ml.process_oid inner join WORKFLOW_PACKET wp on wp.oid=p.packet_oid
 where ml.process_oid = @poid and MODULE='ACTIVITY'
 UNION ALL
-select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),md.DATETIME,120)
+select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),da.DATETIME,120)
 from DOC_ATTACHMENTS da inner join FRM_INTEGRATION_SCHEDULE a ON da.MODULEKEYVALUE=a.OID inner join frm_process_event_link ml on a.oid=ml.event_oid 
 where ml.process_oid = @poid and MODULE='ACTIVITY'
 UNION ALL
-select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),md.DATETIME,120)
+select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),da.DATETIME,120)
 from DOC_ATTACHMENTS da inner join frm_milestone ml ON da.MODULEKEYVALUE=ml.OID
 where ml.packetoid=@poid and MODULE='MILESTONE'
 UNION ALL
-select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),md.DATETIME,120)
+select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),DOC_ATTACHMENTS.DATETIME,120)
 from DOC_ATTACHMENTS left join PLM_PROBLEM on MODULEKEYVALUE=PLM_PROBLEM.OID 
 inner join frm_activity on frm_activity.oid = (case when isnumeric(SOURCENODEID) = 1 then cast(SOURCENODEID as bigint) else '' end)
 inner join WORKFLOW_PROCESS on frm_activity.OID=WORKFLOW_PROCESS.OID
 where packet_oid=@poid and MODULE='PROBLEM'
 UNION ALL
-select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),md.DATETIME,120)
+select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER, CAST(ATTACHSIZE AS NVARCHAR(40)) ATTACHSIZE, ATTACHMENTSOURCE, USERNAME, convert(nvarchar(150),DOC_ATTACHMENTS.DATETIME,120)
 from DOC_ATTACHMENTS left join FRM_INTEGRATION_NOTICE on MODULEKEYVALUE=FRM_INTEGRATION_NOTICE.OID 
 inner join frm_activity on frm_activity.oid = (case when isnumeric(SOURCENODEID) = 1 then cast(SOURCENODEID as bigint) else '' end)
 inner join WORKFLOW_PROCESS on frm_activity.OID=WORKFLOW_PROCESS.OID
