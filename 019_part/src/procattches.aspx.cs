@@ -110,26 +110,26 @@ public partial class docxs_procattches : BasePage
                 filesize = string.Format("({0})", BaseHelper.FormatFileSizeInKB(filepath));
             }
 
-            this.attachesHtml += string.Format("<div class=\"innDiv\" title=\"{0}\">\r\n", title);
+            this.attachesHtml += string.Format("<div class=\"innDiv\" title=\"{0}\">\r\n", HttpUtility.HtmlAttributeEncode(title));
             this.attachesHtml += string.Format("<img src=\"{0}\" border=\"0\" />", ".." + attachType.BigImageURL);
             if (this._canDownload)
             {
-                this.attachesHtml += string.Format("<a href=\"javascript:downAttach({0}, '{1}', '{2}', '{3}')\" title=\"点击下载：{1}{4}\">",
-                    attach.ProcessOID, title, attach.ProcessStartTime.ToString("yyyy-MM-dd HH:mm:ss"), attach.ProcessEndTime.ToString("yyyy-MM-dd HH:mm:ss"), filesize);
+                this.attachesHtml += string.Format("<a href=\"javascript:downAttach({0}, '{1}', '{2}', '{3}')\" title=\"点击下载：{5}{4}\">",
+                    attach.ProcessOID, JsInAttr(title), attach.ProcessStartTime.ToString("yyyy-MM-dd HH:mm:ss"), attach.ProcessEndTime.ToString("yyyy-MM-dd HH:mm:ss"), filesize, HttpUtility.HtmlAttributeEncode(title));
                 this.attachesHtml += "<img src=\"../Images/download.gif\" border=\"0\" /></a>";
             }
             this.attachesHtml += "\r\n</div>\r\n";
 
             // 副标题
             bool attachCanView = attachType.CanViewOnline;
-            this.attachesHtml += string.Format("<div class=\"innDiv\" title=\"{0}{1}{2}\">\r\n", (attachCanView ? "点击查看：" : ""), title, filesize);
+            this.attachesHtml += string.Format("<div class=\"innDiv\" title=\"{0}{1}{2}\">\r\n", (attachCanView ? "点击查看：" : ""), HttpUtility.HtmlAttributeEncode(title), filesize);
             if (attachCanView)
             {
                 this.attachesHtml += string.Format("<a href=\"javascript:viewAttach({0}, '{1}', {2}, '{3}', {4}, {5})\"  style=\"word-wrap: break-word;\">",
-                    attach.ProcessOID, title, (int)attachType.FileType, attachType.FileExt, _canPrint ? 1 : 0, this._inArchiveFolder ? 1 : 0);
+                    attach.ProcessOID, JsInAttr(title), (int)attachType.FileType, attachType.FileExt, _canPrint ? 1 : 0, this._inArchiveFolder ? 1 : 0);
             }
             string notitle = BaseHelper.GetSubStringByByteLen(attach.Title, 0, 28, "…") + attach.FileExt;
-            this.attachesHtml += notitle;
+            this.attachesHtml += HttpUtility.HtmlEncode(notitle);
             if (attachCanView)
             {
                 this.attachesHtml += "</a>";
@@ -177,6 +177,11 @@ public partial class docxs_procattches : BasePage
             return null;
         }
         return result;
+    }
+
+    private static string JsInAttr(string s)
+    {
+        return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(s).Replace("%", "\\u0025"));
     }
 
     private static bool IsInsideFolder(string folder, string filepath)
