@@ -132,7 +132,8 @@ public partial class docxs_viewtext : BasePage
             return;
         }
 
-        txtContent.Text = File.ReadAllText(path);
+        if (!IsPostBack)
+            txtContent.Text = File.ReadAllText(path);
 
         byte[] buffer = new byte[5];
         FileStream fs = new FileStream(path, FileMode.Open);
