@@ -347,7 +347,7 @@ namespace ASP {
             // text shortens.
             @__ctrl.ToolTip = System.Convert.ToString(this.Eval("CONTEXT"), System.Globalization.CultureInfo.CurrentCulture);
             // The visible text is CONTEXT passed through StringUtil.CutString with a length of 30.
-            @__ctrl.Text = System.Convert.ToString(norviNia.EConsole.Common.StringUtil.CutString(this.Eval("CONTEXT"), 30), System.Globalization.CultureInfo.CurrentCulture);
+            @__ctrl.Text = System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(norviNia.EConsole.Common.StringUtil.CutString(this.Eval("CONTEXT"), 30), System.Globalization.CultureInfo.CurrentCulture));
         }
         
         private void @__BuildControl__control25(System.Web.UI.Control @__ctrl) {
