@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using norviNia.Core;
 
-public class DepAdmin_DEPTBUSINESSCATALOG_Add : BasePage, System.Web.SessionState.IRequiresSessionState
+public partial class DepAdmin_DEPTBUSINESSCATALOG_Add : BasePage, System.Web.SessionState.IRequiresSessionState
 {
     protected string CodeName;
     protected long POID = -1;
