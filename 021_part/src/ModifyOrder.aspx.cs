@@ -34,7 +34,7 @@ public partial class DepAdmin_DEPTBUSINESSCATALOG_ModifyOrder : BasePage
         }
         else
         {
-            lblNavigate.Text = "当前：" + bizCatData.Name;
+            lblNavigate.Text = "当前：" + HttpUtility.HtmlEncode(bizCatData.Name);
         }
         if (bIsRoot)
         {
@@ -49,7 +49,7 @@ public partial class DepAdmin_DEPTBUSINESSCATALOG_ModifyOrder : BasePage
             }
             else
             {
-                lblNavigate.Text += " 》 " + allParentDeptBizCat.Name;
+                lblNavigate.Text += " 》 " + HttpUtility.HtmlEncode(allParentDeptBizCat.Name);
             }
         }
 
