@@ -125,11 +125,14 @@ public class DepAdmin_DEPTBUSINESSCATALOG_ModifyOrder : BasePage
                 long iOid = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
                 long iOid1 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex - 1][0].ToString());
 
-                // The up and down moves write row positions (zero-based) as ORDERID, while
-                // renumbering writes 1..n. The two schemes can mix, and the sort on OID breaks
+                // The up and down moves renumber every row 1..n in displayed order with the two
+                // rows exchanged, the same scheme as renumbering, and the sort on OID breaks
                 // ties.
-                deptcatalogBll.ModifyOrderId(iOid, (CtrlGrid.SelectedIndex -1 ));
-                deptcatalogBll.ModifyOrderId(iOid1, (CtrlGrid.SelectedIndex));
+                for (int i = 0; i < CtrlGrid.Rows.Count; i++)
+                {
+                    long rowOid = (i == CtrlGrid.SelectedIndex - 1) ? iOid : (i == CtrlGrid.SelectedIndex) ? iOid1 : long.Parse(CtrlGrid.DataKeys[i][0].ToString());
+                    deptcatalogBll.ModifyOrderId(rowOid, (i + 1));
+                }
 
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex - 1;
                 BindGrid(catalogOid);
@@ -145,8 +148,11 @@ public class DepAdmin_DEPTBUSINESSCATALOG_ModifyOrder : BasePage
             DeptbusinesscatalogBll deptcatalogBll = new DeptbusinesscatalogBll();
             long iOid = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
             long iOid1 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex + 1][0].ToString());
-            deptcatalogBll.ModifyOrderId(iOid, (CtrlGrid.SelectedIndex +1));
-            deptcatalogBll.ModifyOrderId(iOid1, (CtrlGrid.SelectedIndex));
+            for (int i = 0; i < CtrlGrid.Rows.Count; i++)
+            {
+                long rowOid = (i == CtrlGrid.SelectedIndex) ? iOid1 : (i == CtrlGrid.SelectedIndex + 1) ? iOid : long.Parse(CtrlGrid.DataKeys[i][0].ToString());
+                deptcatalogBll.ModifyOrderId(rowOid, (i + 1));
+            }
 
             CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex + 1;
 
