@@ -28,15 +28,15 @@ public partial class Common_dicitems : BasePage
             return;
         }
 
+        if (NewAssistant.CurrentAdminPostOID != norviNia.EConsole.Entity.ConstData.GetCorpAdminOid()
+            && !NewAssistant.IsCurrentUserHasRight("表单设计权"))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "拒绝访问。");
+            return;
+        }
+
         if (!IsPostBack)
         {
-            if (NewAssistant.CurrentAdminPostOID != norviNia.EConsole.Entity.ConstData.GetCorpAdminOid()
-                && !NewAssistant.IsCurrentUserHasRight("表单设计权"))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "拒绝访问。");
-                return;
-            }
-
             try
             {
                 DataSet ds = _dbHelper.ExecuteDataSet("select distinct dicname from con_dicitems order by dicname");
@@ -156,7 +156,7 @@ select *
         {
             btnDelDic.Enabled = true;
             btnAddDicItem.Enabled = true;
-            btnDelDic.OnClientClick = "return ondeldic('" + ddlDicNames.SelectedItem.Text + "')";
+            btnDelDic.OnClientClick = "return ondeldic('" + HttpUtility.JavaScriptStringEncode(ddlDicNames.SelectedItem.Text) + "')";
             this.binditems();
         }
     }
@@ -252,9 +252,9 @@ select *
                 dsHtmlString += string.Format("<tr class=\"dsRow{0}\" onmouseover=\"currentClassName=this.className;this.className='dsRowMouseOver';\" onmouseout=\"this.className=currentClassName;\">", altCLString);
                 // 数据项
                 dsHtmlString += string.Format(sCellStyleFormat, altCLString,
-                    string.Format(@"<a href=""javascript:oneditdicitem('{0}', '{2}')"">{1}</a>", dicitem.Replace("%", "%25"),
+                    string.Format(@"<a href=""javascript:oneditdicitem('{0}', '{2}')"">{1}</a>", JsLinkArg(dicitem),
                     NewAssistant.ReplaceForInnerText(dicitem),
-                    pdicitem.Replace("%", "%25")
+                    JsLinkArg(pdicitem)
                     ));
 
                 // 父数据项
@@ -263,22 +263,22 @@ select *
                 // 显示顺序
                 if (0 == i)
                 {
-                    dsHtmlString += string.Format(sCellStyleFormat, altCLString, string.Format(sFloatDivStyleFormat, "left", orderid) + string.Format(sFloatDivStyleFormat, "right", string.Format(downimgurl, dicitem, pdicitem)));
+                    dsHtmlString += string.Format(sCellStyleFormat, altCLString, string.Format(sFloatDivStyleFormat, "left", orderid) + string.Format(sFloatDivStyleFormat, "right", string.Format(downimgurl, JsLinkArg(dicitem), JsLinkArg(pdicitem))));
                 }
                 else if ((i + 1) == ds.Tables[0].Rows.Count)
                 {
-                    dsHtmlString += string.Format(sCellStyleFormat, altCLString, string.Format(sFloatDivStyleFormat, "left", orderid) + string.Format(sFloatDivStyleFormat, "right", string.Format(upimgurl, dicitem, pdicitem)));
+                    dsHtmlString += string.Format(sCellStyleFormat, altCLString, string.Format(sFloatDivStyleFormat, "left", orderid) + string.Format(sFloatDivStyleFormat, "right", string.Format(upimgurl, JsLinkArg(dicitem), JsLinkArg(pdicitem))));
                 }
                 else
                 {
-                    dsHtmlString += string.Format(sCellStyleFormat, altCLString, string.Format(sFloatDivStyleFormat, "left", orderid) + string.Format(sFloatDivStyleFormat, "right", string.Format(upimgurl, dicitem, pdicitem) + string.Format(downimgurl, dicitem, pdicitem)));
+                    dsHtmlString += string.Format(sCellStyleFormat, altCLString, string.Format(sFloatDivStyleFormat, "left", orderid) + string.Format(sFloatDivStyleFormat, "right", string.Format(upimgurl, JsLinkArg(dicitem), JsLinkArg(pdicitem)) + string.Format(downimgurl, JsLinkArg(dicitem), JsLinkArg(pdicitem))));
                 }
 
                 // 操作
                 if (ds.Tables[0].Rows.Count > 1)
                 {                    
                     dsHtmlString += string.Format(sCellStyleFormat, altCLString,
-                        string.Format(@"<a href=""javascript:ondeldicitem('{0}')""><img src=""../Images/delet.gif"" alt=""删除"" title=""删除"" style=""border: 0px;"" /></a>", dicitem.Replace("%", "%25"))
+                        string.Format(@"<a href=""javascript:ondeldicitem('{0}')""><img src=""../Images/delet.gif"" alt=""删除"" title=""删除"" style=""border: 0px;"" /></a>", JsLinkArg(dicitem))
                         );
                 }
                 else
@@ -297,6 +297,11 @@ select *
         {
             dsHtmlString = string.Format(NewAssistant.HtmlFmtErrorSpan, NewAssistant.ReplaceForInnerText(ex.Message));
         }
+    }
+
+    private static string JsLinkArg(string value)
+    {
+        return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(value).Replace("%", "%25"));
     }
 
     private String orderbyname
