@@ -62,7 +62,7 @@ public partial class Common_seldeptcat : System.Web.UI.Page
                     tnTopRoot.Text = drv["name"].ToString();
                     tnTopRoot.SelectAction = TreeNodeSelectAction.SelectExpand;
                     tnTopRoot.ImageUrl = "../Images/Treetop/CATALOG.gif";
-                    tnTopRoot.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}');", tnTopRoot.Value, tnTopRoot.Text);
+                    tnTopRoot.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}');", tnTopRoot.Value, JsEncode(tnTopRoot.Text));
                     if (tnTopRoot.Value == _selCatOID.ToString())
                     {
                         tnTopRoot.Selected = true;
@@ -110,7 +110,7 @@ public partial class Common_seldeptcat : System.Web.UI.Page
             tnChild.Text = childrow["name"].ToString();
             tnChild.SelectAction = TreeNodeSelectAction.SelectExpand;
             tnChild.ImageUrl = "../Images/Treetop/CATALOG.gif";
-            tnChild.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}');", tnChild.Value, tnChild.Text);
+            tnChild.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}');", tnChild.Value, JsEncode(tnChild.Text));
             if (tnChild.Value == _selCatOID.ToString())
             {
                 tnChild.Selected = true;
@@ -123,5 +123,18 @@ public partial class Common_seldeptcat : System.Web.UI.Page
             //递归插入节点
             BindChildNodes(tnChild);
         }
+    }
+
+    private static string JsEncode(string s)
+    {
+        System.Text.StringBuilder sb = new System.Text.StringBuilder();
+        foreach (char c in s)
+        {
+            if (char.IsLetterOrDigit(c) || c == ' ')
+                sb.Append(c);
+            else
+                sb.AppendFormat("\\u{0:x4}", (int)c);
+        }
+        return sb.ToString();
     }
 }
