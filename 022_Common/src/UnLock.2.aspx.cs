@@ -98,7 +98,7 @@ public partial class Common_UnLock : System.Web.UI.Page
             {
                 lblAttach.Text = "0";
             }
-            btnUnLock.OnClientClick = string.Format("return onbtnunlock('{0}',{1})",drInfo["name"].ToString(),(dtAttachInfo==null?"0":dtAttachInfo.Rows.Count.ToString()));
+            btnUnLock.OnClientClick = string.Format("return onbtnunlock('{0}',{1})",HttpUtility.JavaScriptStringEncode(drInfo["name"].ToString()),(dtAttachInfo==null?"0":dtAttachInfo.Rows.Count.ToString()));
             btnUnLock.Visible = true;
            
 
@@ -111,6 +111,10 @@ public partial class Common_UnLock : System.Web.UI.Page
     /// <param name="e"></param>
     protected void btnUnLock_Click(object sender, EventArgs e)
     {
+        if (Session["UserOid"] == null)
+        {
+            return;
+        }
         long workoid = 0;
         //待解锁许的工作编号
         long.TryParse(Request.Params["fieldworkoid"], out workoid);
@@ -118,7 +122,7 @@ public partial class Common_UnLock : System.Web.UI.Page
         string cmname = Request.Params["fieldcmname"];
         //当前 用户编号
         long usroid = 0;
-        long.TryParse(Request.Params["fieldusroid"], out usroid);
+        long.TryParse(Session["UserOid"].ToString(), out usroid);
 
         _dbHelper.ExecuteNonQuery(string.Format(@"call PKG_CONTROL.msFunUnLockWork({0}, '{1}')", workoid, cmname == null ? "" : cmname.Replace("'", "''")));
         int iresult = 0;
@@ -220,6 +224,7 @@ left outer join  gen_attach c on ww.Oid=c.RelativesOid where ww.OID={0}  order b
                     strResult += GetNOTNULLValue(dr["tname"]) + " 的邮箱地址无效。";
                 }
             }
+            break;
         }
         return strResult;
     }
