@@ -74,6 +74,12 @@ public partial class Common_bmsg : BasePageV3
 
     protected void btnSave_Click(object sender, EventArgs e)
     {
+        if (NewAssistant.CurrentUserOID <= 0L || NewAssistant.CurrentAdminPostOID != norviNia.EConsole.Entity.ConstData.GetCorpAdminOid())
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "拒绝访问。");
+            return;
+        }
+
         DateTime v;
 
         DateTime.TryParse(txtExpireDate.Text + " " + txtExpireTime.Text + ":00", out v);
