@@ -67,7 +67,7 @@ order by a.orderid", this._deptOID)).Tables[0].DefaultView;
                         continue;
                     TreeNode node = new TreeNode();
                     node.Value = drv["oid"].ToString();
-                    node.Text = drv["name"].ToString();
+                    node.Text = HttpUtility.HtmlEncode(drv["name"].ToString());
                     node.SelectAction = TreeNodeSelectAction.Expand;
                     node.ImageUrl = "../Images/Treetop/CATALOG.gif";
                     this.theTree.Nodes.Add(node);
@@ -108,7 +108,7 @@ order by a.orderid", this._deptOID)).Tables[0].DefaultView;
             DataRowView drv = childView[0];
             TreeNode child = new TreeNode();
             child.Value = drv["oid"].ToString();
-            child.Text = drv["name"].ToString();
+            child.Text = HttpUtility.HtmlEncode(drv["name"].ToString());
             child.SelectAction = TreeNodeSelectAction.Expand;
             child.ImageUrl = "../Images/Treetop/CATALOG.gif";
             node.ChildNodes.Add(child);
@@ -125,7 +125,7 @@ order by a.orderid", this._deptOID)).Tables[0].DefaultView;
         {
             TreeNode childNode = new TreeNode();
             childNode.Value = drv["oid"].ToString();
-            childNode.Text = drv["name"].ToString();
+            childNode.Text = HttpUtility.HtmlEncode(drv["name"].ToString());
             childNode.SelectAction = TreeNodeSelectAction.Select;
             childNode.ImageUrl = "../Images/Treetop/flow.gif";
             if (drv["version"].ToString() == "")
@@ -144,10 +144,17 @@ order by a.orderid", this._deptOID)).Tables[0].DefaultView;
             for (TreeNode parent = childNode.Parent;
                 parent != null;
                 parent = parent.Parent)
-                parentSeq = parent.Text + "\\" + parentSeq;
-            parentSeq = parentSeq.TrimEnd('\\').Replace("\\", "\\\\");
+                parentSeq = HttpUtility.HtmlDecode(parent.Text) + "\\" + parentSeq;
+            parentSeq = JsEncode(parentSeq.TrimEnd('\\'));
             childNode.NavigateUrl = string.Format("javascript:setSelBiz({0}, '{1}', '{2}');",
-                drv["oid"], drv["name"], parentSeq);
+                drv["oid"], JsEncode(drv["name"].ToString()), parentSeq);
         }
+    }
+
+    private static string JsEncode(string s)
+    {
+        return s.Replace("\\", "\\\\").Replace("'", "\\x27").Replace("\"", "\\x22")
+            .Replace("<", "\\x3c").Replace(">", "\\x3e").Replace("&", "\\x26")
+            .Replace("\r", "\\r").Replace("\n", "\\n").Replace("%", "%25");
     }
 }
