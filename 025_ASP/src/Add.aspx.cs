@@ -128,8 +128,15 @@ public class DepManage_Add : BasePage, System.Web.SessionState.IRequiresSessionS
         }
         else
         {
-            Int64 oid = Int64.Parse(GetViewState("POID"));
-            Server.Transfer(string.Format("Main.aspx?OID={0}", oid));
+            Int64 oid;
+            if (Int64.TryParse(string.Concat(GetViewState("POID"), ""), out oid))
+            {
+                Server.Transfer(string.Format("Main.aspx?OID={0}", oid));
+            }
+            else
+            {
+                Server.Transfer("Main.aspx");
+            }
         }
     }
 
