@@ -51,6 +51,9 @@ namespace norviNia.Tests
 
             string group = AddUnit("Common/DepManage/AddWorkGroup.aspx?DEPOID=" + dep, "组" + tag, "WorkGroupMain.aspx");
             string sub = AddUnit("Common/DepManage/AddWorkGroup.aspx?OID=" + group, "子组" + tag, "WorkGroupMain.aspx");
+            var back = new Dictionary<string, string> { { "btnReturn", "返 　回" } };
+            Assert.Contains("value=\"机构" + tag + "\"", site.PostBack("Common/DepManage/AddWorkGroup.aspx?DEPOID=" + dep, back));
+            Assert.Contains("hidCurDepoid", site.PostBack("Common/DepManage/AddWorkGroup.aspx?OID=" + group, back));
             Assert.Contains("所属机构:", site.Get("Common/DepManage/WorkGroupMain.aspx?OID=" + group));
             Assert.Contains("所属工作组:", site.Get("Common/DepManage/WorkGroupMain.aspx?OID=" + sub));
             Assert.Contains("组" + tag, site.Get("Common/DepManage/ShowWorkGroup.aspx?OID=" + dep));

@@ -119,8 +119,10 @@ public class DepAdmin_DepManage_AddDepWorkGroup : BasePage, System.Web.SessionSt
             Response.Redirect(Request["retUrl"].ToString());
             return;
         }
-        long strKey = long.Parse(GetViewState("POID"));
-        Server.Transfer(string.Format("Main.aspx?OID={0}", strKey));
+        string strKey = GetViewState("DEPOID");
+        if (strKey == "")
+            strKey = GetViewState("WORKGROUPOID");
+        Server.Transfer(string.Format("Main.aspx?OID={0}", long.Parse(strKey)));
     }
 
 
