@@ -85,12 +85,12 @@ public partial class DepManage_ModifyOrder : BasePage
     protected void btnSortAll_Click(object sender, EventArgs e)
     {
         DepartmentBll bll = new DepartmentBll();
-        // Renumbers the rows in their current grid order as 1..n, so any gaps or ties in ORDERID
+        // Renumbers the rows in their current grid order as 0..n-1, so any gaps or ties in ORDERID
         // are removed.
         for (int i = 0; i < CtrlGrid.Rows.Count; i++)
         {
             long oid = long.Parse(CtrlGrid.DataKeys[i][0].ToString());
-            bll.ModifyOrderId(oid, i + 1);
+            bll.ModifyOrderId(oid, i);
         }
 
         BindGrid();
