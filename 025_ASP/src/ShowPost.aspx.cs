@@ -50,6 +50,9 @@ public class DepManage_ShowPost : BasePage, System.Web.SessionState.IRequiresSes
     {
         if (string.IsNullOrEmpty(url) || char.IsWhiteSpace(url[0]) || char.IsControl(url[0]))
             return false;
+        foreach (char c in url)
+            if (char.IsControl(c))
+                return false;
         if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
             return false;
         int schemeEnd = url.IndexOf(':');
@@ -85,7 +88,7 @@ public class DepManage_ShowPost : BasePage, System.Web.SessionState.IRequiresSes
         DepartmentData depData = depAdmin.GetModel(aDepOid);
         if (depData != null)
         {
-            lblNavigate.Text = string.Format("{0}", depData.Shortname);
+            lblNavigate.Text = string.Format("{0}", HttpUtility.HtmlEncode(depData.Shortname));
         }
     }
     protected void CtrlGrid_RowDataBound(object sender, GridViewRowEventArgs e)
