@@ -107,14 +107,14 @@ public partial class DepManage_ShowUser : BasePage
         {
             // The navigation label shows the department short name, or the work group's when no
             // department matches; if neither matches, it keeps its markup value.
-            lblNavigate.Text = string.Format("{0}", depData.Shortname);
+            lblNavigate.Text = string.Format("{0}", HttpUtility.HtmlEncode(depData.Shortname));
         }
         else
         {
             WorkgroupData wgData = new WorkgroupBll().GetModel(aDepOid);
             if (wgData != null)
             {
-                lblNavigate.Text = string.Format("{0}", wgData.Shortname);
+                lblNavigate.Text = string.Format("{0}", HttpUtility.HtmlEncode(wgData.Shortname));
             }
         }
     }
