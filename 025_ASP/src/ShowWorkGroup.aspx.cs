@@ -58,7 +58,7 @@ public partial class DepManage_ShowWorkGroup : BasePage
         DepartmentData depData = new DepartmentBll().GetModel(aDepOid);
         if (depData != null)
         {
-            lblNavigate.Text = string.Format("{0}", depData.Shortname);
+            lblNavigate.Text = string.Format("{0}", HttpUtility.HtmlEncode(depData.Shortname));
         }
     }
 
