@@ -181,10 +181,11 @@ public partial class DepAdmin_WorkGroupMain : MyBasePage
             CL_PUB.ShowTipsInfoCenter(this, "数据格式不对，请重新输入", "ok");
             return false;
         }
+        bool isModify = btnUpdate.CommandArgument != "sub" && btnUpdate.CommandArgument != "same";
         denEng.Parentoid = Convert.ToInt32(this.hidCurDepoid.Value);
 
         //单位简称已存在，返回假
-        if (IsExistName(denEng.Shortname))
+        if (IsExistName(denEng.Shortname) && !(isModify && denEng.Shortname == ctrlDep.GetDepSimpleInfoByOid(Convert.ToInt32(this.hidCurDepoid.Value), eConsoleConstants.GuestTeam).Rows[0]["ShortName"].ToString().Trim()))
         {
             CL_PUB.ShowTipsInfoCenter(this, "工作组简称已存在，请重新输入", "ok");
             return false;
