@@ -47,17 +47,19 @@ public partial class Common_GetOnLineUser_update : System.Web.UI.Page
                     if (!string.IsNullOrWhiteSpace(DtModel.UserForOnline.Rows[i]["LastActivityDate"].ToString()))
                     {
                         dtLastAcc = Convert.ToDateTime(DtModel.UserForOnline.Rows[i]["LastActivityDate"]);
+                        DateTime dtNow = DateTime.UtcNow;
                         if (Session["UserGMTTime"] != null)
                         {
+                            dtNow = _objS.RetunCurrentTime(dtNow, Session["UserGMTTime"].ToString());
                             dtLastAcc = _objS.RetunCurrentTime(dtLastAcc, Session["UserGMTTime"].ToString()); 
                         }
                         flag = "online";
                      
-                        if (dtLastAcc <= DateTime.UtcNow.AddMinutes(-20) && dtLastAcc >= DateTime.UtcNow.AddMinutes(-30))
+                        if (dtLastAcc <= dtNow.AddMinutes(-20) && dtLastAcc >= dtNow.AddMinutes(-30))
                         {
                             flag = "away";
                         }
-                        else if (dtLastAcc > DateTime.UtcNow.AddMinutes(-20) && dtLastAcc >= DateTime.UtcNow.AddMinutes(-30))
+                        else if (dtLastAcc > dtNow.AddMinutes(-20) && dtLastAcc >= dtNow.AddMinutes(-30))
                         {
                             flag = "online";
                         }
@@ -72,7 +74,7 @@ public partial class Common_GetOnLineUser_update : System.Web.UI.Page
 
                             inHeight = k * istep;
 
-                            string name = DtModel.UserForOnline.Rows[i]["FirstName"].ToString();
+                            string name = HttpUtility.HtmlEncode(DtModel.UserForOnline.Rows[i]["FirstName"].ToString());
 
                             string addgap;
 
