@@ -86,8 +86,9 @@ public partial class FormManage_FormPrintLog : System.Web.UI.Page
             }
 
             // Removes the comma left after the last parameter before the list is closed.
+            // With no printers the list becomes "(NULL)", which matches no rows.
             printerIds = printerIds.TrimEnd(',');
-            printerIds += ")";
+            printerIds += myPrinter.Count == 0 ? "NULL)" : ")";
             
             if (drpFilterType.SelectedValue.ToString() == "-1")
             {
@@ -96,7 +97,7 @@ public partial class FormManage_FormPrintLog : System.Web.UI.Page
                 strSql += @" inner join
                                         INFO1002 i on a.PRINTUSERID= i.Entity1Id
                                         where i.EnterpriseId=@ENTERPRISEID 
-                                        and a.printuserid IN " + printerIds + " and a.printdate>=@startdate and a.printdate<=@enddate";
+                                        and a.printuserid IN " + printerIds + " and a.printdate>=@startdate and a.printdate<@enddate";
             }
             else
             {
@@ -115,7 +116,7 @@ public partial class FormManage_FormPrintLog : System.Web.UI.Page
                                                                                 where [WI_CODE]= @wicode 
                                                                                 and like_zh_cn like @paramname) 
                                          ) i on a.printuserid= i.Entity1Id";
-                strSql += @" where i.EnterpriseId=@ENTERPRISEID and a.printdate>=@startdate and a.printdate<=@enddate";
+                strSql += @" where i.EnterpriseId=@ENTERPRISEID and a.printdate>=@startdate and a.printdate<@enddate";
             }
             // Closes the derived table. Rows are numbered newest print first by printdate.
             strSql += "  ) a ";
@@ -128,12 +129,12 @@ public partial class FormManage_FormPrintLog : System.Web.UI.Page
     private string[] dealTime()
     {
         string[] strTime = new string[2];
-        // Each date is converted to UTC and only the yyyy-MM-dd part is kept, so the time of day
-        // is dropped and @enddate compares as midnight at the start of that day.
+        // Only the yyyy-MM-dd part of each date is kept, with no time zone shift. @enddate is the
+        // day after the end date, so every print on the end date falls before it.
         DateTime dtime = Convert.ToDateTime(txtStartDate.Param);
-        DateTime dRu = Convert.ToDateTime(dtime).ToUniversalTime();
+        DateTime dRu = Convert.ToDateTime(dtime);
         DateTime endtime = Convert.ToDateTime(txtEndDate.Param);
-        DateTime endUTC = Convert.ToDateTime(endtime).ToUniversalTime();
+        DateTime endUTC = Convert.ToDateTime(endtime).Date.AddDays(1);
         string str = dRu.ToString("yyyy-MM-dd");
         string str1 = endUTC.ToString("yyyy-MM-dd");
         strTime[0] = str;
@@ -193,6 +194,11 @@ public partial class FormManage_FormPrintLog : System.Web.UI.Page
         CtrlGrid.PageIndex = e.NewPageIndex;
 
         INFO1002BLL info1002BLL = new INFO1002BLL();
+        if (String.IsNullOrEmpty(GloFunSite.CurrLoginUserOID))
+        {
+            Response.Write("<script language='javascript'>alert('系统已超时，请登录后重试！');top.location='../../Index.aspx';</script>");
+            Response.End();
+        }
         // This repeats Page_Load's parsing so the page shown keeps the same filter.
         if (!String.IsNullOrEmpty(Request.QueryString["s"]))
         {
@@ -237,7 +243,7 @@ public partial class FormManage_FormPrintLog : System.Web.UI.Page
         }
 
         printerIds = printerIds.TrimEnd(',');
-        printerIds += ")";
+        printerIds += myPrinter.Count == 0 ? "NULL)" : ")";
 
         // A filter of "-1" means none is chosen, so the text box value is ignored.
         if (drpFilterType.SelectedValue.ToString() == "-1")
@@ -247,7 +253,7 @@ public partial class FormManage_FormPrintLog : System.Web.UI.Page
             strSql += @" inner join
                                         INFO1002 i on a.PRINTUSERID= i.Entity1Id
                                         where i.EnterpriseId=@ENTERPRISEID 
-                                        and a.printuserid IN " + printerIds + " and a.printdate>=@startdate and a.printdate<=@enddate";
+                                        and a.printuserid IN " + printerIds + " and a.printdate>=@startdate and a.printdate<@enddate";
         }
         else
         {
@@ -262,7 +268,7 @@ public partial class FormManage_FormPrintLog : System.Web.UI.Page
                                                                                 where [WI_CODE]= @wicode 
                                                                                 and like_zh_cn like @paramname) 
                                          ) i on a.printuserid= i.Entity1Id";
-            strSql += @" where i.EnterpriseId=@ENTERPRISEID and a.printdate>=@startdate and a.printdate<=@enddate";
+            strSql += @" where i.EnterpriseId=@ENTERPRISEID and a.printdate>=@startdate and a.printdate<@enddate";
         }
         strSql += "  ) a ";
 
