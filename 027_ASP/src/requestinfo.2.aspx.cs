@@ -155,6 +155,7 @@ public partial class FormManage_RequestInfo : System.Web.UI.Page
     }
     protected void btnSearchAll_Click(object sender, EventArgs e)
     {
+        this.txtValue.Text = string.Empty;
         Binddata();
     }
 }
