@@ -52,13 +52,14 @@ public class DepAdmin_msgtimer_edit : BasePage
         Response.Cache.SetExpires(DateTime.Now);
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
 
+        if (!NewAssistant.IsCurrentUserHasRight("定时消息设置权"))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            return;
+        }
+
         if (!IsPostBack)
         {
-            if (!NewAssistant.IsCurrentUserHasRight("定时消息设置权"))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
-                return;
-            }
 
             long recoid;
             long.TryParse(Request.QueryString["oid"], out recoid);
@@ -120,6 +121,7 @@ public class DepAdmin_msgtimer_edit : BasePage
 
     protected void btnSave_Click(object sender, EventArgs e)
     {
+        if (!NewAssistant.IsCurrentUserHasRight("定时消息设置权")) { return; }
         if (listUsers.Items.Count == 0)
         {
             Alert("至少指定一个用户。");
@@ -252,6 +254,7 @@ public class DepAdmin_msgtimer_edit : BasePage
 
     protected void btnSendNow_Click(object sender, EventArgs e)
     {
+        if (!NewAssistant.IsCurrentUserHasRight("定时消息设置权")) { return; }
         if (listUsers.Items.Count == 0)
         {
             Alert("至少指定一个用户。");
