@@ -133,7 +133,7 @@ public class DepAdmin_msgtimer_list : BasePage
             }
 
             string fString = BaseHelper.GetSubStringByByteLen(userNames, 0, 21, "…");
-            dsHtml += string.Format("<td class=\"dsCell{0}\" title=\"{1}\" nowrap>{2}</td>", oddString, userNames, string.Format(optIcon2, dr["OID"], fString));
+            dsHtml += string.Format("<td class=\"dsCell{0}\" title=\"{1}\" nowrap>{2}</td>", oddString, HttpUtility.HtmlEncode(userNames), string.Format(optIcon2, dr["OID"], HttpUtility.HtmlEncode(fString)));
 
             // 消息内容
             string xxnr = dr["MSGCONTENT"].ToString().Trim();
