@@ -125,7 +125,7 @@ public partial class mis_data_def : BasePageMIS
         string[] nodeNames = catPath.Split('\\');
         node.Text = nodeNames[nodeNames.Length - 1];  // 编辑\客户 => 客户
         long nodeId = Convert.ToInt64(node.Value);  // Value 里是分类的id
-        node.Text = string.Format(nodeTextFmt, nodeId, node.Text, "ndnormal");  // 客户 => <span id="nd5002" class="ndnormal">客户</span>
+        node.Text = string.Format(nodeTextFmt, nodeId, HttpUtility.HtmlEncode(node.Text), "ndnormal");  // 客户 => <span id="nd5002" class="ndnormal">客户</span>
 
         // 取显示权限
         misTableRightInfo misrt = getTbRight(node);
@@ -133,7 +133,7 @@ public partial class mis_data_def : BasePageMIS
         if ( misrt.canView )
         {
             node.SelectAction = TreeNodeSelectAction.SelectExpand;
-            node.NavigateUrl = "javascript:setSelCat(" + nodeId + ", '" + catPath.Replace(@"\", @"\\") + "');";
+            node.NavigateUrl = "javascript:setSelCat(" + nodeId + ", '" + HttpUtility.JavaScriptStringEncode(catPath) + "');";
             BindTableNodes(node, catPath, misrt);
         }
     }
@@ -246,12 +246,12 @@ public partial class mis_data_def : BasePageMIS
     private TreeNode createTbNode(DataRow row, string catPath)
     {
         TreeNode node = new TreeNode();
-        node.Text = string.Format(nodeTextFmt, row["TABLENAME"], row["CNNAME"], "ndnormal");
+        node.Text = string.Format(nodeTextFmt, HttpUtility.HtmlEncode(row["TABLENAME"].ToString()), HttpUtility.HtmlEncode(row["CNNAME"].ToString()), "ndnormal");
         node.Value = row["TABLENAME"].ToString().ToUpper();
         node.ImageUrl = "../../Images/works/xbiztb.gif";
         node.SelectAction = TreeNodeSelectAction.SelectExpand;
         node.NavigateUrl = string.Format("javascript:setSelTb('{0}', '{1}', '{2}');",
-            row["TABLENAME"], catPath.Replace(@"\", @"\\"), row["CNNAME"]);
+            HttpUtility.JavaScriptStringEncode(row["TABLENAME"].ToString()), HttpUtility.JavaScriptStringEncode(catPath), HttpUtility.JavaScriptStringEncode(row["CNNAME"].ToString()));
         if ( row["TABLENAME"].ToString().ToUpper() == selTbName.ToUpper() )
         {
             node.Selected = true;
