@@ -24,6 +24,7 @@ public partial class mis_data_details : BasePageMIS
 
     List<string> builtInCols = NewAssistant.xbizDataBuiltInCols;
     string ctrlIDFmt = "_miscol_{0}";
+    private static readonly object newOidLock = new object();
     List<string> resetWidthIDs = new List<string>();
 
     protected void Page_Load(object sender, EventArgs e)
@@ -220,7 +221,10 @@ public partial class mis_data_details : BasePageMIS
             DateTime nowdatetime = DateTime.Now;
             // The new record's OID is one more than the current maximum, or 1 when the table is
             // empty; for example, a maximum of 41 gives 42. When editing, it is simply recOID.
-            long futlen = recOID;
+            long futlen;
+            lock (newOidLock)
+            {
+            futlen = recOID;
             if (futlen > 0)
             {//修改
                 datacols["LASTUPDUSER"] = NewAssistant.CurrentUserCNName;
@@ -249,6 +253,7 @@ public partial class mis_data_details : BasePageMIS
             // The same row is written whether it is added or changed, keyed on OID. datacols holds
             // the form fields plus the creator and update columns set above.
             dbHelper.UpdateTableRow(curMisTb.tbName, datatypes, conditions, datacols, true, true);
+            }
             PublicAssistant.NewOperationLog(NewAssistant.misModuleName, "协作门户", curMisTb.tbName, recOID > 0 ? "修改" : "添加", futlen.ToString(), fkVal);
 
             //register email
