@@ -71,13 +71,13 @@ public partial class mis_data_imp : BasePageMIS
             return;
         }
 
+        if (!this.curMisTb.canMod)
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "拒绝访问。");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (!this.curMisTb.canMod)
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "拒绝访问。");
-                return;
-            }
             lbErr.Text = ConfigurationManager.AppSettings["misimptip"] + "";
         }
     }
@@ -88,6 +88,7 @@ public partial class mis_data_imp : BasePageMIS
     /// <param name="e"></param>
     protected void btnUpload_Click(object sender, EventArgs e)
     {
+        if (this.curMisTb == null || !this.curMisTb.canMod) return;
         this.lbErr.Text = "";
         string fn = "";
         DbConnection dbConn = null;
