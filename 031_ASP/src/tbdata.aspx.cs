@@ -146,6 +146,10 @@ public class mis_data_tbdata : BasePageMIS
             {
                 try
                 {
+                    if (!curMisTb.canDel)
+                    {
+                        throw new Exception("没有删除权限。");
+                    }
                     long delOID = Convert.ToInt64(Request.Form["fieldArg"]);
                     string sql, record = "", cols = "";
 
@@ -272,7 +276,12 @@ public class mis_data_tbdata : BasePageMIS
                 lnkbtnImport.Visible = false;
                 try
                 {
-                    if (!IsSafeIdentifier(refcol) || !IsSafeIdentifier(reftb))
+                    bool refAllowed = false;
+                    foreach (misCanViewTableInfo ti in misCanViewTables)
+                    {
+                        if (ti.tbName == reftb) { refAllowed = true; break; }
+                    }
+                    if (!refAllowed || !IsSafeIdentifier(refcol) || !IsSafeIdentifier(reftb))
                     {
                         throw new Exception("链接表参数无效。");
                     }
