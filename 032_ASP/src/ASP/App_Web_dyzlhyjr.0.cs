@@ -126,20 +126,20 @@ public class CurWork_SelectHandler_SelectUserByDept : System.Web.UI.Page, System
                         if (deps == "")
                             deps = string.Format("<a href='#' onclick=\"SelUpPost({0},'mut')\" class='selectLink'>{1}</a>",
                                                  DeptOID.ToString(),
-                                                 DepBll.GetDeptNameByOID(DeptOID));
+                                                 HttpUtility.HtmlEncode(DepBll.GetDeptNameByOID(DeptOID)));
                         else deps = deps + "，" + string.Format("<a href='#' onclick=\"SelUpPost({0},'mut')\" class='selectLink'>{1}</a>",
                                                  DeptOID.ToString(),
-                                                 DepBll.GetDeptNameByOID(DeptOID));
+                                                 HttpUtility.HtmlEncode(DepBll.GetDeptNameByOID(DeptOID)));
                     }
                     else
                     {
                         if (deps == "")
                             deps = string.Format("<a href='#' onclick=\"SelUpPost({0},'single')\" class='selectLink'>{1}</a>",
                                                  DeptOID.ToString(),
-                                                 DepBll.GetDeptNameByOID(DeptOID));
+                                                 HttpUtility.HtmlEncode(DepBll.GetDeptNameByOID(DeptOID)));
                         else deps = deps + "，" + string.Format("<a href='#' onclick=\"SelUpPost({0},'single')\" class='selectLink'>{1}</a>",
                                                  DeptOID.ToString(),
-                                                 DepBll.GetDeptNameByOID(DeptOID));
+                                                 HttpUtility.HtmlEncode(DepBll.GetDeptNameByOID(DeptOID)));
                     }
 
                     tdDept.InnerHtml = deps;
