@@ -429,8 +429,9 @@ public class CurWork_SelectHandler_SelectActivity : BasePage, System.Web.Session
 
             txtPerformer = (HiddenField)e.Item.FindControl("txtPersonName");
 
-            if (ai.PerformerInstructions.Count == 0)
+            if (AlreadyHasPerformer[e.Item.ItemIndex] == 0)
             {
+                ai.PerformerInstructions.Clear();
                 if (txtPerformer.Value != "")
                 {
                     if (txtPerformer.Value.IndexOf('|') > 0)
