@@ -655,9 +655,11 @@ public partial class CurWork_SelectHandler_ParallelActs3 : BasePage, IRequiresSe
                 break;
             }
 
-            // New performers are taken from the posted hidden field only when the row had none at
-            // load or was not filled in. Rows that came with performers keep them.
-            if (ai.PerformerInstructions.Count <= 0 || this.AlreadyHasPerformer[i] != 1)
+            // New performers are taken from the posted hidden field when the row had none at
+            // load, was not filled in, or has customized performers that may be changed. Other
+            // rows that came with performers keep them.
+            if (ai.PerformerInstructions.Count <= 0 || this.AlreadyHasPerformer[i] != 1
+                || (ai.IsCustomizedPerformers && ai.IsCustomizedPerformersChangeable))
             {
                 ai.PerformerInstructions.Clear();
                 //添加处理人
