@@ -94,9 +94,9 @@ public partial class CurWork_SelectHandler_SpecifiedPostSelectSingle : BasePage,
         if (bizdefoid > 0)
         {
             actDisplay = "block";
-            hlActivityName.Text = NewAssistant.ReplaceForInnerText(this.ActionList[0].ActivityName);
+            hlActivityName.Text = NewAssistant.ReplaceForInnerText(this.ActionList[Index].ActivityName);
             hlActivityName.NavigateUrl =
-                string.Format("javascript:viewactinfo2({0}, '{1}')", bizdefoid, this.ActionList[0].ActivityID);
+                string.Format("javascript:viewactinfo2({0}, '{1}')", bizdefoid, this.ActionList[Index].ActivityID);
         }
 
         if (!IsPostBack)
