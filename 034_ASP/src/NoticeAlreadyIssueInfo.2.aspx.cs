@@ -66,6 +66,7 @@ public partial class BulletinNotice_NoticeAlreadyIssueInfo : BasePage
 
         if (dr != null)
         {
+            using (dr)
             while (dr.Read())
             {
                 string name = dr["fullName"].ToString();
