@@ -78,11 +78,11 @@ public partial class BulletinNotice_NoticeInfo :BasePage
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append("<div id='divlable' style='padding-right:2px'>");
-                sb.Append("<table width='" + StringUtil.GetNonNullString(Request.QueryString["width"]) + "' cellpadding='0' cellspacing='0' style='height:50px;' >");
+                sb.Append("<table width='" + Server.HtmlEncode(StringUtil.GetNonNullString(Request.QueryString["width"])) + "' cellpadding='0' cellspacing='0' style='height:50px;' >");
                 sb.Append("<tr>");
                 sb.Append("<td align='left' style='width:auto;color: #0054e3;font-size:13px;height:auto;' >");
                 sb.Append("<strong>[附件]</strong>");
-                sb.Append("<a href='NoticeShowAttachFile.aspx?vTitle=" + Server.UrlEncode(mDataTable.Rows[i]["FileName"].ToString()) + "&vProcessDate=" + Request.QueryString["CreateDate"] + "&vProcessOID=" + Request.QueryString["ProcessOID"] + "&vFileExt=" + GetfileExt(mDataTable.Rows[i]["ContentType"]) + "'  style='color:#000000;' target='_blank'>" + mDataTable.Rows[i]["FileName"].ToString() + "</a>");
+                sb.Append("<a href='NoticeShowAttachFile.aspx?vTitle=" + Server.UrlEncode(mDataTable.Rows[i]["FileName"].ToString()) + "&vProcessDate=" + Server.UrlEncode(Request.QueryString["CreateDate"]) + "&vProcessOID=" + Server.UrlEncode(Request.QueryString["ProcessOID"]) + "&vFileExt=" + GetfileExt(mDataTable.Rows[i]["ContentType"]) + "'  style='color:#000000;' target='_blank'>" + Server.HtmlEncode(mDataTable.Rows[i]["FileName"].ToString()) + "</a>");
                 sb.Append("</td>");
                 sb.Append("</tr>");
                 sb.Append("</table>");
@@ -94,7 +94,7 @@ public partial class BulletinNotice_NoticeInfo :BasePage
         {
             StringBuilder mSb = new StringBuilder();
             mSb.Append("<div id='divlable' style='padding-right:2px'>");
-            mSb.Append("<table width='" + StringUtil.GetNonNullString(Request.QueryString["width"]) + "' cellpadding='0' cellspacing='0' style='height:50px;' >");
+            mSb.Append("<table width='" + Server.HtmlEncode(StringUtil.GetNonNullString(Request.QueryString["width"])) + "' cellpadding='0' cellspacing='0' style='height:50px;' >");
             mSb.Append("<tr>");
             mSb.Append("<td align='left' style='width:auto;color: #0054e3;font-size:13px;height:auto;' >");
             mSb.Append("<strong>[附件]</strong>");
@@ -119,7 +119,7 @@ public partial class BulletinNotice_NoticeInfo :BasePage
         }
         if (Request.QueryString["Style"] == "NoticeOffice")
         {
-            Panel2.Controls.Add(new LiteralControl("<tr><td><iframe id='Eoffice' scrolling='no' topmargin='0' leftmargin='0' width='100%' height='330px' style='z-index:1' frameborder='0' src='" + GetServiceURL("/OfficeControl/OfficeControl.aspx?OPType=Show&RecordID=" + Request.QueryString["ProcessOID"] + "&module=NoticeOffice&VirtualPath=NoticeOffice") + "'></iframe></td></tr>"));
+            Panel2.Controls.Add(new LiteralControl("<tr><td><iframe id='Eoffice' scrolling='no' topmargin='0' leftmargin='0' width='100%' height='330px' style='z-index:1' frameborder='0' src='" + HttpUtility.HtmlAttributeEncode(GetServiceURL("/OfficeControl/OfficeControl.aspx?OPType=Show&RecordID=" + Server.UrlEncode(Request.QueryString["ProcessOID"]) + "&module=NoticeOffice&VirtualPath=NoticeOffice")) + "'></iframe></td></tr>"));
         }
     }
 
