@@ -226,6 +226,32 @@ public partial class PersonalAssistant_NoticeSearchRead : BasePage
         }
     }
 
+    private static string JsEncode(string s)
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (char c in s)
+        {
+            switch (c)
+            {
+                case '\\': sb.Append("\\\\"); break;
+                case '\'': sb.Append("\\'"); break;
+                case '"': sb.Append("\\\""); break;
+                case '<': sb.Append("\\x3C"); break;
+                case '>': sb.Append("\\x3E"); break;
+                case '&': sb.Append("\\x26"); break;
+                case '\r': sb.Append("\\r"); break;
+                case '\n': sb.Append("\\n"); break;
+                default:
+                    if (c < 0x20 || c == '\u2028' || c == '\u2029')
+                        sb.Append("\\u" + ((int)c).ToString("x4"));
+                    else
+                        sb.Append(c);
+                    break;
+            }
+        }
+        return sb.ToString();
+    }
+
     protected void CtrlGrid_RowCommand(object sender, GridViewCommandEventArgs e)
     {
         if (e.CommandName == "ShowNotice")
@@ -246,7 +272,7 @@ public partial class PersonalAssistant_NoticeSearchRead : BasePage
                         }
 
                         //打开公告内容界面
-                        RegisterClientScript("OpenUserModelDialogs('" + arrStr[0].ToString() + "' ,'" + arrStr[1].ToString() + "','" + arrStr[2].ToString() + "')");
+                        RegisterClientScript("OpenUserModelDialogs('" + JsEncode(arrStr[0].ToString()) + "' ,'" + JsEncode(arrStr[1].ToString()) + "','" + JsEncode(arrStr[2].ToString()) + "')");
                     }
                     catch
                     {
