@@ -133,7 +133,7 @@ public partial class eval_default : BasePageV3
     {
         string[] deptns = node.Text.Split('\\');
         node.Text = string.Format(@"<span id=""deptnd{0}"" value=""{0}"" hassub=""{1}"" title=""{2}"" onclick=""ondeptclk(null)"">{3}</span>",
-                node.Value, node.ChildNodes.Count > 0 ? 1 : 0, node.Text, deptns[deptns.Length - 1]);
+                node.Value, node.ChildNodes.Count > 0 ? 1 : 0, HttpUtility.HtmlAttributeEncode(node.Text), HttpUtility.HtmlEncode(deptns[deptns.Length - 1]));
         foreach (TreeNode n in node.ChildNodes)
         {
             formatNodes(n);
