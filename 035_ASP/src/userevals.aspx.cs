@@ -97,7 +97,7 @@ public partial class eval_userevals : BasePageV3
     protected void lbtnLast_Click1(object sender, EventArgs e)
     {
         DataSet dsTemp = (DataSet)Session["sess_ds_activity"];
-        gvList.PageIndex = dsTemp.Tables[lastPage].Rows.Count - 1;
+        gvList.PageIndex = Math.Max(lastPage, 0);
         GetGridData();
     }
     protected void gvList_PageIndexChanging(object sender, GridViewPageEventArgs e)
