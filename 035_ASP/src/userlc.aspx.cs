@@ -48,6 +48,11 @@ public partial class eval_userlc : BasePageV3
 
         if (Request.QueryString["fcfxml"] == "L")
         {
+            if (NewAssistant.CurrentUserOID <= 0)
+            {
+                NewAssistant.ClearResponseAndShowError(base.Response, "请登录。");
+                return;
+            }
             string graphData = "<graph></graph>";
             try
             {
@@ -63,8 +68,8 @@ public partial class eval_userlc : BasePageV3
                         animation='{5}' basefont='宋体' basefontsize='12' baseFontColor='666666' xAxisName='月份'
                         yAxisMinValue='0' showNames='1' showValues='1' rotateNames='0' showColumnShadow='0' showAlternateHGridColor='1'
                         AlternateHGridColor='ff5904' divLineColor='ff5904' divLineAlpha='20' alternateHGridAlpha='5' canvasBorderColor='666666'>", 
-                        userName, DateTime.Parse(startDT).ToString("yyyy年MM月"), DateTime.Parse(endDT).ToString("yyyy年MM月"),
-                        rulePropName == "" ? "" : "(" + rulePropName + ")", evalTotalScore, NewAssistant.n_fcfEnableAnimation
+                        System.Security.SecurityElement.Escape(userName), DateTime.Parse(startDT).ToString("yyyy年MM月"), DateTime.Parse(endDT).ToString("yyyy年MM月"),
+                        rulePropName == "" ? "" : "(" + System.Security.SecurityElement.Escape(rulePropName) + ")", evalTotalScore, NewAssistant.n_fcfEnableAnimation
                         );
                 DataView dv = new DataView(tblR);
                 dv.Sort = "ym";
