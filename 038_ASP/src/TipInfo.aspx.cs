@@ -27,7 +27,7 @@ public partial class TipInfo : BasePage
 
                 HtmlTableCell tdPerson = new HtmlTableCell();
                 tdPerson.Align = "left";
-                tdPerson.InnerHtml = "<font color=\"#0F518D\">您要在</font>  <font color=\"#EA518D\"> " + DateTime.Parse(list.Rows[i]["eventdate"].ToString()).ToString("yyyy-MM-dd") + " " + list.Rows[i]["starttime"].ToString() + " 至 " + list.Rows[i]["endtime"].ToString() + "</font> <font color=\"#0492D8\">" + list.Rows[i]["TITLE"].ToString() + "</font>";
+                tdPerson.InnerHtml = "<font color=\"#0F518D\">您要在</font>  <font color=\"#EA518D\"> " + DateTime.Parse(list.Rows[i]["eventdate"].ToString()).ToString("yyyy-MM-dd") + " " + list.Rows[i]["starttime"].ToString() + " 至 " + list.Rows[i]["endtime"].ToString() + "</font> <font color=\"#0492D8\">" + HttpUtility.HtmlEncode(list.Rows[i]["TITLE"].ToString()) + "</font>";
 
                 trPerson.Cells.Add(tdPerson);
                 Table5.Rows.Add(trPerson);
