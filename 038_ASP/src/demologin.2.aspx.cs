@@ -119,7 +119,7 @@ public partial class demologin : System.Web.UI.Page
     {
         get
         {
-            string str = "?networkaddr=" + Server.UrlEncode(Request.ServerVariables["REMOTE_HOST"]) + "&urlstr=" + Server.UrlEncode(Request.Form["urlstr"] + "&UserKey=" + Request["UserKey"]) + "&errMsg=" + Server.UrlEncode(errMsg) + "&userOid=" + Request.Form["LoginUserOID"];
+            string str = "?networkaddr=" + Server.UrlEncode(Request.ServerVariables["REMOTE_HOST"]) + "&urlstr=" + Server.UrlEncode(Request.Form["urlstr"] + "&UserKey=" + Request["UserKey"]) + "&errMsg=" + Server.UrlEncode(errMsg) + "&userOid=" + Server.UrlEncode(Request.Form["LoginUserOID"]);
             return str;
         }
     }
