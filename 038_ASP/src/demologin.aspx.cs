@@ -163,7 +163,7 @@ public partial class demologin : BasePage
                     errMsg = TryLogin(Request.Form["userID"]);
                     if (errMsg != null)
                     {
-                        errMsg = string.Format("用户 {0} 登录失败：{1}", Request.Form["userName"], errMsg);
+                        errMsg = string.Format("用户 {0} 登录失败：{1}", HttpUtility.HtmlEncode(Request.Form["userName"]), errMsg);
                         theTree.Nodes.Clear();
                         BindDepts();
 
