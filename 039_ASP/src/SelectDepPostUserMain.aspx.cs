@@ -96,7 +96,7 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
         DepName = GetParaValue("ShortName");
         if (DepName != "")
         {
-            lblDep.Text = DepName;
+            lblDep.Text = HttpUtility.HtmlEncode(DepName);
             OID = long.Parse(GetParaValue("OID"));
         }
         else
