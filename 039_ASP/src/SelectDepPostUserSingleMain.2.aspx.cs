@@ -145,7 +145,7 @@ public partial class SelectOptions_SelectDepPostUserSingleMain : System.Web.UI.P
         string action = "";
         if (return_Fun1(bd.ExecuteScalarBySql("select  value_cfg from t_base_data_cfg where key_code='DepartmentLimit'"), 0) == "0")
         {
-            action = "in";
+            action = "is not null";
         }
         else
         {
