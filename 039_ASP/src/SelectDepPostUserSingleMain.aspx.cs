@@ -164,7 +164,7 @@ public partial class SelectOptions_SelectDepPostUserSingleMain : BasePage
                     {
                         uId = "rd" + drv["oid"].ToString() + drv["postoid"].ToString();
                         attr = NewAssistant.GetUserNameElementAttrForSelection(drv.Row, false);
-                        allStr += String.Format("<input id ='{0}' name='userrad' type='radio' value='{1}' style='cursor: hand;'/><label for='{0}' {2} style='cursor: hand;'>{3}</label>", uId, _tempPostoid + ":" + drv["oid"].ToString() + ":" + drv["Name"].ToString(), attr, drv["Name"]);
+                        allStr += String.Format("<input id ='{0}' name='userrad' type='radio' value='{1}' style='cursor: hand;'/><label for='{0}' {2} style='cursor: hand;'>{3}</label>", uId, HttpUtility.HtmlEncode(_tempPostoid + ":" + drv["oid"].ToString() + ":" + drv["Name"].ToString()), attr, HttpUtility.HtmlEncode(drv["Name"].ToString()));
                     }
                     lblUserOpenWindow.Text = allStr;
                 }
