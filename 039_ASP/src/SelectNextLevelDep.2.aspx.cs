@@ -123,15 +123,26 @@ public partial class SelectOptions_SelectNextLevelDep : System.Web.UI.Page
         }
         else
         {
-            // With MUform set, a list result fails the "as" cast and the grid shows no rows.
-            Department org = DBHelper.GetObject(Department.DBProvider, strFilter) as Department;
+            // With MUform set, a list result is added row by row, a single result as one row.
+            object org = DBHelper.GetObject(Department.DBProvider, strFilter);
             DataTable dt = new DataTable();
             dt.Columns.Add("Selected");
             dt.Columns.Add("ShortName");
             dt.Columns.Add(Department._.OID);
             if (org != null)
             {
-                dt.Rows.Add("False", Department.GetOIDLongNameByOID(org.OID), org.OID);
+                if (org.GetType().IsGenericType)
+                {
+                    foreach (Department _org in (List<Department>)org)
+                    {
+                        dt.Rows.Add("False", Department.GetOIDLongNameByOID(_org.OID), _org.OID);
+                    }
+                }
+                else
+                {
+                    Department _org = (Department)org;
+                    dt.Rows.Add("False", Department.GetOIDLongNameByOID(_org.OID), _org.OID);
+                }
             }
             this.CtrlGrid.DataSource = dt;
             this.CtrlGrid.DataBind();
