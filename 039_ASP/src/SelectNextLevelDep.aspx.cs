@@ -19,7 +19,7 @@ using norviNia.Web.Business.Console;
 /// <summary>
 ///SelectOptions_SelectNextLevelDep 的摘要说明
 /// </summary>
-public class SelectOptions_SelectNextLevelDep : BasePage, IRequiresSessionState
+public partial class SelectOptions_SelectNextLevelDep : BasePage, IRequiresSessionState
 {
 	private DataTable dtHaveSelectNextDep = new DataTable();
 
@@ -91,9 +91,9 @@ public class SelectOptions_SelectNextLevelDep : BasePage, IRequiresSessionState
 
 	protected void CtrlGrid_RowDataBound(object sender, GridViewRowEventArgs e)
 	{
-		for (int i = 0; i <= CtrlGrid.Rows.Count - 1; i++) {
-			CheckBox chkDepName = (CheckBox)CtrlGrid.Rows[i].FindControl("chkDepName");
-			DataRow[] dr = dtHaveSelectNextDep.Select("SelectOptionsValue='" + CtrlGrid.DataKeys[i][0].ToString() + "'");
+		if (e.Row.RowType == DataControlRowType.DataRow) {
+			CheckBox chkDepName = (CheckBox)e.Row.FindControl("chkDepName");
+			DataRow[] dr = dtHaveSelectNextDep.Select("SelectOptionsValue='" + DataBinder.Eval(e.Row.DataItem, CtrlGrid.DataKeyNames[0]).ToString() + "'");
 			if (dr.Length > 0) {
 				chkDepName.Checked = true;
 			}
@@ -128,13 +128,26 @@ public class SelectOptions_SelectNextLevelDep : BasePage, IRequiresSessionState
 				strReturn = strReturn + dtHaveSelectNextDep.Rows[i]["SelectOptionsShow"].ToString() + ":" + dtHaveSelectNextDep.Rows[i]["SelectOptionsValue"].ToString() + "|";
 			}
 			strReturn = strReturn.TrimEnd('|');
-			string strJs = string.Format("<SCRIPT language=\"JavaScript\"> window.returnValue='{0}'; window.close(); </SCRIPT>", strReturn);
+			string strJs = string.Format("<SCRIPT language=\"JavaScript\"> window.returnValue='{0}'; window.close(); </SCRIPT>", EscapeJsString(strReturn));
 			Response.Write(strJs);
 		} else {
 			string strJs = string.Format("<SCRIPT language=\"JavaScript\"> window.close(); </SCRIPT>");
 			Response.Write(strJs);
 		}
 
+	}
+
+	private static string EscapeJsString(string value)
+	{
+		System.Text.StringBuilder sb = new System.Text.StringBuilder();
+		foreach (char c in value) {
+			if (c == '\\' || c == '\'' || c == '"' || c == '<' || c == '>' || c == '&' || c < ' ' || c == '\u2028' || c == '\u2029') {
+				sb.AppendFormat("\\u{0:x4}", (int)c);
+			} else {
+				sb.Append(c);
+			}
+		}
+		return sb.ToString();
 	}
 
 	protected void btnCancle_Click(object sender, EventArgs e)
