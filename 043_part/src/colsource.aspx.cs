@@ -202,6 +202,8 @@ public partial class DepAdmin_BusinessPlan_Catalog_colsource : System.Web.UI.Pag
     {
         try
         {
+            if (!NewAssistant.IsCurrentUserHasRight("业务数据相关设置权"))
+                throw new Exception("未授权访问。");
             string reftable;
             string refcolumn;
             if (ddlSource.SelectedIndex <= 0)
