@@ -47,14 +47,14 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page
             return;
         }
 
+        if (!NewAssistant.IsCurrentUserHasRight("业务数据相关设置权"))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            return;
+        }
+
         if (!IsPostBack)
         {
-            if (!NewAssistant.IsCurrentUserHasRight("业务数据相关设置权"))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
-                return;
-            }
-
             bindcols();
         }
         else
@@ -401,7 +401,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page
             }
 
             bodyHtmlString += string.Format(renderModColCellFormatString1, cellClass, columnname, "CNNAME", "中文名称", NewAssistant.ReplaceQuotsForHrefText(cnname), cnname);
-            bodyHtmlString += string.Format(renderModColCellFormatString2, cellClass, columnname, "DATAFORMAT", "数据格式", NewAssistant.ReplaceQuotsForHrefText(dataformat), dataformat == "" ? "(设置)" : dataformat);
+            bodyHtmlString += string.Format(renderModColCellFormatString2, cellClass, columnname, "DATAFORMAT", "数据格式", NewAssistant.ReplaceQuotsForHrefText(dataformat), dataformat == "" ? "(设置)" : NewAssistant.ReplaceForInnerText(dataformat));
             if (colexp == "" && !xbizDataBuiltInCols.Contains(columnname))
             {
                 bodyHtmlString += string.Format(renderInfoCellFormatString, cellClass, string.Format(renderCalcSetFormatString, xbizName, columnname, colSetStr == "" ? "(设置)" : NewAssistant.ReplaceForInnerText(colSetStr)));
@@ -421,7 +421,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page
             }
             else
             {
-                bodyHtmlString += string.Format(renderModColCellFormatString1, cellClass, columnname, "COLEXP", "计算公式", NewAssistant.ReplaceQuotsForHrefText(colexp), colexp == "(请设置)" ? @"<span style=""color: red;"">(请设置)</span>" : colexp);
+                bodyHtmlString += string.Format(renderModColCellFormatString1, cellClass, columnname, "COLEXP", "计算公式", NewAssistant.ReplaceQuotsForHrefText(colexp), colexp == "(请设置)" ? @"<span style=""color: red;"">(请设置)</span>" : NewAssistant.ReplaceForInnerText(colexp));
             }
 
             if (xbizDataBuiltInCols.Contains(columnname))
