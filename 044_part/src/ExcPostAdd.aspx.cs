@@ -70,6 +70,7 @@ public partial class BasicPost_ExcPostAdd : BasePage
 
         MutexpostData Utd = new MutexpostData();
         MutexpostBll UndTbl = new MutexpostBll();
+        TipInfo.Text = "";
         for (int i = 0; i < lstRightExcPost.Items.Count; i++)
         {
             Utd.Postoid1 = OID;
@@ -78,6 +79,12 @@ public partial class BasicPost_ExcPostAdd : BasePage
             if (flag == -1)
             {
                 TipInfo.Text += norviNia.EConsole.Common.DataBaseHelper.GetError();
+            }
+            else
+            {
+                WriteLog("添加", Utd.Postoid1, Utd.Postoid2);
+                lstRightExcPost.Items.RemoveAt(i);
+                i--;
             }
         }
         if (TipInfo.Text == "")
