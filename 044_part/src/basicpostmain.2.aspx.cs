@@ -41,6 +41,7 @@ public class BasicPost_BasicPostMain : BasePage
             }
             //绑定岗位类型
             BindUnderlyingpostType();
+            if (rArray != null && rArray.Count == 3) drpPostLevel.SelectedValue = (string)rArray[1];
             //查询
             BindData();                 
         }
