@@ -66,7 +66,7 @@ public partial class WorkInfoTotal_DepSupervisoredDetail : System.Web.UI.Page
             lblDepName.Text = HttpUtility.HtmlEncode(MyBLL.GetValue("Department", "Name", "OID", oid));
             hidPageNumber.Value = "1";
             CtrlGrid.PageIndex = 0;
-            ctrdgFun(0, Convert.ToInt32(hidPageCount.Value), Convert.ToInt32(hidPageNumber.Value), MyBLL.GetFirstChildDepartmentForClick(oid), type);
+            ctrdgFun(0, Convert.ToInt32(hidPageCount.Value), Convert.ToInt32(hidPageNumber.Value) - 1, MyBLL.GetFirstChildDepartmentForClick(oid), type);
         }
         #endregion
         #region type为getusersupervised 个人已督办工作统计部门明细(详细页)
@@ -75,7 +75,7 @@ public partial class WorkInfoTotal_DepSupervisoredDetail : System.Web.UI.Page
             lblDepName.Text = HttpUtility.HtmlEncode(MyBLL.GetValue("User", "Name", "OID", oid));
             hidPageNumber.Value = "1";
             CtrlGrid.PageIndex = 0;
-            ctrdgFun(0, Convert.ToInt32(hidPageCount.Value), Convert.ToInt32(hidPageNumber.Value), mainid, type);
+            ctrdgFun(0, Convert.ToInt32(hidPageCount.Value), Convert.ToInt32(hidPageNumber.Value) - 1, mainid, type);
 
         }
         #endregion
@@ -85,7 +85,7 @@ public partial class WorkInfoTotal_DepSupervisoredDetail : System.Web.UI.Page
             lblDepName.Text = HttpUtility.HtmlEncode(MyBLL.GetValue("User", "Name", "OID", oid));
             hidPageNumber.Value = "1";
             CtrlGrid.PageIndex = 0;
-            ctrdgFun(0, Convert.ToInt32(hidPageCount.Value), Convert.ToInt32(hidPageNumber.Value), mainid, type);
+            ctrdgFun(0, Convert.ToInt32(hidPageCount.Value), Convert.ToInt32(hidPageNumber.Value) - 1, mainid, type);
 
         }
         #endregion
@@ -95,7 +95,7 @@ public partial class WorkInfoTotal_DepSupervisoredDetail : System.Web.UI.Page
             lblDepName.Text = HttpUtility.HtmlEncode(MyBLL.GetValue("Department", "Name", "OID", oid));
             hidPageNumber.Value = "1";
             CtrlGrid.PageIndex = 0;
-            ctrdgFun(0, Convert.ToInt32(hidPageCount.Value), Convert.ToInt32(hidPageNumber.Value), MyBLL.GetFirstChildDepartmentForClick(oid), type);
+            ctrdgFun(0, Convert.ToInt32(hidPageCount.Value), Convert.ToInt32(hidPageNumber.Value) - 1, MyBLL.GetFirstChildDepartmentForClick(oid), type);
         }
         #endregion
     }
@@ -111,6 +111,7 @@ public partial class WorkInfoTotal_DepSupervisoredDetail : System.Web.UI.Page
         // Callers pass a zero-based page index, while the paging entity takes a one-based number.
         // For example, the "first" button passes 0, which becomes PageNumber 1.
         pagingDE.PageNumber = pagenumber + 1;
+        hidPageNumber.Value = pagingDE.PageNumber.ToString();
         pagingDE.PageSize = Convert.ToInt32(AppUtility.Engine.ConfigSettings.DefaultPagingSize);
         // The three "unit" types each have their own query. Every other type goes through
         // SupervisorDetailList.
@@ -205,6 +206,10 @@ public partial class WorkInfoTotal_DepSupervisoredDetail : System.Web.UI.Page
     {
         string depoid = Convert.ToString(Request.QueryString["DepOid"]);
         string type = Convert.ToString(Request.QueryString["type"]);
+        if (Convert.ToString(Request.QueryString["UnitUserType"]) == "depuser")
+        {
+            type += "unit";
+        }
         GetResultByType(depoid, type);
     }
     #endregion
@@ -215,9 +220,17 @@ public partial class WorkInfoTotal_DepSupervisoredDetail : System.Web.UI.Page
         // Page buttons force a page size of 15, matching PageSize in the markup.
         int pagesize = 15;
         int pagecount = Convert.ToInt32(hidPageCount.Value);
-        int currentpage = Convert.ToInt32(hidPageNumber.Value);
+        int currentpage = Convert.ToInt32(hidPageNumber.Value) - 1;
         string depoid = Convert.ToString(Request.QueryString["DepOid"]);
         string type = Convert.ToString(Request.QueryString["type"]);
+        if (Convert.ToString(Request.QueryString["UnitUserType"]) == "depuser")
+        {
+            type += "unit";
+        }
+        if (type == "deppepedopendetail" || type == "autoeditdetail" || type == "getsupervised" || type == "getsupervisedunit")
+        {
+            depoid = MyBLL.GetFirstChildDepartmentForClick(depoid);
+        }
         ((System.Web.UI.WebControls.ImageButton)(sender)).AlternateText = "";
         switch (((System.Web.UI.WebControls.ImageButton)(sender)).CommandArgument.ToLower())
         {
