@@ -46,10 +46,12 @@ public partial class WorkInfoTotal_PersonSupervisoredDetail : System.Web.UI.Page
             this.hidPageCount.Value = (this.CtrlGrid.PageCount == 0 ? 1 : this.CtrlGrid.PageCount).ToString();
             this.lblPageNavigate.Text = "共" + this.CtrlGrid.Rows.Count + "篇督办  " + "第" + ((dt.Rows.Count == 0 ? 0 : 1) + this.CtrlGrid.PageIndex) + "页 / 共" + (this.CtrlGrid.PageCount == 0 ? 1 : this.CtrlGrid.PageCount) + "页";
         }
-        this.btnFirstPage.Enabled = this.CtrlGrid.PageIndex == 0 ? false : true;
-        this.btnPriorPage.Enabled = this.CtrlGrid.PageIndex == 0 ? false : true;
-        this.btnNextPage.Enabled = this.CtrlGrid.PageIndex == (this.CtrlGrid.PageCount - 1) ? false : true;
-        this.btnLastPage.Enabled = this.CtrlGrid.PageIndex == (this.CtrlGrid.PageCount - 1) ? false : true;
+        int _pageNo = int.Parse(this.hidPageNumber.Value);
+        int _pageCount = int.Parse(this.hidPageCount.Value);
+        this.btnFirstPage.Enabled = _pageNo <= 1 ? false : true;
+        this.btnPriorPage.Enabled = _pageNo <= 1 ? false : true;
+        this.btnNextPage.Enabled = _pageNo >= _pageCount ? false : true;
+        this.btnLastPage.Enabled = _pageNo >= _pageCount ? false : true;
 
     }
 
@@ -75,8 +77,11 @@ public partial class WorkInfoTotal_PersonSupervisoredDetail : System.Web.UI.Page
                 this.hidPageNumber.Value = this.hidPageCount.Value;
                 break;
             case "Goto":
-                this.hidPageNumber.Value = this.txtGoToPage.Value;
+                int _goto;
+                if (int.TryParse(this.txtGoToPage.Value, out _goto))
+                    this.hidPageNumber.Value = _goto.ToString();
                 break;
         }
+        Page_Load(sender, e);
     }
 }
