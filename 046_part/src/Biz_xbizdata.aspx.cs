@@ -438,8 +438,11 @@ public partial class Biz_xbizdata : BasePageV3
 
         buildInCols = NewAssistant.xbizDataBuildInCols;
 
+        if (IsPostBack)
+            xbizName = ViewState["XBizName"] + "";
         if (!IsPostBack)
         {
+            ViewState["XBizName"] = xbizName;
             XBizCustomFilters = "";
             if (XBizCustomFilterSettings != null)
             {
