@@ -188,7 +188,7 @@ public partial class Biz_xbizsort : System.Web.UI.Page
     }
     protected void btnMoveDown_Click(object sender, EventArgs e)
     {
-        if (listSelCols.Items.Count == 0 || listSelCols.SelectedIndex >= listSelCols.Items.Count - 1)
+        if (listSelCols.Items.Count == 0 || listSelCols.SelectedIndex < 0 || listSelCols.SelectedIndex >= listSelCols.Items.Count - 1)
         {
             return;
         }
