@@ -166,7 +166,7 @@ public partial class Biz_bizdata : BasePage
             }
             catch (Exception ex)
             {
-                dsHtmlString = string.Format("<span class=\"errmsg\">错误：{0}</span>", ex.Message);
+                dsHtmlString = string.Format("<span class=\"errmsg\">错误：{0}</span>", System.Web.HttpUtility.HtmlEncode(ex.Message));
             }
         }
         else
@@ -632,7 +632,7 @@ public partial class Biz_bizdata : BasePage
         html += "<tr class=\"dsRowHead\">";
         for (int i = 0; i < dataTable.Columns.Count - 1; i++)//the last column is for id, IGNORE it 
         {
-            html += string.Format("<td class=\"dsCellHead\" nowrap>{0}</td>", dataTable.Columns[i].ColumnName);
+            html += string.Format("<td class=\"dsCellHead\" nowrap>{0}</td>", System.Web.HttpUtility.HtmlEncode(dataTable.Columns[i].ColumnName));
         }
         html += "</tr>";
 
@@ -721,11 +721,11 @@ public partial class Biz_bizdata : BasePage
 
                 if (!notTruncate && v.Length > 60)
                 {
-                    html += string.Format("<td class=\"dsCell{0}\"><a href='javascript:alert(\"{1}\");'>{2}</a></td>", tdCss, NewAssistant.GetJsAlertMsgStringForHref(dataTable.Rows[row][col].ToString(), false, false), BaseHelper.GetSubStringByByteLen(v, 0, 50) + "...");
+                    html += string.Format("<td class=\"dsCell{0}\"><a href='javascript:alert(\"{1}\");'>{2}</a></td>", tdCss, NewAssistant.GetJsAlertMsgStringForHref(dataTable.Rows[row][col].ToString(), false, false), System.Web.HttpUtility.HtmlEncode(BaseHelper.GetSubStringByByteLen(v, 0, 50)) + "...");
                 }
                 else
                 {
-                    html += string.Format("<td class=\"dsCell{0}\">{1}</td>", tdCss, v);
+                    html += string.Format("<td class=\"dsCell{0}\">{1}</td>", tdCss, notTruncate || v == "&nbsp;" ? v : System.Web.HttpUtility.HtmlEncode(v));
                 }
             }
 
