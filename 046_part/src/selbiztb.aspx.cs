@@ -110,7 +110,7 @@ public class Biz_selbiztb : BasePage, System.Web.SessionState.IRequiresSessionSt
 
             foreach (DataRowView rowView in view)
             {
-                TreeNode node = new TreeNode() { Value = rowView["oid"].ToString(), Text = rowView["name"].ToString()
+                TreeNode node = new TreeNode() { Value = rowView["oid"].ToString(), Text = HttpUtility.HtmlEncode(rowView["name"].ToString())
                     , SelectAction = TreeNodeSelectAction.Expand, ImageUrl = "../Images/seltree/folder16.gif", };
 
                 theTree.Nodes.Add(node);
@@ -151,7 +151,7 @@ public class Biz_selbiztb : BasePage, System.Web.SessionState.IRequiresSessionSt
         {
             DataRowView rowView = view[0];
 
-            TreeNode childNode = new TreeNode() { Value = rowView["oid"].ToString(), Text = rowView["name"].ToString()
+            TreeNode childNode = new TreeNode() { Value = rowView["oid"].ToString(), Text = HttpUtility.HtmlEncode(rowView["name"].ToString())
                         , SelectAction = TreeNodeSelectAction.Expand, ImageUrl = "../Images/seltree/folder16.gif", };
 
             node.ChildNodes.Add(childNode);
@@ -175,9 +175,9 @@ public class Biz_selbiztb : BasePage, System.Web.SessionState.IRequiresSessionSt
         foreach (DataRowView rowView in _bizNameTableView)
         {
             TreeNode tbNode = new TreeNode() { Value = rowView["tablename"].ToString()
-                        , Text = rowView["cnname"].ToString() + (rowView["ispublic"].ToString() == "1" ? @"<span class=""asteriskTag"">*</span>" : "")
+                        , Text = HttpUtility.HtmlEncode(rowView["cnname"].ToString()) + (rowView["ispublic"].ToString() == "1" ? @"<span class=""asteriskTag"">*</span>" : "")
                         , SelectAction = TreeNodeSelectAction.Select, ImageUrl = "../Images/seltree/tb.gif"
-                        , NavigateUrl = string.Format("javascript:setSelBiz('{0}', '{1}');", rowView["tablename"], rowView["cnname"]), };
+                        , NavigateUrl = string.Format("javascript:setSelBiz('{0}', '{1}');", HttpUtility.JavaScriptStringEncode(rowView["tablename"].ToString()).Replace("%", "\\u0025"), HttpUtility.JavaScriptStringEncode(rowView["cnname"].ToString()).Replace("%", "\\u0025")), };
 
             if (tbNode.Value.ToUpper() == _selTbName)
             {
