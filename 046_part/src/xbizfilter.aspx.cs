@@ -150,7 +150,7 @@ public partial class Biz_xbizfilter : System.Web.UI.Page
             string searchTxt = "";
             foreach (string con in searchCondition)
             {
-                searchTxt += con.Replace(") and (", " and ").Replace(") or (", " or ").Insert(0, "(").Insert(con.Length + 2, ")") + " and ";
+                searchTxt += "(" + con.Replace(") and (", " and ").Replace(") or (", " or ") + ")" + " and ";
             }
             searchTxt = searchTxt.Length > 4 ? searchTxt.Substring(0, searchTxt.Length - 4) : "";
             if (searchTxt.Length > 0)
@@ -194,6 +194,10 @@ public partial class Biz_xbizfilter : System.Web.UI.Page
                         searchTxt = searchTxt.Substring(0, searchTxt.IndexOf("'") + 1) + motekey + searchTxt.Substring(searchTxt.IndexOf("'", searchTxt.IndexOf("'") + 1), searchTxt.Length - searchTxt.IndexOf("'", searchTxt.IndexOf("'") + 1));
                         searchTxt = searchTxt.Substring(0, searchTxt.IndexOf("'", searchTxt.IndexOf("'") + 1) + 1) + searchTxt.Substring(searchTxt.IndexOf("'", searchTxt.IndexOf("'", searchTxt.IndexOf("'") + 1) + 1), searchTxt.Length - searchTxt.IndexOf("'", searchTxt.IndexOf("'", searchTxt.IndexOf("'") + 1) + 1));
                     }
+                    else
+                    {
+                        break;
+                    }
                 }
                 while (searchTxt.Contains("(") && (searchTxt.Contains(")")) && (searchTxt.IndexOf(")") > searchTxt.IndexOf("("))
                     && (searchTxt.Substring(searchTxt.IndexOf("("), searchTxt.IndexOf(")") - searchTxt.IndexOf("(")).Contains("="))
@@ -213,6 +217,10 @@ public partial class Biz_xbizfilter : System.Web.UI.Page
                         }
                         searchTxt = searchTxt.Substring(0, searchTxt.IndexOf("(") + 1) + motekey + searchTxt.Substring(searchTxt.IndexOf(")"), searchTxt.Length - searchTxt.IndexOf(")"));
                         searchTxt = searchTxt.Substring(0, searchTxt.IndexOf(")") + 1) + searchTxt.Substring(searchTxt.IndexOf(")", searchTxt.IndexOf(")", searchTxt.IndexOf(")") + 1) + 1), searchTxt.Length - searchTxt.IndexOf(")", searchTxt.IndexOf(")", searchTxt.IndexOf(")") + 1) + 1));
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
             }
