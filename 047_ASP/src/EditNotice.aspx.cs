@@ -182,6 +182,7 @@ public partial class CurWork_EditNotice : BasePage, System.Web.SessionState.IReq
         bool editloaded = false;
 
         ProcessOID = WkItem.ProcessOID;
+        BizOID = WkItem.BizOID;
 
         if (!IsPostBack)
         {
@@ -396,7 +397,7 @@ public partial class CurWork_EditNotice : BasePage, System.Web.SessionState.IReq
         }
         if (fromuserhtml == "") { fromuserhtml = "&nbsp;"; }
 
-        if (WkItem.FromPerformers.Count > 0)
+        if (WkItem.FromPerformers != null && WkItem.FromPerformers.Count > 0)
         {
             //来文时间
             lbFormTime.Text = WkItem.EnterTime.ToString("yyyy-MM-dd HH:mm:ss");
