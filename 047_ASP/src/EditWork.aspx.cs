@@ -973,6 +973,9 @@ public partial class CurWork_EditWork : BasePage
     {
         SysBizString param = SysBizString.Instance;
         HandlerBll configbll = new HandlerBll();
+        //只允许删除当前会话中已加载的表单
+        if (Session["Form_" + FormOID] == null)
+            return "无权删除该表单。";
         //当表单OID小于等于100时，要删除的文档是新建的，没有保存进流程，不需要执行表单删除操作
         if (FormOID > 100 && !configbll.DelForm(AssignOID, FormOID))
             return configbll.Error;
