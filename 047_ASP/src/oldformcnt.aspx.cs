@@ -321,7 +321,7 @@ public partial class CurWork_oldformcnt : System.Web.UI.Page
                     {
                         foreach (string idsch in dicIDSearchBySQL.Keys)
                         {
-                            riscript += string.Format("_idRefVals['{0}']='{1}';", idsch, dicIDSearchBySQL[idsch].Replace("\\", "\\\\"));
+                            riscript += string.Format("_idRefVals['{0}']='{1}';", idsch, dicIDSearchBySQL[idsch].Replace("\\", "\\\\").Replace("'", "\\'"));
                         }
                     }
                     if (dicIDRefIDs.Count > 0)
