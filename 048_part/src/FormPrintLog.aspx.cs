@@ -169,7 +169,7 @@ public partial class FormManage_FormPrintLog : BasePage
                 // hides the id and short name.
                 if (rowView["SECRECYLEVEL"].ToString() == "0")
                 {
-                    hyMONARCHTITLE.Text = CutString(rowView["PROCESSSUBJECT"].ToString(), 40);
+                    hyMONARCHTITLE.Text = HttpUtility.HtmlEncode(CutString(rowView["PROCESSSUBJECT"].ToString(), 40));
                     hyMONARCHTITLE.Attributes["onclick"] = "ShowFrameByProgram()";
                     hyMONARCHTITLE.NavigateUrl = string.Format("FormPrintLogInfo.aspx?processOid={0}", rowView["processOid"].ToString());
                     hyMONARCHTITLE.Target = "ButtomFrame";
