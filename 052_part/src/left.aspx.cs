@@ -73,7 +73,7 @@ public partial class pubcat_left : BasePage
                 TreeNode tn = new TreeNode();
                 tn.Value = dv[0]["oid"].ToString();
                 tn.Text = dv[0]["name"].ToString();
-                tn.NavigateUrl = string.Format(@"javascript:refreshMainFrame({0}, '{1}');", tn.Value, tn.Text);
+                tn.NavigateUrl = string.Format(@"javascript:refreshMainFrame({0}, '{1}');", tn.Value, HttpUtility.JavaScriptStringEncode(tn.Text).Replace("%", "\\u0025"));
                 tn.SelectAction = TreeNodeSelectAction.SelectExpand;
                 this.theTree.Nodes.Add(tn);
 
@@ -132,7 +132,7 @@ public partial class pubcat_left : BasePage
             TreeNode tn = new TreeNode();
             tn.Value = drv["oid"].ToString();
             tn.Text = drv["name"].ToString();
-            tn.NavigateUrl = string.Format(@"javascript:refreshMainFrame({0}, '{1}');", tn.Value, tn.Text);
+            tn.NavigateUrl = string.Format(@"javascript:refreshMainFrame({0}, '{1}');", tn.Value, HttpUtility.JavaScriptStringEncode(tn.Text).Replace("%", "\\u0025"));
             tn.SelectAction = TreeNodeSelectAction.SelectExpand;
             if (tn.Value == this._selOID.ToString())
             {
