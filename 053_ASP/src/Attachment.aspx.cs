@@ -436,8 +436,8 @@ from eng_actualpost a, eng_department b where a.departmentoid = b.oid and a.oid 
             long deptOID = Convert.ToInt64(dr_["deptoid"].ToString());
             int count = deptCounts[deptOID];
             int sum = deptSums[deptOID];
-            string deptName = dr_["deptname"].ToString();
-            string userName = dr_["username"].ToString();
+            string deptName = HttpUtility.HtmlEncode(dr_["deptname"].ToString());
+            string userName = HttpUtility.HtmlEncode(dr_["username"].ToString());
             int d;
             int.TryParse(dr_["delayed"].ToString(), out d);
             string delayedText = BaseHelper.MinutesToTimeTextDescription(d);
