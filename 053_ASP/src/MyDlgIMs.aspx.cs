@@ -248,7 +248,7 @@ public partial class common_mydlgims : BasePageV3
             DataRow dr = dt.Rows[i];
             int recordstate = Convert.ToInt32(dr["state"]);
             result += string.Format("<tr class=\"dsRow{0}\" onmouseover=\"currentClassName=this.className;this.className='dsRowMouseOver';\" onmouseout=\"this.className=currentClassName;\">", strRowAlt);
-            result += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", strRowAlt, dr["receivername"]);
+            result += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", strRowAlt, NewAssistant.ReplaceForInnerText(dr["receivername"].ToString()));
             result += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", strRowAlt, ((DateTime)dr["sendtime"]).ToString("yyyy-MM-dd HH:mm:ss"));
             result += string.Format("<td class=\"dsCell{0}\">{1}</td>", strRowAlt, NewAssistant.ReplaceForInnerText(dr["context"].ToString()).Replace("\r\n", "<br />"));
             result += string.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", strRowAlt, recordstate == 0 ? "未收" : "已收");
