@@ -44,7 +44,7 @@ public partial class common_bktimes : AppBasePage
                     for (int i = 0; i < dtMngRootDept.Rows.Count; i++)
                     {
                         dataRow = dtMngRootDept.Rows[i];
-                        str2 = Libs.GetLocalizedOption(dataRow, "OptionText");
+                        str2 = HttpUtility.JavaScriptStringEncode(Libs.GetLocalizedOption(dataRow, "OptionText"));
                         HttpContext.Current.Response.Write("if(confirm('" + str + "【" + str2 + "】？'))");
                         HttpContext.Current.Response.Write("{");
                         HttpContext.Current.Response.Write("document.getElementById('hdSelDeptOrUserOID').value='"
@@ -186,7 +186,7 @@ public partial class common_bktimes : AppBasePage
                  OM_BIZPROCESS BP
              ON    P.TYPE_=1 AND P.INSTANCEOID=BP.BIZPROCESSOID
              WHERE 
-                 P.PARTICIPANTTYPE='{0}' AND P.ACTORTYPE='USER'
+                 P.PARTICIPANTTYPE IN ('{0}') AND P.ACTORTYPE='USER'
              AND  
                  BP.ACPTEDDATE{5}
              AND  
@@ -202,7 +202,7 @@ public partial class common_bktimes : AppBasePage
                 OM_BIZPROCESS BP
              ON    P.TYPE_=1 AND P.INSTANCEOID=BP.BIZPROCESSOID
              WHERE 
-                P.PARTICIPANTTYPE IN ({3}) AND P.ACTORTYPE='USER'
+                P.PARTICIPANTTYPE IN ('{3}') AND P.ACTORTYPE='USER'
               AND 
                 P.PARTICIPANTSTATE=0 AND P.ISEFFECTIVE=0
              AND 
@@ -260,7 +260,8 @@ public partial class common_bktimes : AppBasePage
         }
         int backTimes;
         int.TryParse(txtBackTimes.Text.Trim(), out backTimes);
-        string ds1 = string.Format(sqlFormat, sqlUser, hdBizProcessStateVar.Value, hdImportanceVar.Value, "CC,OWNER", backTimes, hdBizOpenDateVar.Value);
+        string ds1 = string.Format(sqlFormat, sqlUser.Replace(",", "','"), hdBizProcessStateVar.Value, hdImportanceVar.Value, "CC','OWNER", backTimes, hdBizOpenDateVar.Value);
+        string dsTemp = ds1;
 
         string filterAuid = hdSelBizOIDStr.Value + hdSelDeptOrUserOIDStr.Value;
         if (filterAuid != "")
@@ -273,7 +274,7 @@ public partial class common_bktimes : AppBasePage
             ds1 += "SELECT ROW_NAME,ROW_OID,BACKTIMES FROM  #TBACK";
         }
 
-        string ds2 = "SELECT COUNT(1) TOTAL FROM (" + ds1 + ")TRESULT";
+        string ds2 = dsTemp + "SELECT COUNT(1) TOTAL FROM (" + ds1.Substring(dsTemp.Length) + ")TRESULT";
         string sortTmp = "BACKTIMES";
         string sortExpression = "roworder";
         dsHtmlString = ds1;
@@ -282,10 +283,10 @@ public partial class common_bktimes : AppBasePage
         DataTable recordsDataTable = DatabaseDirectCommon.GetDataTableSortPageInDataSet(ds2, ds1, ref finalCount, sortExpression, sortTmp, arrpages, reseedOnSort, false, out errMessage);
         if (recordsDataTable != null)
         {
-            hidPageCount.Value = recordsDataTable.Rows.Count.ToString();
+            hidPageCount.Value = ((finalCount + pageSize - 1) / pageSize).ToString();
             hidPageNumber.Value = recordsDataTable.Rows.Count > 0 ? recordsDataTable.Rows[0]["pagenum"].ToString() : "0";
             sortExpression = "roworder";
-            lbPageTip.Text = HttpUtility.HtmlEncode("第" + hidPageNumber.Value + "页 / 共" + recordsDataTable.Rows.Count + "页");
+            lbPageTip.Text = HttpUtility.HtmlEncode("第" + hidPageNumber.Value + "页 / 共" + hidPageCount.Value + "页");
         }
     }
     #region C#
@@ -301,8 +302,8 @@ public partial class common_bktimes : AppBasePage
         {
             case "last":
                 allPages = int.Parse(hidPageCount.Value);
-                value = (allPages + 1).ToString();
-                dgCollab.CurrentPageIndex = allPages;
+                value = (allPages - 1).ToString();
+                dgCollab.CurrentPageIndex = allPages - 1;
                 break;
             case "previous":
                 allPages = int.Parse(hidPageNumber.Value);
