@@ -346,7 +346,7 @@ public partial class common_bktimes : BasePageV3, System.Web.SessionState.IRequi
             str += string.Format(forDownload ? tdfmt_dl : tdfmt, className, tmpStr);
 
             // “被退回人”
-            str += string.Format(forDownload ? tdfmt_dl : tdfmt, className, dr["username"]);
+            str += string.Format(forDownload ? tdfmt_dl : tdfmt, className, NewAssistant.ReplaceForInnerText(dr["username"].ToString()));
 
             // “被退回次数”
             str += string.Format(forDownload ? tdfmt_dl : tdfmt, className,
@@ -361,7 +361,7 @@ public partial class common_bktimes : BasePageV3, System.Web.SessionState.IRequi
             str += string.Format(forDownload ? tdfmt_dl : tdfmt, className, tmpStr);
 
             // "首次退回人"
-            tmpStr = dr["firstbkusername"].ToString();
+            tmpStr = NewAssistant.ReplaceForInnerText(dr["firstbkusername"].ToString());
             if (tmpStr == "")
             {
                 tmpStr = "&nbsp;";
