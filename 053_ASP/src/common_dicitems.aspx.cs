@@ -26,14 +26,14 @@ public partial class common_dicitems : BasePage
             return;
         }
 
+        if (!NewAssistant.IsCurrentUserHasRight("业务数据相关设置权"))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            return;
+        }
+
         if (!IsPostBack)
         {
-            if (!NewAssistant.IsCurrentUserHasRight("业务数据相关设置权"))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
-                return;
-            }
-
             try
             {
                 DataSet ds = _dbHelper.ExecuteDataSet("select distinct dicname from con_dicitems order by dicname");
@@ -258,8 +258,8 @@ public partial class common_dicitems : BasePage
                 string fieldArg = ds.Tables[0].Rows[i][0].ToString();
                 string pdicitem = ds.Tables[0].Rows[i][1].ToString();
                 int myorderid = Convert.ToInt32(ds.Tables[0].Rows[i][2]);
-                string fieldArgJs = JsArg(fieldArg).Replace("%", "%25");
-                string pdicitemJs = JsArg(pdicitem).Replace("%", "%25");
+                string fieldArgJs = HttpUtility.HtmlAttributeEncode(JsArg(fieldArg).Replace("%", "%25"));
+                string pdicitemJs = HttpUtility.HtmlAttributeEncode(JsArg(pdicitem).Replace("%", "%25"));
 
                 dsHtmlString += string.Format("<tr class=\"dsRow{0}\" onmouseover=\"currentClassName=this.className;this.className='dsRowMouseOver';\" onmouseout=\"this.className=currentClassName;\">", altStr);
                 dsHtmlString += string.Format(TdContFmt, altStr, string.Format("<a href=\"javascript:oneditdicitem('{0}', '{2}')\">{1}</a>", fieldArgJs, NewAssistant.ReplaceForInnerText(fieldArg), pdicitemJs));
