@@ -538,6 +538,7 @@ public partial class common_delayeditems : System.Web.UI.Page
                     }
                     catch
                     {
+                        sbHtml.Append("<td></td>");
                     }
                     try
                     {
@@ -546,6 +547,7 @@ public partial class common_delayeditems : System.Web.UI.Page
                     }
                     catch
                     {
+                        sbHtml.Append("<td></td>");
                     }
                     try
                     {
@@ -553,6 +555,7 @@ public partial class common_delayeditems : System.Web.UI.Page
                     }
                     catch
                     {
+                        sbHtml.Append("<td></td>");
                     }
 
                     try
@@ -608,6 +611,7 @@ public partial class common_delayeditems : System.Web.UI.Page
                     }
                     catch
                     {
+                        sbHtml.Append("<td></td>");
                     }
                     sbHtml.Append("<td>" + dbHelper.GetField("Action") + "</td>");  //事件状态
                     LogHelper.LogInfo("环节：" + dbHelper.GetField("Action"));
