@@ -428,8 +428,8 @@ public partial class common_delayeditems : BasePageV3, System.Web.SessionState.I
                 str += string.Format(forDownload ? tdfmt_dl : tdfmt, classAttr, cellData);
             }
 
-            str += string.Format(forDownload ? tdfmt_dl : tdfmt, classAttr, dr["username"]);
-            str += string.Format(forDownload ? tdfmt_dl : tdfmt, classAttr, dr["postname"]);
+            str += string.Format(forDownload ? tdfmt_dl : tdfmt, classAttr, NewAssistant.ReplaceForInnerText(dr["username"].ToString()));
+            str += string.Format(forDownload ? tdfmt_dl : tdfmt, classAttr, NewAssistant.ReplaceForInnerText(dr["postname"].ToString()));
 
             if (deptNames.ContainsKey(deptOrUserOID))
             {
@@ -558,7 +558,7 @@ public partial class common_delayeditems : BasePageV3, System.Web.SessionState.I
                     performerOID != NewAssistant.CurrentUserOID)
                 {
                     cellData = string.Format("<a href=\"javascript:onduban({0}, '{1}', {2}, '{3}', {4});\"><img src=\"../Images/CurWork/DuBan.gif\" border=\"0\" style=\"cursor: hand;\" /></a>",
-                        procOID, NewAssistant.ReplaceQueryValues(dr["subject"].ToString()), performerOID, dr["username"], assignOID);
+                        procOID, NewAssistant.ReplaceQueryValues(dr["subject"].ToString()), performerOID, NewAssistant.ReplaceQueryValues(dr["username"].ToString()), assignOID);
                 }
 
                 str += string.Format(tdfmt, classAttr, cellData);
