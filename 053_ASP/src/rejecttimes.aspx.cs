@@ -425,7 +425,7 @@ public partial class common_rjtimes : BasePageV3
                 html += String.Format(tdfmt_bizactname, tclass, bizDefOID, actid, tdvalline);
             }
             
-            html += string.Format(forDownload ? tdfmt_dl : tdfmt, tclass, dr["username"]);
+            html += string.Format(forDownload ? tdfmt_dl : tdfmt, tclass, NewAssistant.ReplaceForInnerText(dr["username"].ToString()));
 
             if (deptNames.ContainsKey(deptoid))
             {
@@ -447,7 +447,7 @@ public partial class common_rjtimes : BasePageV3
             }
             html += string.Format(forDownload ? tdfmt_dl : tdfmt, tclass, tdvalline);
 
-            tdvalline = dr["rejectedusername"].ToString();
+            tdvalline = NewAssistant.ReplaceForInnerText(dr["rejectedusername"].ToString());
             if (tdvalline == "")
                 tdvalline = "&nbsp;";
             html += string.Format(forDownload ? tdfmt_dl : tdfmt, tclass, tdvalline);//环节被第一次拒签的人
