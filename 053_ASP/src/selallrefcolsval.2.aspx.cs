@@ -115,7 +115,7 @@ public partial class common_selallrefcolsval : BasePage
                 for (int j = 0; j < ds.Tables[0].Columns.Count; ++j)
                 {
                     sbTr.Append(string.Format("<td class=\"dsCell\">{0}</td>",
-                        ds.Tables[0].Rows[i][j] == DBNull.Value ? "&nbsp;" : ds.Tables[0].Rows[i][j].ToString()));
+                        ds.Tables[0].Rows[i][j] == DBNull.Value ? "&nbsp;" : HttpUtility.HtmlEncode(ds.Tables[0].Rows[i][j].ToString())));
                 }
                 sbTr.Append("</tr>");
             }
