@@ -148,7 +148,7 @@ namespace norviNia.Tests
             Assert.Contains("请选取用户。", site.PostBack(url, page, SiteClient.Form("btnOK", "确  定")));
             page = site.PostBack(url, page, SiteClient.Form("fieldArg", PostB + "," + UserB));
             Assert.Contains("<option value=\"7020,7030,业务部\\审批人(审批岗)\">", page);
-            Assert.Contains("retandclose('7020,7030,业务部\\审批人(审批岗)')", site.PostBack(url, page, SiteClient.Form("btnOK", "确  定")));
+            Assert.Contains("retandclose('7020,7030,业务部\\\\审批人(审批岗)')", site.PostBack(url, page, SiteClient.Form("btnOK", "确  定")));
             Assert.Contains("无机构可选。", site.Get("common/selfromsomedepts.aspx"));
         }
 

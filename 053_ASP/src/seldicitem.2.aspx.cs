@@ -94,7 +94,7 @@ public partial class common_selfromsomedepts : BasePage
             base.Alert("请选取用户。");
             return;
         }
-        string str = string.Format(NewAssistant.JSFormatString, string.Format("retandclose('{0}');", listUsers.Items[0].Value));
+        string str = string.Format(NewAssistant.JSFormatString, string.Format("retandclose('{0}');", HttpUtility.JavaScriptStringEncode(listUsers.Items[0].Value)));
         ClientScript.RegisterClientScriptBlock(GetType(), "retandcloseJS", str);
     }
 
