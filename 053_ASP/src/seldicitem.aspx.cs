@@ -220,7 +220,7 @@ select *
             }
             else
             {
-                lbCol.Text = string.Format("请选择【{0}】：", colName);
+                lbCol.Text = string.Format("请选择【{0}】：", HttpUtility.HtmlEncode(colName));
             }
 
             if (selIndex >= 0)
