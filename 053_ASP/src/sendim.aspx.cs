@@ -61,7 +61,7 @@ public partial class common_sendim : BasePageV3
                 return;
             }
             txtMsg.Attributes["onkeydown"] = "txtmsgonkeydown();";
-            lbUser.Text = Request.QueryString["n"] + "";
+            lbUser.Text = HttpUtility.HtmlEncode(Request.QueryString["n"] + "");
             try
             {
                 object isCB = _dbHelper.ExecuteScalar(string.Format("select incustombrowser from con_onlineuser where useroid = {0}", otherUserOID));
