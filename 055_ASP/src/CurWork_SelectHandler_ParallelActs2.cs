@@ -280,9 +280,9 @@ public partial class CurWork_SelectHandler_ParallelActs2 : BasePage
             string ldata = "txtLimitDate" + i.ToString();
             string htime = "txtLimitHour" + i.ToString();
             string mintim = "txtLimitMinute" + i.ToString();
-            string ewrepl = Request.Form[ldata] + "";
-            string hldpt = Request.Form[htime] + "";
-            string mntpl = Request.Form[mintim] + "";
+            string ewrepl = HttpUtility.HtmlEncode(Request.Form[ldata] + "");
+            string hldpt = HttpUtility.HtmlEncode(Request.Form[htime] + "");
+            string mntpl = HttpUtility.HtmlEncode(Request.Form[mintim] + "");
             if (!IsPostBack && ai.ActTimeLimitSetting.HasTimeLimit)
             {
                 DateTime ldts = ai.ActTimeLimitSetting.GetLimitDateTime(DateTime.Now);
