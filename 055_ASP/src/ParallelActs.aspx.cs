@@ -184,9 +184,11 @@ public partial class CurWork_SelectHandler_ParallelActs : BasePage, System.Web.S
                 {
                     ptname = ptname + "...";
                 }
+                ptname = HttpUtility.HtmlEncode(ptname);
+                ptnames = HttpUtility.HtmlEncode(ptnames);
             }
 
-            outer += string.Format(partik, i, ptset);
+            outer += string.Format(partik, i, HttpUtility.HtmlEncode(ptset));
 
             string seluser = "";
             //选用户的弹出窗
@@ -329,13 +331,6 @@ public partial class CurWork_SelectHandler_ParallelActs : BasePage, System.Web.S
         for (int i = 0; i < aiList.Count; i++)
         {
             var ai = aiList[i];
-            if (ai.PerformerInstructions.Count > 0 && AlreadyHasPerformer[i] == 1)
-            {
-                continue;
-            }
-
-            ai.PerformerInstructions.Clear();
-
             strMsg = getsel(i);
 
             if (strMsg != null)
@@ -343,6 +338,13 @@ public partial class CurWork_SelectHandler_ParallelActs : BasePage, System.Web.S
                 TipInfo.Text = strMsg;
                 break;
             }
+
+            if (ai.PerformerInstructions.Count > 0 && AlreadyHasPerformer[i] == 1)
+            {
+                continue;
+            }
+
+            ai.PerformerInstructions.Clear();
 
             for (int j = 0; j < postOIDs.Count; j++)
             {
