@@ -107,22 +107,22 @@ public partial class CurWork_SelectHandler_SelectUserByDept : System.Web.UI.Page
                     {
                         if (CurUserNames == "")
                         {
-                            CurUserNames = "<a href='#' onclick=\"SelUpPost(" + DepOID.ToString() + ",'mut')\" class='selectLink'>" + DepBll.GetDeptNameByOID(DepOID) + "</a>";
+                            CurUserNames = "<a href='#' onclick=\"SelUpPost(" + DepOID.ToString() + ",'mut')\" class='selectLink'>" + HttpUtility.HtmlEncode(DepBll.GetDeptNameByOID(DepOID)) + "</a>";
                         }
                         else
                         {
-                            CurUserNames = CurUserNames + "，" + "<a href='#' onclick=\"SelUpPost(" + DepOID.ToString() + ",'mut')\" class='selectLink'>" + DepBll.GetDeptNameByOID(DepOID) + "</a>";
+                            CurUserNames = CurUserNames + "，" + "<a href='#' onclick=\"SelUpPost(" + DepOID.ToString() + ",'mut')\" class='selectLink'>" + HttpUtility.HtmlEncode(DepBll.GetDeptNameByOID(DepOID)) + "</a>";
                         }
                     }
                     else
                     {
                         if (CurUserNames == "")
                         {
-                            CurUserNames = "<a href='#' onclick=\"SelUpPost(" + DepOID.ToString() + ",'single')\" class='selectLink'>" + DepBll.GetDeptNameByOID(DepOID) + "</a>";
+                            CurUserNames = "<a href='#' onclick=\"SelUpPost(" + DepOID.ToString() + ",'single')\" class='selectLink'>" + HttpUtility.HtmlEncode(DepBll.GetDeptNameByOID(DepOID)) + "</a>";
                         }
                         else
                         {
-                            CurUserNames = CurUserNames + "，" + "<a href='#' onclick=\"SelUpPost(" + DepOID.ToString() + ",'single')\" class='selectLink'>" + DepBll.GetDeptNameByOID(DepOID) + "</a>";
+                            CurUserNames = CurUserNames + "，" + "<a href='#' onclick=\"SelUpPost(" + DepOID.ToString() + ",'single')\" class='selectLink'>" + HttpUtility.HtmlEncode(DepBll.GetDeptNameByOID(DepOID)) + "</a>";
                         }
                     }
 
