@@ -137,7 +137,22 @@ public class ActualPost_AddDown : BasePage, System.Web.SessionState.IRequiresSes
     }
     protected void btnReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect(retUrl);
+        if (IsLocalUrl(retUrl))
+        {
+            Response.Redirect(retUrl);
+        }
+        else
+        {
+            Response.Redirect("Main.aspx?ShortName=" + shortName + "&OID=" + OID);
+        }
+    }
+
+    private static bool IsLocalUrl(string url)
+    {
+        if (string.IsNullOrEmpty(url)) return false;
+        if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\")) return false;
+        Uri uri;
+        return Uri.TryCreate(url, UriKind.Relative, out uri);
     }
     //绑定可新增的岗位ListBox
     private void BindGrid()
