@@ -218,7 +218,7 @@ public partial class ActualPost_Main : BasePage
             string userName = ""; //组织人员链接名
             string userNameCnTip = "";//组织人员帮助
             getpostuser(long.Parse(dataRowView["OID"].ToString()), ref userName, ref userNameCnTip);
-            hlPostUser.Text = userName;
+            hlPostUser.Text = Server.HtmlEncode(userName);
             if (userNameCnTip.Length > 0)
                 e.Row.Cells[e.Row.Cells.Count - 2].ToolTip = userNameCnTip;//组织人员tip
             hlPostUser.NavigateUrl = string.Format("ShowUser.aspx?OID={0}&ActualPostName={1}&retUrl={2}", dataRowView["OID"]
