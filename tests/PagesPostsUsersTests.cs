@@ -63,6 +63,17 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void MovingAPostUpKeepsTheOthersInPlace()
+        {
+            // posts stored with orders 5, 5, 9: the third moved up ends second, the first stays first
+            db.ExecuteNonQuery("insert into eng_actualpost (oid, name, departmentoid, underlyingpostoid, isdeleted, orderid) values " +
+                "(9810011, '序甲', 9810010, 10101, 0, 5), (9810012, '序乙', 9810010, 10101, 0, 5), (9810013, '序丙', 9810010, 10101, 0, 9)");
+            string page = site.PostBack("DepAdmin/ActualPost/ModifyOrder.aspx?OID=9810010", SiteClient.Form("CtrlGrid$ctl04$btnUp.x", "1", "CtrlGrid$ctl04$btnUp.y", "1"));
+            db.ExecuteNonQuery("delete from eng_actualpost where departmentoid = 9810010");
+            Assert.Matches("序甲(?s:.)*序丙(?s:.)*序乙", page);
+        }
+
+        [Fact]
         public void PostIsAddedToTheDepartmentPickedForIt()
         {
             // opened on the root department, 业务部 picked in the department picker

@@ -93,6 +93,19 @@ public class DepAdmin_ActualPost_ModifyOrder : BasePage, System.Web.SessionState
     }
 
     /// <summary>
+    /// Renumbers all rows 1..n in grid order with the two given rows exchanged.
+    /// </summary>
+    private void SwapRows(ActualpostBll aBLL, int aIndex0, int aIndex1)
+    {
+        for (int i = 0; i < this.CtrlGrid.Rows.Count; i++)
+        {
+            int j = i == aIndex0 ? aIndex1 : (i == aIndex1 ? aIndex0 : i);
+            long tmpMenuOid = long.Parse(this.CtrlGrid.DataKeys[j][0].ToString());
+            aBLL.ModifyOrderId(tmpMenuOid, i + 1);
+        }
+    }
+
+    /// <summary>
     /// 换行
     /// </summary>
     /// <param name="sender"></param>
@@ -112,10 +125,9 @@ public class DepAdmin_ActualPost_ModifyOrder : BasePage, System.Web.SessionState
                 long tmpMenuOid0 = long.Parse(this.CtrlGrid.DataKeys[this.CtrlGrid.SelectedIndex][0].ToString());
                 long tmpMenuOid1 = long.Parse(this.CtrlGrid.DataKeys[this.CtrlGrid.SelectedIndex - 1][0].ToString());
 
-                // Swaps the two rows by writing their zero-based indexes as ORDERID, which is a
-                // different base from the 1-based renumbering in btnSortAll_Click.
-                aBLL.ModifyOrderId(tmpMenuOid0, this.CtrlGrid.SelectedIndex - 1);
-                aBLL.ModifyOrderId(tmpMenuOid1, this.CtrlGrid.SelectedIndex);
+                // Swaps the two rows by renumbering all rows 1..n in grid order, the same base
+                // as the renumbering in btnSortAll_Click.
+                SwapRows(aBLL, this.CtrlGrid.SelectedIndex, this.CtrlGrid.SelectedIndex - 1);
 
                 this.CtrlGrid.SelectedIndex = this.CtrlGrid.SelectedIndex - 1;
                 BindGrid(OID);
@@ -134,8 +146,7 @@ public class DepAdmin_ActualPost_ModifyOrder : BasePage, System.Web.SessionState
                 long tmpMenuOid0 = long.Parse(this.CtrlGrid.DataKeys[this.CtrlGrid.SelectedIndex][0].ToString());
                 long tmpMenuOid1 = long.Parse(this.CtrlGrid.DataKeys[this.CtrlGrid.SelectedIndex + 1][0].ToString());
 
-                aBLL.ModifyOrderId(tmpMenuOid0, this.CtrlGrid.SelectedIndex + 1);
-                aBLL.ModifyOrderId(tmpMenuOid1, this.CtrlGrid.SelectedIndex);
+                SwapRows(aBLL, this.CtrlGrid.SelectedIndex, this.CtrlGrid.SelectedIndex + 1);
 
                 this.CtrlGrid.SelectedIndex = this.CtrlGrid.SelectedIndex + 1;
                 BindGrid(OID);
