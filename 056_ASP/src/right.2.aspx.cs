@@ -324,12 +324,13 @@ values({0}, {1}, {2})",
             DataRowView drv = (DataRowView)e.Row.DataItem;
 
             Label lbDept = (Label)e.Row.FindControl("lbDept");
-            lbDept.Text = drv["deptnamepath"].ToString().Trim().TrimStart('\\').TrimEnd('\\');
+            string deptPath = drv["deptnamepath"].ToString().Trim().TrimStart('\\').TrimEnd('\\');
+            lbDept.Text = HttpUtility.HtmlEncode(deptPath);
 
             Label lbUsers = (Label)e.Row.FindControl("lbUsers");//名称
             string sub, tip;
             getpostuser(long.Parse(drv["postoid"].ToString()), out sub, out tip);
-            lbUsers.Text = sub;//绑定第4列数据
+            lbUsers.Text = HttpUtility.HtmlEncode(sub);//绑定第4列数据
             if (tip.Length > 0)//绑定第4列标题
                 e.Row.Cells[e.Row.Cells.Count - 2].ToolTip = tip;
 
@@ -341,7 +342,7 @@ values({0}, {1}, {2})",
                 lnkbtnRemove.Visible = true;
 
                 lnkbtnRemove.CommandArgument = string.Format("{0},{1}", drv["postoid"], drv["postname"]);
-                lnkbtnRemove.OnClientClick = string.Format("return cfmremoveone('{0}', '{1}');", HttpUtility.JavaScriptStringEncode(lbDept.Text), HttpUtility.JavaScriptStringEncode(drv["postname"].ToString()));
+                lnkbtnRemove.OnClientClick = string.Format("return cfmremoveone('{0}', '{1}');", HttpUtility.JavaScriptStringEncode(deptPath), HttpUtility.JavaScriptStringEncode(drv["postname"].ToString()));
             }
             else
             {
@@ -349,7 +350,7 @@ values({0}, {1}, {2})",
                 lnkbtnRemove.Visible = false;
 
                 lnkbtnAdd.CommandArgument = string.Format("{0},{1}", drv["postoid"], drv["postname"]);
-                lnkbtnAdd.OnClientClick = string.Format("return cfmaddone('{0}', '{1}');", HttpUtility.JavaScriptStringEncode(lbDept.Text), HttpUtility.JavaScriptStringEncode(drv["postname"].ToString()));
+                lnkbtnAdd.OnClientClick = string.Format("return cfmaddone('{0}', '{1}');", HttpUtility.JavaScriptStringEncode(deptPath), HttpUtility.JavaScriptStringEncode(drv["postname"].ToString()));
             }
         }
         GridView_RowDataBound(sender, e);
