@@ -49,7 +49,7 @@ public class DepAdmin_ActualPost_right : BasePage, System.Web.SessionState.IRequ
             {
 
             }
-            lblPostName.Text = postName;
+            lblPostName.Text = HttpUtility.HtmlEncode(postName);
             BindDl();
         }
     }
@@ -142,7 +142,26 @@ public class DepAdmin_ActualPost_right : BasePage, System.Web.SessionState.IRequ
 
     protected void btReturn_Click(object sender, EventArgs e)
     {
-        Response.Redirect(GetParaValue("retUrl"));
+        string retUrl = GetParaValue("retUrl");
+        if (IsLocalUrl(retUrl))
+        {
+            Response.Redirect(retUrl);
+        }
+    }
+
+    private static bool IsLocalUrl(string url)
+    {
+        if (string.IsNullOrEmpty(url))
+        {
+            return false;
+        }
+        string trimmed = url.Trim().Replace('\\', '/');
+        if (trimmed.StartsWith("//"))
+        {
+            return false;
+        }
+        Uri absolute;
+        return !Uri.TryCreate(trimmed, UriKind.Absolute, out absolute);
     }
 
     protected int isMinLevelPost
