@@ -90,6 +90,11 @@ public class notice_list : BasePageV3
             switch (Request.Form["fieldCmd"])
             {
                 case "del":
+                    if (NewAssistant.IsCurrentUserHasRight("通知公告发布权") == false)
+                    {
+                        norviNia.Utility.BaseHelper.WebClearResponseAndShowError("拒绝访问。");
+                        return;
+                    }
                     try 
                     {
                         long OID = long.Parse(Request.Form["fieldArg"]);
@@ -220,7 +225,7 @@ public class notice_list : BasePageV3
 
             td_html = string.Format(
                 "{0}@{1}",
-                row["cusername"],
+                BaseHelper.WebReplaceForInnerText(row["cusername"].ToString()),
                 ((DateTime)row["CREATETIME"]).ToString("yyyy-MM-dd HH:mm:ss")
             );
             sb += string.Format(w_td_cell, xtclass, td_html);
