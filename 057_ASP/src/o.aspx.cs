@@ -41,7 +41,7 @@ public partial class notice_o : norviNiaPage
         try
         {
             BASENTC ntc = null;
-            if (Convert.ToString(Request.QueryString["oid"]) == "0")
+            if (RequestHelper.GetQueryString<Int32>("oid", 0) == 0)
             {
                 ntc = new BASENTC();
                 ntc.FIELD7 = E5User.OID;
@@ -68,6 +68,7 @@ public partial class notice_o : norviNiaPage
             }
         }
         catch(Exception sbe){
+            ClientScript.RegisterStartupScript(GetType(), "saveError", "alert('保存失败');", true);
         }
     }
 
