@@ -28,6 +28,7 @@ public partial class SysAdmin_AddDepAdmin_Main : System.Web.UI.Page
                 chkSetRight.Checked = true ; 
             }
             hidUserOid.Value = ConstData.RootAdminID;
+            ViewState["UserOid"] = ConstData.RootAdminID;
             DepartmentListBusiness mbi = new DepartmentListBusiness();
             bool bisSelect = false;
             if (ConstData.UserDepartmentIDs.ToString() == Request.QueryString["ReqDepoid"])
@@ -150,6 +151,7 @@ public partial class SysAdmin_AddDepAdmin_Main : System.Web.UI.Page
             {
                 ltlAlert.Text = "alert('" + ConstData.RootAdminText + "密码添加成功');";
                 hidUserOid.Value = iRes.ToString();
+                ViewState["UserOid"] = iRes.ToString();
             }
             else
             {
@@ -173,6 +175,10 @@ public partial class SysAdmin_AddDepAdmin_Main : System.Web.UI.Page
             strPass = strPass + acPass[i];
         }
         moUser.Password = MD5Convert.GetMD5_32(strPass);
+        if (hidUserOid.Value.Trim() != Convert.ToString(ViewState["UserOid"]).Trim())
+        {
+            return;
+        }
         moUser.Oid = Int32.Parse(hidUserOid.Value.Trim());
         if (moUser.Update())
         {
@@ -259,6 +265,7 @@ public partial class SysAdmin_AddDepAdmin_Main : System.Web.UI.Page
                 }
             }
             this.hidUserOid.Value = iret.ToString();
+            ViewState["UserOid"] = iret.ToString();
             ltlAlert.Text = "alert('" + ConstData.RootAdminText + "添加成功');";
             this.txtUserId.Text = "";
             this.txtUserName.Text = "";
