@@ -283,7 +283,13 @@ public partial class SysAdmin_AddDepAdmin_Main : BasePage
         UserData model = new UserData();
         model.Id = txtUserId.Text;
         model.Name = txtUserName.Text;
-        model.Departmentoid = long.Parse(selTxtParentoidValue.Value);
+        long deptOid;
+        if (!long.TryParse(selTxtParentoidValue.Value, out deptOid))
+        {
+            Alert("请选择所属部门");
+            return;
+        }
+        model.Departmentoid = deptOid;
         long lnr = userBll.Add(model);//添加管理员用户
         if (lnr != -1)
         {
