@@ -51,16 +51,19 @@ public partial class DownLoad : System.Web.UI.Page
         if (System.IO.File.Exists(dlpath))
             xpie8sz = "(" + GlobalResManager.GetGlobalClaString("ClaCodeDLSZ") + Helper.CountFileSZStr((new System.IO.FileInfo(dlpath)).Length) + "，" + GlobalResManager.GetGlobalClaString("ClaCodeDLSD") + ConfigData.GetValue("DownLoadSpeed") + ")";
 
-        // DownLoadFiles holds entries of the form name:relativePath separated by semicolons; each
-        // entry must contain a colon, or indexing [1] throws and the whole page fails.
+        // DownLoadFiles holds entries of the form name:relativePath separated by semicolons; an
+        // entry without a colon is skipped.
         string dlfileshtml = ConfigData.GetValue("DownLoadFiles");
         string[] dlfiles = dlfileshtml.Split(';');
         string dlname = "";
         string dlpath2 = "";
         foreach (string df in dlfiles)
         {
-            dlname = df.Split(':')[0];
-            dlpath2 = df.Split(':')[1];
+            string[] dfparts = df.Split(':');
+            if (dfparts.Length < 2)
+                continue;
+            dlname = dfparts[0];
+            dlpath2 = dfparts[1];
             // The path is mapped on the server only to test existence and size; the raw relative
             // path is what goes into the link href.
             dlpath = Server.MapPath(globalAsax.apppath+dlpath2);
