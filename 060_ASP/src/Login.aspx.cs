@@ -264,7 +264,10 @@ public partial class ECOWebLogin : System.Web.UI.Page
                       hfdloginresult = "0";
                     }
                     else
+                    {
+                      hfdloginresult = "";
                       break;
+                    }
                   }
                   else
                   {
