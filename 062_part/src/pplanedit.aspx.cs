@@ -144,7 +144,7 @@ public partial class Customer_pelnelia_pplanedit : System.Web.UI.Page
             if (rowOID > 0)
             {
                 // 编辑
-                cmd.CommandText = string.Format(@"select * from xbiz_wpcgjhb where oid = {0}", rowOID);
+                cmd.CommandText = string.Format(@"select * from xbiz_wpcgjhb where oid = {0} and procoid = {1}", rowOID, wi.ProcessOID);
             }
             else
             {
