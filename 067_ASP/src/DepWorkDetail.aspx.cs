@@ -250,12 +250,12 @@ public partial class WorkMonitoring_DepWorkDetail : BasePage
                 if (dv["SECRECYLEVEL"].ToString() == "0")
                 {
                     hySubject.ToolTip = dv["Subject"].ToString();
-                    hySubject.Text = base.CutString(dv["Subject"].ToString(), cutStringNum);
+                    hySubject.Text = HttpUtility.HtmlEncode(base.CutString(dv["Subject"].ToString(), cutStringNum));
                     hySubject.NavigateUrl = "javascript:OpenWorkFlowDetialInfo(" + dv["PROCESSOID"].ToString() + ")";
                 }
                 else if (dv["SECRECYLEVEL"].ToString() == "-1")
                 {
-                    hySubject.Text = "<font color=red>★</font>" + base.CutString(dv["Subject"].ToString(), cutStringNum);
+                    hySubject.Text = "<font color=red>★</font>" + HttpUtility.HtmlEncode(base.CutString(dv["Subject"].ToString(), cutStringNum));
                     hySubject.ToolTip = dv["Subject"].ToString();
                     hySubject.NavigateUrl = "javascript:OpenWorkFlowDetialInfo(" + dv["PROCESSOID"].ToString() + ")";
                 }
