@@ -427,9 +427,10 @@ public partial class UserManage_UserPost_Main : BasePage
     /// <param name="e"></param>
     protected void btnSortAll_Click(object sender, EventArgs e)
     {
-        // Renumbers the rows in their shown order as 10, 11, 12 and so on. This is the baseline
-        // the up and down guards expect. Only rows on the current grid page are renumbered.
-        int priority = 10;
+        // Renumbers the rows in their shown order as 10, 11, 12 and so on, counting across pages.
+        // This is the baseline the up and down guards expect. Only rows on the current grid page
+        // are renumbered.
+        int priority = 10 + CtrlGrid.PageIndex * CtrlGrid.PageSize;
 
         string sqlText = "";
 
