@@ -77,7 +77,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_czxforms : BasePage
                 bindlist();
             }
 
-            if (ac == "del")
+            if (ac == "del" && NewAssistant.CurrentAdminPostOID == ConstData.GetCorpAdminOid())
             {
                 try
                 {
@@ -236,7 +236,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_czxforms : BasePage
                 dataHtml += string.Format(dataTdFmt, altStr, row["ispublic"].ToString() == "0" ? "否" : "是");
                 if (row["ispublic"].ToString() == "0")
                 {
-                    dataHtml += string.Format(dataBtnFmt, altStr, row["oid"], row["name"]);
+                    dataHtml += string.Format(dataBtnFmt, altStr, row["oid"], HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(row["name"].ToString()).Replace("%", "%25")));
                 }
                 else
                 {
@@ -245,7 +245,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_czxforms : BasePage
             }
             if (NewAssistant.CurrentAdminPostOID == ConstData.GetCorpAdminOid())
             {
-                dataHtml += string.Format(dataTdFmt, altStr, string.Format(delImgFmt, row["oid"], NewAssistant.ReplaceForInnerText(row["name"].ToString())));
+                dataHtml += string.Format(dataTdFmt, altStr, string.Format(delImgFmt, row["oid"], HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(row["name"].ToString()))));
             }
             dataHtml += @"</tr>";
         }
