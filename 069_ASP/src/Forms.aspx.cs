@@ -151,7 +151,7 @@ order by t.name, t.version ";
                 if (dataTable.Columns[j].DataType.FullName == "System.DateTime" && dataTable.Rows[i][j].ToString().Length > 0)
                     strColValue = ((DateTime)dataTable.Rows[i][j]).ToString("yyyy-MM-dd HH:mm");
                 else
-                    strColValue = dataTable.Rows[i][j].ToString().Replace("\r", " ").Replace("\n", " ").Replace("\t", " ");
+                    strColValue = Server.HtmlEncode(dataTable.Rows[i][j].ToString().Replace("\r", " ").Replace("\n", " ").Replace("\t", " "));
 
                 if (strColValue.Length == 0) strColValue = "&nbsp;";
 
@@ -186,7 +186,7 @@ from ENG_BUSINESSDEFFORM a inner join eng_businessdefinition b on a.bizdefoid = 
             string bizdefText;
             foreach (DataRowView drv in dtBizDefForms.DefaultView)
             {
-                bizdefText = string.Format("【{0}】v{1}", drv["bizdefname"], drv["bizdefver"]);
+                bizdefText = string.Format("【{0}】v{1}", Server.HtmlEncode(Convert.ToString(drv["bizdefname"])), Server.HtmlEncode(Convert.ToString(drv["bizdefver"])));
                 if (txtBizDefs == "")
                     txtBizDefs = bizdefText;
                 else
