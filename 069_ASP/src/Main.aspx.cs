@@ -156,7 +156,7 @@ public partial class BusinessPlan_Catalog_Main : BasePage
         sMsgString += string.Format("parent.frames.LeftFrame.location.href='left.aspx?OID={0}';", oid.HasValue ? oid.Value.ToString() : "");
         // Also reloads this frame on the parent folder, since the deleted one no longer exists; a
         // null parent gives an empty OID, which shows root mode.
-        sMsgString += string.Format("window.location.href='Main.aspx?OID={0}&codeName={1}';", oid.HasValue ? oid.Value.ToString() : "", name);
+        sMsgString += string.Format("window.location.href='Main.aspx?OID={0}&codeName={1}';", oid.HasValue ? oid.Value.ToString() : "", Server.UrlEncode(name ?? "").Replace("'", "%27"));
         sMsgString += "</script>";
         ClientScript.RegisterStartupScript(typeof(Page), "RefreshLeft", sMsgString);
     }
