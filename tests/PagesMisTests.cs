@@ -180,6 +180,10 @@ namespace norviNia.Tests
             Assert.Equal(2, Db().ExecuteScalarInt32("select orderid from mis_tb where tablename = 'ECO_TBQ47T'"));
             site.PostBack("mis/admin/tbcols.aspx?tb=" + Tb, SiteClient.Form("fieldCmd", "changecolorder", "fieldArg", "0", "modcolname", "NAME"));
             Assert.Equal("QTY", Db().ExecuteScalar("select columnname from mis_tbcol where tablename = 'ECO_TBQ47T' order by orderid limit 1"));
+            // a catalog is not moved under its own sub-catalog
+            Db().ExecuteNonQuery("insert into mis_tbcatalog (oid, name, parentoid, orderid) values (8147002, 'Q47目录二', 8147001, 1)");
+            site.Get("mis/admin/def.aspx?cmd=movecat&seloid=" + Cat + "&tooid=8147002");
+            Assert.Equal(1, Db().ExecuteScalarInt32("select count(*) from mis_tbcatalog where oid = 8147001 and parentoid is null"));
         }
 
         [Fact]

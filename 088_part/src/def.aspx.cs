@@ -64,6 +64,8 @@ public partial class mis_admin_def : BasePageMIS
 
                         if (cmd == "movecat" && selOID > 0)
                         {
+                            if (IsSelfOrDescendant(selOID, tooid))
+                                throw new Exception("不能将目录移动到自身或其下级目录中");
                             // A tooid of 0 or less writes a null parentoid, which puts the
                             // catalogue at the top level picked up by the "parentoid is null"
                             // filter below.
@@ -169,6 +171,22 @@ public partial class mis_admin_def : BasePageMIS
 
             BindChildNodes(tnNew);
         }
+    }
+
+    private bool IsSelfOrDescendant(long oid, long targetOID)
+    {
+        DataTable dt = norviNia.Core.PublicAssistant.ecoGetTreeDataTable("MIS_TBCATALOG", 0);
+        long cur = targetOID;
+        for (int i = 0; cur > 0 && i <= dt.Rows.Count; i++)
+        {
+            if (cur == oid)
+                return true;
+            DataRow[] rows = dt.Select(string.Format("oid = {0}", cur));
+            if (rows.Length == 0 || rows[0]["parentoid"] == DBNull.Value)
+                return false;
+            cur = Convert.ToInt64(rows[0]["parentoid"]);
+        }
+        return cur > 0;
     }
 
     private TreeNode createNode(DataRow row)
