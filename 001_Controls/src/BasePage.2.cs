@@ -461,7 +461,7 @@ public partial class BasePage : System.Web.UI.Page
     {
 
         string alertString = "<script language=javascript>alert('{0}');window.location.replace('{1}')</script>";
-        this.Response.Write(string.Format(alertString, NewAssistant.GetJsAlertMsgString(message, false), toURL));
+        this.Response.Write(string.Format(alertString, NewAssistant.GetJsAlertMsgString(message, false), NewAssistant.GetJsAlertMsgString(toURL, false)));
     }
 
     public void WriteFile(string filePath, string mimeType)
