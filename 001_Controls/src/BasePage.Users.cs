@@ -28,7 +28,7 @@ public partial class BasePage
     /// <summary>提示后回到浏览历史中的第 value 页，并结束响应</summary>
     public void AlertAndGoHistory(string message, int value)
     {
-        Response.Write("<script language=\"javascript\">alert('" + message + "');history.go(" + value + ");</script>");
+        Response.Write("<script language=\"javascript\">alert('" + NewAssistant.GetJsAlertMsgString(message, false) + "');history.go(" + value + ");</script>");
         Response.End();
     }
 
