@@ -163,7 +163,9 @@ public class DepAdmin_BusinessPlan_Catalog_createcol : System.Web.UI.Page, Syste
         txtColCNName.Text = txtColCNName.Text.Trim();
         txtColSize.Text = txtColSize.Text.Trim();
         txtColScale.Text = txtColScale.Text.Trim();
-        txtColDefVal.Text = txtColDefVal.Text.Trim().ToLower();
+        txtColDefVal.Text = txtColDefVal.Text.Trim();
+        if (ddlColType.SelectedValue == "31")
+            txtColDefVal.Text = txtColDefVal.Text.ToLower();
 
         if (txtColName.Text == "")
         {
@@ -297,9 +299,9 @@ public class DepAdmin_BusinessPlan_Catalog_createcol : System.Web.UI.Page, Syste
             }
             else if (ctype == 20)
             {
-                float floatval;
+                decimal floatval;
 
-                if (float.TryParse(txtColDefVal.Text, out floatval))
+                if (decimal.TryParse(txtColDefVal.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out floatval))
                 {
                     // The parsed number is written back so only numeric text reaches the DEFAULT
                     // clause.
