@@ -1255,7 +1255,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                     }
                 }
 
-                url = string.Format("freewkcnt.aspx?assign={0}&proc={1}&source={2}&cansave={3}", assignOID, procOID, uisource, cansave);
+                url = string.Format("freewkcnt.aspx?assign={0}&proc={1}&source={2}&cansave={3}", assignOID, procOID, HttpUtility.UrlEncode(uisource), cansave);
 
                 appendtabs(id, name, title, url, ref htmltext, ref initscript);
                 tabclientwidth += gettablen(name);
@@ -1436,13 +1436,13 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                         {
                             urlargs = string.Format("assign={0}&xform={1}&source={2}", wkItem.AssignOID
                                                                                        , formitem.XFormOID
-                                                                                       , uisource);
+                                                                                       , HttpUtility.UrlEncode(uisource));
                         }
                         else
                         {
                             urlargs = string.Format("proc={0}&xform={1}&source={2}", procItem.Oid
                                                                                        , formitem.XFormOID
-                                                                                       , uisource);
+                                                                                       , HttpUtility.UrlEncode(uisource));
                         }
                         if (formitem.CustomPage.Trim().Length > 0)
                         {
@@ -1540,7 +1540,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                             name = itemstring;
                             title = "表单【" + formitem.Title + "】";
                             if (!iddict.ContainsKey("form")) iddict.Add("form", id);
-                            url = string.Format("oldform.aspx?assign={0}&form={1}&title={2}&source={3}&cansave={4}{5}", wkItem.AssignOID, formitem.OID, formitem.Title, uisource, cansave == 1 && !formitem.ContentReadOnly ? 1 : 0, prtflagstr);
+                            url = string.Format("oldform.aspx?assign={0}&form={1}&title={2}&source={3}&cansave={4}{5}", wkItem.AssignOID, formitem.OID, formitem.Title, HttpUtility.UrlEncode(uisource), cansave == 1 && !formitem.ContentReadOnly ? 1 : 0, prtflagstr);
 
                             appendtabs(id, name, title, url, ref htmltext, ref initscript);
 
@@ -1586,7 +1586,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                             name = itemstring;
                             title = "表单【" + formitem.Title + "】";
                             if (!iddict.ContainsKey("form")) iddict.Add("form", id);
-                            url = string.Format("oldform.aspx?proc={0}&title={1}&source={2}&archive={3}{4}", procItem.Oid, formitem.Title, uisource, archiveOID, prtflagstr);
+                            url = string.Format("oldform.aspx?proc={0}&title={1}&source={2}&archive={3}{4}", procItem.Oid, formitem.Title, HttpUtility.UrlEncode(uisource), archiveOID, prtflagstr);
                             appendtabs(id, name, title, url, ref htmltext, ref initscript);
                         }
                     }
