@@ -392,14 +392,14 @@ public partial class CurWork_wktrace : BasePageV3
                 {
                     long aOID = aOIDs[a];
                     int f = 0;
-                    for (; f < traceLen; f++)
+                    for (; f < wkTraces.Count; f++)
                     {
-                        if (traceList[f].AssignOID == aOID)
+                        if (wkTraces[f].traceEntry.AssignOID == aOID)
                         {
                             break;
                         }
                     }
-                    if (f < traceLen)
+                    if (f < wkTraces.Count)
                     {
                         indexList.Add(f);
                     }
@@ -675,7 +675,7 @@ public partial class CurWork_wktrace : BasePageV3
                         {
                             if (trance.PerformerOID != NewAssistant.CurrentUserOID)
                             {
-                                temps += string.Format("<a href=\"javascript:onduban({0}, '{1}', {2});\"><img src=\"../Images/CurWork/DuBan.gif\" border=\"0\" style=\"cursor: hand;\" /></a>", trance.PerformerOID, ti.userName, trance.AssignOID);
+                                temps += string.Format("<a href=\"javascript:onduban({0}, '{1}', {2});\"><img src=\"../Images/CurWork/DuBan.gif\" border=\"0\" style=\"cursor: hand;\" /></a>", trance.PerformerOID, HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(ti.userName).Replace("%", "%25")), trance.AssignOID);
                             }
                         }
                     }
