@@ -33,6 +33,11 @@ public partial class CurWork_BizWorkSubmit : System.Web.UI.Page
         {
             ActionList = (ActivityInstructionList)Session[string.Format("submit_AIList_{0}", AssignOID)];
         }
+        if (ActionList == null)
+        {
+            TipInfo.Text = "会话已过期，请重新打开页面。";
+            return;
+        }
         if (Request.QueryString["insbfrm"] == "1")
         {
             this.insbfrm = "1";
@@ -70,6 +75,10 @@ public partial class CurWork_BizWorkSubmit : System.Web.UI.Page
 
     protected void btnSave_Click(object sender, EventArgs e)
     {
+        if (ActionList == null)
+        {
+            return;
+        }
         HandlerBll bll = new HandlerBll();
         FileWrite fw = new FileWrite();
         PerformerInstruction pi;
