@@ -195,7 +195,7 @@ public partial class docxs_viewimg : System.Web.UI.Page
         {
             // 替换字符串中的'\'为'\\'
             path = path.Replace("\\", "\\\\");
-            this.imgSource = string.Format("getfile.aspx?path={0}&mime={1}", path, attachType.NoMimeStreaming ? null : attachType.MimeType);
+            this.imgSource = string.Format("getfile.aspx?path={0}&mime={1}", HttpUtility.UrlEncode(path), attachType.NoMimeStreaming ? null : attachType.MimeType);
         }
 
     }
