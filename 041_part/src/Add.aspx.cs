@@ -37,9 +37,13 @@ public partial class UserManage_UserInfo_Add : norviNia.EConsole.BasePage
     }
     protected void btnReturn_Click(object sender, EventArgs e)
     {
-        // Throws if the page was opened without DEPOID, since nothing was stored in view state
-        // then.
-        long POid = long.Parse(GetViewState("DEPOID"));
+        // Without DEPOID nothing was stored in view state then; the list opens without it.
+        long POid;
+        if (!long.TryParse(GetViewState("DEPOID"), out POid))
+        {
+            Response.Redirect("../Main.aspx");
+            return;
+        }
         Response.Redirect(string.Format("../Main.aspx?DEPOID={0}", POid));
     }
     private void InitDropDownTree(long aPOid)
