@@ -257,7 +257,8 @@ public partial class CurWork_WorkSearch : BasePage, System.Web.SessionState.IReq
             case "Goto":
                 if (txtGoToPage.Value == "")
                     txtGoToPage.Value = "1";
-                PageNumber = long.Parse(txtGoToPage.Value);
+                if (!long.TryParse(txtGoToPage.Value, out PageNumber))
+                    PageNumber = 1;
                 break;
             default:
                 break;
