@@ -291,9 +291,9 @@ public partial class CurWork_SubmittedWork : BasePage
                 lPageNumber = long.Parse(hidPageCount.Value);
                 break;
             case "Goto":
-                // An empty box means page 1; non-numeric text makes long.Parse throw.
+                // An empty box means page 1; non-numeric text is also taken as page 1.
                 if (txtGoToPage.Value == "") txtGoToPage.Value = "1";
-                lPageNumber = long.Parse(txtGoToPage.Value);
+                if (!long.TryParse(txtGoToPage.Value, out lPageNumber)) lPageNumber = 1;
                 break;
         }
         DataGridBind(lPageNumber);
