@@ -110,7 +110,7 @@ public partial class scheming_list : BasePageV3
             {
                 str = String.Format("{0}\\{1}", task.DeptName, task.BizName);
             }
-            html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, str);
+            html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, System.Web.HttpUtility.HtmlEncode(str));
             //当前版本
             str = "";
             if (String.IsNullOrEmpty(task.BizVersion))
@@ -119,7 +119,7 @@ public partial class scheming_list : BasePageV3
             }
             else
             {
-                str = task.BizVersion;
+                str = System.Web.HttpUtility.HtmlEncode(task.BizVersion);
                 // 本用户是最高权限人员或者是流程检索权才显示流程活动对象
                 if (NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID) || NewAssistant.IsCurrentUserHasRight("流程检索权"))
                 {
@@ -131,11 +131,11 @@ public partial class scheming_list : BasePageV3
             string[] agentNames = task.UserNamesString3.Split(',');
             if (agentNames.Length > 2)
             {
-                html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, String.Format(userNameString, task.UserNamesString3, agentNames[0] + "," + agentNames[1]));
+                html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, String.Format(userNameString, System.Web.HttpUtility.HtmlEncode(task.UserNamesString3), System.Web.HttpUtility.HtmlEncode(agentNames[0] + "," + agentNames[1])));
             }
             else
             {
-                html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, task.UserNamesString3);
+                html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, System.Web.HttpUtility.HtmlEncode(task.UserNamesString3));
             }
             //任务时间设置
             html += String.Format("<td class=\"dsCell{0}\">{1}</td>", className, String.Format(linkTaskString, task.TaskOID, taskTimesCellId, task.TimeDesc));
@@ -190,7 +190,7 @@ public partial class scheming_list : BasePageV3
             //自动发起
             html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, task.AutoDraft ? "是" : "否");
             //创建人
-            html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, task.CreatorName);
+            html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, System.Web.HttpUtility.HtmlEncode(task.CreatorName));
             //创建时间
             html += String.Format("<td class=\"dsCell{0}\">{1}</td>", className, task.CreateTime.ToString("yyyy-MM-dd HH:mm:ss"));
             html += "</tr>";
