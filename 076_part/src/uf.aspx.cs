@@ -108,7 +108,7 @@ public partial class scheming_uf : Page
                 BaseHelper.GetClientIPInHttpRequest(Request), "CON_SCHEDULEDTASK", "添加附件",
                 String.Format("OID={0}", this.taskOID), strFileName);
             this.ClientScript.RegisterClientScriptBlock(this.GetType(), "addedandcloseJS",
-                String.Format(NewAssistant.JSFormatString, String.Format("onclosewin('{0}');", strFileName + (this.chkReadOnly.Checked ? "(只读)" : ""))));
+                String.Format(NewAssistant.JSFormatString, String.Format("onclosewin('{0}');", HttpUtility.JavaScriptStringEncode(strFileName + (this.chkReadOnly.Checked ? "(只读)" : "")))));
         }
         catch (System.Threading.ThreadAbortException)
         { }
