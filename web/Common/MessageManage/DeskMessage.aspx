@@ -55,7 +55,7 @@
                             <asp:BoundField DataField="RECEIVERID" HeaderText="接收人ID" />
                             <asp:TemplateField HeaderText="消息内容">
                                 <ItemTemplate>
-                                    <asp:Label ID="lbNR" runat="server" ToolTip='<%# Eval("CONTEXT") %>' Text='<%# norviNia.EConsole.Common.StringUtil.CutString(Eval("CONTEXT"), 30) %>'></asp:Label>
+                                    <asp:Label ID="lbNR" runat="server" ToolTip='<%# Eval("CONTEXT") %>' Text='<%# System.Web.HttpUtility.HtmlEncode(norviNia.EConsole.Common.StringUtil.CutString(Eval("CONTEXT"), 30)) %>'></asp:Label>
                                 </ItemTemplate>
                                 <ItemStyle Width="35%" />
                             </asp:TemplateField>
