@@ -186,7 +186,7 @@ public class DepAdmin_DEPTBUSINESSCATALOG_ModifyOrder : BasePage
             DeptbusinesscatalogData catalogData = new DeptbusinesscatalogBll().GetModel(long.Parse(aCatalogOid));
             if (catalogData != null)
             {
-                lblNavigate.Text = string.Format("{0}", catalogData.Name);
+                lblNavigate.Text = string.Format("{0}", System.Web.HttpUtility.HtmlEncode(catalogData.Name));
             }
         }
         else
