@@ -58,7 +58,7 @@ public class DepAdmin_DepManage_AddDepWorkGroup : BasePage, System.Web.SessionSt
 
                 if (depData != null)
                 {
-                    lblNavigate.Text = depData.Shortname;
+                    lblNavigate.Text = HttpUtility.HtmlEncode(depData.Shortname);
                     selTxtParentoid.Text = depData.Shortname;
                     selTxtParentoidValue.Value = depData.Oid.ToString();
                 }
@@ -70,7 +70,7 @@ public class DepAdmin_DepManage_AddDepWorkGroup : BasePage, System.Web.SessionSt
                 WorkgroupData workgroupData = new WorkgroupBll().GetModel(parentoid);
                 if (workgroupData != null)
                 {
-                    lblNavigate.Text = workgroupData.Shortname;
+                    lblNavigate.Text = HttpUtility.HtmlEncode(workgroupData.Shortname);
                     selTxtParentoid.Text = workgroupData.Shortname;
                     selTxtParentoidValue.Value = workgroupData.Oid.ToString();
                 }
@@ -130,6 +130,9 @@ public class DepAdmin_DepManage_AddDepWorkGroup : BasePage, System.Web.SessionSt
     {
         if (string.IsNullOrEmpty(url) || char.IsWhiteSpace(url[0]) || char.IsControl(url[0]))
             return false;
+        foreach (char c in url)
+            if (char.IsControl(c))
+                return false;
         if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
             return false;
         int schemeEnd = url.IndexOf(':');
