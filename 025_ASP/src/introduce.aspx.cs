@@ -265,7 +265,7 @@ public class DepManage_Main : BasePage, System.Web.SessionState.IRequiresSession
             txtContact.Text = dwinfo.Contact.ToString();
             txtMemo.Text = dwinfo.Memo.ToString();
 
-            lblNavigate.Text = String.Format("{0}", dwinfo.Shortname.ToString());
+            lblNavigate.Text = String.Format("{0}", HttpUtility.HtmlEncode(dwinfo.Shortname.ToString()));
             hidCurDepoid.Value = aOid.ToString();
         }
     }
