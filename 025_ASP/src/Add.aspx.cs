@@ -60,7 +60,7 @@ public class DepManage_Add : BasePage, System.Web.SessionState.IRequiresSessionS
                 // without the query string.
                 base.SetViewState("POID", Request["OID"].ToString());
                 FillSelTextCtrlTextValue(Int64.Parse(Request["OID"].ToString()));
-                lblNavigate.Text = selTxtParentoid.Text;
+                lblNavigate.Text = HttpUtility.HtmlEncode(selTxtParentoid.Text);
             }
             // Concat with "" turns a missing "t" into an empty string, so one comparison covers
             // both cases.
