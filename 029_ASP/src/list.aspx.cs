@@ -19,13 +19,10 @@ public class DepAdmin_msgtimer_list : BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!NewAssistant.IsCurrentUserHasRight("定时消息设置权"))
         {
-            if (!NewAssistant.IsCurrentUserHasRight("定时消息设置权"))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
-                return;
-            }
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            return;
         }
         
         System.Data.Common.DbConnection conn = null;
