@@ -165,7 +165,7 @@ public partial class mis_data_def : BasePageMIS
         node.Text = catNamePaths[catNamePaths.Length - 1];
 
         long oid = Convert.ToInt64(node.Value);
-        node.Text = string.Format(nodeTextFmt, oid, node.Text, "ndnormal");
+        node.Text = string.Format(nodeTextFmt, oid, HttpUtility.HtmlEncode(node.Text), "ndnormal");
 
         int bindedTables = 0;
 
@@ -182,7 +182,7 @@ public partial class mis_data_def : BasePageMIS
         if (bindedTables > 0)
         {
             node.SelectAction = TreeNodeSelectAction.SelectExpand;
-            node.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}');", oid, strFullCatName.Replace("\\", "\\\\"));
+            node.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}');", oid, jsEncode(strFullCatName));
         }
     }
 
