@@ -429,7 +429,8 @@ public class CurWork_SelectHandler_SelectActivity : BasePage, System.Web.Session
 
             txtPerformer = (HiddenField)e.Item.FindControl("txtPersonName");
 
-            if (AlreadyHasPerformer[e.Item.ItemIndex] == 0)
+            if (AlreadyHasPerformer[e.Item.ItemIndex] == 0
+                || (ai.IsCustomizedPerformers && ai.IsCustomizedPerformersChangeable))
             {
                 ai.PerformerInstructions.Clear();
                 if (txtPerformer.Value != "")
