@@ -58,15 +58,15 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
             return;
         }
 
+        // 检查权限。
+        if (!NewAssistant.IsCurrentUserHasRight("表单设计权"))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "拒绝访问。");
+            return;
+        }
+
         if (!IsPostBack)
         {
-            // 检查权限。
-            if (!NewAssistant.IsCurrentUserHasRight("表单设计权"))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "拒绝访问。");
-                return;
-            }
-
             bindcols();
         }
         else
@@ -355,7 +355,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
             }
 
             html += string.Format(linkBtnTemplate, rowalt, colname, "CNNAME", "中文名称", NewAssistant.ReplaceQuotsForHrefText(cnname), cnname);
-            html += string.Format(linkBtnTemplate_q, rowalt, colname, "DATAFORMAT", "数据格式", NewAssistant.ReplaceQuotsForHrefText(dataformat), dataformat == "" ? "(设置)" : dataformat);
+            html += string.Format(linkBtnTemplate_q, rowalt, colname, "DATAFORMAT", "数据格式", NewAssistant.ReplaceQuotsForHrefText(dataformat), dataformat == "" ? "(设置)" : NewAssistant.ReplaceForInnerText(dataformat));
             if (colexp == "" && (!allBizDataRowBuildInColumns.Contains(colname)))
             {
                 html += string.Format(cellTemplate, rowalt, string.Format(refTblLinkBtnTemplate, xbizName, colname, refSource == "" ? "(设置)" : NewAssistant.ReplaceForInnerText(refSource)));
@@ -375,7 +375,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_tbcols : System.Web.UI.Page, 
             }
             else
             {
-                html += string.Format(linkBtnTemplate, rowalt, colname, "COLEXP", "计算公式", NewAssistant.ReplaceQuotsForHrefText(colexp), colexp == "(请设置)" ? "<span style=\"color: red;\">(请设置)</span>" : colexp);
+                html += string.Format(linkBtnTemplate, rowalt, colname, "COLEXP", "计算公式", NewAssistant.ReplaceQuotsForHrefText(colexp), colexp == "(请设置)" ? "<span style=\"color: red;\">(请设置)</span>" : NewAssistant.ReplaceForInnerText(colexp));
             }
             if (allBizDataRowBuildInColumns.Contains(colname))
             {
