@@ -189,6 +189,8 @@ public partial class DepAdmin_BusinessPlan_Catalog_colsource : System.Web.UI.Pag
     {
         try
         {
+            if (!NewAssistant.IsCurrentUserHasRight("表单设计权"))
+                throw new Exception("拒绝访问。");
             string refTable;    //字段取值来源的表或字段（以;分隔），为NULL则没有默认取值来源(使用检索查看)
             string refCol;      //字段取值来源的表数据字段
             string logCol;
