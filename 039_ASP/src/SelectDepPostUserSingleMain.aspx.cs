@@ -50,7 +50,7 @@ public partial class SelectOptions_SelectDepPostUserSingleMain : BasePage
 
         if (DepName != "")
         {
-            this.lblDep.Text = DepName;
+            this.lblDep.Text = HttpUtility.HtmlEncode(DepName);
             OID = Int64.Parse(GetParaValue("OID"));
         }
         else
