@@ -65,8 +65,8 @@ public partial class CurWork_SelectHandler_SelectUserByDept : System.Web.UI.Page
         if (bizdef > 0)
         {
             actDisplay = "block";
-            hlActivityName.Text = NewAssistant.ReplaceForInnerText( this.ActionList[0].ActivityName);
-            hlActivityName.NavigateUrl = string.Format("javascript:viewactinfo2({0}, '{1}')", bizdef, this.ActionList[0].ActivityID);
+            hlActivityName.Text = NewAssistant.ReplaceForInnerText( this.ActionList[this.Index].ActivityName);
+            hlActivityName.NavigateUrl = string.Format("javascript:viewactinfo2({0}, '{1}')", bizdef, this.ActionList[this.Index].ActivityID);
         }
 
         cbSMC.Enabled = this.Application["SMSState"].ToString() == "1";

@@ -85,8 +85,8 @@ public class CurWork_SelectHandler_SelectUserByDept : System.Web.UI.Page, System
         if (activityBizDefID > 0)
         {
             actDisplay = "block";
-            hlActivityName.Text = ActionList[0].ActivityName.ReplaceForInnerText();
-            hlActivityName.NavigateUrl = string.Format("javascript:viewactinfo2({0}, '{1}')", activityBizDefID, ActionList[0].ActivityID);
+            hlActivityName.Text = ActionList[Index].ActivityName.ReplaceForInnerText();
+            hlActivityName.NavigateUrl = string.Format("javascript:viewactinfo2({0}, '{1}')", activityBizDefID, ActionList[Index].ActivityID);
 
         } 
 
