@@ -242,7 +242,7 @@ public partial class FormManage_Main : BasePage
                 if (rowView["SECRECYLEVEL"].ToString() == "0")//非密级业务
                 {
                     lblPROCESSSUBJECT.ToolTip = rowView["PROCESSSUBJECT"].ToString();
-                    lblPROCESSSUBJECT.Text = CutString(rowView["PROCESSSUBJECT"].ToString(), 40);                     
+                    lblPROCESSSUBJECT.Text = HttpUtility.HtmlEncode(CutString(rowView["PROCESSSUBJECT"].ToString(), 40));                     
                                  
                     // This assumes hyAssignNewUser exists whenever lblPROCESSSUBJECT does; the
                     // subject goes into the link as raw text.
