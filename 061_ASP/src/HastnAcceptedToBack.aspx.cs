@@ -25,10 +25,10 @@ public partial class HastnManager_HastnAcceptedToBack : BasePage
             {
                 this.SetPageControl(Lab_RecordOID, false, true, HastnInfoStruct.OID.ToString());
                 this.SetPageControl(Lab_UserOID, false, true, HastnInfoStruct.SENDEROID.ToString());
-                this.SetPageControl(Lab_UserCNName, true, true, HastnInfoStruct.SENDERNAME.ToString());
+                this.SetPageControl(Lab_UserCNName, true, true, HttpUtility.HtmlEncode(HastnInfoStruct.SENDERNAME.ToString()));
                 this.SetPageControl(Lab_AcceptOID, false, true, HastnInfoStruct.ACCEPTEROID.ToString());
-                this.SetPageControl(Lab_AcceptUserName, true, true, HastnInfoStruct.ACCEPTERNAME.ToString());
-                this.SetPageControl(Lab_Title, true, true, HastnInfoStruct.TITLE.ToString());
+                this.SetPageControl(Lab_AcceptUserName, true, true, HttpUtility.HtmlEncode(HastnInfoStruct.ACCEPTERNAME.ToString()));
+                this.SetPageControl(Lab_Title, true, true, HttpUtility.HtmlEncode(HastnInfoStruct.TITLE.ToString()));
                 this.SetPageControl(Txt_Content, true, true, HastnInfoStruct.CONTENT.ToString());
                 this.SetPageControl(Lab_SendDate, true, true, HastnInfoStruct.SENDDATE.ToString("yyyy-MM-dd HH:mm:ss"));
                 this.SetPageControl(Lab_BackDate, true, true, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
@@ -42,10 +42,10 @@ public partial class HastnManager_HastnAcceptedToBack : BasePage
             {
                 this.SetPageControl(Lab_RecordOID, false, true, HastnInfoStruct.OID.ToString());
                 this.SetPageControl(Lab_UserOID, false, true, HastnInfoStruct.SENDEROID.ToString());
-                this.SetPageControl(Lab_UserCNName, true, true, HastnInfoStruct.SENDERNAME.ToString());
+                this.SetPageControl(Lab_UserCNName, true, true, HttpUtility.HtmlEncode(HastnInfoStruct.SENDERNAME.ToString()));
                 this.SetPageControl(Lab_AcceptOID, false, true, HastnInfoStruct.ACCEPTEROID.ToString());
-                this.SetPageControl(Lab_AcceptUserName, true, true, HastnInfoStruct.ACCEPTERNAME.ToString());
-                this.SetPageControl(Lab_Title, true, true, HastnInfoStruct.TITLE.ToString());
+                this.SetPageControl(Lab_AcceptUserName, true, true, HttpUtility.HtmlEncode(HastnInfoStruct.ACCEPTERNAME.ToString()));
+                this.SetPageControl(Lab_Title, true, true, HttpUtility.HtmlEncode(HastnInfoStruct.TITLE.ToString()));
                 this.SetPageControl(Txt_Content, true, true, HastnInfoStruct.CONTENT.ToString());
                 this.SetPageControl(Lab_SendDate, true, true, HastnInfoStruct.SENDDATE.ToString("yyyy-MM-dd HH:mm:ss"));
                 this.SetPageControl(Lab_BackDate, true, true, HastnInfoStruct.ACCEPTDATE.ToString("yyyy-MM-dd HH:mm:ss"));
