@@ -36,7 +36,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_Forms : BasePage
         if (IsPostBack)
         {
             string fieldCmd = Request.Form["fieldCmd"] + "";
-            if (fieldCmd == "del")
+            if (fieldCmd == "del" && NewAssistant.CurrentAdminPostOID == norviNia.EConsole.Entity.ConstData.GetCorpAdminOid())
             {
                 try
                 {
@@ -197,8 +197,8 @@ from ENG_BUSINESSDEFFORM a inner join eng_businessdefinition b on a.bizdefoid = 
             if (NewAssistant.CurrentAdminPostOID == norviNia.EConsole.Entity.ConstData.GetCorpAdminOid())
             {
                 str += string.Format(@"<td class=""dsCell{0}"">{1}</td>", cssAlt, string.Format(tpl_delete, dataTable.Rows[i]["oid"]
-                    , NewAssistant.ReplaceForInnerText(
-                        string.Format("{0}({1})", dataTable.Rows[i]["名称"], dataTable.Rows[i]["版本"]))
+                    , System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.JavaScriptStringEncode(
+                        string.Format("{0}({1})", dataTable.Rows[i]["名称"], dataTable.Rows[i]["版本"])))
                 ));
             }
             str += "</tr>";
