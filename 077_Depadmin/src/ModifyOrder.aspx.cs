@@ -54,6 +54,15 @@ public partial class UserManage_ModifyOrder : BasePage
         }
         BindGrid();
     }
+    // Renumbers all rows 1..n in grid order with the two given rows exchanged, as btnSortAll_Click does.
+    private void SwapRows(UserBll bll, int aIndex0, int aIndex1)
+    {
+        for (int i = 0; i < CtrlGrid.Rows.Count; i++)
+        {
+            int j = i == aIndex0 ? aIndex1 : (i == aIndex1 ? aIndex0 : i);
+            bll.ModifyOrderId(long.Parse(CtrlGrid.DataKeys[j][0].ToString()), i + 1);
+        }
+    }
     protected void CtrlGrid_RowCommand(object sender, GridViewCommandEventArgs e)
     {
         if (e.CommandName == "UP")
@@ -64,8 +73,7 @@ public partial class UserManage_ModifyOrder : BasePage
                 UserBll bll = new UserBll();
                 long OID1 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
                 long OID2 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex - 1][0].ToString());
-                bll.ModifyOrderId(OID1, CtrlGrid.SelectedIndex - 1);
-                bll.ModifyOrderId(OID2, CtrlGrid.SelectedIndex);
+                SwapRows(bll, CtrlGrid.SelectedIndex, CtrlGrid.SelectedIndex - 1);
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex - 1;
                 BindGrid();
             }
@@ -78,8 +86,7 @@ public partial class UserManage_ModifyOrder : BasePage
                 UserBll bll = new UserBll();
                 long OID1 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
                 long OID2 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex + 1][0].ToString());
-                bll.ModifyOrderId(OID1, CtrlGrid.SelectedIndex + 1);
-                bll.ModifyOrderId(OID2, CtrlGrid.SelectedIndex);
+                SwapRows(bll, CtrlGrid.SelectedIndex, CtrlGrid.SelectedIndex + 1);
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex + 1;
                 BindGrid();
             }
