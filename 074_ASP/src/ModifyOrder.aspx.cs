@@ -55,6 +55,16 @@ public partial class DepAdmin_FixWFManage_ModifyOrder : BasePage
         BindGrid();
     }
 
+    // Renumbers all rows 1..n in grid order with the two given rows exchanged, as btnSortAll_Click does.
+    private void SwapRows(BusinessBll bll, int aIndex0, int aIndex1)
+    {
+        for (int i = 0; i < CtrlGrid.Rows.Count; i++)
+        {
+            int j = i == aIndex0 ? aIndex1 : (i == aIndex1 ? aIndex0 : i);
+            bll.ModifyOrderId(long.Parse(CtrlGrid.DataKeys[j][0].ToString()), i + 1);
+        }
+    }
+
     protected void CtrlGrid_RowCommand(object sender, GridViewCommandEventArgs e)
     {
         if (e.CommandName == "UP")
@@ -65,8 +75,7 @@ public partial class DepAdmin_FixWFManage_ModifyOrder : BasePage
                 BusinessBll bll = new BusinessBll();
                 long lngCurrID = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
                 long lngUpperID = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex - 1][0].ToString());
-                bll.ModifyOrderId(lngCurrID, CtrlGrid.SelectedIndex - 1);
-                bll.ModifyOrderId(lngUpperID, CtrlGrid.SelectedIndex);
+                SwapRows(bll, CtrlGrid.SelectedIndex, CtrlGrid.SelectedIndex - 1);
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex - 1;
                 this.BindGrid();
             }
@@ -79,8 +88,7 @@ public partial class DepAdmin_FixWFManage_ModifyOrder : BasePage
                 BusinessBll bll = new BusinessBll();
                 long lngCurrID = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
                 long lngBelowID = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex + 1][0].ToString());
-                bll.ModifyOrderId(lngCurrID, CtrlGrid.SelectedIndex + 1);
-                bll.ModifyOrderId(lngBelowID, CtrlGrid.SelectedIndex);
+                SwapRows(bll, CtrlGrid.SelectedIndex, CtrlGrid.SelectedIndex + 1);
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex + 1;
                 this.BindGrid();
             }
