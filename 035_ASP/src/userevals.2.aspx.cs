@@ -143,19 +143,16 @@ public partial class eval_userevals : BasePageV3, System.Web.SessionState.IRequi
         }
 
         string s2;
-        if (!Page.IsPostBack)
+        if (NewAssistant.CurrentUserOID <= 0)
         {
-            if (NewAssistant.CurrentUserOID <= 0)
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "请登录。");
-                return;
-            }
+            NewAssistant.ClearResponseAndShowError(Response, "请登录。");
+            return;
+        }
 
-            if (NewAssistant.GetFirstDeptThatCurrentUserCanManage("部门评分统计权", "根机构评分统计权") == null)
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
-                return;
-            }
+        if (NewAssistant.GetFirstDeptThatCurrentUserCanManage("部门评分统计权", "根机构评分统计权") == null)
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            return;
         }
 
         if (tmpdt == DateTime.MinValue)
