@@ -122,9 +122,6 @@ public class DepAdmin_ActualPost_ModifyOrder : BasePage, System.Web.SessionState
             {
                 ActualpostBll aBLL = new ActualpostBll();
 
-                long tmpMenuOid0 = long.Parse(this.CtrlGrid.DataKeys[this.CtrlGrid.SelectedIndex][0].ToString());
-                long tmpMenuOid1 = long.Parse(this.CtrlGrid.DataKeys[this.CtrlGrid.SelectedIndex - 1][0].ToString());
-
                 // Swaps the two rows by renumbering all rows 1..n in grid order, the same base
                 // as the renumbering in btnSortAll_Click.
                 SwapRows(aBLL, this.CtrlGrid.SelectedIndex, this.CtrlGrid.SelectedIndex - 1);
@@ -142,9 +139,6 @@ public class DepAdmin_ActualPost_ModifyOrder : BasePage, System.Web.SessionState
             if (this.CtrlGrid.SelectedIndex > -1 && this.CtrlGrid.SelectedIndex < this.CtrlGrid.Rows.Count - 1)
             {
                 ActualpostBll aBLL = new ActualpostBll();
-
-                long tmpMenuOid0 = long.Parse(this.CtrlGrid.DataKeys[this.CtrlGrid.SelectedIndex][0].ToString());
-                long tmpMenuOid1 = long.Parse(this.CtrlGrid.DataKeys[this.CtrlGrid.SelectedIndex + 1][0].ToString());
 
                 SwapRows(aBLL, this.CtrlGrid.SelectedIndex, this.CtrlGrid.SelectedIndex + 1);
 

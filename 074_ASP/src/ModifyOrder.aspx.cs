@@ -73,8 +73,6 @@ public partial class DepAdmin_FixWFManage_ModifyOrder : BasePage
             if (CtrlGrid.SelectedIndex > 0)
             {
                 BusinessBll bll = new BusinessBll();
-                long lngCurrID = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
-                long lngUpperID = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex - 1][0].ToString());
                 SwapRows(bll, CtrlGrid.SelectedIndex, CtrlGrid.SelectedIndex - 1);
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex - 1;
                 this.BindGrid();
@@ -86,8 +84,6 @@ public partial class DepAdmin_FixWFManage_ModifyOrder : BasePage
             if (CtrlGrid.SelectedIndex > -1 && CtrlGrid.SelectedIndex < (CtrlGrid.Rows.Count - 1))
             {
                 BusinessBll bll = new BusinessBll();
-                long lngCurrID = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
-                long lngBelowID = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex + 1][0].ToString());
                 SwapRows(bll, CtrlGrid.SelectedIndex, CtrlGrid.SelectedIndex + 1);
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex + 1;
                 this.BindGrid();

@@ -71,8 +71,6 @@ public partial class UserManage_ModifyOrder : BasePage
             if (CtrlGrid.SelectedIndex > 0)
             {
                 UserBll bll = new UserBll();
-                long OID1 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
-                long OID2 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex - 1][0].ToString());
                 SwapRows(bll, CtrlGrid.SelectedIndex, CtrlGrid.SelectedIndex - 1);
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex - 1;
                 BindGrid();
@@ -84,8 +82,6 @@ public partial class UserManage_ModifyOrder : BasePage
             if (CtrlGrid.SelectedIndex > -1 && CtrlGrid.SelectedIndex < CtrlGrid.Rows.Count - 1)
             {
                 UserBll bll = new UserBll();
-                long OID1 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex][0].ToString());
-                long OID2 = long.Parse(CtrlGrid.DataKeys[CtrlGrid.SelectedIndex + 1][0].ToString());
                 SwapRows(bll, CtrlGrid.SelectedIndex, CtrlGrid.SelectedIndex + 1);
                 CtrlGrid.SelectedIndex = CtrlGrid.SelectedIndex + 1;
                 BindGrid();
