@@ -40,11 +40,11 @@ public class DepAdmin_BusinessPlan_Catalog_Tables : BasePage
             if (IsPostBack)
             {
                 string cmd = string.Format("{0}", Request.Form["fieldCmd"]);
-                if (cmd == "pub")
+                if (cmd == "pub" && isCorpAdmin)
                 {   //如果公开，则去掉所有针对某一具体人员的权限分派
                     UpdateBizTable();
                 }
-                else if (cmd == "addtb")
+                else if (cmd == "addtb" && isCorpAdmin)
                 {
                     string tb = string.Format("{0}", Request.Form["fieldArg"]);
                     tb = tb.Trim().ToUpper();
@@ -53,7 +53,7 @@ public class DepAdmin_BusinessPlan_Catalog_Tables : BasePage
                         addtb(tb);
                     }
                 }
-                else if (cmd == "deltb")
+                else if (cmd == "deltb" && isCorpAdmin)
                 {
                     string tb = string.Format("{0}", Request.Form["fieldArg"]);
                     string cn = string.Format("{0}", Request.Form["modxbizname"]);
@@ -129,7 +129,7 @@ union select 10 as xbiztype, t.tablename, t.cnname, t.ispublic, t.rowfilter, t.d
         sHtml += "</tr>";
 
         string sHtmlTdHead = "<td class=\"dsCell{0}\">{1}</td>";
-        string sHtmlTdDataCnName = "<td class=\"dsCell{0}\"><a href=\"javascript:oncols({1}, '{2}', '{3}');\">{2}</a></td>";
+        string sHtmlTdDataCnName = "<td class=\"dsCell{0}\"><a href=\"javascript:oncols({1}, '{2}', '{3}');\">{4}</a></td>";
         string sHtmlTdDataPubed = "<td class=\"dsCell{0}\"><input type=\"checkbox\" class=\"chkorrdbox\" onclick=\"onCheckClicked({1}, '{2}', '{3}')\" checked/></td>";
         string sHtmlTdDataUnPublished = "<td class=\"dsCell{0}\"><input type=\"checkbox\" class=\"chkorrdbox\" onclick=\"onCheckClicked({1}, '{2}', '{3}')\"/></td>";
         string sHtmlTdDataSQPl = "<td class=\"dsCell{0}\"><a href=\"javascript:onshq({1}, '{2}', '{3}');\">授权</a></td>";
@@ -171,7 +171,7 @@ union select 10 as xbiztype, t.tablename, t.cnname, t.ispublic, t.rowfilter, t.d
             {
                 sHtml += string.Format(sHtmlTdHead, bgClass, string.Format(sHtmlTdDataItem, tbName.ToUpper(), cnName));
             }
-            sHtml += string.Format(sHtmlTdDataCnName, bgClass, xbiztype, tbName, cnName);
+            sHtml += string.Format(sHtmlTdDataCnName, bgClass, xbiztype, JsArgInHref(tbName), JsArgInHref(cnName), HttpUtility.HtmlEncode(tbName));
             sHtml += string.Format(sHtmlTdDataRowFilter, bgClass, xbiztype, tbName, "CNNAME", "中文名称", NewAssistant.ReplaceQuotsForHrefText(cnName), cnName);
 
             string celValue = NewAssistant.ReplaceForInnerText(rowFilter);
@@ -227,6 +227,11 @@ union select 10 as xbiztype, t.tablename, t.cnname, t.ispublic, t.rowfilter, t.d
         sHtml += "</table>";
 
         return sHtml;
+    }
+
+    private static string JsArgInHref(string s)
+    {
+        return HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(s).Replace("%", "%25"));
     }
 
     protected void btnAddNew_Click(object sender, EventArgs e)
