@@ -88,7 +88,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_addczxforms : BasePage
                         {
                             break;
                         }
-                        string _s = string.Format("【{0}】v{1}", ds.Tables[0].Rows[i]["name"], ds.Tables[0].Rows[i]["version"]);
+                        string _s = string.Format("【{0}】v{1}", HttpUtility.HtmlEncode(Convert.ToString(ds.Tables[0].Rows[i]["name"])), HttpUtility.HtmlEncode(Convert.ToString(ds.Tables[0].Rows[i]["version"])));
                         if (usedBizs == "")
                         {
                             usedBizs = _s;
