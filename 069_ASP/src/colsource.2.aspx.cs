@@ -98,8 +98,8 @@ public partial class DepAdmin_BusinessPlan_Catalog_colsource : System.Web.UI.Pag
         string tablename = ddlSource.SelectedValue + "";
         string sql = string.Format("select * from mdm_col where tableoid = (select tableoid from mdm_col where oid = {0}) and (isnull(visible, '1') <> '0' or grouptype = 'key' or grouptype = 'viewreffield') order by sorting", colid);
         DataSet ds = _dbHelper.ExecuteDataSet(sql);
-        DataRow dr = ds.Tables[0].Rows[0];
-        string gtype = dr["grouptype"] + "";
+        DataRow dr = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0] : null;
+        string gtype = dr == null ? "" : dr["grouptype"] + "";
         DataSet ds3 = PublicAssistant.GetTableColsData(tablename, false, "usertable".Equals(gtype, StringComparison.OrdinalIgnoreCase) || "bizfield".Equals(gtype, StringComparison.OrdinalIgnoreCase) ? FormatType.HideKeyViewRefField : FormatType.Normal);
         DataTable fdt = ds3.Tables[1];
 
