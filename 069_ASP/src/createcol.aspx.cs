@@ -44,7 +44,12 @@ public partial class DepAdmin_BusinessPlan_Catalog_createcol : System.Web.UI.Pag
             {
                  ScheduleItem scheditem = new ScheduleItem(long.Parse(prid),false);
                  initPath = "Modules/Business/SchedulePlan/SchedulePlanItem.aspx?ID=" + scheditem.OID.Value;
+                 ViewState["initPath"] = initPath;
             }
+        }
+        else if (ViewState["initPath"] != null)
+        {
+            initPath = ViewState["initPath"].ToString();
         }
         // Runs on every request, including postbacks.
         loadAvailableColumns();
