@@ -51,5 +51,13 @@ namespace norviNia.Tests
             Assert.Contains("S1管理员", site.PostBack(url, SiteClient.Form("__EVENTTARGET", "lnkbtnAdd", "fieldArg", User + ",S1管理员")));
             Assert.Equal("5000+", DbAccess.Query("select deptoids from eng_userxbiz where useroid = :p0 and xbiztype = 0", User).Rows[0][0]);
         }
+
+        [Fact]
+        public void TableUserWithQuoteInNameGetsWorkingLinks()
+        {
+            DbAccess.Execute("update eng_user set name = 'S1''管理员' where oid = :p0", User);
+            string page = site.PostBack(Cat + "tbusers.aspx?type=0&name=XBIZ_S1T&cnname=t", SiteClient.Form("__EVENTTARGET", "lnkbtnAdd", "fieldArg", User + ",S1'管理员"));
+            Assert.Contains("javascript:ondel(" + User + ", '总部 S1\\u0027管理员');", page);
+        }
     }
 }

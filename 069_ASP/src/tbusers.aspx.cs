@@ -207,16 +207,17 @@ order by c.oidpath",
 
             int enablerowfilter = Convert.ToInt32(dr["enablerowfilter"]);
 
+            string htmlusername = HttpUtility.HtmlEncode(username);
             if (isdeleted)
             {
-                sb.Append(string.Format(tddel, alt, username));
+                sb.Append(string.Format(tddel, alt, htmlusername));
             }
             else
             {
-                sb.Append(string.Format(td, alt, username));
+                sb.Append(string.Format(td, alt, htmlusername));
             }
             sb.Append(string.Format(td, alt, userdeptpath == "" ? "&nbsp;" : userdeptpath));
-            sb.Append(string.Format(tddept, alt, useroid, username, deptoid, deptpath));
+            sb.Append(string.Format(tddept, alt, useroid, JsArg(username), deptoid, deptpath));
             if (enablerowfilter == 0)
             {
                 sb.Append(string.Format(tdfiltfalse, alt, useroid));
@@ -226,13 +227,18 @@ order by c.oidpath",
                 sb.Append(string.Format(tdfilttrue, alt, useroid));
             }
 
-            sb.Append(string.Format(tdcmd, alt, useroid, userdeptpath == "" ? username : (userdeptpath + " " + username).Replace("\\", "\\\\")));
+            sb.Append(string.Format(tdcmd, alt, useroid, JsArg(userdeptpath == "" ? username : (userdeptpath + " " + username))));
 
             sb.Append("</tr>");
         }
         sb.Append("</table>");
 
         return sb.ToString();
+    }
+
+    private static string JsArg(string s)
+    {
+        return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(s).Replace("%", "\\x25"));
     }
     #endregion
 
