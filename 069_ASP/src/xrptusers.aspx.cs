@@ -163,17 +163,28 @@ public partial class DepAdmin_BusinessPlan_Catalog_xrptusers : System.Web.UI.Pag
             int rowfilter = Convert.ToInt32(dataRow["enablerowfilter"]);
 
             if (isinvalid)
-                RET += string.Format(COL_TD2_PATTERN, ValuableSIGN, username);
+                RET += string.Format(COL_TD2_PATTERN, ValuableSIGN, HttpUtility.HtmlEncode(username));
             else
-                RET += String.Format(COL_TD_PATTERN, ValuableSIGN, username);
-            RET += String.Format(COL_TD_PATTERN, ValuableSIGN, cnname2 == "" ? "&nbsp;" : cnname2);
-            RET += String.Format(COL_TD3_PATTERN, ValuableSIGN, useroid, username, deptoid, deptPath);
-            RET += String.Format(COL_TD1_PATTERN, ValuableSIGN, useroid, cnname2 == "" ? username : (cnname2+" "+username).Replace("\\", "\\\\"));
+                RET += String.Format(COL_TD_PATTERN, ValuableSIGN, HttpUtility.HtmlEncode(username));
+            RET += String.Format(COL_TD_PATTERN, ValuableSIGN, cnname2 == "" ? "&nbsp;" : HttpUtility.HtmlEncode(cnname2));
+            RET += String.Format(COL_TD3_PATTERN, ValuableSIGN, useroid, JsArg(username), deptoid, HttpUtility.HtmlEncode(deptPath));
+            RET += String.Format(COL_TD1_PATTERN, ValuableSIGN, useroid, JsArg(cnname2 == "" ? username : (cnname2+" "+username)));
             RET += "</tr>";
         }
         RET += "</table>";
 
         return RET;
+    }
+
+    private static string JsArg(string s)
+    {
+        System.Text.StringBuilder sb = new System.Text.StringBuilder();
+        foreach (char ch in s)
+        {
+            if (char.IsLetterOrDigit(ch)) sb.Append(ch);
+            else sb.Append("\\u").Append(((int)ch).ToString("x4"));
+        }
+        return sb.ToString();
     }
 
     protected void lnkbtnAdd_Click(object sender, EventArgs e)
