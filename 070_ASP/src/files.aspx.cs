@@ -98,7 +98,7 @@ public partial class pubfile_files : BasePageV3, System.Web.SessionState.IRequir
         {
             #region postback
 
-            if (Request.Form["fieldCmd"] == "del")
+            if (Request.Form["fieldCmd"] == "del" && NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
             {
                 try
                 {
