@@ -92,6 +92,8 @@ public partial class pubfile_rnf : BasePageV3, System.Web.SessionState.IRequires
             if (System.IO.Path.GetExtension(txtOldName.Text.Trim()) == System.IO.Path.GetExtension(txtNewName.Text.Trim()))
             {
                 fi.MoveTo(filePath.Substring(0, filePath.LastIndexOf(@"\") + 1) + tempFileName);
+                _dbHelper.ExecuteNonQuery(string.Format(@"update FRM_PUBLICFILE set NAME={0},PATH=left(PATH,len(PATH)-len({1}))+{0},LASTUPDATEBY={2},LASTUPDATETIME=getdate() where OID=" + oid + ""
+                    , _dbHelper.SqlEncode(tempFileName), _dbHelper.SqlEncode(oldTempFileName), _dbHelper.SqlEncode(NewAssistant.CurrentUserLoginID)));
             }
             else
             {
