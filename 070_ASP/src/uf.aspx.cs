@@ -54,6 +54,7 @@ public class pubfile_uf : BasePageV3
     {
         DbConnection conn = null;
         DbTransaction transaction = null;
+        string savedPath = null;
         try
         {
             #region file validate and login
@@ -97,10 +98,6 @@ public class pubfile_uf : BasePageV3
             cmd.Transaction = transaction;
 
             long fOID = PublicAssistant.NewObjectID("FRM_PUBLICFILE");
-            _dbHelper.InsertDataRow("FRM_PUBLICFILE",
-                new string[] { "OID", "CATOID", "FILETITLE", "FILEEXT", "UPLOADEROID", "UPLOADTIME", "KEYWORDS" },
-                new object[] { fOID, catOID, txtTitle.Text, fileEx, NewAssistant.CurrentUserOID, DateTime.Now, txtKeyWords.Text },
-                new string[] { "CATOID", "FILETITLE", "FILEEXT" });
 
             string catDir = string.Format("{0}\\{1}", NewAssistant.PubFileRootFolder, catOID);
             if (!Directory.Exists(catDir))
@@ -114,6 +111,12 @@ public class pubfile_uf : BasePageV3
                 File.Delete(filePath);
             }
             file.SaveAs(filePath);
+            savedPath = filePath;
+            _dbHelper.InsertDataRow("FRM_PUBLICFILE",
+                new string[] { "OID", "CATOID", "FILETITLE", "FILEEXT", "UPLOADEROID", "UPLOADTIME", "KEYWORDS" },
+                new object[] { fOID, catOID, txtTitle.Text, fileEx, NewAssistant.CurrentUserOID, DateTime.Now, txtKeyWords.Text },
+                new string[] { "CATOID", "FILETITLE", "FILEEXT" });
+            savedPath = null;
             transaction.Commit();
             transaction = null;
 
@@ -130,6 +133,10 @@ public class pubfile_uf : BasePageV3
             if (transaction != null)
             {
                 transaction.Rollback();
+            }
+            if (savedPath != null && File.Exists(savedPath))
+            {
+                File.Delete(savedPath);
             }
             BaseHelper.WebAlert(ex);
         }
