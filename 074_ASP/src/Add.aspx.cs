@@ -155,7 +155,7 @@ public partial class DepAdmin_FixWFManage_Add : BasePage
 
     private bool IsLocalUrl(string url)
     {
-        if (string.IsNullOrEmpty(url) || url[0] <= ' ' || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+        if (string.IsNullOrEmpty(url) || url[0] <= ' ' || Array.Exists(url.ToCharArray(), char.IsControl) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
             return false;
         Uri uri;
         if (Uri.TryCreate(url, UriKind.Relative, out uri))
