@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Web;
 using System.Web.UI;
 using norviNia.EConsole.Business;
 using norviNia.EConsole.Common;
@@ -61,9 +62,9 @@ public partial class DepAdmin_FixWFManage_indexbydept : BasePageV3
         TreeNode node = new TreeNode();
 
         // 准备第一级结点
-        node.Text = string.Format("<span onclick=\"selthislnk()\">{0}</span>", dv[0]["shortname"]);
+        node.Text = string.Format("<span onclick=\"selthislnk()\">{0}</span>", HttpUtility.HtmlEncode(Convert.ToString(dv[0]["shortname"])));
         node.Value = dv[0]["oid"].ToString();
-        node.NavigateUrl = string.Format("javascript:showdeptflows({0}, '{1}');", node.Value, dv[0]["shortname"]);
+        node.NavigateUrl = string.Format("javascript:showdeptflows({0}, '{1}');", node.Value, HttpUtility.JavaScriptStringEncode(Convert.ToString(dv[0]["shortname"])).Replace("%", "%25"));
         node.ImageUrl = "../../Images/Treetop/Dep.gif";
         theTreeView.Nodes.Add(node);
 
@@ -76,9 +77,9 @@ public partial class DepAdmin_FixWFManage_indexbydept : BasePageV3
         for (int i = 1; i < dv.Count; i++)
         {
             TreeNode child = new TreeNode();
-            child.Text = string.Format("<span onclick=\"selthislnk()\">{0}</span>", dv[i]["shortname"]);
+            child.Text = string.Format("<span onclick=\"selthislnk()\">{0}</span>", HttpUtility.HtmlEncode(Convert.ToString(dv[i]["shortname"])));
             child.Value = dv[i]["oid"].ToString();
-            child.NavigateUrl = string.Format("javascript:showdeptflows({0}, '{1}');", child.Value, dv[i]["shortname"]);
+            child.NavigateUrl = string.Format("javascript:showdeptflows({0}, '{1}');", child.Value, HttpUtility.JavaScriptStringEncode(Convert.ToString(dv[i]["shortname"])).Replace("%", "%25"));
             child.ImageUrl = "../../Images/Treetop/Dep.gif";
             node.ChildNodes.Add(child);
         }
