@@ -37,12 +37,13 @@ public partial class UserControl_BusinessRightCatalogSelect : BaseLeft
 		foreach (DataRowView drv in dv)
 		{
 			TreeNode tn=new TreeNode();
-			tn.Text=drv["Name"].ToString();
+			string name=drv["Name"].ToString();
+			tn.Text=HttpUtility.HtmlEncode(name);
 			tn.Value=drv["OID"].ToString();
 			tn.SelectAction=TreeNodeSelectAction.SelectExpand;
 			// The node link is a javascript: URL, so clicking it closes the pop-up with "name,OID"
 			// as the return value.
-			tn.NavigateUrl=string.Format("javascript:window.returnValue='{0}';window.close(); ",JsUrlString(tn.Text+","+tn.Value));
+			tn.NavigateUrl=string.Format("javascript:window.returnValue='{0}';window.close(); ",JsUrlString(name+","+tn.Value));
             tn.ImageUrl = "../Images/Treetop/Catalog.gif";
             this.CtrlTree.Nodes.Add(tn);
 			InitTree(tn);
@@ -59,10 +60,11 @@ public partial class UserControl_BusinessRightCatalogSelect : BaseLeft
         while (dv.Count > 0)
         {
             TreeNode tn = new TreeNode();
-            tn.Text = dv[0]["Code"].ToString()+dv[0]["Name"].ToString();
+            string text = dv[0]["Code"].ToString()+dv[0]["Name"].ToString();
+            tn.Text = HttpUtility.HtmlEncode(text);
             tn.Value = dv[0]["OID"].ToString();
             tn.SelectAction = TreeNodeSelectAction.SelectExpand;
-            tn.NavigateUrl = string.Format("javascript:window.returnValue='{0}';window.close(); ",JsUrlString(tn.Text+","+tn.Value));
+            tn.NavigateUrl = string.Format("javascript:window.returnValue='{0}';window.close(); ",JsUrlString(text+","+tn.Value));
             tn.ImageUrl = "../Images/Treetop/Catalog.gif";
             aParentNode.ChildNodes.Add(tn);
             ds.Tables[0].Rows.Remove(dv[0].Row);
@@ -73,7 +75,7 @@ public partial class UserControl_BusinessRightCatalogSelect : BaseLeft
 	protected void btnOK_Click(object sender, System.EventArgs e)
 	{
 		string strScript="<SCRIPT language=\"JavaScript\">  window.returnValue='{0}';  window.close(); </SCRIPT>";
-		strScript=string.Format(strScript,HttpUtility.JavaScriptStringEncode(this.CtrlTree.SelectedNode.Text+","+this.CtrlTree.SelectedNode.Value));
+		strScript=string.Format(strScript,HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlDecode(this.CtrlTree.SelectedNode.Text)+","+this.CtrlTree.SelectedNode.Value));
 		Response.Write(strScript);
 	}	
 
