@@ -47,10 +47,11 @@ public partial class Common_UserControl_DepBusinessCatalogSelect : BaseLeft
         foreach (DataRowView drv in dv)
         {
             TreeNode tn = new TreeNode();
-            tn.Text = drv["Code"].ToString() + drv["Name"].ToString();
+            string text = drv["Code"].ToString() + drv["Name"].ToString();
+            tn.Text = HttpUtility.HtmlEncode(text);
             tn.Value = drv["OID"].ToString();
             tn.SelectAction = TreeNodeSelectAction.SelectExpand;
-            tn.NavigateUrl = string.Format("javascript:window.returnValue='{0}';window.close(); ", JsUrlString(tn.Text + "," + tn.Value));
+            tn.NavigateUrl = string.Format("javascript:window.returnValue='{0}';window.close(); ", JsUrlString(text + "," + tn.Value));
             tn.ImageUrl = "../../Images/Treetop/Catalog.gif";
             root.ChildNodes.Add(tn);
             InitTree(tn);
@@ -67,10 +68,11 @@ public partial class Common_UserControl_DepBusinessCatalogSelect : BaseLeft
         while (dv.Count > 0)
         {
             TreeNode tn = new TreeNode();
-            tn.Text = dv[0]["Code"].ToString() + dv[0]["Name"].ToString();
+            string text = dv[0]["Code"].ToString() + dv[0]["Name"].ToString();
+            tn.Text = HttpUtility.HtmlEncode(text);
             tn.Value = dv[0]["OID"].ToString();
             tn.SelectAction = TreeNodeSelectAction.SelectExpand;
-            tn.NavigateUrl = string.Format("javascript:window.returnValue='{0}';window.close(); ", JsUrlString(tn.Text + "," + tn.Value));
+            tn.NavigateUrl = string.Format("javascript:window.returnValue='{0}';window.close(); ", JsUrlString(text + "," + tn.Value));
             tn.ImageUrl = "../../Images/Treetop/Catalog.gif";
             aParentNode.ChildNodes.Add(tn);
             ds.Tables[0].Rows.Remove(dv[0].Row);
@@ -81,7 +83,7 @@ public partial class Common_UserControl_DepBusinessCatalogSelect : BaseLeft
     protected void btnOK_Click(object sender, System.EventArgs e)
     {
         string strScript = "<SCRIPT language=\"JavaScript\">  window.returnValue='{0}';  window.close(); </SCRIPT>";
-        strScript = string.Format(strScript, HttpUtility.JavaScriptStringEncode(this.CtrlTree.SelectedNode.Text + "," + this.CtrlTree.SelectedNode.Value));
+        strScript = string.Format(strScript, HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlDecode(this.CtrlTree.SelectedNode.Text) + "," + this.CtrlTree.SelectedNode.Value));
         Response.Write(strScript);
     }
 
