@@ -46,6 +46,7 @@ namespace norviNia.Tests
             Assert.Contains(">科室</option>", site.Get("Common/DepManage/Add.aspx?OID=5000"));
             Assert.Contains("window.returnValue=&#39;业务部:7010&#39;", site.Get("Common/UserControl/DepSelect.aspx"));
             Assert.DoesNotContain("业务部", site.Get("Common/UserControl/DepSelect.aspx?Isup=1&OID=7010"));
+            Assert.Contains("alert(\"请选择机构\")", site.PostBack("Common/UserControl/DepSelect.aspx", SiteClient.Form("btnOK", "确　定")));
 
             string group = site.Get("Common/DepManage/WorkGroupMain.aspx?OID=1");
             Assert.Contains("function SelWorkGroup(Parentoid)", group);

@@ -126,6 +126,11 @@ public partial class UserControl_DepSelect : BaseLeft
     }
     protected void btnOK_Click(object sender, System.EventArgs e)
     {
+        if (this.CtrlTree.SelectedNode == null)
+        {
+            Alert("请选择机构");
+            return;
+        }
         string strScript = "<SCRIPT language=\"JavaScript\">  window.returnValue='{0}:{1}';  window.close(); </SCRIPT>";
         strScript = string.Format(strScript, HttpUtility.JavaScriptStringEncode(this.CtrlTree.SelectedNode.Text), HttpUtility.JavaScriptStringEncode(this.CtrlTree.SelectedNode.Value));
         Response.Write(strScript);
