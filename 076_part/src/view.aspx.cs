@@ -70,6 +70,13 @@ public partial class scheming_view : Page
 
 				try
 				{
+					ScheduledTask ownerTask = ScheduledTasks.GetScheduledTask(taskOID);
+					if (ownerTask == null || Array.IndexOf<long>(ownerTask.UserOIDs, NewAssistant.CurrentUserOID) < 0)
+					{
+						NewAssistant.Alert(this, "无权移除该附件。");
+						return;
+					}
+
 					string file = arg;
 					if (file.EndsWith("(只读)")) file = file.Substring(0, file.Length - 4);
 
@@ -95,7 +102,7 @@ public partial class scheming_view : Page
 							BaseHelper.GetClientIPInHttpRequest(Request), "CON_SCHEDULEDTASK", "删除附件", string.Format("OID={0}", taskOID), file, null);
 
 					ClientScript.RegisterClientScriptBlock(
-							this.GetType(), "onfileremovedJS", string.Format(NewAssistant.JSFormatString, string.Format("top.onfileremoved('{0}');", arg)));
+							this.GetType(), "onfileremovedJS", string.Format(NewAssistant.JSFormatString, string.Format("top.onfileremoved('{0}');", HttpUtility.JavaScriptStringEncode(arg))));
 				}
 				catch (Exception ex)
 				{
