@@ -174,7 +174,8 @@ public partial class DepAdmin_SubAdmin_Edit : BasePage
                 return;
             }
             pData.Actualpostoid = paraPostOid;
-            pData.Useroid = long.Parse(hidUserOid.Value);
+            long lNewUserOid = string.IsNullOrEmpty(hidUserOid.Value) ? paraUserOid : long.Parse(hidUserOid.Value);
+            pData.Useroid = lNewUserOid;
             long lOut;
             pmBll.UpdatePostControl(out lOut, pData);
 
@@ -233,7 +234,7 @@ public partial class DepAdmin_SubAdmin_Edit : BasePage
                     authData.ActualpostOid = paraPostOid;
                     authData.IselectName = dr["powerName"].ToString();
                     authData.SelectOid = Convert.ToInt64(dr["controloid"]);
-                    authData.UserOid = long.Parse(hidUserOid.Value);
+                    authData.UserOid = lNewUserOid;
                     authData.Controltype = norviNia.EConsole.Entity.ConstData.ConstCtrlType.ctrlPostOid;
                     authData.IsHaveLastUserFlag = isHaveLastUser;
                     authData.Picked = dr["picked"].ToString();
@@ -243,7 +244,10 @@ public partial class DepAdmin_SubAdmin_Edit : BasePage
             }
         }
         catch
-        { }
+        {
+            Alert("设置失败");
+            return;
+        }
         Alert("设置成功");
 
     }
@@ -274,6 +278,11 @@ public partial class DepAdmin_SubAdmin_Edit : BasePage
     {
         if (e.CommandName == "AddDepAdmin")
         {
+            if (string.IsNullOrEmpty(hidUserOid.Value))
+            {
+                Alert("请选择管理员");
+                return;
+            }
             long lDepOID = long.Parse(e.CommandArgument.ToString());
             ActualpostBll apBll = new ActualpostBll();
             ActualpostData apData = new ActualpostData();
