@@ -25,7 +25,7 @@ public partial class DepAdmin_SubAdmin_Edit : BasePage
         postRightDs = postRightBll.GetpostRight(oid);
         if (!IsPostBack)
         {
-            lblPostName.Text = postName;
+            lblPostName.Text = HttpUtility.HtmlEncode(postName);
             hidDepRoot.Value = GetParaValue("DepOid");
             BindDl();
             BindGrid();          
