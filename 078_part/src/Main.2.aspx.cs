@@ -156,7 +156,7 @@ public partial class DepAdmin_SubAdmin_Main : System.Web.UI.Page
                 else
                 {
                     TableRow tr = e.Row.Cells[1].Parent as TableRow;
-                    tr.Visible = false;
+                    tr.Visible = true;
                 }
                 tempcell.Text = sb.ToString();
             }
