@@ -88,7 +88,7 @@ public partial class DepAdmin_SubAdmin_Main : BasePage
                 }
                 if(lk!=null && curUserOid!=ConstData.GetSysAdminOid())
                 {
-                    lk.OnClientClick = string.Format("return onaddadminpost('{0}');",((DataRowView)e.Row.DataItem)["shortname"]);
+                    lk.OnClientClick = string.Format("return onaddadminpost('{0}');",HttpUtility.JavaScriptStringEncode(Convert.ToString(((DataRowView)e.Row.DataItem)["shortname"])));
                     lk.Visible = true;
                 }
             }
