@@ -26,7 +26,7 @@ public partial class SysAdmin_VerPostSet_VerPostSet : BasePage
     private void DisplayData()
     {
         hidDepRoot.Value = DepOid.ToString();
-        lblDepName.Text = DepName;
+        lblDepName.Text = HttpUtility.HtmlEncode(DepName);
          norviNia.EConsole.Entity.VerpostData model = new norviNia.EConsole.Entity.VerpostData();       
         VerpostBll bll = new VerpostBll();
 
