@@ -18,7 +18,7 @@ public partial class CurWork_GetDoc : BasePage
         else
         {
             HttpResponse response = HttpContext.Current.Response;
-            response.ContentType = "text/html; charset=utf-8";
+            response.ContentType = MimeMapping.GetMimeMapping(Request.QueryString["filename"] ?? string.Empty);
             response.Clear();
             response.AddHeader("Content-Disposition", string.Format(Request.QueryString["folderFlg"] == "true" ? "attachment;filename={0}" : "inline;filename={0}", BaseHelper.GetFileContentDisposition(Request.QueryString["filename"])));
             response.AddHeader("Content-Security-Policy", "sandbox");
