@@ -41,7 +41,7 @@ public partial class UserControl_SelectUpPost_Main : BasePage
             string postInfoValue = rbl.SelectedValue + "," + rbl.SelectedItem.Text;
             string js = string.Format("<SCRIPT language=\"JavaScript\">" +
             " window.returnValue='{0}'; " +
-            " window.close(); </SCRIPT>", postInfoValue);
+            " window.close(); </SCRIPT>", HttpUtility.JavaScriptStringEncode(postInfoValue));
             Response.Write(js);
             return;
         }
