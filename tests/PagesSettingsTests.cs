@@ -160,6 +160,23 @@ namespace norviNia.Tests
             }
         }
 
+        [Fact]
+        public void ImportanceLevelIsAddedWithItsOrderLeftEmpty()
+        {
+            string url = "SysAdmin/DictionaryManage/Main.aspx?TABLENAME=CON_IMPLEVEL&CNNAME=" + Uri.EscapeDataString("重要程度");
+            site.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
+            try
+            {
+                string page = site.Get(url);
+                Assert.Contains("添加成功", site.PostBack(url, page, Form(Regex.Match(page, "name=\"([^\"]*\\$NAME)\"").Groups[1].Value, "h2一般", "btnAdd", "添加")));
+                Assert.Equal(1, Db().ExecuteScalarInt32("select count(*) from con_implevel where name = 'h2一般' and orderid is null"));
+            }
+            finally
+            {
+                Db().ExecuteNonQuery("delete from con_implevel where name = 'h2一般'");
+            }
+        }
+
         private string DeleteRow(string url, string text)
         {
             string row = Regex.Match(site.Get(url), Regex.Escape(text) + ".*?(Delete\\$\\d+)", RegexOptions.Singleline).Groups[1].Value;

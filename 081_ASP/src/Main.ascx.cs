@@ -213,7 +213,7 @@ public partial class DictionaryManage_Main : BasePage
 
         if (aTbName.ToUpper() != "CON_FRIENDHYPERLINK")
         {
-            lblNavigate.Text = String.Format("当前码表：{0}({1})", aCNNAME, aTbName);
+            lblNavigate.Text = String.Format("当前码表：{0}({1})", HttpUtility.HtmlEncode(aCNNAME), HttpUtility.HtmlEncode(aTbName));
         }
         else
         {
@@ -377,6 +377,11 @@ public partial class DictionaryManage_Main : BasePage
         GridViewRow gr = grid.Rows[e.RowIndex];
 
         string KeyValues = GetKeyValues(e.RowIndex);
+        if (KeyValues == "")
+        {
+            TipInfo.Text = "该码表没有主键！";
+            return;
+        }
         if ((KeyValues[KeyValues.Length - 1].ToString() == "=") || (KeyValues.Substring(KeyValues.Length - 2, 2) == "''"))
             UpdateSql = GetInsertSql(grid.Rows[e.RowIndex]);
         else
@@ -563,15 +568,16 @@ public partial class DictionaryManage_Main : BasePage
         for (int i = 0; i < CtrlGrid.DataKeyNames.Length; i++)
         {
             dv.RowFilter = String.Format("BaseColumnName='{0}'", CtrlGrid.DataKeyNames[i]);
+            if (aKeyValues != "") aKeyValues += " and ";
             
             string dataType = dv[0]["DataType"].ToString();
             if (dataType == typeof(String).ToString())
             {
-                aKeyValues += String.Format("{0}='{1}',", CtrlGrid.DataKeyNames[i], CtrlGrid.DataKeys[aRowIndex][i].ToString().Replace("'", "''"));
+                aKeyValues += String.Format("{0}='{1}'", CtrlGrid.DataKeyNames[i], CtrlGrid.DataKeys[aRowIndex][i].ToString().Replace("'", "''"));
             }
             else
             {
-                aKeyValues += String.Format("{0}={1},", CtrlGrid.DataKeyNames[i], CtrlGrid.DataKeys[aRowIndex][i].ToString());
+                aKeyValues += String.Format("{0}={1}", CtrlGrid.DataKeyNames[i], CtrlGrid.DataKeys[aRowIndex][i].ToString());
             }
         }
 
@@ -721,7 +727,7 @@ public partial class DictionaryManage_Main : BasePage
     private static string ToSqlNumber(string text)
     {
         if (text == "")
-            return text;
+            return "NULL";
         return decimal.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
     }
 
