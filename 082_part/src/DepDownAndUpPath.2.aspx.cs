@@ -133,7 +133,7 @@ public partial class SelectOptions_DepDownAndUpPath : System.Web.UI.Page
                     {
                         if (newDT.Rows.Count > 0)
                         {
-                            TreeNode newNode = new TreeNode((String)dr["Name"], dr["Name"].ToString());
+                            TreeNode newNode = new TreeNode((String)dr["Name"], e.Node.Value);
                             newNode.PopulateOnDemand = true;
                             newNode.Target = "right";
 
