@@ -78,13 +78,12 @@ public partial class SelectOptions_SelectDepPostUserLeft : BasePage
 
 
     /// <summary>
-    /// Re-roots the tree at the configured department root, while the side frame is sent to OID
-    /// 5000.
+    /// Re-roots both the tree and the side frame at the configured department root.
     /// </summary>
     protected void lkAll_Click(object sender, EventArgs e)
     {
         string DepName = DepBll.GetDeptNameByOID(DepRoot);
-        RegisterClientScript(string.Format("parent.MainFrame.location.href ='{0}'", HttpUtility.JavaScriptStringEncode(string.Format("{0}?OID={1}&ShortName={2}&ExcUserOid={3}", mainUrl, 5000, DepName, ExcUserOid))));
+        RegisterClientScript(string.Format("parent.MainFrame.location.href ='{0}'", HttpUtility.JavaScriptStringEncode(string.Format("{0}?OID={1}&ShortName={2}&ExcUserOid={3}", mainUrl, DepRoot, DepName, ExcUserOid))));
         BindTree(DepRoot);
     }
 
