@@ -51,7 +51,7 @@ public partial class SelectOptions_SelectSingleDep : System.Web.UI.Page
             {
                 str = string.Format(
                     "<SCRIPT language=\"JavaScript\">  window.returnValue='{0}';  window.close(); </SCRIPT>",
-                    strResult.Replace("\\", "\\\\").Replace("'", "\\'"));
+                    HttpUtility.JavaScriptStringEncode(strResult));
             }
             else
             {
