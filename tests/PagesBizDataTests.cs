@@ -116,6 +116,20 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void SavedResultsPageOnPastTheSecondPage()
+        {
+            for (int i = 1; i <= 11; i++)
+            {
+                Exec("insert into con_bizrptsaved (oid, tempoid, datedesc, saveuser, savetime) values (" + (9840000 + i) + ", 8153001, 'H2期间', 'admin', now())");
+            }
+            site.Get("custbizdata/frm.aspx");
+            string url = "custbizdata/logs.aspx", page = site.PostBack(url, SiteClient.Form("txtPageSize", "5"));
+            var next = SiteClient.Form("txtPageSize", "5", "imgbtnNextPage.x", "1", "imgbtnNextPage.y", "1");
+            page = site.PostBack(url, page, next);
+            Assert.Contains("第 3 页/共 3 页", site.PostBack(url, page, next));
+        }
+
+        [Fact]
         public void CountOpensItsRows()
         {
             Exec("update con_bizrpttemp set reccountdesc = '笔数' where oid = 8153001");

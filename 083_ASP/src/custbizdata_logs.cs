@@ -105,8 +105,8 @@ public class custbizdata_logs : BasePageV3
             // always reflects the deletion.
             string fieldCmd = Request.Form["fieldCmd"] + "";
             if (fieldCmd == "del") { ondel(); }
-            // Every postback rebinds page 1, including one that also triggers a pager click.
-            bindlist(1);
+            // Any other postback rebinds the current page, so a pager click still starts from it.
+            bindlist(fieldCmd == "del" ? 1 : Math.Max(CurrentPageNumber, 1));
         }
 
         BaseHelper.WebRegJSMustInFrame();
@@ -213,9 +213,9 @@ public class custbizdata_logs : BasePageV3
             else if (ptype == 3) { strpt1 = "年"; }
             html += string.Format(tdCell, iRow, strpt1);
             html += string.Format(tdCell, iRow, BaseHelper.WebReplaceForInnerText(dr["DATEDESC"].ToString()));
-            // SAVEUSER is written without HTML escaping, unlike the other text cells; SAVETIME
+            // SAVEUSER is HTML escaped like the other text cells; SAVETIME
             // must be a non-null DateTime or the cast throws.
-            html += string.Format(tdCell, iRow, string.Format("{0}@{1}", dr["SAVEUSER"], ((DateTime)dr["SAVETIME"]).ToString("yyyy-MM-dd HH:mm:ss")));
+            html += string.Format(tdCell, iRow, string.Format("{0}@{1}", BaseHelper.WebReplaceForInnerText(dr["SAVEUSER"].ToString()), ((DateTime)dr["SAVETIME"]).ToString("yyyy-MM-dd HH:mm:ss")));
 
             string btnGroup = string.Format(btnView, oid) + "&nbsp;"
                 + string.Format(btnDel, oid);
