@@ -1168,13 +1168,13 @@ public partial class custbizdata_st : BasePageV3
             foreach (string day in dList)
             {
                 DataRow[] drs;
-                if (name == "")
+                if (name == "" || name == "(未知)")
                 {
-                    drs = dt.Select(string.Format("(name is null or name='') and XVAL='{0}'", day));
+                    drs = dt.Select(string.Format("(name is null or name='' or name='(未知)') and XVAL='{0}'", day));
                 }
                 else
                 {
-                    drs = dt.Select(string.Format("name='{0}' and XVAL='{1}'", name, day));
+                    drs = dt.Select(string.Format("name='{0}' and XVAL='{1}'", name.Replace("'", "''"), day));
                 }
 
                 string value = "0";
