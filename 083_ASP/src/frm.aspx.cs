@@ -186,7 +186,7 @@ public class custbizdata_frm : BasePageV3, System.Web.SessionState.IRequiresSess
             string[] text = catPath.Split('\\');
             node.Text = text[text.Length - 1];
             long catoid = Convert.ToInt64(node.Value);
-            node.Text = string.Format(nodeTextFmt, "cat" + catoid, node.Text, "ndnormal");
+            node.Text = string.Format(nodeTextFmt, "cat" + catoid, HttpUtility.HtmlEncode(node.Text), "ndnormal");
             int res = 0;
             if (hasRight(node))
             {
@@ -207,7 +207,7 @@ public class custbizdata_frm : BasePageV3, System.Web.SessionState.IRequiresSess
                     }
                 }
                 node.SelectAction = TreeNodeSelectAction.SelectExpand;
-                node.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}', '{2}');", catoid, catoids, catPath.Replace("\\", "\\\\"));
+                node.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}', '{2}');", catoid, catoids, HttpUtility.JavaScriptStringEncode(catPath));
             }
         }
     }
@@ -283,11 +283,11 @@ public class custbizdata_frm : BasePageV3, System.Web.SessionState.IRequiresSess
     private TreeNode createLeafNode(DataRow row, string catPath)
     {
         TreeNode node = new TreeNode();
-        node.Text = string.Format(nodeTextFmt, row["OID"], row["NAME"], "ndnormal");
+        node.Text = string.Format(nodeTextFmt, row["OID"], HttpUtility.HtmlEncode(row["NAME"].ToString()), "ndnormal");
         node.Value = row["OID"].ToString();
         node.ImageUrl = "../Images/works/card2.gif";
         node.SelectAction = TreeNodeSelectAction.SelectExpand;
-        node.NavigateUrl = string.Format("javascript:setSelLeaf('{0}', '{1}', '{2}');", row["OID"], catPath.Replace("\\", "\\\\"), row["NAME"]);
+        node.NavigateUrl = string.Format("javascript:setSelLeaf('{0}', '{1}', '{2}');", row["OID"], HttpUtility.JavaScriptStringEncode(catPath), HttpUtility.JavaScriptStringEncode(row["NAME"].ToString()));
         return node;
     }
 
