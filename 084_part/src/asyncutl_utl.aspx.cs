@@ -1054,7 +1054,7 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
                     else
                         ovalv = row[pardeptoid];
 
-                    string valv = ovalv.ToString().Replace("\"", "").Replace("'", "").Trim();
+                    string valv = ovalv.ToString().Replace("\"", "").Replace("'", "").Replace("\\", "\\\\").Trim();
                     if (ovalv != null && ovalv != DBNull.Value && ovalv is DateTime)
                     {
                         valv = ((DateTime)ovalv).ToString("yyyy-MM-dd HH:mm:ss");
