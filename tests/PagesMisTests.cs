@@ -39,6 +39,7 @@ namespace norviNia.Tests
             Db().ExecuteNonQuery("delete from mis_tb where upper(tablename) in ('ECO_TBQ47T', 'MISBZ_Q47')");
             Db().ExecuteNonQuery("delete from mis_tbcatdeptright where catoid = 8147001");
             Db().ExecuteNonQuery("delete from mis_tbuserright where upper(tablename) = 'ECO_TBQ47T'");
+            Db().ExecuteNonQuery("delete from mis_tbbiztb where upper(mistbname) = 'ECO_TBQ47T'");
             Db().ExecuteNonQuery("delete from eng_business where oid = 8147101");
             Db().ExecuteNonQuery("delete from mis_tbcatalog where oid = 8147001 or name like 'Q47%'");
         }
@@ -168,6 +169,14 @@ namespace norviNia.Tests
             Assert.Contains("Q47错误", site.Get("mis/admin/err.aspx?err=Q47错误"));
             // the data sources' editor lists the table's columns (MIS_TBCOL.COLEXP)
             Assert.Contains("NAME=", site.Get("mis/admin/bizsrctb.aspx?tb=" + Tb));
+        }
+
+        [Fact]
+        public void DataSourceStoredInLowerCaseIsRemoved()
+        {
+            Db().ExecuteNonQuery("insert into mis_tbbiztb (mistbname, biztbname, insertmode, colmapping) values ('eco_tbq47t', 'XBIZ_Q47', '0', 'NAME=NAME')");
+            site.PostBack("mis/admin/misbiz.aspx?tb=" + Tb, SiteClient.Form("fieldCmd", "del", "fieldArg", "XBIZ_Q47"));
+            Assert.Equal(0, Db().ExecuteScalarInt32("select count(*) from mis_tbbiztb where upper(mistbname) = 'ECO_TBQ47T'"));
         }
 
         [Fact]

@@ -39,7 +39,7 @@ public partial class mis_admin_misbiz : BasePageV3
                 string bizCNName = Request.Form["fieldVal1"] + "";
                 // Quotes are doubled to keep each value inside its SQL literal; a row is
                 // identified by the business table plus the source table name.
-                string sql = string.Format("delete from MIS_TBBIZTB where MISTBNAME='{0}' and BIZTBNAME='{1}'", MisTBName.Replace("'", "''"), bizTbDtrTxt.Replace("'", "''"));
+                string sql = string.Format("delete from MIS_TBBIZTB where upper(MISTBNAME)='{0}' and BIZTBNAME='{1}'", MisTBName.Replace("'", "''"), bizTbDtrTxt.Replace("'", "''"));
                 _dbHelper.ExecuteNonQuery(sql);
                 norviNia.Core.PublicAssistant.NewOperationLog(NewAssistant.misModuleName, "控制台", MisTBName, "删除采集源", bizTbDtrTxt, MisTBCNName + "：" + bizCNName);
             }
