@@ -155,7 +155,7 @@ public partial class mis_admin_tbcols : BasePageMIS
             string cnTB = linkedtbname;
             if (linkedtbname != "")
             {
-                cnTB = _dbHelper.ExecuteScalarString(string.Format("select CNNAME from MIS_TB where upper(TABLENAME)='{0}'", linkedtbname)) ?? "";
+                cnTB = _dbHelper.ExecuteScalarString(string.Format("select CNNAME from MIS_TB where upper(TABLENAME)='{0}'", linkedtbname.Replace("'", "''"))) ?? "";
             }
 
             if (bizSrcColName != "" && bizSrcTBName != "")
