@@ -52,6 +52,8 @@ public partial class mis_admin_tbs : BasePageMIS
         name = name.Replace("'", "''");
         string dispname = tbNewTBDispName.Text.Replace("'", "''");
         string tbExist = string.Format("select count(*) from MIS_TABLES where upper(name)=N'{0}'", name.ToUpper());
+        bool recordInserted = false;
+        bool tableCreated = false;
         try
         {
             code = name;
@@ -70,6 +72,7 @@ public partial class mis_admin_tbs : BasePageMIS
             // 插入表格记录
             string cmd = string.Format("insert into MIS_TABLES(NAME, CATOID, OWNEROID, DISPNAME) values('{0}',{1},{2},'{3}')", name, catOID, ownerOID, dispname);
             _dbHelper.ExecuteNonQuery(cmd);
+            recordInserted = true;
 
             curType = "查询列";
             // 查询列
@@ -90,6 +93,7 @@ public partial class mis_admin_tbs : BasePageMIS
             }
             cmd = cmd.TrimEnd(' ').TrimEnd(',') + ")";
             _dbHelper.ExecuteNonQuery(cmd);
+            tableCreated = true;
             curType = "主键";
             // 主键
             cmd = string.Format("alter table {0} add constraint {1} primary key(OID)", tableIdent, pkIdent);
@@ -99,6 +103,14 @@ public partial class mis_admin_tbs : BasePageMIS
         catch (System.Threading.ThreadAbortException) { }
         catch (Exception ex)
         {
+            try
+            {
+                if (tableCreated)
+                    _dbHelper.ExecuteNonQuery(string.Format("drop table {0}", tableIdent));
+                if (recordInserted)
+                    _dbHelper.ExecuteNonQuery(string.Format("delete from MIS_TABLES where NAME='{0}'", name));
+            }
+            catch (Exception) { }
             string mes = string.Format("{1}[{0}]时\r\n{2}", code, curType, ex.Message);
             BaseHelper.WebClearResponseAndShowError(mes);
         }
