@@ -161,13 +161,14 @@ public partial class mis_admin_userright : BasePageMIS
                 deptName = PublicAssistant.GetDeptPath(deptOID, false);
             }
 
-            r += string.Format(fc, altType, created_name);
-            r += string.Format(fc, altType, deptName == "" ? "&nbsp;" : deptName);
-            r += string.Format((canview ? tdTrueP : tdFalseP), altType, "CANVIEW", created_oid, created_name);
-            r += string.Format((canmod ? tdTrueP : tdFalseP), altType, "CANMOD", created_oid, created_name);
-            r += string.Format((candel ? tdTrueP : tdFalseP), altType, "CANDEL", created_oid, created_name);
-            r += string.Format((canexp ? tdTrueP : tdFalseP), altType, "CANEXP", created_oid, created_name);
-            r += string.Format(fc, altType, string.Format(fcDelImg, created_oid, created_name));
+            string js_name = HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(created_name));
+            r += string.Format(fc, altType, HttpUtility.HtmlEncode(created_name));
+            r += string.Format(fc, altType, deptName == "" ? "&nbsp;" : HttpUtility.HtmlEncode(deptName));
+            r += string.Format((canview ? tdTrueP : tdFalseP), altType, "CANVIEW", created_oid, js_name);
+            r += string.Format((canmod ? tdTrueP : tdFalseP), altType, "CANMOD", created_oid, js_name);
+            r += string.Format((candel ? tdTrueP : tdFalseP), altType, "CANDEL", created_oid, js_name);
+            r += string.Format((canexp ? tdTrueP : tdFalseP), altType, "CANEXP", created_oid, js_name);
+            r += string.Format(fc, altType, string.Format(fcDelImg, created_oid, js_name));
             r += "</tr>";
         }
         r += "</table>";
