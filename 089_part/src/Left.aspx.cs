@@ -126,7 +126,10 @@ public partial class SelectOptions_SelectForLeader_SelectLeaderManageUser_Left :
             CtrlTree.Nodes.Add(node);
         }
 
-        RegisterClientScript("parent.MainFrame.location.href ='" + "Main.aspx" + "?OID=" + CtrlTree.Nodes[0].Value + "&ShortName=" + CtrlTree.Nodes[0].Text + "&isRoot=1&userOid=" + userOid + "'");
+        if (CtrlTree.Nodes.Count > 0)
+        {
+            RegisterClientScript("parent.MainFrame.location.href ='" + "Main.aspx" + "?OID=" + HttpUtility.JavaScriptStringEncode(CtrlTree.Nodes[0].Value) + "&ShortName=" + HttpUtility.JavaScriptStringEncode(CtrlTree.Nodes[0].Text) + "&isRoot=1&userOid=" + userOid + "'");
+        }
     }
     /// <summary>
     /// 绑定子节点
