@@ -100,11 +100,11 @@ public partial class SelectOptions_SelectForLeader_SelectLeaderManageUser_Main :
                     {
                         if (postUsers.Rows[j]["Oid"].ToString() == GetParaValue("UserOid"))
                         {
-                            str += string.Format("<input id ='rad{0}' name='userrad' type='radio' value='{1}'/>", e.Row.RowIndex.ToString() + j.ToString(), curpostoid + ":" + postUsers.Rows[j]["oid"].ToString() + ":" + postUsers.Rows[j]["Name"].ToString()) + string.Format("<span id ='{0}' onclick='chk(this)'>{1}</span>", e.Row.RowIndex.ToString() + j.ToString(), postUsers.Rows[j]["Name"].ToString());
+                            str += string.Format("<input id ='rad{0}' name='userrad' type='radio' value='{1}'/>", e.Row.RowIndex.ToString() + j.ToString(), HttpUtility.HtmlEncode(curpostoid + ":" + postUsers.Rows[j]["oid"].ToString() + ":" + postUsers.Rows[j]["Name"].ToString())) + string.Format("<span id ='{0}' onclick='chk(this)'>{1}</span>", e.Row.RowIndex.ToString() + j.ToString(), HttpUtility.HtmlEncode(postUsers.Rows[j]["Name"].ToString()));
                         }
                         else
                         {
-                            str += string.Format("<input id ='rad{0}' name='userrad' type='radio' disabled='disabled' value='{1}'/>", e.Row.RowIndex.ToString() + j.ToString(), curpostoid + ":" + postUsers.Rows[j]["oid"].ToString() + ":" + postUsers.Rows[j]["Name"].ToString()) + string.Format("<span id ='{0}' disabled='disabled'>{1}</span>", e.Row.RowIndex.ToString() + j.ToString(), postUsers.Rows[j]["Name"].ToString());
+                            str += string.Format("<input id ='rad{0}' name='userrad' type='radio' disabled='disabled' value='{1}'/>", e.Row.RowIndex.ToString() + j.ToString(), HttpUtility.HtmlEncode(curpostoid + ":" + postUsers.Rows[j]["oid"].ToString() + ":" + postUsers.Rows[j]["Name"].ToString())) + string.Format("<span id ='{0}' disabled='disabled'>{1}</span>", e.Row.RowIndex.ToString() + j.ToString(), HttpUtility.HtmlEncode(postUsers.Rows[j]["Name"].ToString()));
                         }
 
                     }
@@ -150,11 +150,11 @@ public partial class SelectOptions_SelectForLeader_SelectLeaderManageUser_Main :
                             if (iFlag == 0)//如果iFlag==0，表示用户没有多个等同直接领导人的岗位
                             {
                               
-                                str += string.Format("<input id ='rad{0}' name='userrad' type='radio' value='{1}'/>", e.Row.RowIndex.ToString() + j.ToString(), curpostoid + ":" + postUsers.Rows[j]["oid"].ToString() + ":" + postUsers.Rows[j]["Name"].ToString()) + string.Format("<span id ='{0}' onclick='chk(this)'>{1}</span>", e.Row.RowIndex.ToString() + j.ToString(), postUsers.Rows[j]["Name"].ToString());
+                                str += string.Format("<input id ='rad{0}' name='userrad' type='radio' value='{1}'/>", e.Row.RowIndex.ToString() + j.ToString(), HttpUtility.HtmlEncode(curpostoid + ":" + postUsers.Rows[j]["oid"].ToString() + ":" + postUsers.Rows[j]["Name"].ToString())) + string.Format("<span id ='{0}' onclick='chk(this)'>{1}</span>", e.Row.RowIndex.ToString() + j.ToString(), HttpUtility.HtmlEncode(postUsers.Rows[j]["Name"].ToString()));
                             }
                             else
                             {
-                                str += string.Format("<input id ='rad{0}' name='userrad' type='radio' disabled='disabled' value='{1}'/>", e.Row.RowIndex.ToString() + j.ToString(), curpostoid + ":" + postUsers.Rows[j]["oid"].ToString() + ":" + postUsers.Rows[j]["Name"].ToString()) + string.Format("<span id ='{0}' disabled='disabled'>{1}</span>", e.Row.RowIndex.ToString() + j.ToString(), postUsers.Rows[j]["Name"].ToString());
+                                str += string.Format("<input id ='rad{0}' name='userrad' type='radio' disabled='disabled' value='{1}'/>", e.Row.RowIndex.ToString() + j.ToString(), HttpUtility.HtmlEncode(curpostoid + ":" + postUsers.Rows[j]["oid"].ToString() + ":" + postUsers.Rows[j]["Name"].ToString())) + string.Format("<span id ='{0}' disabled='disabled'>{1}</span>", e.Row.RowIndex.ToString() + j.ToString(), HttpUtility.HtmlEncode(postUsers.Rows[j]["Name"].ToString()));
                             }
                         }
                     }
@@ -174,7 +174,7 @@ public partial class SelectOptions_SelectForLeader_SelectLeaderManageUser_Main :
     }
     protected void btnOk_Click(object sender, EventArgs e)
     {
-        ret = Request["userrad"].ToString();
+        ret = Convert.ToString(Request["userrad"]);
         string  str = "<SCRIPT language=\"JavaScript\">"
                       + "  window.returnValue='" + HttpUtility.JavaScriptStringEncode(ret) + "'; "
                       + " window.close(); "
@@ -213,7 +213,7 @@ public partial class SelectOptions_SelectForLeader_SelectLeaderManageUser_Main :
 
             string strrr = "";
             Label lbl = new Label();
-            lbl.Text = string.Format("<input name='userrad'  type='radio' value='{0}'/>【{1}】<br>", "0:" + userOid + ":" + Name, Name);//点击用户名时
+            lbl.Text = string.Format("<input name='userrad'  type='radio' value='{0}'/>【{1}】<br>", HttpUtility.HtmlEncode("0:" + userOid + ":" + Name), HttpUtility.HtmlEncode(Name));//点击用户名时
             if (dtUserPost != null && dtUserPost.Rows.Count > 0)
             {
                 for (int i = 0; i < dtUserPost.Rows.Count; i++)
@@ -222,7 +222,7 @@ public partial class SelectOptions_SelectForLeader_SelectLeaderManageUser_Main :
                     {
                         e.Row.Enabled = false;
                     }
-                    strrr = strrr + "&nbsp;&nbsp;&nbsp;&nbsp;<img src ='../../../images/Icon16/postfore.gif' align='absmiddle' border ='0'>&nbsp;<span title='" + PostBll.GetDepUpPathByPost(long.Parse(dtUserPost.Rows[i]["Postoid"].ToString())) + "'>" + dtUserPost.Rows[i]["PostName"].ToString() + "</span><br>";
+                    strrr = strrr + "&nbsp;&nbsp;&nbsp;&nbsp;<img src ='../../../images/Icon16/postfore.gif' align='absmiddle' border ='0'>&nbsp;<span title='" + HttpUtility.HtmlEncode(PostBll.GetDepUpPathByPost(long.Parse(dtUserPost.Rows[i]["Postoid"].ToString()))) + "'>" + HttpUtility.HtmlEncode(dtUserPost.Rows[i]["PostName"].ToString()) + "</span><br>";
                 }
                 lbl.Text += strrr;
             }
