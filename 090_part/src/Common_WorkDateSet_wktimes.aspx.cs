@@ -119,10 +119,10 @@ public class Common_WorkDateSet_wktimes : BasePage
             ret += string.Format("<tr class=\"dsRow{0}\" onmouseover=\"currentClassName=this.className;this.className='dsRowMouseOver';\" onmouseout=\"this.className=currentClassName;\">", alt);
             
             DataRow row = dt.Rows[i];
-            ret += string.Format(format_td, alt, row["FROMDAY"]);
-            ret += string.Format(format_td, alt, row["TODAY"]);
+            ret += string.Format(format_td, alt, HttpUtility.HtmlEncode(Convert.ToString(row["FROMDAY"])));
+            ret += string.Format(format_td, alt, HttpUtility.HtmlEncode(Convert.ToString(row["TODAY"])));
 
-            ret += string.Format(format_td, alt, row["WORKTIMES"]);
+            ret += string.Format(format_td, alt, HttpUtility.HtmlEncode(Convert.ToString(row["WORKTIMES"])));
 
             string button = string.Format(format_href_mod, row["FROMDAY"], row["TODAY"]);
             button += "&nbsp;" + string.Format(format_href_del, row["FROMDAY"], row["TODAY"]);
