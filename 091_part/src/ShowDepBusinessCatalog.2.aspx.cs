@@ -41,9 +41,9 @@ public partial class SysAdmin_ShowDepBusinessCatalog : System.Web.UI.Page
             string DepCode = Request.QueryString["BCDepCode"].ToString();
             if (DepCode != "")
             {
-                // The tree shape depends on the list order. A code at least as long as the current
+                // The tree shape depends on the list order. A code no longer than the current
                 // root length becomes a new root and sets that length. For example, with "01" then
-                // "0102", both become roots. A shorter code is placed under the root whose value
+                // "0102", "0102" is placed under "01". A longer code is placed under the root whose value
                 // equals its prefix. If no such root exists, it is skipped.
                 List<DepBusinessCatalogEntity> list = BLL.GetDepBussinessCatalog(DepCode);
                 int nCodeLen = 0;
@@ -52,7 +52,7 @@ public partial class SysAdmin_ShowDepBusinessCatalog : System.Web.UI.Page
                 foreach (var DepBCatalog in list)
                 {
                     TreeNode nNode = new TreeNode();
-                    if (DepBCatalog.CCode.Length < nCodeLen)
+                    if (nCodeLen != 0 && DepBCatalog.CCode.Length > nCodeLen)
                     {
                         int parentLen = strLastCode.Length;
                         string sCode = DepBCatalog.CCode.Substring(0, parentLen);
