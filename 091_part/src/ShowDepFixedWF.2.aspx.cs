@@ -144,7 +144,7 @@ using norviNia.Utility;
 
         protected void CtrlGrid_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
-            if (e.NewPageIndex != _pagerindex)
+            if (e.NewPageIndex == _pagerindex)
             { e.NewPageIndex = _pagerindex; }
             else
             {
