@@ -50,7 +50,7 @@ namespace norviNia.Tests
             string xmbh = Regex.Match(rows, "id=\"r0_XMBH\" nowrap>([^<]+)<").Groups[1].Value, xmmc = Regex.Match(rows, "id=\"r0_XMMC\" nowrap>([^<]+)<").Groups[1].Value;
             Assert.Equal(xmmc, DbAccess.Scalar("select xmmc from xbiz_xm where xmbh = :p0", xmbh));
 
-            Assert.Contains("eval('parent.document.getElementById(' + String.fromCharCode(39) + 'TEXTAREA1' + String.fromCharCode(39) + ')')",
+            Assert.Contains("eval('parent.document.getElementById(\\u0027TEXTAREA1\\u0027)')",
                 site.Get("common/showtxt.aspx?title=x&ctrlcode=" + Uri.EscapeDataString("parent.document.getElementById('TEXTAREA1')") + "&valcode=ctrl.value&bt=ok"));
 
             string html = content.Replace("tbcolname=\"BIZ_FYSQ.LB\"", "tbcolname=\"BIZ_FYSQ.LB\" value=\"餐费\"")

@@ -34,10 +34,8 @@ protected void Page_Load(object sender, EventArgs e) {
     Response.Cache.SetCacheability(HttpCacheability.NoCache);
 this.pageTitle = HttpUtility.HtmlEncode(string.Concat(Request.QueryString["title"],""));
     this.btstr = HttpUtility.HtmlEncode(string.Concat(Request.QueryString["bt"],""));
-    this.ctrlcode = string.Concat(Request.QueryString["ctrlcode"],"");
-    this.ctrlcode = this.ctrlcode.Replace("\'","\' + String.fromCharCode(39) + \'");
-    this.valcode = string.Concat(Request.QueryString["valcode"],"");
-    this.valcode = this.valcode.Replace("\'","\' + String.fromCharCode(39) + \'");
+    this.ctrlcode = HttpUtility.JavaScriptStringEncode(string.Concat(Request.QueryString["ctrlcode"],""));
+    this.valcode = HttpUtility.JavaScriptStringEncode(string.Concat(Request.QueryString["valcode"],""));
     string nobt = string.Concat(Request.QueryString["nobt"],"");
     this.hasbt = (nobt != "1");
     }
