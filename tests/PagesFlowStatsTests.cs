@@ -49,6 +49,11 @@ namespace norviNia.Tests
             Assert.Contains("R4流程</a></td><td class=\"dsCell\" nowrap>&nbsp;</td><td class=\"dsCell\" nowrap>1</td>", page.Replace("dsCellAlt", "dsCell"));
             string all = site.PostBack("flow/bizcounts.aspx", page, SiteClient.Form("rdlistStates", "-1", "btnSearch", "统 计"));
             Assert.Contains("R4流程</a></td><td class=\"dsCell\" nowrap>&nbsp;</td><td class=\"dsCell\" nowrap>2</td>", all.Replace("dsCellAlt", "dsCell"));
+
+            // a user without the search right gets the refusal only, not the form with its buttons
+            var shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", SiteClient.AdminPwd);
+            Assert.DoesNotContain("btnSearch", shenpi.Get("flow/bizcounts.aspx"));
         }
 
         [Fact]

@@ -28,15 +28,16 @@ public partial class flow_bizcounts : BasePageV3, System.Web.SessionState.IRequi
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!(NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID)
+             || NewAssistant.IsCurrentUserHasRight("流程检索权")))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
+
         if (!IsPostBack)
         {
-            if (!(NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID)
-                 || NewAssistant.IsCurrentUserHasRight("流程检索权")))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
-                return;
-            }
-
             try
             {
                 binddata();
