@@ -146,6 +146,8 @@ namespace norviNia.Tests
             string flow = site.PostBack("flow/flowwork.aspx?biz=" + WorkMaker.Biz, SiteClient.Form("txtSubject", work.Tag, "rdlistStates", "-1", "btnSearch", " 查 询 "));
             Assert.Contains(work.Tag + "已结束", flow);
             Assert.Contains("审批人", WorkMaker.Row(flow, work.Tag + "审批中"));
+            // the version named by def is the one selected
+            Assert.Contains("<option selected=\"selected\" value=\"" + WorkMaker.Def + "\">", site.Get("flow/flowwork.aspx?biz=" + WorkMaker.Biz + "&def=" + WorkMaker.Def));
 
             string atStep = site.Get("flow/actwork.aspx?def=" + WorkMaker.Def + "&actid=A2&flag=0");
             Assert.Contains(work.Tag + "审批中", atStep);

@@ -85,7 +85,7 @@ public partial class flow_flowwork : BasePage
                     ddlVers.Items.Add(new System.Web.UI.WebControls.ListItem(row["version"].ToString(), row["oid"].ToString()));
                     if ( selDef > 0 && selDef.ToString() == row["oid"].ToString() )
                     {
-                        selIndex = i;
+                        selIndex = i + 1;
                     }
                 }
                 // Index 0 is always the "全部" entry, so fewer than 2 items means no version with
