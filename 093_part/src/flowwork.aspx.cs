@@ -76,7 +76,7 @@ public partial class flow_flowwork : System.Web.UI.Page
     private void run(int? pageIndex, object vers, string subject, object states, DateTime dtStart, DateTime dtEnd, short importance, FilterParticipationType participationType)
     {
         // Both boxes are rewritten from the parsed dates, so a paging postback later re-parses the
-        // same normalized text with Convert.ToDateTime.
+        // same normalized text.
         this.txtStartDate.Text = dtStart.SafeFormat(false);
         this.txtEndDate.Text = dtEnd.SafeFormat(false);
 
@@ -189,7 +189,13 @@ public partial class flow_flowwork : System.Web.UI.Page
     {
         // Paging rebuilds every filter from the current control values, so edits made to the boxes
         // since the last search apply to the new page too.
-        run(procListCtrl.CurrentPageIndex, ddlVers.SelectedValue, txtSubject.Text.Trim(), rdlistStates.SelectedValue, Convert.ToDateTime(txtStartDate.Text + " 0:0:0"), Convert.ToDateTime(txtEndDate.Text + " 23:59:59"), Convert.ToInt16(ddlWorkImportance.SelectedValue), this.participationType);
+        DateTime dtStart, dtEnd;
+        if (!DateTime.TryParse(txtStartDate.Text.Trim() + " 0:0:0", out dtStart) || !DateTime.TryParse(txtEndDate.Text.Trim() + " 23:59:59", out dtEnd))
+        {
+            WebUtil.AlertInAjaxPage(MultiLanguageResource.StrTip_IllegalDateFormat);
+            return;
+        }
+        run(procListCtrl.CurrentPageIndex, ddlVers.SelectedValue, txtSubject.Text.Trim(), rdlistStates.SelectedValue, dtStart, dtEnd, Convert.ToInt16(ddlWorkImportance.SelectedValue), this.participationType);
     }
 
     protected void procListCtrl_Export(object sender, EventArgs e)
@@ -212,7 +218,12 @@ public partial class flow_flowwork : System.Web.UI.Page
             dt.Columns.Add("admins", typeof(String));//流程管理者
 
             // 带日、时、分、秒的日期，调用eapi时，会转换成UTC时间
-            DateTime dtStart = Convert.ToDateTime(txtStartDate.Text + " 0:0:0"), dtEnd = Convert.ToDateTime(txtEndDate.Text + " 23:59:59");
+            DateTime dtStart, dtEnd;
+            if (!DateTime.TryParse(txtStartDate.Text.Trim() + " 0:0:0", out dtStart) || !DateTime.TryParse(txtEndDate.Text.Trim() + " 23:59:59", out dtEnd))
+            {
+                WebUtil.UpdateScriptInAjax(WebUtil.GetFormatRawScriptStartTag(this.Page) + "alert('" + MultiLanguageResource.StrTip_IllegalDateFormat + "');export_done();" + Environment.NewLine + NewAssistant.GetRawScriptEndTag());
+                return;
+            }
             IEnumerable<MB_CM_PROCESS> processList;
             HttpClient client;
             // The export always requests the -1 page with the same filter as the search, so the
