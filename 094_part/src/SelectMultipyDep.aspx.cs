@@ -135,7 +135,7 @@ public partial class SelectOptions_SelectBulletinNotice_SelectMultipyDep : BaseP
         checknode = checknode.TrimEnd('|');
         // The pop-up hands the string back to the opener through window.returnValue and then
         // closes itself.
-        string script = string.Format("<SCRIPT language=\"JavaScript\"> window.returnValue='{0}'; window.close(); </SCRIPT>", checknode);
+        string script = string.Format("<SCRIPT language=\"JavaScript\"> window.returnValue='{0}'; window.close(); </SCRIPT>", HttpUtility.JavaScriptStringEncode(checknode));
         Response.Write(script);
     }
     protected void btnCancle_Click(object sender, EventArgs e)
