@@ -172,12 +172,12 @@ namespace NorvaNia
 							showStr = "日";
 
 							// Saturday is not shaded on its own; the Sunday band spans two days,
-							// covering Sunday and the Monday after it.
+							// covering the Saturday before it and Sunday.
 							int lowHeight = (int)(this.boundRectangle.Height - endLineHeight);
 
-							Rectangle weekDayArea = new Rectangle(EntityDefaultProperty.lefttitleWidth +i * EntityDefaultProperty.dayWidth
+							Rectangle weekDayArea = new Rectangle(EntityDefaultProperty.lefttitleWidth +(i > 0 ? i - 1 : i) * EntityDefaultProperty.dayWidth
 																	,endLineHeight
-																	,EntityDefaultProperty.dayWidth * 2
+																	,EntityDefaultProperty.dayWidth * (i > 0 ? 2 : 1)
 																	,lowHeight);
 
 							g.FillRectangle(new HatchBrush(this.HatchStyle
