@@ -60,6 +60,35 @@ namespace NorvaNia
 		/// ¹éùÕ£¬±Ü¨Ê
 		/// </summary>
 		protected int actionCount;
+		/// <summary>
+		/// Link lines that the last Draw added to the entity collection.
+		/// </summary>
+		private System.Collections.ArrayList drawnLines = new System.Collections.ArrayList();
+
+		/// <summary>
+		/// Takes the link lines added by the previous Draw out of the entity collection.
+		/// </summary>
+		private void RemoveDrawnLines()
+		{
+			if(drawnLines.Count == 0)
+			{
+				return;
+			}
+			EntityCollection kept = new EntityCollection();
+			foreach(IEntity en in entities)
+			{
+				if(!drawnLines.Contains(en))
+				{
+					kept.Add(en);
+				}
+			}
+			entities.Clear();
+			foreach(IEntity en in kept)
+			{
+				entities.Add(en);
+			}
+			drawnLines.Clear();
+		}
 
 		/// <summary>
 		/// Draw ·½·¨¡£
@@ -94,7 +123,20 @@ namespace NorvaNia
 				g.DrawString(desc, fnt,brush, titleRect,strFormat);
 			}
 			// ÐèÒª¼ÓÈëËùÓÐ¹éùÕµÄÏßÌõ
+			RemoveDrawnLines();
+			System.Collections.ArrayList before = new System.Collections.ArrayList();
+			foreach(IEntity en in entities)
+			{
+				before.Add(en);
+			}
 			AddAllActionLine();
+			foreach(IEntity en in entities)
+			{
+				if(!before.Contains(en))
+				{
+					drawnLines.Add(en);
+				}
+			}
 			//Ñ­Ðh»æÖÆ×é³É¹«æ€¼ÆÈÕµÄÔªËØ£¬½üri£¬¹éùÕ£¬Á´éy£¬Îä¿â¡
 			foreach(IEntity en in entities)
 			{
