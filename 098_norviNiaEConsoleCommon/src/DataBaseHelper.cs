@@ -68,6 +68,7 @@ namespace norviNia.EConsole.Common
                 // _strError is static and shared by every caller. A later success does not clear
                 // it, so it holds the most recent failure message from any method.
                 _strError = e.Message;
+                result = -1;
                 if (tans != null)
                 {
                     // All statements in the batch are rolled back together, so a failure in the
