@@ -21,6 +21,8 @@ namespace norviNia.EForm.Designer.ControlAttribute
         /// </summary>
         private IHTMLTable IhTable;
         private HTMLEditor _htmledit;
+        private int lastTailRow = 1;
+        private int lastHeadRow = 1;
         /// <summary>
         /// 默认构造函数
         /// </summary>
@@ -355,14 +357,14 @@ namespace norviNia.EForm.Designer.ControlAttribute
                     this.combApeak.SelectedIndex = sonum;
                 }
                 //设置单元格之间的填充
-                if (IhTable.cellPadding != null)
+                if (IhTable.cellPadding != null && IhTable.cellPadding.ToString() != string.Empty)
                 {
                     // The attribute must hold a plain integer. Anything else throws, and the catch
                     // at the end skips every property read after this one.
                     this.numCellpadding.Value = int.Parse(IhTable.cellPadding.ToString());
                 }
                 //设置单元格之间的距离
-                if (IhTable.cellSpacing != null)
+                if (IhTable.cellSpacing != null && IhTable.cellSpacing.ToString() != string.Empty)
                 {
                     this.numCellspacing.Value = int.Parse(IhTable.cellSpacing.ToString());
                 }
@@ -650,9 +652,9 @@ namespace norviNia.EForm.Designer.ControlAttribute
         {
             int intHead = 0, intTail = 0, intAddrow = 0;
             GetTableHeadAndTail(out intHead, out intTail, out intAddrow);
-            // Text still shows the value before this change, because ValueChanged fires before the
-            // edit text is updated.
-            int intOldValue = int.Parse(numTailRow.Text);
+            // The last accepted value is kept in a field, because Text may already show the new
+            // value when it was typed in.
+            int intOldValue = lastTailRow;
             int intNewValue = int.Parse(numTailRow.Value.ToString());
             // Only increases are checked, and the head count comes from the stored attribute, not
             // the spinner. For example, with 5 rows and head 2, raising tail to 3 gives 3 + 2 >=
@@ -662,22 +664,24 @@ namespace norviNia.EForm.Designer.ControlAttribute
                 MessageBox.Show("设置的表格头和表格尾大于表格总行数,不能设置表格尾.", "表单设计器提示信息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // Restoring the old value raises ValueChanged again with new equal to old, so the
                 // check passes silently.
-                numTailRow.Value = decimal.Parse(numTailRow.Text);
+                numTailRow.Value = intOldValue;
             }
+            lastTailRow = (int)numTailRow.Value;
         }
 
         private void numHeadRow_ValueChanged(object sender, EventArgs e)
         {
             int intHead = 0, intTail = 0, intAddrow = 0;
             GetTableHeadAndTail(out intHead, out intTail, out intAddrow);
-            int intOldValue = int.Parse(numHeadRow.Text);
+            int intOldValue = lastHeadRow;
             int intNewValue = int.Parse(numHeadRow.Value.ToString());
             // Mirrors the tail check, using the stored tail count.
             if ((intNewValue > intOldValue) && (intNewValue + intTail >= IhTable.rows.length))
             {
                 MessageBox.Show("设置的表格头和表格尾大于表格总行数,不能设置表格头.", "表单设计器提示信息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                numHeadRow.Value = decimal.Parse(numHeadRow.Text);
+                numHeadRow.Value = intOldValue;
             }
+            lastHeadRow = (int)numHeadRow.Value;
         }
 
         private void btnClearBorderSettings_Click(object sender, EventArgs e)
