@@ -243,7 +243,7 @@ namespace norviNia.EForm.Designer.Controls
             {
                 // Index -1 is the edit area of the closed box. With nothing selected the swatch
                 // takes the control's back colour.
-                CurColor = (this.SelectedIndex < 0) ? this.BackColor : Color.FromName(SelectedText);
+                CurColor = (this.SelectedIndex < 0) ? this.BackColor : SelectedColor;
             }
             else
             {
