@@ -674,7 +674,7 @@ namespace norviNia.EForm.Designer.Forms
 
             try
             {
-                MainForm.IServer.saveCLOB(this._formOID, this.txtCtrl.Text, this._isInitializedData);
+                MainForm.IServer.saveCLOB(this._formOID, this.txtCtrl.Text, this._isReleased && this._isInitializedData);
                 msg = "保存成功，该表单将被重新加载。";
                 if (this._isReleased && !this._isInitializedData)
                     msg += "\r\n需要重新初始化才能生效(在左侧业务表单列表里选中对应的类别节点，再点击工具栏里的[初始化表单]按钮)。";
