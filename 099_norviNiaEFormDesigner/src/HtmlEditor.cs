@@ -196,8 +196,8 @@ namespace norviNia.EForm.Designer
         /// </summary>
         public bool TranslateForm(HTMLEditor htmlEditor)
         {
-            // isSuccess starts true and only error checks set it to false. Warnings never change
-            // it.
+            // isSuccess starts true and only error checks or an exception set it to false.
+            // Warnings never change it.
             bool isSuccess = true;
 
             this._parent.tbBuild.Text = string.Empty;
@@ -460,7 +460,7 @@ namespace norviNia.EForm.Designer
                                     {
                                         // This exception is caught by the outer handler. The run
                                         // then stops with a message box and no summary line, and
-                                        // the isSuccess reached so far is returned.
+                                        // false is returned.
                                         throw new Exception(string.Format("检查物理数据表异常：{0}", bError.Message));
                                     }
                                     tabledictionary[tablename] = fs;
@@ -502,8 +502,8 @@ namespace norviNia.EForm.Designer
             }
             catch (Exception ex)
             {
-                // Any exception ends the run with a message and returns the isSuccess reached so
-                // far.
+                // Any exception ends the run with a message and returns false.
+                isSuccess = false;
                 Common.MessageShow(ex.Message + ex.Source);
             }
             return isSuccess;
