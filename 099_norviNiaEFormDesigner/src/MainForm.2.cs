@@ -432,6 +432,7 @@ namespace norviNia.EForm.Designer
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)//刚进入设计的表单就退出，_selFormNodeHTML有值，然后退出报错，设计器假死。20160830
         {
+            bool saving = false;
             try
             {
                 // The prompt appears only when the form is not being force-closed, a form node is
@@ -449,12 +450,20 @@ namespace norviNia.EForm.Designer
                     {
                         // The HTML source is checked and reloaded before saving, so the save uses
                         // the current source.
+                        saving = true;
                         this.tryCheckAndReloadHTMLSource();
                         _htmleditor.SaveToolStripMenuItemClick(htmlEditor);
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                if (saving)
+                {
+                    Common.MessageShow(ex.Message);
+                    e.Cancel = true;
+                }
+            }
         }
 
         private void mainToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
