@@ -653,7 +653,7 @@ namespace norviNia.EForm.Designer
                 {
                     // The server returns long.MinValue when no new version was created. In that
                     // case the tree and the log are left untouched.
-                    long lngNewOid = IServer.ReleaseForm(formInfo.Oid, formInfo.Name, strOldVersion);
+                    long lngNewOid = IServer.ReleaseForm(formInfo.Oid, formInfo.Name, dlg.Version);
 
                     if (lngNewOid == long.MinValue)
                     {
@@ -663,18 +663,23 @@ namespace norviNia.EForm.Designer
                     newNodeInfo.Name = formInfo.Name;
                     newNodeInfo.FormState = Designer.Helper.BizFormState.Release;
                     newNodeInfo.NodeType = Designer.Helper.TreeNodeType.Form;
-                    // The new node keeps the version value from before the dialog, and the tree
+                    // The new node takes the version entered in the dialog, and the tree
                     // text uses that same value.
-                    newNodeInfo.Version = strOldVersion;
+                    newNodeInfo.Version = dlg.Version;
                     newNodeInfo.Code = formInfo.Code;
                     newNodeInfo.Oid = lngNewOid;
 
                     //执行初始化形式
-                    string strReturn = IniFormByOid(formInfo.Oid.ToString());
+                    string strReturn = IniFormByOid(lngNewOid.ToString());
+                    if (strReturn != null)
+                    {
+                        Common.MessageShow(strReturn);
+                        return;
+                    }
 
                     //更新左侧数颗
                     TreeNode subChildNode = new TreeNode();
-                    subChildNode.Text = formInfo.Name + "【" + strOldVersion + "】";
+                    subChildNode.Text = formInfo.Name + "【" + dlg.Version + "】";
                     subChildNode.Tag = newNodeInfo;
                     subChildNode.ImageIndex = 2;
                     subChildNode.SelectedImageIndex = 4;
