@@ -384,13 +384,17 @@ namespace norviNia.EForm.Designer
                         int frmIndex = -1;
                         string beforeHtml = "";
                         // All non-FORM siblings are collected in document order. If several FORMs
-                        // exist, the last one wins, and the earlier FORMs are dropped with the
-                        // rest of the sibling HTML discarded.
+                        // exist, the last one wins, and the contents of the earlier FORMs are
+                        // collected with the sibling HTML.
                         for (int i = 0; i < ecol.length; i++)
                         {
                             el = (mshtml.IHTMLElement)ecol.item(i, 0);
                             if (el.tagName != null && el.tagName.ToUpper() == "FORM")
                             {
+                                if (frmEL != null)
+                                {
+                                    beforeHtml += frmEL.innerHTML + "";
+                                }
                                 frmEL = el;
                                 frmIndex = i;
                             }
