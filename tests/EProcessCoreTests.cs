@@ -1,8 +1,11 @@
 using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
 using norviNia.EProcess.Core;
+using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Common;
+using norviNia.EProcess.Core.Entities;
 using norviNia.EProcess.Core.WfActivityModel;
 using Xunit;
 
@@ -48,6 +51,27 @@ namespace norviNia.Tests
                 Color corner = image.GetPixel(image.Width - 1, image.Height - 1);
                 Assert.True(corner.R > 240 && corner.G > 240 && corner.B > 240, corner.ToString());
             }
+        }
+
+        /// <summary>Dragging two selected steps moves the link between them (not itself selected) along whole.</summary>
+        [Fact]
+        public void DraggingTwoLinkedStepsMovesTheirLinkWhole()
+        {
+            CsFlowDocument doc = new CsFlowDocument();
+            CsFlowEntity fill = ProcessEditorServerTests.Add(doc, new CsManualTrans(new RectangleF(40, 10, 25, 12)), "填写");
+            CsFlowEntity check = ProcessEditorServerTests.Add(doc, new CsManualTrans(new RectangleF(80, 10, 25, 12)), "审批");
+            CsNavigation link = ProcessEditorServerTests.Link(doc, fill, check);
+            RectangleF before = link.BoundRectangle;
+            doc.SelectedEntities.Add(fill);
+            doc.SelectedEntities.Add(check);
+            using (Panel panel = new Panel())
+            {
+                doc.OnMouseDown(50, 15, MouseButtons.Left, panel);
+                doc.OnMouseMove(60, 35, MouseButtons.Left, panel);
+                doc.OnMouseUp(panel);
+            }
+            before.Offset(10, 20);
+            Assert.Equal(before, link.BoundRectangle);
         }
     }
 }

@@ -344,6 +344,7 @@ namespace norviNia.EProcess.Core.Base
 
             IList<string> selectedEntityIDList = new List<string>();
             IDictionary<string, bool> navList = new Dictionary<string, bool>();
+            IList<string> bothEndsNavList = new List<string>();
             foreach (IEntity entityInList in this.selectedEntities)
             {
                 if (entityInList.CsEtityType != EntityType.CS_ENTITY_NON_PROCESS)
@@ -369,9 +370,13 @@ namespace norviNia.EProcess.Core.Base
                         endid = ((CsNavigation)entityInList).EndActivityID;
                         // The value true marks the start point and false the end point. A
                         // connector whose two ends are both selected keeps its first entry, the
-                        // start.
+                        // start, and is also listed so that its end point moves too.
                         if (selectedEntityIDList.Contains(startid) && !selectedEntityIDList.Contains(entityID) && !navList.Keys.Contains(entityID))
                         {
+                            if (selectedEntityIDList.Contains(endid))
+                            {
+                                bothEndsNavList.Add(entityID);
+                            }
                             navList.Add(entityID, true);
                         }
 
@@ -412,6 +417,10 @@ namespace norviNia.EProcess.Core.Base
                             if (isFirst)
                             {
                                 ((CsNavigation)entityinList).MoveFirstPoint(x, y);
+                                if (bothEndsNavList.Contains(entityID))
+                                {
+                                    ((CsNavigation)entityinList).MoveEndPoint(x, y);
+                                }
                             }
                             else
                             {
