@@ -568,9 +568,8 @@ namespace norviNia.EProcess.Core.Base
                         last = act;
                     }
                 }
-                // This throws only when both the start and the end are missing. A missing start
-                // alone leaves _firstEntityActivity null for later steps.
-                if (_firstEntityActivity == null && last == null)
+                // This throws when either the start or the end is missing.
+                if (_firstEntityActivity == null || last == null)
                     throw new FlowException(null, "找不到起始或结束环节。");
 
                 //断点和是否找到产生路径的环节
