@@ -52,6 +52,8 @@ namespace norviNia.EProcess.Core.Commands
             // anchor (100,50) and click (40,80) give the rect (40,50,60,30).
             if ((double) x > (double) this.firstpt.X && (double) y > (double) this.firstpt.Y)
             {
+              this.leftTop.X = this.firstpt.X;
+              this.leftTop.Y = this.firstpt.Y;
               this.rightBottom.X = x;
               this.rightBottom.Y = y;
             }
@@ -104,6 +106,8 @@ namespace norviNia.EProcess.Core.Commands
         case 1:
           if ((double) x > (double) this.firstpt.X && (double) y > (double) this.firstpt.Y)
           {
+            this.leftTop.X = this.firstpt.X;
+            this.leftTop.Y = this.firstpt.Y;
             this.rightBottom.X = x;
             this.rightBottom.Y = y;
           }
