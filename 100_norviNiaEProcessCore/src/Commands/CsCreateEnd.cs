@@ -64,6 +64,8 @@ namespace norviNia.EProcess.Core.Commands
                         // mouse move remain.
                         if (x > firstpt.X && y > firstpt.Y)
                         {
+                            leftTop.X = firstpt.X;
+                            leftTop.Y = firstpt.Y;
                             rightBottom.X = x;
                             rightBottom.Y = y;
                         }
@@ -125,6 +127,8 @@ namespace norviNia.EProcess.Core.Commands
 
                     if (x > firstpt.X && y > firstpt.Y)
                     {
+                        leftTop.X = firstpt.X;
+                        leftTop.Y = firstpt.Y;
                         rightBottom.X = x;
                         rightBottom.Y = y;
                     }
