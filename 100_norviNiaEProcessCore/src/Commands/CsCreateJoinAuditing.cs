@@ -61,6 +61,8 @@ namespace norviNia.EProcess.Core.Commands
                             // (60,20).
                             if (x > firstpt.X && y > firstpt.Y)
                             {
+                                leftTop.X = firstpt.X;
+                                leftTop.Y = firstpt.Y;
                                 rightBottom.X = x;
                                 rightBottom.Y = y;
                             }
@@ -117,6 +119,8 @@ namespace norviNia.EProcess.Core.Commands
 
                         if (x > firstpt.X && y > firstpt.Y)
                         {
+                            leftTop.X = firstpt.X;
+                            leftTop.Y = firstpt.Y;
                             rightBottom.X = x;
                             rightBottom.Y = y;
                         }
