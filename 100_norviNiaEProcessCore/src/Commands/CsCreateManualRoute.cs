@@ -55,6 +55,8 @@ namespace norviNia.EProcess.Core.Commands
                         // (50,80), a 40x30 rectangle.
                         if (x > this.firstpt.X && y > this.firstpt.Y)
                         {
+                            leftTop.X = this.firstpt.X;
+                            leftTop.Y = this.firstpt.Y;
                             rightBottom.X = x;
                             rightBottom.Y = y;
                         }
@@ -113,6 +115,8 @@ namespace norviNia.EProcess.Core.Commands
                 case 1:
                     if (x > this.firstpt.X && y > this.firstpt.Y)
                     {
+                        leftTop.X = this.firstpt.X;
+                        leftTop.Y = this.firstpt.Y;
                         rightBottom.X = x;
                         rightBottom.Y = y;
                     }
