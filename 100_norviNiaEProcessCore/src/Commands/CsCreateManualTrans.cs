@@ -68,6 +68,8 @@ namespace norviNia.EProcess.Core.Commands
                             // kept. A click with no move in between gives a zero-size rectangle.
                             if ((x > firstpt.X) && (y > firstpt.Y))
                             {
+                                leftTop.X = firstpt.X;
+                                leftTop.Y = firstpt.Y;
                                 rightBottom.X = x;
                                 rightBottom.Y = y;
                             }
@@ -130,6 +132,8 @@ namespace norviNia.EProcess.Core.Commands
                     {
                         if ((x > firstpt.X) && (y > firstpt.Y))
                         {
+                            leftTop.X = firstpt.X;
+                            leftTop.Y = firstpt.Y;
                             rightBottom.X = x;
                             rightBottom.Y = y;
                         }
