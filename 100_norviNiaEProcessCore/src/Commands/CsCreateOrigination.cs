@@ -63,6 +63,8 @@ namespace norviNia.EProcess.Core.Commands
                             // rightBottom (50,90).
                             if (x > firstpt.X && y > firstpt.Y)
                             {
+                                leftTop.X = firstpt.X;
+                                leftTop.Y = firstpt.Y;
                                 rightBottom.X = x;
                                 rightBottom.Y = y;
                             }
@@ -118,6 +120,8 @@ namespace norviNia.EProcess.Core.Commands
                     {
                         if (x > firstpt.X && y > firstpt.Y)
                         {
+                            leftTop.X = firstpt.X;
+                            leftTop.Y = firstpt.Y;
                             rightBottom.X = x;
                             rightBottom.Y = y;
                         }
