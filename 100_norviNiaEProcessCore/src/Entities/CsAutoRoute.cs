@@ -69,12 +69,19 @@ namespace norviNia.EProcess.Core.Entities
 		/// <returns>克隆出来的活动对象</returns>
 		public IEntity RectCopy()
 		{
-			// Returns a CsManualTrans with the same bounds, not a CsAutoRoute, and copies no text,
-			// font or colours; the two assignments after it reset this box's own type fields.
-			CsManualTrans manNode=new CsManualTrans(this.boundRectangle);
+			// Returns a CsAutoRoute with the same bounds, text, font, colours and alignment; the
+			// two assignments after it reset this box's own type fields.
+			CsAutoRoute node=new CsAutoRoute(this.boundRectangle);
+			node.text=this.text;
+			node.font=this.font;
+			node.brush.Color=this.brush.Color;
+			node.BackColor=this.BackColor;
+			node.GradientBackColor=this.GradientBackColor;
+			node.stringFormat.Alignment=this.stringFormat.Alignment;
+			node.stringFormat.LineAlignment=this.stringFormat.LineAlignment;
 			this.CsEtityType=EntityType.WfActivity;
 			this.ActivityItemInfo.ActivityTypeItem=ActivityType.AutoRoute;
-			return manNode;
+			return node;
 		}
 
 		/// <summary>
