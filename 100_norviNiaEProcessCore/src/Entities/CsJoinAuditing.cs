@@ -62,11 +62,11 @@ namespace norviNia.EProcess.Core.Entities
         /// <returns>New entity</returns>
         public norviNia.EProcess.Framework.IEntity RectCopy()
         {
-            // The returned entity is a CsManualTrans that shares only these bounds. The two
-            // assignments that follow act on this object, not on the copy.
-            CsManualTrans entity = new CsManualTrans(boundRectangle);
-            this.CsEtityType = norviNia.EProcess.Framework.EntityType.Event;
-            this.ActivityItemInfo.ActivityTypeItem = ActivityType.JointExamine;
+            // The returned entity is a CsJoinAuditing that shares only these bounds. The two
+            // assignments that follow act on the copy.
+            CsJoinAuditing entity = new CsJoinAuditing(boundRectangle);
+            entity.CsEtityType = norviNia.EProcess.Framework.EntityType.Event;
+            entity.ActivityItemInfo.ActivityTypeItem = ActivityType.JointExamine;
             return entity;
         }
 
