@@ -63,14 +63,21 @@ namespace norviNia.EProcess.Core.Entities
         }
 
         /// <summary>
-        /// The copy is a CsManualTrans built from these bounds; the type and activity settings
-        /// below are applied to this instance, not to the copy.
+        /// The copy is a CsManualRoute built from these bounds with this shape's text and style;
+        /// the type and activity settings below are applied to the copy.
         /// </summary>
         public IEntity RectCopy()
         {
-            CsManualTrans newRect = new CsManualTrans(this.boundRectangle);
-            this.CsEtityType = EntityType.CS_ENTITY_NON_MAPPED;
-            this.ActivityItemInfo.ActivityTypeItem = ActivityType.ManualRoute;
+            CsManualRoute newRect = new CsManualRoute(this.boundRectangle);
+            newRect.text = this.text;
+            newRect.font = this.font;
+            newRect.brush.Color = this.brush.Color;
+            newRect.stringFormat.Alignment = this.stringFormat.Alignment;
+            newRect.stringFormat.LineAlignment = this.stringFormat.LineAlignment;
+            newRect.BackColor = this.BackColor;
+            newRect.GradientBackColor = this.GradientBackColor;
+            newRect.CsEtityType = EntityType.CS_ENTITY_NON_MAPPED;
+            newRect.ActivityItemInfo.ActivityTypeItem = ActivityType.ManualRoute;
             return newRect;
         }
 
