@@ -117,6 +117,8 @@ namespace norviNia.EProcess.Core.Entities
 				GraphicsPath regionPath = new GraphicsPath(); 
 				regionPath.AddRectangle(boundRectangle); 
 				g.FillPath(br,regionPath);
+				regionPath.Dispose();
+				br.Dispose();
 			}
 			}
 			// Each corner is a 2x2 box for a quarter arc; the straight edges below start and stop
