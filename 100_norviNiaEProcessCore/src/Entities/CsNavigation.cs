@@ -369,6 +369,7 @@ namespace norviNia.EProcess.Core.Entities
 			}
 
 			PointF pntOri = new PointF(x,y);
+			this.selectedEntityPoint = -1;
 			for(int i = 0 ; i< this.alFlownLinePt.Count; i++)
 			{
 				if( this.selectionRects[i].Contains(pntOri) )
@@ -447,10 +448,10 @@ namespace norviNia.EProcess.Core.Entities
 			if (alFlownLinePt.Count > 0) 
 			{
 				PointF pnt = (PointF)alFlownLinePt[0];
-				bottomLeft.X = topRight.X = pnt.X;
-				bottomLeft.Y = topRight.Y = pnt.Y;
-				boundRectTopRight.X = bottomLeft.X + offsetX;
-				boundRectTopRight.Y = bottomLeft.Y + offsetY;
+				bottomLeft.X = topRight.X = pnt.X + offsetX;
+				bottomLeft.Y = topRight.Y = pnt.Y + offsetY;
+				boundRectTopRight.X = bottomLeft.X;
+				boundRectTopRight.Y = bottomLeft.Y;
 			}
 			for (int i = 0; i < alFlownLinePt.Count; i++) 
 			{
@@ -510,8 +511,8 @@ namespace norviNia.EProcess.Core.Entities
 			if (alFlownLinePt.Count > 0) 
 			{
 				PointF pnt = (PointF)alFlownLinePt[0];
-				bottomLeft.X = topRight.X = pnt.X;
-				bottomLeft.Y = topRight.Y = pnt.Y;
+				bottomLeft.X = topRight.X = pnt.X + offsetX;
+				bottomLeft.Y = topRight.Y = pnt.Y + offsetY;
 				boundRectTopRight.X = bottomLeft.X;
 				boundRectTopRight.Y = bottomLeft.Y;
 			}
