@@ -730,10 +730,9 @@ namespace norviNia.EProcess.Core.Forms
 
                          if (MessageBox.Show("确认删除表单：" + formName + "？", "流程编辑器提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                          {
-                             // The grid rows follow the sorted view, but RemoveAt uses the table's
-                             // row order. Once the two orders differ, they point at different
-                             // rows.
-                             EvalForm.Rows.RemoveAt(rowIndex);
+                             // The grid rows follow the sorted view, so the row to remove is taken
+                             // from the grid row's bound item.
+                             EvalForm.Rows.Remove(((DataRowView)dgValView.Rows[rowIndex].DataBoundItem).Row);
                          }
                          EvalDataBind();
                      }
@@ -797,9 +796,15 @@ namespace norviNia.EProcess.Core.Forms
                         {
                             tbEavlName.Text = drForm["ValName"].ToString();
                             numEavlRule.Value = decimal.Parse(drForm["PerValue"].ToString());
-                            // The combo index is set from RuleCode. That equals the index only
-                            // when codes match list positions, with 0 as "<无>".
-                            cbEavlRule.SelectedIndex = int.Parse(drForm["RuleCode"].ToString());
+                            // The combo item whose value equals RuleCode is selected, with 0 as "<无>".
+                            for (int k = 0; k < cbEavlRule.Items.Count; k++)
+                            {
+                                if (int.Parse(((CsListItem)cbEavlRule.Items[k]).Value.ToString()) == int.Parse(drForm["RuleCode"].ToString()))
+                                {
+                                    cbEavlRule.SelectedIndex = k;
+                                    break;
+                                }
+                            }
                             tbOID.Text = ruleOID;
                         }
                     }
