@@ -336,11 +336,11 @@ namespace norviNia.EProcess.Core.Forms
             {
                 if (e.RowIndex != -1)
                 {
-                    if (e.ColumnIndex == 0)
+                    if (e.ColumnIndex == 3)
                     {
                         int rowIndex = e.RowIndex;
-                        string formName = this.dgReadOnly.Rows[rowIndex].Cells[2].Value.ToString();
-                        string rName = this.dgReadOnly.Rows[rowIndex].Cells[3].Value.ToString();
+                        string formName = this.dgReadOnly.Rows[rowIndex].Cells[1].Value.ToString();
+                        string rName = this.dgReadOnly.Rows[rowIndex].Cells[2].Value.ToString();
 
                         if (formName == null) { formName = ""; }
                         if (rName == null) { rName = ""; }
@@ -414,10 +414,10 @@ namespace norviNia.EProcess.Core.Forms
             {
                 if (e.RowIndex != -1)
                 {
-                    if (e.ColumnIndex == 0)
+                    if (e.ColumnIndex == 3)
                     {
                         int rowIndex = e.RowIndex;
-                        string pName = this.dgParamRead.Rows[rowIndex].Cells[1].Value.ToString();
+                        string pName = this.dgParamRead.Rows[rowIndex].Cells[2].Value.ToString();
 
                         if (MessageBox.Show("确认删除 " + pName + "？", "流程编辑器提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -586,10 +586,10 @@ namespace norviNia.EProcess.Core.Forms
             {
                 if (e.RowIndex != -1)
                 {
-                    if (e.ColumnIndex == 0)
+                    if (e.ColumnIndex == 3)
                     {
                         int rowIndex = e.RowIndex;
-                        string pName = this.dgParams.Rows[rowIndex].Cells[1].Value.ToString();
+                        string pName = this.dgParams.Rows[rowIndex].Cells[0].Value.ToString();
 
                         if (MessageBox.Show("确认删除 " + pName + "？", "流程编辑器提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
