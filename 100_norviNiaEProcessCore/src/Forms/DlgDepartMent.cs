@@ -343,6 +343,8 @@ namespace norviNia.EProcess.Core.Forms
             {
                 // Sub-departments are appended after any posts or users, so those are listed
                 // first.
+                if (nInfo.DepType != DepartMentNodeType.DepartMent)
+                    return;
                 System.Data.DataSet ds = ProcessItemInfo.IServer.GetDepartMentChild(nInfo.Oid);
                 if (ds == null)
                     return;
