@@ -404,8 +404,8 @@ namespace norviNia.EProcess.Core.Forms
             {
 
                 // Only clicks on button columns, and never on the header row (-1), are handled.
-                // The handler branches on e.ColumnIndex values of 0, 1 and 2, and reads the row's
-                // cells at indexes 3 to 6.
+                // The handler branches on e.ColumnIndex values of 4, 5 and 6, and reads the row's
+                // cells at indexes 0 to 3.
                 DataGridViewColumn dgc = dgFilter.Columns[e.ColumnIndex];
                 if (dgc is DataGridViewButtonColumn)
                 {
@@ -413,14 +413,14 @@ namespace norviNia.EProcess.Core.Forms
                     if (e.RowIndex != -1)
                     {
                         #region 新建变量
-                        if (e.ColumnIndex == 0)
+                        if (e.ColumnIndex == 4)
                         {
                             this.DataBind(true);
                         }
                         #endregion
 
                         #region 提交
-                        if (e.ColumnIndex == 1)
+                        if (e.ColumnIndex == 5)
                         {
                             if (MessageBox.Show("提交后，条件设置将被提交，是否继续？", "流程编辑器", MessageBoxButtons.OKCancel) == DialogResult.OK)
                             {
@@ -428,10 +428,10 @@ namespace norviNia.EProcess.Core.Forms
                                 // A cell that has never been filled holds DBNull. Calling ToString
                                 // on it gives an empty string, which the empty-value checks below
                                 // then reject.
-                                string paramName = dgFilter.Rows[j].Cells[4].Value.ToString();
-                                string compName = dgFilter.Rows[j].Cells[5].Value.ToString();
-                                string value = dgFilter.Rows[j].Cells[6].Value.ToString();
-                                string relationName = dgFilter.Rows[j].Cells[3].Value.ToString();
+                                string paramName = dgFilter.Rows[j].Cells[1].Value.ToString();
+                                string compName = dgFilter.Rows[j].Cells[2].Value.ToString();
+                                string value = dgFilter.Rows[j].Cells[3].Value.ToString();
+                                string relationName = dgFilter.Rows[j].Cells[0].Value.ToString();
                                 // An empty relation is stored as null. Only the first row may
                                 // leave the relation empty; every later row needs AND or OR.
                                 if (relationName == "")
@@ -543,7 +543,7 @@ namespace norviNia.EProcess.Core.Forms
                         #endregion
 
                         #region 删除
-                        if (e.ColumnIndex == 2)
+                        if (e.ColumnIndex == 6)
                         {
                             int row = e.RowIndex;
                             // Clicking delete on the blank row, which has no filter behind it,
@@ -553,7 +553,7 @@ namespace norviNia.EProcess.Core.Forms
                                 this.DataBind(false);
                                 return;
                             }
-                            string varName = dgFilter.Rows[row].Cells[3].Value.ToString();
+                            string varName = dgFilter.Rows[row].Cells[1].Value.ToString();
                             if (MessageBox.Show("确认删除变量 " + varName + "？", "流程编辑器提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
 
