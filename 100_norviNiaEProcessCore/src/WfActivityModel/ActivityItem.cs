@@ -321,6 +321,7 @@ namespace norviNia.EProcess.Core.WfActivityModel
             item.IsPrintDocument = IsPrintDocument;
             item.IsEditAttach = IsEditAttach;
             item.IsTracker = IsTracker;
+            item.HasForwardActivity = HasForwardActivity;
 
             // The string lists are rebuilt element by element. A null source gives an empty list
             // in the copy, not null.
