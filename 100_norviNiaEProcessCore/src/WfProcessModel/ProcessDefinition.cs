@@ -141,7 +141,7 @@ namespace norviNia.EProcess.Core.WfProcessModel
             //复制表单集合
             copyVal.FormList = this.FormList.Clone();
             //复制打印表均结合
-            copyVal.PrintPostList = this.PrintPostList;
+            copyVal.PrintPostList = this.PrintPostList.Clone();
             //复制证书集合
             copyVal.CertificateList = this.CertificateList.Clone();
             //复制证书属性
@@ -190,7 +190,7 @@ namespace norviNia.EProcess.Core.WfProcessModel
                 copyVal.MsgFlowNFUserList.Add(_str);
             }
 
-            // The filters are shared by reference with the source, the same as PrintPostList.
+            // The filters are shared by reference with the source.
             copyVal.MsgUserListFilter = MsgUserListFilter;
             copyVal.MsgFlowUserListFilter = MsgFlowUserListFilter;
 
