@@ -34,7 +34,7 @@ namespace norviNia.EProcess.Core.WfProcessModel
 						this.Value = value;
 						break;
 					case VariableType.Decimal:
-						this.Value = float.Parse(value);
+						this.Value = decimal.Parse(value);
 						break;
 					case VariableType.Date:
 						this.Value = DateTime.Parse(value);
