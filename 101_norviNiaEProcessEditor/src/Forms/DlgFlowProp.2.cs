@@ -276,14 +276,13 @@ namespace norviNia.EProcess.Editor.Forms
                 if ((dgCertificate.Columns[e.ColumnIndex] is DataGridViewButtonColumn) && e.RowIndex != -1)
                 {                  
                     //删除指定的证书
-                    if (e.ColumnIndex == 1)
+                    if (e.ColumnIndex == 4)
                     {
                         int rowDel = e.RowIndex;
-                        // Cell indices 2 and 3 are read as OID and NAME. This holds only while the
-                        // two button columns sit at indices 0 and 1 despite their DisplayIndex of
-                        // 3 and 4.
-                        string oidD = dgCertificate.Rows[rowDel].Cells[2].Value.ToString();
-                        string name = dgCertificate.Rows[rowDel].Cells[3].Value.ToString();
+                        // Cell indices 0 and 1 are read as OID and NAME, matching the order in
+                        // which the columns are inserted.
+                        string oidD = dgCertificate.Rows[rowDel].Cells[0].Value.ToString();
+                        string name = dgCertificate.Rows[rowDel].Cells[1].Value.ToString();
                         if (MessageBox.Show("确认删除 " + name + "？", "流程编辑器提示", MessageBoxButtons.YesNo) ==DialogResult.Yes)
                         {
                             foreach (ProcessFormItem item in workFlowProp.CertificateList)
@@ -302,7 +301,7 @@ namespace norviNia.EProcess.Editor.Forms
                         CertificatDataBind();
                     }
                     // 选择证书
-                    if (e.ColumnIndex == 0)
+                    if (e.ColumnIndex == 3)
                     {
                         //选择的是指定的证书
                         if (rbCertificate.Checked)
