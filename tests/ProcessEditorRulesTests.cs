@@ -1,14 +1,19 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Windows.Forms;
 using norviNia.Core.Database;
+using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Entities;
 using norviNia.EProcess.Editor;
+using norviNia.EProcess.Editor.Forms;
 using norviNia.EProcess.Framework;
 using norviNia.EProcess.Framework.Controls;
 using norviNia.EProcess.Server;
@@ -57,6 +62,30 @@ namespace norviNia.Tests
                 s += row["info"] + "|";
             }
             return s;
+        }
+
+        /// <summary>The flow properties' input tables BIZ_A..BIZ_D with BIZ_B and BIZ_C checked, moved by the button named</summary>
+        private static List<string> MoveInputTables(string button)
+        {
+            ProcessItemInfo.IServer = new GdFlowData(new DatabaseHelper());
+            using (DlgFlowProp dlg = new DlgFlowProp(0))
+            {
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                List<string> tables = (List<string>)typeof(DlgFlowProp).GetField("InputBizTables", flags).GetValue(dlg);
+                tables.AddRange(new[] { "BIZ_A", "BIZ_B", "BIZ_C", "BIZ_D" });
+                typeof(DlgFlowProp).GetMethod("InitBizTableName", flags).Invoke(dlg, null);
+                CheckedListBox list = (CheckedListBox)typeof(DlgFlowProp).GetField("cbBizTable", flags).GetValue(dlg);
+                list.SetItemChecked(1, true);
+                list.SetItemChecked(2, true);
+                typeof(DlgFlowProp).GetMethod(button, flags).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                return tables;
+            }
+        }
+
+        [Fact]
+        public void CheckedAdjacentInputTablesMoveUpTogether()
+        {
+            Assert.Equal(new[] { "BIZ_B", "BIZ_C", "BIZ_A", "BIZ_D" }, MoveInputTables("butBizTableUp_Click"));
         }
 
         [Fact]

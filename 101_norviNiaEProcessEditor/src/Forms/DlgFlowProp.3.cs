@@ -208,6 +208,7 @@ namespace norviNia.EProcess.Editor.Forms
                         workFlowProp.VersionNum = this.tbVersion.Text;
                     }
                     workFlowProp.ProcessResultMode = cbResultMode.SelectedIndex;
+                    workFlowProp.ProcessResultConditions.Clear();
                     foreach(DataRow drFlowResult in dtFlowResult.Rows)
                     {
                         WfActivityModel.FilterItem activityResult = new WfActivityModel.FilterItem();
@@ -945,16 +946,18 @@ namespace norviNia.EProcess.Editor.Forms
                 MessageBox.Show("请先选中需上移项。");
                 return;
             }
-            // Walks from the bottom up. Each checked item swaps with the one above it in
-            // InputBizTables. An item already at index 0 cannot move, but it is still remembered
-            // so it stays checked.
-            for (int i = this.cbBizTable.Items.Count - 1; i >= 0; i--)
+            // Walks from the top down. Each checked item swaps with the one above it in
+            // InputBizTables. An item already at the top, or below such items, cannot move, but
+            // it is still remembered so it stays checked.
+            int top = 0;
+            for (int i = 0; i < this.cbBizTable.Items.Count; i++)
             {
                 if (this.cbBizTable.GetItemChecked(i))
                 {
                     CsListItem li = (CsListItem)this.cbBizTable.Items[i];
-                    if (i == 0)
+                    if (i == top)
                     {
+                        top++;
                         if (!InputBizTablesChecked.Contains(li.Value.ToString()))
                         {
                             InputBizTablesChecked.Add(li.Value.ToString());
