@@ -89,6 +89,12 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void CheckedAdjacentInputTablesMoveDownTogether()
+        {
+            Assert.Equal(new[] { "BIZ_A", "BIZ_D", "BIZ_B", "BIZ_C" }, MoveInputTables("butBizTableDown_Click"));
+        }
+
+        [Fact]
         public void FlowWithStartStepsRouteAndEndBuildsAndFindsItsPaths()
         {
             CsFlowDocument doc = ProcessEditorServerTests.NewFlow();

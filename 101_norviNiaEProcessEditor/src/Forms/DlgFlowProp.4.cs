@@ -35,18 +35,19 @@ namespace norviNia.EProcess.Editor.Forms
                 return;
             }
 
-            // Items are walked top to bottom and each checked one is reinserted at i + 1. For two
-            // adjacent checked items, the upper one lands on the lower, and the lower one is then
-            // moved again at the next index.
-            for (int i = 0; i < cbBizTable.Items.Count; i++)
+            // Items are walked bottom to top and each checked one is reinserted at i + 1, so a
+            // checked item below has already moved before the one above it.
+            int bottom = cbBizTable.Items.Count - 1;
+            for (int i = cbBizTable.Items.Count - 1; i >= 0; i--)
             {
                 if (cbBizTable.GetItemChecked(i))
                 {
                     CsListItem item = (CsListItem)cbBizTable.Items[i];
-                    // The last item cannot move further down, so it is only kept in the checked
-                    // set.
-                    if (i == cbBizTable.Items.Count - 1)//选中最后一个项
+                    // The last item, and checked items directly above it, cannot move further
+                    // down, so they are only kept in the checked set.
+                    if (i == bottom)//选中最后一个项
                     {
+                        bottom--;
                         if (!InputBizTablesChecked.Contains(item.Value.ToString()))
                         {
                             InputBizTablesChecked.Add(item.Value.ToString());
