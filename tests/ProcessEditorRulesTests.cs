@@ -130,5 +130,22 @@ namespace norviNia.Tests
             Assert.Contains("节点名称为空。", errors);
             Assert.DoesNotContain("流程有断点。", errors);
         }
+
+        [Fact]
+        public void SerialStepWithTwoForwardLinksIsAnError()
+        {
+            CsFlowDocument doc = new CsFlowDocument();
+            CsFlowEntity start = ProcessEditorServerTests.Add(doc, new CsOrigination(new RectangleF(10, 10, 12, 12)), "开始");
+            CsFlowEntity fill = ProcessEditorServerTests.Add(doc, new CsManualTrans(new RectangleF(40, 10, 25, 12)), "填写");
+            CsFlowEntity check = ProcessEditorServerTests.Add(doc, new CsManualTrans(new RectangleF(80, 10, 25, 12)), "审批");
+            CsFlowEntity review = ProcessEditorServerTests.Add(doc, new CsManualTrans(new RectangleF(80, 40, 25, 12)), "复核");
+            CsFlowEntity end = ProcessEditorServerTests.Add(doc, new CsEnd(new RectangleF(120, 10, 12, 12)), "结束");
+            ProcessEditorServerTests.Link(doc, start, fill);
+            ProcessEditorServerTests.Link(doc, fill, check);
+            ProcessEditorServerTests.Link(doc, fill, review);
+            ProcessEditorServerTests.Link(doc, check, end);
+            ProcessEditorServerTests.Link(doc, review, end);
+            Assert.Contains("串行非路由节点只能有一条前导导航线。", Errors(Build(doc)));
+        }
     }
 }

@@ -200,8 +200,8 @@ namespace norviNia.EProcess.Editor
 
         /// <summary>
         /// Checks outgoing links of Common nodes. A Router needs at least two outgoing links of any
-        /// type. Non-parallel nodes other than Router and EntityLocate are flagged only when they
-        /// have more than two Forward links, so exactly two passes. Parallel and
+        /// type. Non-parallel nodes other than Router and EntityLocate are flagged when they
+        /// have more than one Forward link. Parallel and
         /// ParallelAggregationNode patterns need at least two Forward links; Custom links are not
         /// counted for these.
         /// </summary>
@@ -257,7 +257,7 @@ namespace norviNia.EProcess.Editor
                                 }
                             }
                         }
-                        if (ai.ActivityTypeItem != ActivityType.Router && ai.ActivityTypeItem != ActivityType.EntityLocate && i > 2)
+                        if (ai.ActivityTypeItem != ActivityType.Router && ai.ActivityTypeItem != ActivityType.EntityLocate && i > 1)
                         {
                             DataRow dr = _buildTable.NewRow();
                             dr["ExType"] = "错误";
