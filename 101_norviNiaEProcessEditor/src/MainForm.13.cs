@@ -86,10 +86,10 @@ namespace norviNia.EProcess.Editor
                         drawingPanel.CurrentDocument.SelectedEntities.Clear();
                         foreach (IEntity entity in (drawingPanel.CurrentDocument.Entities))
                         {
-                            // Only DesignerHost is excluded here, unlike the list build, so any
-                            // entity that is not a CsFlowEntity throws on the cast and ends the
+                            // DesignerHost and DockLine are excluded here, as in the list build, so any
+                            // other entity that is not a CsFlowEntity throws on the cast and ends the
                             // search through the catch.
-                            if (entity.CsEtityType != EntityType.DesignerHost && ((CsFlowEntity)entity).ActivityItemInfo.ID == value)
+                            if (entity.CsEtityType != EntityType.DesignerHost && entity.CsEtityType != EntityType.DockLine && ((CsFlowEntity)entity).ActivityItemInfo.ID == value)
                             {
                                 Graphics g = Graphics.FromHwnd(drawingPanel.Handle);
                                 g.PageUnit = GraphicsUnit.Millimeter;
