@@ -1197,7 +1197,7 @@ namespace norviNia.EProcess.Editor
                 DataSet ds= ProcessItemInfo.IServer.GetDepartMentTop();
                 // The first cell of the first row must be non-null before column 2 is read as the
                 // company name. Otherwise _CorpName and the tab title keep their previous values.
-                if (ds != null && ds.Tables.Count != 0 && ds.Tables[0].Rows[0][0] != DBNull.Value)
+                if (ds != null && ds.Tables.Count != 0 && ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0][0] != DBNull.Value)
                 {
                     _CorpName = ds.Tables[0].Rows[0][2].ToString();
                     this.navTabPage.Text = "业务规划【" + ds.Tables[0].Rows[0][2].ToString() + "】";
