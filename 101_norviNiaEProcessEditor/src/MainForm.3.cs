@@ -273,6 +273,7 @@ namespace norviNia.EProcess.Editor
                         break;
                     }
                     drawingPanel.CurrentDocument.AlignToGrid(drawingPanel.GridInterval);
+                    _isFlowModified = true;
                     drawingPanel.Invalidate();
                     break;
                 case "ToTopLayer":
