@@ -109,7 +109,7 @@ namespace norviNia.EProcess.Editor
                     if (CheckPasteEntity())
                     {
                         MessageBox.Show("导航线不允许粘贴。");
-                        return;
+                        break;
                     }
                     if (_isCopyEntities) SetPasteEntityActivityID();
 
