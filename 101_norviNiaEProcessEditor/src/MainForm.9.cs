@@ -154,10 +154,10 @@ namespace norviNia.EProcess.Editor
 			int PageUnitWidth = PageUnitConvert.PageToPixelX(drawingPanel.CurrentDocument.CanvasSize.Width, g);
 			int PageUnitHeight = PageUnitConvert.PageToPixelY(drawingPanel.CurrentDocument.CanvasSize.Height, g);
 			// These ratios are canvas over panel, the reverse of the ones used for drawing, and
-			// the smaller one scales the click position up to canvas pixels.
+			// the larger one scales the click position up to canvas pixels.
 			float i = float.Parse(PageUnitWidth.ToString()) / float.Parse(preViewPanel.Width.ToString());
 			float j = float.Parse(PageUnitHeight.ToString()) / float.Parse(preViewPanel.Height.ToString());
-			float z = i > j ? j : i;
+			float z = i > j ? i : j;
 			
 			float drawCX = cX * z;
 			float drawCY = cY * z;
