@@ -47,6 +47,8 @@ namespace norviNia.EProcess.Framework.Commands
 
 						if(x>firstpt.X && y>firstpt.Y)
 						{
+							leftTop.X = firstpt.X;
+							leftTop.Y = firstpt.Y;
 							rightBottom.X = x;
 							rightBottom.Y = y;
 						}
@@ -102,6 +104,8 @@ namespace norviNia.EProcess.Framework.Commands
 
 					if(x>firstpt.X && y>firstpt.Y)
 					{
+						leftTop.X = firstpt.X;
+						leftTop.Y = firstpt.Y;
 						rightBottom.X = x;
 						rightBottom.Y = y;
 					}
