@@ -61,6 +61,8 @@ namespace norviNia.EProcess.Framework.Commands
                         //以第一点的左侧为基准判断第二点是上下位置关系
                         if (x > this.firstpt.X && y > this.firstpt.Y)
                         {
+                            this.leftTop.X = this.firstpt.X;
+                            this.leftTop.Y = this.firstpt.Y;
                             this.rightBottom.X = x;
                             this.rightBottom.Y = y;
                         }
@@ -134,6 +136,8 @@ namespace norviNia.EProcess.Framework.Commands
                     //以第一点的左侧为基准判断第二点是上下位置关系
                     if (x > this.firstpt.X && y > this.firstpt.Y)
                     {
+                        this.leftTop.X = this.firstpt.X;
+                        this.leftTop.Y = this.firstpt.Y;
                         this.rightBottom.X = x;
                         this.rightBottom.Y = y;
                     }
