@@ -46,6 +46,8 @@ namespace norviNia.EProcess.Framework.Commands
 
 						if(x>firstpt.X && y>firstpt.Y)
 						{
+							leftTop.X = firstpt.X;
+							leftTop.Y = firstpt.Y;
 							rightBottom.X = x;
 							rightBottom.Y = y;
 						}
@@ -101,6 +103,8 @@ namespace norviNia.EProcess.Framework.Commands
 
 					if(x>firstpt.X && y>firstpt.Y)
 					{
+						leftTop.X = firstpt.X;
+						leftTop.Y = firstpt.Y;
 						rightBottom.X = x;
 						rightBottom.Y = y;
 					}
