@@ -261,13 +261,14 @@ namespace norviNia.EProcess.Framework.Controls
 			x= PageUnitConvert.PixelToPageX(offset.X,g);
 			y=  PageUnitConvert.PixelToPageY(this.AutoScrollPosition.Y,g);
 			//把元素坐标转换为页面坐标
-			x1= PageUnitConvert.PixelToPageX(e.X,g)/this.scaleX - x;
-			y1= PageUnitConvert.PixelToPageY(e.Y,g)/this.scaleY - y;
+			x1= (PageUnitConvert.PixelToPageX(e.X,g) - x)/this.scaleX;
+			y1= (PageUnitConvert.PixelToPageY(e.Y,g) - y)/this.scaleY;
+			g.Dispose();
 			if(currentCommand!=null)
 			{
-				// This calls currentDocument without checking for null whenever a command is
-				// active.
-				currentDocument.ClearSelection();
+				// The document selection is cleared when a document is loaded.
+				if(currentDocument!=null)
+					currentDocument.ClearSelection();
 				currentCommand.OnMouseDown(x1,y1,e.Button);
 				this.Invalidate();
 			}
@@ -290,8 +291,9 @@ namespace norviNia.EProcess.Framework.Controls
 			Point offset=this.AutoScrollPosition;
 			x=  PageUnitConvert.PixelToPageX(offset.X,g);
 			y=  PageUnitConvert.PixelToPageY(this.AutoScrollPosition.Y,g);
-			x1= PageUnitConvert.PixelToPageX(e.X,g)/this.scaleX - x;
-			y1= PageUnitConvert.PixelToPageY(e.Y,g)/this.scaleY - y;
+			x1= (PageUnitConvert.PixelToPageX(e.X,g) - x)/this.scaleX;
+			y1= (PageUnitConvert.PixelToPageY(e.Y,g) - y)/this.scaleY;
+			g.Dispose();
 			if(currentCommand!=null)
 			{
 				currentCommand.OnMouseMove(x1,y1);	
@@ -315,8 +317,9 @@ namespace norviNia.EProcess.Framework.Controls
 			Point offset=this.AutoScrollPosition;
 			x=  PageUnitConvert.PixelToPageX(offset.X,g);
 			y=  PageUnitConvert.PixelToPageY(this.AutoScrollPosition.Y,g);
-			x1= PageUnitConvert.PixelToPageX(e.X,g)/this.scaleX - x;
-			y1= PageUnitConvert.PixelToPageY(e.Y,g)/this.scaleY - y;
+			x1= (PageUnitConvert.PixelToPageX(e.X,g) - x)/this.scaleX;
+			y1= (PageUnitConvert.PixelToPageY(e.Y,g) - y)/this.scaleY;
+			g.Dispose();
 			//结束绘制
 			if(currentCommand!=null)
 			{
