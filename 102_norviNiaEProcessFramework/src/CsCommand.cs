@@ -67,7 +67,7 @@ namespace norviNia.EProcess.Framework
 
         /// <summary>
         /// Same angle rule as CsArc.GetAngleToXAxis, but the distance here is rounded to 2
-        /// decimals, so the cosine can fall slightly outside [-1, 1] and Acos then returns NaN.
+        /// decimals, so the cosine is kept within [-1, 1] before Acos is taken.
         /// </summary>
         protected float GetAngleToXAxis(PointF position1, PointF position2)
         {
@@ -76,7 +76,7 @@ namespace norviNia.EProcess.Framework
                 return 0;
             PointF pnt = new PointF(position2.X - position1.X, position2.Y - position1.Y);
 
-            float cosangle = pnt.X / distance;
+            float cosangle = Math.Max(-1f, Math.Min(1f, pnt.X / distance));
             float sinangle = pnt.Y / distance;
             if (sinangle >= 0)
             {
@@ -157,13 +157,13 @@ namespace norviNia.EProcess.Framework
                 }
                 else
                 {
-                    a = (float)Math.Acos((x2 - x1) / d13);
+                    a = (float)Math.Acos(Math.Max(-1f, Math.Min(1f, (x2 - x1) / d13)));
                     if (y1 > y2)
                     {
                         a = (float)(2 * Math.PI - a);
                     }
                 }
-                b = (float)Math.Acos((xx - x1) / line1);//计算测量线段与测量点与该线始点之间线段的夹角
+                b = (float)Math.Acos(Math.Max(-1f, Math.Min(1f, (xx - x1) / line1)));//计算测量线段与测量点与该线始点之间线段的夹角
                 if (y1 > yy)
                 {
                     b = (float)(2 * Math.PI - b);
@@ -205,13 +205,13 @@ namespace norviNia.EProcess.Framework
                 }
                 else
                 {
-                    a = (float)Math.Acos((x1 - x2) / d13);
+                    a = (float)Math.Acos(Math.Max(-1f, Math.Min(1f, (x1 - x2) / d13)));
                     if (y2 > y1)
                     {
                         a = (float)(2 * Math.PI - a);
                     }
                 }
-                b = (float)Math.Acos((xx - x2) / line2);
+                b = (float)Math.Acos(Math.Max(-1f, Math.Min(1f, (xx - x2) / line2)));
                 if (y2 > yy)
                 {
                     b = (float)(2 * Math.PI - b);
