@@ -28,5 +28,19 @@ namespace norviNia.Tests
             Assert.Equal(EntityFillMode.Hatch, boxCopy.FillMode);
             Assert.Equal(new PointF(80, 90), Assert.IsType<CsLine>(copy.GroupedEntities[1]).endPoint);
         }
+
+        [Fact]
+        public void AGroupWithALeafAndANestedGroupOfAnotherColourShowsItsColourAsMixed()
+        {
+            CsGroupEntity inner = new CsGroupEntity();
+            inner.Add(new CsRectEntity(RectEntityType.Rectangle, new RectangleF(0, 0, 10, 10)));
+            inner.GroupedEntities[0].ForeColor = Color.Blue;
+            CsGroupEntity group = new CsGroupEntity();
+            group.Add(new CsRectEntity(RectEntityType.Rectangle, new RectangleF(20, 0, 10, 10)));
+            group.GroupedEntities[0].ForeColor = Color.Red;
+            group.Add(inner);
+
+            Assert.Null(group.GetForeColor(group));
+        }
     }
 }

@@ -64,8 +64,8 @@ namespace norviNia.EProcess.Framework
 		/// <summary>
 		/// Returns the colour shared by every leaf member, or null when they differ, so the dialog
 		/// can show a mixed value. The first entry only seeds the result when it is a leaf at index
-		/// 0; a nested group's shared value replaces the running result without being compared to
-		/// it, so later members are checked only against that group's value.
+		/// 0; a nested group's shared value is compared with the running result, or seeds it when
+		/// none is set yet.
 		/// </summary>
 		public object GetForeColor(CsGroupEntity group)
 		{
@@ -79,10 +79,15 @@ namespace norviNia.EProcess.Framework
 					// Empty nested groups are skipped and leave the running result unchanged.
 					if(((CsGroupEntity)entity).GroupedEntities.Count > 0)
 					{
-						result = GetForeColor(entity as CsGroupEntity);
-						// A nested group with mixed values makes the whole group mixed, so the
-						// scan stops.
-						if(result == null) break;
+						object nested = GetForeColor(entity as CsGroupEntity);
+						// A nested group with mixed values, or one differing from the running
+						// result, makes the whole group mixed, so the scan stops.
+						if(nested == null || (result != null && !result.Equals(nested)))
+						{
+							result = null;
+							break;
+						}
+						result = nested;
 					}
 				}
 				else
@@ -117,8 +122,13 @@ namespace norviNia.EProcess.Framework
 				{
 					if(((CsGroupEntity)entity).GroupedEntities.Count > 0)
 					{
-						result = GetPenDashStyle(entity as CsGroupEntity);
-						if(result == null) break;
+						object nested = GetPenDashStyle(entity as CsGroupEntity);
+						if(nested == null || (result != null && !result.Equals(nested)))
+						{
+							result = null;
+							break;
+						}
+						result = nested;
 					}
 				}
 				else
@@ -152,8 +162,13 @@ namespace norviNia.EProcess.Framework
 				{
 					if(((CsGroupEntity)entity).GroupedEntities.Count > 0)
 					{
-						result = GetPenWidth(entity as CsGroupEntity);
-						if(result == null) break;
+						object nested = GetPenWidth(entity as CsGroupEntity);
+						if(nested == null || (result != null && !result.Equals(nested)))
+						{
+							result = null;
+							break;
+						}
+						result = nested;
 					}
 				}
 				else
@@ -187,8 +202,13 @@ namespace norviNia.EProcess.Framework
 				{
 					if(((CsGroupEntity)entity).GroupedEntities.Count > 0)
 					{
-						result = GetFillMode(entity as CsGroupEntity);
-						if(result == null) break;
+						object nested = GetFillMode(entity as CsGroupEntity);
+						if(nested == null || (result != null && !result.Equals(nested)))
+						{
+							result = null;
+							break;
+						}
+						result = nested;
 					}
 				}
 				else
@@ -222,8 +242,13 @@ namespace norviNia.EProcess.Framework
 				{
 					if(((CsGroupEntity)entity).GroupedEntities.Count > 0)
 					{
-						result = GetBackColor(entity as CsGroupEntity);
-						if(result == null) break;
+						object nested = GetBackColor(entity as CsGroupEntity);
+						if(nested == null || (result != null && !result.Equals(nested)))
+						{
+							result = null;
+							break;
+						}
+						result = nested;
 					}
 				}
 				else
@@ -257,8 +282,13 @@ namespace norviNia.EProcess.Framework
 				{
 					if(((CsGroupEntity)entity).GroupedEntities.Count > 0)
 					{
-						result = GetHatchStyle(entity as CsGroupEntity);
-						if(result == null) break;
+						object nested = GetHatchStyle(entity as CsGroupEntity);
+						if(nested == null || (result != null && !result.Equals(nested)))
+						{
+							result = null;
+							break;
+						}
+						result = nested;
 					}
 				}
 				else
@@ -292,8 +322,13 @@ namespace norviNia.EProcess.Framework
 				{
 					if(((CsGroupEntity)entity).GroupedEntities.Count > 0)
 					{
-						result = GetHatchColor(entity as CsGroupEntity);
-						if(result == null) break;
+						object nested = GetHatchColor(entity as CsGroupEntity);
+						if(nested == null || (result != null && !result.Equals(nested)))
+						{
+							result = null;
+							break;
+						}
+						result = nested;
 					}
 				}
 				else
