@@ -115,10 +115,15 @@ namespace norviNia.EProcess.Framework.Entities
             {
                 pts[i] = (PointF)this.alPt[i];
             }
-            // The solid and hatch modes draw a closed curve through the points. Every other mode
+            // The solid and hatch modes draw a closed curve through the points, and only when there
+            // are at least 3 points. Every other mode
             // draws an open curve, and only when there are at least 2 points.
             if (this.FillMode == EntityFillMode.Solid || this.FillMode == EntityFillMode.Hatch)
             {
+                if (this.alPt.Count < 3)
+                {
+                    return;
+                }
                 if (this.FillMode == EntityFillMode.Solid)
                 {
                     g.FillClosedCurve(new SolidBrush(BackColor), pts, System.Drawing.Drawing2D.FillMode.Alternate, this.tension);
@@ -336,6 +341,7 @@ namespace norviNia.EProcess.Framework.Entities
             }
 
             PointF pt = new PointF(x, y);
+            this.selectedEntityPoint = -1;
             for (int i = 0; i < this.alPt.Count; i++)
             {
                 if (this.selectionRects[i].Contains(pt))
