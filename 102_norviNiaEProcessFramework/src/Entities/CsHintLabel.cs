@@ -364,8 +364,8 @@
 				rectHint.Y= rectHint.Y + ty;
 
 				//设置新的位置
-				boundRectangle.X = x;
-				boundRectangle.Y = y;
+				boundRectangle.X += tx;
+				boundRectangle.Y += ty;
 			}
 
 			//设置边界矩形
@@ -459,7 +459,7 @@
 						rectHint.Width += x;
 						rectHint.Y += y;
 						rectHint.Height -= y;
-						textPoint.X += x;
+						textPoint.Y += y;
 						break;
 						#endregion
 					case (int)SelectionEdgeValues.West:
