@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Runtime.Serialization;
 using norviNia.EProcess.Framework;
 using norviNia.EProcess.Framework.Entities;
 using Xunit;
@@ -41,6 +42,29 @@ namespace norviNia.Tests
             group.Add(inner);
 
             Assert.Null(group.GetForeColor(group));
+        }
+
+        [Fact]
+        public void DraggingTheBottomRightHandleOfARoundedRectangleKeepsItsRoundingInProportion()
+        {
+            CsRoundRect box = new CsRoundRect(new RectangleF(10, 10, 40, 20));
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.PageUnit = GraphicsUnit.Millimeter;
+                box.DrawSelectionBlocks(g, false);
+                box.TrySizing(new PointF(50.04f, 29));
+                box.Inflate(-10.04f, -4);
+                box.DrawSelectionBlocks(g, false);
+                box.TrySizing(new PointF(50, 30));
+                box.Inflate(4, 2);
+            }
+
+            SerializationInfo info = new SerializationInfo(typeof(CsRoundRect), new FormatterConverter());
+            box.GetObjectData(info, new StreamingContext());
+            Assert.Equal(new RectangleF(10, 10, 44, 22), box.BoundRectangle);
+            Assert.Equal(11, info.GetSingle("roundwidth"), 3);
+            Assert.Equal(5.5, info.GetSingle("roundheight"), 3);
         }
     }
 }

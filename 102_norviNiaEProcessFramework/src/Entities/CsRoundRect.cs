@@ -430,12 +430,12 @@ namespace norviNia.EProcess.Framework.Entities
                     Width += x;
                     Y += y;
                     Height -= y;
-                    offsetPoint.X += x;
                     offsetPoint.Y += y;
-                    // The handle is moved here and then again inside SetOffsetPoint, so it travels
-                    // twice the drag before being clamped. Case 7 and the other cases that move it
-                    // first behave the same way.
-                    SetOffsetPoint(x, y);
+                    // The Width and Height setters already keep the handle's distance from the
+                    // right and bottom edges in proportion. The X and Y setters do not move it, so
+                    // it is moved here with the left or top edge only, and SetOffsetPoint just
+                    // clamps it. Cases 4 to 7 behave the same way.
+                    SetOffsetPoint(0, 0);
                     break;
                 case 3:
                     X += x;
@@ -444,28 +444,23 @@ namespace norviNia.EProcess.Framework.Entities
                     break;
                 case 4:
                     Width += x;
-                    offsetPoint.X += x;
-                    SetOffsetPoint(x, y);
+                    SetOffsetPoint(0, 0);
                     break;
                 case 5:
                     X += x;
                     Width -= x;
                     Height += y;
                     offsetPoint.X += x;
-                    offsetPoint.Y += y;
-                    SetOffsetPoint(x, y);
+                    SetOffsetPoint(0, 0);
                     break;
                 case 6:
                     Height += y;
-                    offsetPoint.Y += y;
-                    SetOffsetPoint(x, y);
+                    SetOffsetPoint(0, 0);
                     break;
                 case 7:
                     Width += x;
                     Height += y;
-                    offsetPoint.X += x;
-                    offsetPoint.Y += y;
-                    SetOffsetPoint(x, y);
+                    SetOffsetPoint(0, 0);
                     break;
                 // Dragging the rounding handle changes only the corner radii. The box stays where
                 // it is.
@@ -489,8 +484,8 @@ namespace norviNia.EProcess.Framework.Entities
         /// <summary>
         /// Scales the handle's distance from the bottom-right corner by the size ratio, so the
         /// rounding keeps its proportion. For example, a width of 40 to 80 with the handle 5 from
-        /// the right leaves it 10 from the right. An old width or height of zero makes the ratio
-        /// non-finite.
+        /// the right leaves it 10 from the right. With an old width or height of zero, the handle
+        /// is placed the current radius in from that edge instead.
         /// </summary>
         protected override void SetBoundRect(RectangleF rect)
         {
@@ -505,8 +500,8 @@ namespace norviNia.EProcess.Framework.Entities
             float nWidth = rect.Width;
             float nHeight = rect.Height;
 
-            offsetPoint.X = rect.Right - oldOffX * (nWidth / oldWidth);
-            offsetPoint.Y = rect.Bottom - oldOffY * (nHeight / oldHeight);
+            offsetPoint.X = rect.Right - ScaledOffset(oldOffX, nWidth, oldWidth, roundWidth);
+            offsetPoint.Y = rect.Bottom - ScaledOffset(oldOffY, nHeight, oldHeight, roundHeight);
         }
         protected override void SetBoundWidth(float width)
         {
@@ -521,8 +516,8 @@ namespace norviNia.EProcess.Framework.Entities
             float nWidth = boundRectangle.Width;
             float nHeight = boundRectangle.Height;
 
-            offsetPoint.X = boundRectangle.Right - oldOffX * (nWidth / oldWidth);
-            offsetPoint.Y = boundRectangle.Bottom - oldOffY * (nHeight / oldHeight);
+            offsetPoint.X = boundRectangle.Right - ScaledOffset(oldOffX, nWidth, oldWidth, roundWidth);
+            offsetPoint.Y = boundRectangle.Bottom - ScaledOffset(oldOffY, nHeight, oldHeight, roundHeight);
         }
         protected override void SetBoundHeight(float height)
         {
@@ -537,8 +532,13 @@ namespace norviNia.EProcess.Framework.Entities
             float nWidth = boundRectangle.Width;
             float nHeight = boundRectangle.Height;
 
-            offsetPoint.X = boundRectangle.Right - oldOffX * (nWidth / oldWidth);
-            offsetPoint.Y = boundRectangle.Bottom - oldOffY * (nHeight / oldHeight);
+            offsetPoint.X = boundRectangle.Right - ScaledOffset(oldOffX, nWidth, oldWidth, roundWidth);
+            offsetPoint.Y = boundRectangle.Bottom - ScaledOffset(oldOffY, nHeight, oldHeight, roundHeight);
+        }
+
+        private static float ScaledOffset(float oldOff, float newSize, float oldSize, float round)
+        {
+            return oldSize == 0 ? round : oldOff * (newSize / oldSize);
         }
 
         /// <summary>
