@@ -31,6 +31,16 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void ALineDrawnFromRightToLeftKeepsItsShapeWhenItsPositionIsSet()
+        {
+            CsLine line = new CsLine(new PointF(50, 10), new PointF(20, 30));
+            line.X = 25;
+
+            Assert.Equal(new PointF(55, 10), line.beginPoint);
+            Assert.Equal(new PointF(25, 30), line.endPoint);
+        }
+
+        [Fact]
         public void AGroupWithALeafAndANestedGroupOfAnotherColourShowsItsColourAsMixed()
         {
             CsGroupEntity inner = new CsGroupEntity();

@@ -171,10 +171,10 @@ namespace norviNia.EProcess.Framework.Entities
         }
 
         /// <summary>
-        /// Draws one full sine period across the width, with amplitude width/2 around the vertical
+        /// Draws one full sine period across the width, with amplitude height/2 around the vertical
         /// middle. Example: width 100, top 0, height 40 gives a midline at y 20. At i 25 the sine
-        /// is 1, so newY is 50 and the rising form puts the point at y -30. The amplitude follows
-        /// the width, not the height, so the wave can leave the bounds.
+        /// is 1, so newY is 20 and the rising form puts the point at y 0. The amplitude follows
+        /// the height, so the wave stays within the bounds.
         /// </summary>
         private void DrawSinLine(Pen pen, RectangleF rect, Graphics g,bool sintype)
         {
@@ -199,7 +199,7 @@ namespace norviNia.EProcess.Framework.Entities
                     PointF point = PointF.Empty;
                     point.X = firstPoint.X + i;
                     float value = (float)System.Math.Sin(Math.PI * 2 / rect.Width * i);
-                    float newY = (float)(rect.Width / 2 * value);
+                    float newY = (float)(rect.Height / 2 * value);
                     if (sintype)
                     {
                         point.Y = firstPoint.Y - newY;
@@ -230,7 +230,7 @@ namespace norviNia.EProcess.Framework.Entities
             {
                 curPoint.X = firstPoint.X + i;
                 float value = (float)System.Math.Sin(Math.PI * 2 / rect.Width * i);
-                float newY = (float)(rect.Width / 2 * value);
+                float newY = (float)(rect.Height / 2 * value);
                 if (sintype)
                 {
                     curPoint.Y = firstPoint.Y - newY;
@@ -250,7 +250,7 @@ namespace norviNia.EProcess.Framework.Entities
                 PointF endPoint = PointF.Empty;
                 endPoint.X = firstPoint.X + rect.Width;
                 float value = (float)System.Math.Sin(Math.PI * 2 / rect.Width * rect.Width);
-                float newY = (float)(rect.Width / 2 * value);
+                float newY = (float)(rect.Height / 2 * value);
                 if (sintype)
                 {
                     endPoint.Y = firstPoint.Y - newY;
@@ -524,13 +524,15 @@ namespace norviNia.EProcess.Framework.Entities
         }
 
         /// <summary>
-        /// Moves only the grabbed end point. If either side of the new bounds is below 2, the
-        /// previous bounds are restored. The return value is always the bounds from before the
-        /// change.
+        /// Moves only the grabbed end point. If both sides of the new bounds are below 2, the
+        /// previous points and bounds are restored. The return value is always the bounds from
+        /// before the change.
         /// </summary>
         public override RectangleF Inflate(float x, float y)
         {
             RectangleF newRect= this.boundRectangle;
+            PointF oldBegin= this.beginPt;
+            PointF oldEnd= this.endPt;
             switch(this.sizingEdge)
             {
                 case 0:
@@ -543,8 +545,12 @@ namespace norviNia.EProcess.Framework.Entities
                     break;
             }
             this.boundRectangle=ConstructRect(this.beginPt,this.endPt);
-            if( this.boundRectangle.Width <2 ||this.boundRectangle.Height <2)
+            if( this.boundRectangle.Width <2 &&this.boundRectangle.Height <2)
+            {
+                this.beginPt = oldBegin;
+                this.endPt = oldEnd;
                 this.boundRectangle = newRect;
+            }
             return newRect;
         }
 
@@ -632,20 +638,20 @@ namespace norviNia.EProcess.Framework.Entities
             return rect;
         }
         /// <summary>
-        /// The offset must be taken before boundRectangle.X is overwritten. The begin point is set
-        /// to the new left edge, which assumes it was on the left.
+        /// The offset must be taken before boundRectangle.X is overwritten. Both points shift by
+        /// the offset, whichever of them is on the left.
         /// </summary>
         protected override void SetBoundX(float x)
         {
             float offset = x - this.BoundRectangle.X;
-            this.beginPt.X =x;
+            this.beginPt.X +=offset;
             this.endPt.X +=offset;
             this.boundRectangle.X =x; 
         }
         protected override void SetBoundY(float y)
         {
             float offset = y - this.BoundRectangle.Y;
-            this.beginPt.Y =y;
+            this.beginPt.Y +=offset;
             this.endPt.Y +=offset;
             this.boundRectangle.Y =y; 
         }
