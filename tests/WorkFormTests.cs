@@ -109,6 +109,14 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void AnAmountInTheMillionsIsSavedAsEntered()
+        {
+            WorkItem wi = Draft("金额");
+            Assert.True(hb.SaveWorkForm(wi.AssignOID, Form(wi, Html("张三", "12345678.91", "出差"))), hb.Error);
+            Assert.Equal(12345678.91m, Convert.ToDecimal(DbAccess.Scalar("select je from biz_fysq where processoid = :p0", wi.ProcessOID)));
+        }
+
+        [Fact]
         public void AFormIsChangedByOneWorkItemAtATime()
         {
             WorkItem wi = Draft("锁定");

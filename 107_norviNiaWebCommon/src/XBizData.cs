@@ -464,11 +464,15 @@ namespace norviNia.Web.Common
                     return "输入无效。";
                 }
                 
-                // The parsed float is formatted back to a string, so the digit counts follow float
-                // rounding and the current culture's decimal mark, not the raw input.
-                string s1 = f1.ToString();
+                // The parsed float is converted to decimal and formatted back to a string, so the
+                // digit counts follow float rounding, not the raw input.
+                if (f1 >= (float)decimal.MaxValue || f1 <= (float)decimal.MinValue)
+                {
+                    return "值超出范围。";
+                }
+                string s1 = ((decimal)f1).ToString(CultureInfo.InvariantCulture);
                 string[] ss;
-                int integLen = 0;
+                double integLen = 0;
                 int decLen = 0;
                 if (s1.IndexOf(".") > 0)
                 {
@@ -476,16 +480,16 @@ namespace norviNia.Web.Common
                     // integLen holds the integer part's value, not its digit count, and is
                     // compared against the largest value that fits. For example, Size 5 and Scale
                     // 2 give maxInt 999.
-                    integLen = int.Parse(ss[0]);
+                    integLen = double.Parse(ss[0], CultureInfo.InvariantCulture);
                     decLen = ss[1].Length;
                 }
                 else
                 {
-                    integLen = int.Parse(s1);
+                    integLen = double.Parse(s1, CultureInfo.InvariantCulture);
                 }
                 // This builds a run of Size-Scale nines. It assumes Size-Scale is at least 1, and
-                // a large run overflows int.Parse.
-                int maxInt = int.Parse("9".PadLeft(this.Size - this.Scale, '9'));
+                // a long run is held approximately as a double.
+                double maxInt = double.Parse("9".PadLeft(this.Size - this.Scale, '9'), CultureInfo.InvariantCulture);
                 if (integLen > maxInt || integLen < -maxInt)
                 {
                     return "值超出范围。";
@@ -651,9 +655,9 @@ namespace norviNia.Web.Common
                     {
                         if (rtype == norviNiaDataType.Numeric)
                         {
-                            // Comparisons in docompare cast values to float and DateTime, so
-                            // colVals must hold the boxed types that getInputVal produces.
-                            rval = float.Parse(sp[2]);
+                            // Comparisons in docompare convert numbers to double and cast DateTime
+                            // values, so colVals must hold the boxed types that getInputVal produces.
+                            rval = double.Parse(sp[2]);
                         }
                         else if (rtype == norviNiaDataType.DateTime)
                         {
@@ -704,7 +708,7 @@ namespace norviNia.Web.Common
                 case ">=":
                     if (type == norviNiaDataType.Numeric)
                     {
-                        return (float)lval >= (float)rval;
+                        return Convert.ToDouble(lval) >= Convert.ToDouble(rval);
                     }
                     else if (type == norviNiaDataType.DateTime)
                     {
@@ -719,7 +723,7 @@ namespace norviNia.Web.Common
                 case "<=":
                     if (type == norviNiaDataType.Numeric)
                     {
-                        return (float)lval <= (float)rval;
+                        return Convert.ToDouble(lval) <= Convert.ToDouble(rval);
                     }
                     else if (type == norviNiaDataType.DateTime)
                     {
@@ -734,7 +738,7 @@ namespace norviNia.Web.Common
                 case "!=":
                     if (type == norviNiaDataType.Numeric)
                     {
-                        return (float)lval != (float)rval;
+                        return Convert.ToDouble(lval) != Convert.ToDouble(rval);
                     }
                     else if (type == norviNiaDataType.DateTime)
                     {
@@ -748,7 +752,7 @@ namespace norviNia.Web.Common
                 case ">":
                     if (type == norviNiaDataType.Numeric)
                     {
-                        return (float)lval > (float)rval;
+                        return Convert.ToDouble(lval) > Convert.ToDouble(rval);
                     }
                     else if (type == norviNiaDataType.DateTime)
                     {
@@ -762,7 +766,7 @@ namespace norviNia.Web.Common
                 case "<":
                     if (type == norviNiaDataType.Numeric)
                     {
-                        return (float)lval < (float)rval;
+                        return Convert.ToDouble(lval) < Convert.ToDouble(rval);
                     }
                     else if (type == norviNiaDataType.DateTime)
                     {
@@ -776,7 +780,7 @@ namespace norviNia.Web.Common
                 case "=":
                     if (type == norviNiaDataType.Numeric)
                     {
-                        return (float)lval == (float)rval;
+                        return Convert.ToDouble(lval) == Convert.ToDouble(rval);
                     }
                     else if (type == norviNiaDataType.DateTime)
                     {
@@ -907,7 +911,7 @@ namespace norviNia.Web.Common
 
             if (this.PresumedECODataType == norviNiaDataType.Numeric)//浮点型
             {
-                return float.Parse(val);
+                return double.Parse(val);
             }
             else if (this.PresumedECODataType == norviNiaDataType.DateTime)//日期型
             {
