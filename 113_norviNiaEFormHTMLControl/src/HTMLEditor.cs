@@ -526,8 +526,8 @@ namespace norviNia.EForm.HTMLControl
 			((DispHTMLBody) _body).onresizeend = this;
 			((DispHTMLDocument) _document).onkeydown = this;
 
-			// Releases the wait loop in BrowserCodeNavigate; it is cleared only here, after the
-			// document and handlers are in place. 2D-Position then lets absolutely positioned
+			// Releases the wait loop in BrowserCodeNavigate; it is cleared here, after the
+			// document and handlers are in place, or by NavigateError. 2D-Position then lets absolutely positioned
 			// elements be dragged while editing.
 			_loading = false;
 
@@ -540,6 +540,7 @@ namespace norviNia.EForm.HTMLControl
 		{
 			// Navigation is cancelled, and a document already loaded is switched to read-only.
 			e.cancel = true;
+			_loading = false;
 			if (_document != null)
 			{
 				ReadOnly = true;
@@ -623,8 +624,8 @@ namespace norviNia.EForm.HTMLControl
 		}
 
 		/// <summary>
-		/// Navigates synchronously: it pumps messages until DocumentComplete clears _loading, so
-		/// _document and _body belong to the new page when it returns. Other UI events can run
+		/// Navigates synchronously: it pumps messages until DocumentComplete or NavigateError clears
+		/// _loading, so after a successful load _document and _body belong to the new page. Other UI events can run
 		/// during the wait through DoEvents.
 		/// </summary>
 		private void BrowserCodeNavigate(string url)
@@ -2673,7 +2674,7 @@ namespace norviNia.EForm.HTMLControl
 								for (int i = 0; i < aCells.Count; i++)
 								{
 									innerhtml = innerhtml + ((HTMLTableCell) aCells[i]).innerHTML;
-									((IHTMLTableRow) (table.rows.item(row.rowIndex + i, null))).deleteCell(((IHTMLTableCell) aCells[i]).cellIndex);
+									((IHTMLTableRow) ((IHTMLElement) aCells[i]).parentElement).deleteCell(((IHTMLTableCell) aCells[i]).cellIndex);
 								}
 								((HTMLTableCell) (cell)).innerHTML = innerhtml;
 								cell.width = "";
@@ -2957,6 +2958,10 @@ namespace norviNia.EForm.HTMLControl
 								temppoint._y = temppoint._y + ((HtmlTableCellProparty) _tableCellArray[j])._rowSpan;
 								break;
 							}
+						}
+						if (j == _tableCellArray.Count)
+						{
+							temppoint._y = temppoint._y + 1;
 						}
 					}
 
@@ -3922,7 +3927,7 @@ namespace norviNia.EForm.HTMLControl
 		}
 
 		/// <summary>
-		/// Same encoding round trip as GetDocumentSource, but without byte order mark detection.
+		/// Decodes the UTF-8 bytes of the document HTML with the given encoding, without byte order mark detection.
 		/// </summary>
 		private string GetDocumentSourceByBuffer(Encoding theEncoding)
 		{
@@ -3976,20 +3981,21 @@ namespace norviNia.EForm.HTMLControl
 					encodingKnown = true;
 				}
 
-				// The HTML is written through StreamWriter's default UTF-8 and decoded in chunks
+				// The HTML is written in the chosen encoding and decoded in chunks
 				// of HTML_BUFFER_SIZE bytes.
 				MemoryStream stream = new MemoryStream();
-				StreamWriter writer = new StreamWriter(stream);
+				StreamWriter writer = new StreamWriter(stream, theEncoding);
 				html = _document.documentElement.outerHTML.Trim();
 				writer.Write(html);
 				writer.Flush();
 				if (stream.Length > 0)
 				{
-					stream.Position = 0;
+					stream.Position = encodingKnown ? theEncoding.GetPreamble().Length : 0;
 				}
 
 				int readCount = HTML_BUFFER_SIZE;
 				byte[] buffer = new byte[HTML_BUFFER_SIZE];
+				Decoder decoder = null;
 				while (true)
 				{
 					int offset = 0;
@@ -4054,7 +4060,13 @@ namespace norviNia.EForm.HTMLControl
 						encodingKnown = true;
 					}
 
-					builder.Append(theEncoding.GetString(buffer, offset, readCount - offset));
+					if (decoder == null)
+					{
+						decoder = theEncoding.GetDecoder();
+					}
+					char[] chars = new char[decoder.GetCharCount(buffer, offset, readCount - offset)];
+					decoder.GetChars(buffer, offset, readCount - offset, chars, 0);
+					builder.Append(chars);
 				}
 				stream.Close();
 			}
