@@ -57,6 +57,7 @@ public class notice_uf : BasePageV3
     {
         DbConnection conn = null;
         DbTransaction tran = null;
+        string savedPath = null;
 
         try
         {
@@ -100,11 +101,6 @@ public class notice_uf : BasePageV3
             comm.Transaction = tran;
 
             long oid = PublicAssistant.NewObjectID("FRM_NOTICEATTACH");
-            this._dbHelper.InsertDataRow("FRM_NOTICEATTACH",
-                 new string[] { "OID", "NOTICEOID", "FILETITLE", "FILEEXT", "UPLOADEROID", "UPLOADTIME" },
-                 new object[] { oid, this.ntcOID, txtTitle.Text, ext, NewAssistant.CurrentUserOID, DateTime.Now },
-                 new string[] { "NOTICEOID", "FILETITLE", "FILEEXT" }
-                 );
 
             string rootfolder = string.Format("{0}\\{1}", NewAssistant.NoticeAttachRootFolder, this.ntcOID);
             if (!Directory.Exists(rootfolder))
@@ -117,6 +113,13 @@ public class notice_uf : BasePageV3
                 File.Delete(fileName);
             }
             f.SaveAs(fileName);
+            savedPath = fileName;
+            this._dbHelper.InsertDataRow("FRM_NOTICEATTACH",
+                 new string[] { "OID", "NOTICEOID", "FILETITLE", "FILEEXT", "UPLOADEROID", "UPLOADTIME" },
+                 new object[] { oid, this.ntcOID, txtTitle.Text, ext, NewAssistant.CurrentUserOID, DateTime.Now },
+                 new string[] { "NOTICEOID", "FILETITLE", "FILEEXT" }
+                 );
+            savedPath = null;
 
             tran.Commit();
             tran = null;
@@ -132,6 +135,10 @@ public class notice_uf : BasePageV3
             if (tran != null)
             {
                 tran.Rollback();
+            }
+            if (savedPath != null && File.Exists(savedPath))
+            {
+                File.Delete(savedPath);
             }
             BaseHelper.WebAlert(ex);
         }
