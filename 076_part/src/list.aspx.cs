@@ -123,7 +123,7 @@ public partial class scheming_list : BasePageV3
                 // 本用户是最高权限人员或者是流程检索权才显示流程活动对象
                 if (NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID) || NewAssistant.IsCurrentUserHasRight("流程检索权"))
                 {
-                    str = String.Format(NewAssistant.isInECOS ? linkBizString2 : linkBizString, task.BizDefOID, task.BizVersion);
+                    str = String.Format(NewAssistant.isInECOS ? linkBizString2 : linkBizString, task.BizDefOID, System.Web.HttpUtility.HtmlEncode(task.BizVersion));
                 }
             }
             html += String.Format("<td class=\"dsCell{0}\" nowrap>{1}</td>", className, str);
