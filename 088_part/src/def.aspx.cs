@@ -195,17 +195,16 @@ public partial class mis_admin_def : BasePageMIS
         tnNew.Value = row["oid"].ToString();
         tnNew.ImageUrl = "../../Images/Treetop/Catalog.gif";
         tnNew.SelectAction = TreeNodeSelectAction.SelectExpand;
-        // Backslashes are doubled because the name path is placed inside a JavaScript string
-        // literal.
-        tnNew.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}');", row["oid"], row["eco_namepath"].ToString().Replace("\\", "\\\\") );
+        // The name path is encoded because it is placed inside a JavaScript string literal.
+        tnNew.NavigateUrl = string.Format("javascript:setSelCat({0}, '{1}');", row["oid"], HttpUtility.JavaScriptStringEncode(row["eco_namepath"].ToString()).Replace("%", "\\u0025") );
         if (tnNew.Value == selOID.ToString())
         {
-            tnNew.Text = string.Format(nodeTextFmt, row["oid"], row["name"], "ndsel");
+            tnNew.Text = string.Format(nodeTextFmt, row["oid"], HttpUtility.HtmlEncode(row["name"].ToString()), "ndsel");
             tnNew.Selected = true;
              selName = norviNia.Core.PublicAssistant.ecoGetTreeNamePath("MIS_TBCATALOG", selOID);
         }
         else
-            tnNew.Text = string.Format(nodeTextFmt, row["oid"], row["name"], "ndnormal");
+            tnNew.Text = string.Format(nodeTextFmt, row["oid"], HttpUtility.HtmlEncode(row["name"].ToString()), "ndnormal");
         return tnNew;
     }
 }
