@@ -174,7 +174,9 @@ namespace norviNia.Tests
         [Fact]
         public void DataSourceStoredInLowerCaseIsRemoved()
         {
+            CreateTable();
             Db().ExecuteNonQuery("insert into mis_tbbiztb (mistbname, biztbname, insertmode, colmapping) values ('eco_tbq47t', 'XBIZ_Q47', '0', 'NAME=NAME')");
+            Assert.Contains("value=\"NAME=NAME\"", site.Get("mis/admin/bizsrctb.aspx?tb=" + Tb + "&biztb=XBIZ_Q47"));
             site.PostBack("mis/admin/misbiz.aspx?tb=" + Tb, SiteClient.Form("fieldCmd", "del", "fieldArg", "XBIZ_Q47"));
             Assert.Equal(0, Db().ExecuteScalarInt32("select count(*) from mis_tbbiztb where upper(mistbname) = 'ECO_TBQ47T'"));
         }

@@ -77,7 +77,7 @@ public partial class mis_admin_bizsrctb : BasePageV3
                 // 初始化
                 if (BizTBName != "")
                 {
-                    DataRow misbiztbdr = _dbHelper.ExecuteDataRow(string.Format("select * from MIS_TBBIZTB where MISTBNAME='{0}' and BIZTBNAME='{1}'", sqlStr(MisTBName), sqlStr(BizTBName)));
+                    DataRow misbiztbdr = _dbHelper.ExecuteDataRow(string.Format("select * from MIS_TBBIZTB where upper(MISTBNAME)='{0}' and BIZTBNAME='{1}'", sqlStr(MisTBName), sqlStr(BizTBName)));
                     if (misbiztbdr == null)
                     {
                         throw new Exception("设置找不到了。");
@@ -149,7 +149,7 @@ public partial class mis_admin_bizsrctb : BasePageV3
             if (BizTBName == "")
             {
                 // 添加检查
-                cmdText = string.Format("select count(*) from MIS_TBBIZTB where MISTBNAME='{0}' and BIZTBNAME='{1}'", sqlStr(MisTBName), sqlStr(this.ddlBIZSRCTBNAME.SelectedValue));
+                cmdText = string.Format("select count(*) from MIS_TBBIZTB where upper(MISTBNAME)='{0}' and BIZTBNAME='{1}'", sqlStr(MisTBName), sqlStr(this.ddlBIZSRCTBNAME.SelectedValue));
                 if (_dbHelper.ExecuteScalarInt32(cmdText) > 0)
                 {
                     throw new Exception("所选采集源表设置已经存在了。");
@@ -260,7 +260,7 @@ public partial class mis_admin_bizsrctb : BasePageV3
             {
                 cmdText = string.Format(@"
                     update MIS_TBBIZTB set BIZSRCFILTER={0}, INSERTMODE={1}, INSERTKEYEXP={2}, COLMAPPING='{3}' 
-                    where MISTBNAME='{4}' and BIZTBNAME='{5}' 
+                    where upper(MISTBNAME)='{4}' and BIZTBNAME='{5}' 
                     ", PublicAssistant.FormatValStringForDBInsert(this.txtBIZSRCFILTER.Text, true), this.ddlINSERTMODE.SelectedValue, PublicAssistant.FormatValStringForDBInsert(this.txtINSERTKEYEXP.Text, true), sqlStr(BaseHelper.WebGetListControlValsStrCommaSeparated(this.listCtrl, false)), sqlStr(MisTBName), sqlStr(this.ddlBIZSRCTBNAME.SelectedValue));
             }
             _dbHelper.ExecuteNonQuery(cmdText);
