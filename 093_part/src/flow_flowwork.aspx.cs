@@ -37,15 +37,16 @@ public partial class flow_flowwork : BasePage
             return;
         }
 
+        // Users in TopMostUserOIDs skip the search-right check.
+        if (!NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID) && !NewAssistant.IsCurrentUserHasRight("流程检索权"))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
+
         if (!IsPostBack)
         {
-            // Users in TopMostUserOIDs skip the search-right check.
-            if (!NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID) && !NewAssistant.IsCurrentUserHasRight("流程检索权"))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
-                return;
-            }
-
             // Blocking key presses means the dates can only be entered through the date picker.
             txtStartDate.Attributes["onkeydown"] = "return false;";
             txtStartDate.Attributes["onblur"] = "dtjs_CheckDate()";
