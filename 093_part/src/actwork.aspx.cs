@@ -77,16 +77,14 @@ public class flow_actwork : BasePage, System.Web.SessionState.IRequiresSessionSt
         }
         // A missing or non-numeric "flag" value gives 0.
         int.TryParse(Request.QueryString["flag"], out(flag));
+        if (!NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID) && !NewAssistant.IsCurrentUserHasRight("流程检索权"))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
         if (!IsPostBack)
         {
-            // The permission check runs only on the first request. Postbacks rely on the state set
-            // up here.
-            if (!NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID) && !NewAssistant.IsCurrentUserHasRight("流程检索权"))
-            {
-                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
-                return;
-            } 
-            
             procListCtrl.ShowOPDLTrace = NewAssistant.ParseConfigBoolean("showopdltraceinproclistctrl", false);
             txtSubject.Attributes["onblur"] = "RemoveInvalidCharsInTextBox(this, ' ~@#$%&()-_+=[]{}|\\:;,./')";
             String actName = "";
