@@ -77,6 +77,7 @@ public class flow_allprocs: BasePageV3
 			if (deptData == null)
 			{
 				NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+				Response.End();
 				return;
 			}
 
