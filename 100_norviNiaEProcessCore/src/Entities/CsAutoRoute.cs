@@ -129,6 +129,8 @@ namespace norviNia.EProcess.Core.Entities
 				GraphicsPath gPath = new GraphicsPath();
 				gPath.AddRectangle(this.boundRectangle);
                 g.FillPath(lgBrush, gPath);
+                gPath.Dispose();
+                lgBrush.Dispose();
 			}
 
 			//绘制四个圆角
