@@ -105,6 +105,8 @@ namespace norviNia.EProcess.Core.Entities
                     gp = new GraphicsPath();
                     gp.AddEllipse(boundRectangle);
                     g.FillPath(lgBrush, gp);
+                    gp.Dispose();
+                    lgBrush.Dispose();
                 }
             }
 
