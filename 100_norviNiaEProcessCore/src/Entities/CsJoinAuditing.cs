@@ -121,6 +121,8 @@ namespace norviNia.EProcess.Core.Entities
                     System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
                     gp.AddRectangle(this.boundRectangle);
                     g.FillPath(tempBrush, gp);
+                    gp.Dispose();
+                    tempBrush.Dispose();
                 }
             }
             // Each corner arc is drawn in a 2x2 cell at a corner of the bounds. Each arc covers
