@@ -121,6 +121,8 @@ namespace norviNia.EProcess.Core.Entities
                     GraphicsPath path = new GraphicsPath();
                     path.AddRectangle(boundRectangle);
                     g.FillPath(Brush, path);
+                    path.Dispose();
+                    Brush.Dispose();
                 }
             }
 
