@@ -81,6 +81,8 @@ namespace norviNia.EProcess.Core.Entities
 					System.Drawing.Drawing2D.GraphicsPath path=new System.Drawing.Drawing2D.GraphicsPath();
 					path.AddEllipse(boundRectangle);
 					g.FillPath(brush,path);
+					path.Dispose();
+					brush.Dispose();
 				}
 			}	
 			g.DrawEllipse(pen,boundRectangle.X,boundRectangle.Y,boundRectangle.Width,boundRectangle.Height);
