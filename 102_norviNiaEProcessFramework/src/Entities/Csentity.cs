@@ -718,7 +718,7 @@ namespace norviNia.EProcess.Framework.Entities
                 }
                 else
                 {
-                    B= (float) Math.Acos((x2-x1)/fDist2);
+                    B= (float) Math.Acos(Math.Max(-1f, Math.Min(1f, (x2-x1)/fDist2)));
                     if( y1> y2)
                     {
                         // Acos only yields 0..π, so the angle is mirrored when the direction
@@ -726,7 +726,7 @@ namespace norviNia.EProcess.Framework.Entities
                         B= (float)(2*Math.PI-B);
                     }
                 }
-                k=(float)Math.Acos((xx-x1)/fDist0);
+                k=(float)Math.Acos(Math.Max(-1f, Math.Min(1f, (xx-x1)/fDist0)));
                 if( y1>yy)
                 {
                     k=(float)(2*Math.PI-k);
@@ -769,13 +769,13 @@ namespace norviNia.EProcess.Framework.Entities
                 }
                 else
                 {
-                    B= (float)Math.Acos((x1-x2)/fDist2);
+                    B= (float)Math.Acos(Math.Max(-1f, Math.Min(1f, (x1-x2)/fDist2)));
                     if( y2> y1)
                     {
                         B= (float)(2*Math.PI-B);
                     }
                 }
-                k=(float)Math.Acos((xx-x2)/fDist1);
+                k=(float)Math.Acos(Math.Max(-1f, Math.Min(1f, (xx-x2)/fDist1)));
                 if( y2>yy)
                 {
                     k=(float)(2*Math.PI-k);
