@@ -178,13 +178,7 @@ public partial class DepAdmin_BusinessPlan_Catalog_xrptusers : System.Web.UI.Pag
 
     private static string JsArg(string s)
     {
-        System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        foreach (char ch in s)
-        {
-            if (char.IsLetterOrDigit(ch)) sb.Append(ch);
-            else sb.Append("\\u").Append(((int)ch).ToString("x4"));
-        }
-        return sb.ToString();
+        return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(s).Replace("%", "\\x25"));
     }
 
     protected void lnkbtnAdd_Click(object sender, EventArgs e)

@@ -70,22 +70,9 @@ namespace NorvaNia
 		/// </summary>
 		private void RemoveDrawnLines()
 		{
-			if(drawnLines.Count == 0)
+			foreach(IEntity en in drawnLines)
 			{
-				return;
-			}
-			EntityCollection kept = new EntityCollection();
-			foreach(IEntity en in entities)
-			{
-				if(!drawnLines.Contains(en))
-				{
-					kept.Add(en);
-				}
-			}
-			entities.Clear();
-			foreach(IEntity en in kept)
-			{
-				entities.Add(en);
+				entities.Remove(en);
 			}
 			drawnLines.Clear();
 		}
@@ -124,18 +111,12 @@ namespace NorvaNia
 			}
 			// ÐèÒª¼ÓÈëËùÓÐ¹éùÕµÄÏßÌõ
 			RemoveDrawnLines();
-			System.Collections.ArrayList before = new System.Collections.ArrayList();
-			foreach(IEntity en in entities)
-			{
-				before.Add(en);
-			}
+			// AddAllActionLine appends its lines after the entities already there.
+			int count = entities.Count;
 			AddAllActionLine();
-			foreach(IEntity en in entities)
+			for(int k = count; k < entities.Count; k++)
 			{
-				if(!before.Contains(en))
-				{
-					drawnLines.Add(en);
-				}
+				drawnLines.Add(entities[k]);
 			}
 			//Ñ­Ðh»æÖÆ×é³É¹«æ€¼ÆÈÕµÄÔªËØ£¬½üri£¬¹éùÕ£¬Á´éy£¬Îä¿â¡
 			foreach(IEntity en in entities)
