@@ -1,4 +1,4 @@
--- Jobs 48/49: actual posts and users in the department-admin console.
+-- Actual posts and users in the department-admin console.
 -- Display order of the posts of a department (ActualPost/ModifyOrder.aspx).
 alter table eng_actualpost add column if not exists orderid integer;
 -- Rights granted to posts only by hand (DEFTOPOST 0): "search posts by right" lists the posts that have them.

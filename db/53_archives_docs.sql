@@ -1,4 +1,4 @@
--- Archives, documents and published process documents (jobs 38-40).
+-- Archives, documents and published process documents.
 
 -- PKG_PUBLIC.GetPagedRecordSet called with NUMERIC page number and size (pubcat/main.aspx passes
 -- norviNiaDataType.Numeric): the same paging as the integer form of 03_packages.sql.

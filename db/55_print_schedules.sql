@@ -1,4 +1,4 @@
--- Timed messages, form printing and scheduled tasks (jobs 55, 56, 57, 36).
+-- Timed messages, form printing and scheduled tasks.
 
 -- The send time of a timed message is kept as "HH:mm" text (written and read so by DepAdmin/msgtimer).
 alter table con_scheduledmsg alter column msgtime type varchar(20) using msgtime::text;

@@ -1,4 +1,4 @@
--- Department business categories and their fixed workflows (jobs 53/54).
+-- Department business categories and their fixed workflows.
 
 -- PKG_CON_COMMON.ChangeWFOrder: moves the chosen fixed workflows (v_bizoids, comma list) of a department
 -- category one place up (v_upordown = 0) or down (1) and numbers the category's ORDERID 1..n. Returns no rows.

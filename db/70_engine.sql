@@ -1,4 +1,4 @@
--- The workflow engine (issue 8): what the process editor publishes for each activity beside ENG_ACTIVITYDEFINITION's
+-- The workflow engine: what the process editor publishes for each activity beside ENG_ACTIVITYDEFINITION's
 -- columns (the editor's ActivityItem fields of the same names), the process time limit (the editor's SaveProcessInfo),
 -- and what the engine keeps on a work item (admin reassignment). Paths of ENG_BUSINESSDEFINITION.FORWARDPATHS2 list
 -- every route from the first activity to the end, one per line, so the column must hold more than 255 characters.

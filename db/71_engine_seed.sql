@@ -1,4 +1,4 @@
--- A published two-step flow to start work with, and a second user to hand work to (issue 8). The process editor publishes
+-- A published two-step flow to start work with, and a second user to hand work to. The process editor publishes
 -- definitions into the same tables: ENG_BUSINESSDEFINITION (FORWARDPATHS2: one path a line, activity ids and the end point
 -- last), ENG_ACTIVITYDEFINITION, and the flow registered in the business plan (ENG_BUSINESS, enabled version DEFINITIONOID).
 

@@ -1,4 +1,4 @@
--- A flow handled in the simplified work page (issue 8): 简约审批 is registered with USESMPUI = 1 and has one form (费用申请单,
+-- A flow handled in the simplified work page: 简约审批 is registered with USESMPUI = 1 and has one form (费用申请单,
 -- 80002 of db/80_form.sql) and no form of business data, so CurWork/main.aspx turns to CurWork/smain.aspx for its work items.
 insert into eng_businessdefinition (oid, name, version, state, releaseroid, releasetime, forwardpaths2)
 values (7250, '简约审批', 1, 1, 10000, localtimestamp, 'S1,S2,END');

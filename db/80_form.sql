@@ -1,4 +1,4 @@
--- A work item's form, business-data rows, attachments and opinions (issue 9).
+-- A work item's form, business-data rows, attachments and opinions.
 
 -- The attachment rights of an activity (db/75), as the process editor saves them with the activity (ActivityItem.AttachUploadMode,
 -- AttachEditMode, AttachDeleteMode; 1 by default): upload in the activity, change and delete what earlier activities uploaded.

@@ -1,4 +1,4 @@
--- The field helpers of a work item's form (issue 9): a dictionary and a table that columns of 费用申请 (BIZ_FYSQ, db/80) take
+-- The field helpers of a work item's form: a dictionary and a table that columns of 费用申请 (BIZ_FYSQ, db/80) take
 -- their values from, and the form 费用申请单 with fields bound to those columns and its script (CurWork/formscript.js).
 
 -- The dictionary 费用类别 (CON_DICITEMS: one row an item).

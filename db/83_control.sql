@@ -1,4 +1,4 @@
--- Process control, send-back, downstream processes, diagram and scoring (issue 10).
+-- Process control, send-back, downstream processes, diagram and scoring.
 
 -- what the engine keeps on a process that is suspended (who, when, why) or aborted (ENDEROID/ENDTIME and the reason)
 alter table eng_process add column if not exists suspenduseroid bigint;

@@ -1,4 +1,4 @@
--- Issue 11: PKG_BIZ_COMMON.GetRunningProcByAct (flow/actwork): the running or suspended processes of a definition in
+-- PKG_BIZ_COMMON.GetRunningProcByAct (flow/actwork): the running or suspended processes of a definition in
 -- which the activity v_actid stands as v_flag asks (-2 cancelled, -1 not reached yet: a running activity is one before
 -- it, 0 being handled, 1 done: it was left and a running activity is one after it). v_procstateflag: 0 running and
 -- suspended, 1 running, 2 suspended. v_backwardactids, v_forwardactids: the activities before and after it on the

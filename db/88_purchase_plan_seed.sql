@@ -1,4 +1,4 @@
--- The customer's goods purchase plan (Customer/pelnelia, issue 11): a flow 物品采购计划 (拟稿 by the initiator, 审批 on the
+-- The customer's goods purchase plan (Customer/pelnelia): a flow 物品采购计划 (拟稿 by the initiator, 审批 on the
 -- approval post of 业务部 seeded in 71_engine_seed.sql) registered as a customised business whose data table is
 -- XBIZ_WPCGJHB, and its custom form (the page pplans.aspx) on both steps: the drafter adds, edits and deletes rows,
 -- the approver sees the full list with the applying department and the person who entered each row.

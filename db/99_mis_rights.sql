@@ -1,4 +1,4 @@
--- Data management (issue 23): a user's rights on a data table (mis/admin/userright.aspx, read by mis/data/def.aspx and
+-- Data management: a user's rights on a data table (mis/admin/userright.aspx, read by mis/data/def.aspx and
 -- the user's details), and the expression of a column (MisColumnSchema.ColExp, mis/admin/tbcols.aspx). The rights the
 -- pages leave out of their inserts start as 0 (off), as the catalog rights of 57_mis.sql do.
 alter table mis_tbuserright add column if not exists canmod integer default 0;
