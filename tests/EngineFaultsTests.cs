@@ -13,7 +13,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Engine and business-layer faults seen in use (issue 18), over HTTP against the running site on the seeded flow
+    /// Engine and business-layer faults seen in use, over HTTP against the running site on the seeded flow
     /// 两步审批 and free flows: admin starts, shenpi (post 审批岗 of 业务部, below the root) receives.
     /// </summary>
     public class EngineFaultsTests : IDisposable

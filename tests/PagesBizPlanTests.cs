@@ -6,8 +6,8 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Console jobs 51 (form categories and business data tables: DepAdmin/BusinessPlan/Catalog) and 52
-    /// (businesses in the business plan: DepAdmin/BusinessPlan/Content), over HTTP against the running site.
+    /// Console pages of form categories and business data tables (DepAdmin/BusinessPlan/Catalog) and of
+    /// businesses in the business plan (DepAdmin/BusinessPlan/Content), over HTTP against the running site.
     /// A corporate administrator (post 10200) is created here; business versions (ENG_BUSINESSDEFINITION,
     /// written by the process editor) and physical tables are created directly.
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Job 43, the fixed-workflow picker (Biz/selbiz.aspx) over the running site: a workflow of a sub-catalog of
+    /// The fixed-workflow picker (Biz/selbiz.aspx) over the running site: a workflow of a sub-catalog of
     /// the root department's business catalog tree shows under its catalog, preselected, with its pick call.
     /// </summary>
     public class PagesBizRestTests : IDisposable

@@ -5,7 +5,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Console job 51, the rest (DepAdmin/BusinessPlan/Catalog): customised forms/reports of a category and
+    /// The rest of the console's form categories (DepAdmin/BusinessPlan/Catalog): customised forms/reports of a category and
     /// their users, and the users of a business data table, over HTTP against the running site.
     /// </summary>
     public class PagesCatalogRestTests : IDisposable

@@ -7,7 +7,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Console job 51, the columns of business data tables (DepAdmin/BusinessPlan/Catalog createcol, tbcols, colsource)
+    /// The console's columns of business data tables (DepAdmin/BusinessPlan/Catalog createcol, tbcols, colsource)
     /// and their statistics templates (temps, addtemp), over HTTP against the running site. The corporate
     /// administrator 8640001, the category 8640002 and the tables XBIZ_C2* belong to these tests.
     /// </summary>

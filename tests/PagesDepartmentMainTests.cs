@@ -6,7 +6,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// The main pages of a department (issue 20) over processes made through the engine: the work statistics of the root
+    /// The main pages of a department over processes made through the engine: the work statistics of the root
     /// department (WorkInfoTotal/Main.aspx, which the statistics open on) and the monitoring page of a department without
     /// sub-departments (WorkMonitoring/MonitorMainForBasicLeader.aspx, where 返回 of its drill-down leads).
     /// </summary>

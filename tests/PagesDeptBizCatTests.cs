@@ -6,8 +6,8 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Console jobs 53 (a department's business categories: DepAdmin/DEPTBUSINESSCATALOG) and 54 (every
-    /// department's fixed workflows: Common/ShowDepBusinessCatalog, SysAdmin/ShowDepBusinessCatalog.aspx),
+    /// Console pages of a department's business categories (DepAdmin/DEPTBUSINESSCATALOG) and of every
+    /// department's fixed workflows (Common/ShowDepBusinessCatalog, SysAdmin/ShowDepBusinessCatalog.aspx),
     /// over HTTP against the running site. A department administrator of the root (post 10200) is created here;
     /// the fixed workflows (ENG_BUSINESS rows, written by the process editor) are inserted directly.
     /// </summary>

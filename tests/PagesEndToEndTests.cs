@@ -10,7 +10,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// The merged jobs from where their users start (issues 17, 18, 21, 22 checked end to end), over HTTP against the
+    /// The merged pages from where their users start (checked end to end), over HTTP against the
     /// running site: the portal's entries, the notice pickers, a free flow's draft, a refused and sent-again work item,
     /// the monitoring's process page.
     /// </summary>

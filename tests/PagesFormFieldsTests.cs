@@ -7,7 +7,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// The field helpers of a work item's form (issue 9) over HTTP against the running site, on 费用申请单 (db/81: the category
+    /// The field helpers of a work item's form over HTTP against the running site, on 费用申请单 (db/81: the category
     /// from the dictionary 费用类别, the project's number and name from a row of XBIZ_XM): the form includes its script, the
     /// scripts define what the fields and the helper pages call, and the helpers answer with the values the scripts put back.
     /// </summary>

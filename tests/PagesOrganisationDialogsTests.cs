@@ -8,7 +8,7 @@ namespace norviNia.Tests
 {
     /// <summary>
     /// The console's organisation pages open their pickers in in-page dialogs (Js/ModalDialog.js) on pages that answer, and
-    /// have the script functions their code calls (jobs 46, 48-50), over HTTP against the running site as admin.
+    /// have the script functions their code calls, over HTTP against the running site as admin.
     /// </summary>
     public class PagesOrganisationDialogsTests
     {

@@ -10,8 +10,8 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Console jobs 46 (organisation: Common/DepManage) and 47 (basic and mutually exclusive posts:
-    /// Common/BasicPost), over HTTP against the running site.
+    /// Console pages of the organisation (Common/DepManage) and of basic and mutually exclusive posts
+    /// (Common/BasicPost), over HTTP against the running site.
     /// </summary>
     public class PagesOrganisationTests
     {

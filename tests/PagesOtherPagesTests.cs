@@ -13,7 +13,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// The site's other pages (issue 21), over HTTP against the running site: the scripts the tree pages and consoles
+    /// The site's other pages, over HTTP against the running site: the scripts the tree pages and consoles
     /// include, the portal's home page and menu, the notice board's reader and publisher, scheduled tasks, form
     /// categories, print control and the statistics pages. A flow (ENG_BUSINESS 8210002) of the root department and a
     /// reader without notice rights (8210011 on a post of department 8210001) are created here.

@@ -6,7 +6,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Issue 22: the pickers and dialogs that opened only through IE's showModalDialog open in the page (Js/ModalDialog.js),
+    /// The pickers and dialogs that opened only through IE's showModalDialog open in the page (Js/ModalDialog.js),
     /// over HTTP against the running site: the pages and the scripts they include call no showModalDialog and define
     /// what they call, the framed pickers' pages answer, and what a picker hands back is what its caller posts. The
     /// department 8620501 with the user 8620511 on the post 8620521, the table XBIZ_D22T, and the notice 8620601 waiting to be published

@@ -6,7 +6,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Jobs 64 (pick people), 65 (pick departments) and 66 (AJAX endpoints), over HTTP against the
+    /// Picking people, picking departments and the AJAX endpoints, over HTTP against the
     /// running site.
     /// </summary>
     public class PagesPickersTests

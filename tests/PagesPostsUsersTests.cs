@@ -8,8 +8,8 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Console jobs 48 (actual posts and their rights: DepAdmin/ActualPost) and 49 (users and the
-    /// posts they hold: DepAdmin/UserManage), over HTTP against the running site.
+    /// Console pages of actual posts and their rights (DepAdmin/ActualPost) and of users and the
+    /// posts they hold (DepAdmin/UserManage), over HTTP against the running site.
     /// </summary>
     public class PagesPostsUsersTests
     {

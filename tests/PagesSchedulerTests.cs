@@ -7,7 +7,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Jobs 56 (scheduled tasks admin: DepAdmin/scheming/*) and 36 (one's own scheduled tasks: scheming/*),
+    /// Scheduled tasks admin (DepAdmin/scheming/*) and one's own scheduled tasks (scheming/*),
     /// over HTTP against the running site, and the next-run calculation of norviNia.Scheduler.ScheduledTask.
     /// A flow (ENG_BUSINESS) of the root department and a daily task run by admin are created here.
     /// </summary>

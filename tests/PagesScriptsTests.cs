@@ -8,7 +8,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// The client scripts that built pages call (issue 14), over HTTP against the running site: the scripts a page
+    /// The client scripts that built pages call, over HTTP against the running site: the scripts a page
     /// includes (BasePage adds Js/CurWork/Include_Script0.js) are served and define what its markup calls, and what
     /// the scripts post back is accepted. A flow (ENG_BUSINESS 8690002) of the root department is created here.
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// The console's settings jobs over HTTP against the running site (run/start.sh): working days and hours,
+    /// The console's settings pages over HTTP against the running site (run/start.sh): working days and hours,
     /// login restriction and unlocking, code tables.
     /// </summary>
     public class PagesSettingsTests

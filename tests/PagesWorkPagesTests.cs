@@ -8,7 +8,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// The work pages' scripts and markup (issue 17), over HTTP against the running site: the pending list's refusal with its
+    /// The work pages' scripts and markup, over HTTP against the running site: the pending list's refusal with its
     /// required reason, the free flow's handler chosen in the people picker and its send-back, the work page's attachments tab,
     /// forced scoring and form lock, the scripts the lists and dialogs include, the image buttons' placeholders.
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace norviNia.Tests
 {
     /// <summary>
-    /// Sign-in and portal jobs, driven over HTTP against the running site (run/start.sh).
+    /// Sign-in and the portal, driven over HTTP against the running site (run/start.sh).
     /// </summary>
     public class PortalTests
     {
