@@ -137,10 +137,10 @@ namespace norviNia.EProcess.Editor
             {
                 if (moduleCallBack != null)
                 {
-                    object flag = moduleCallBack(this, null, "checklocked");
+                    object locked = moduleCallBack(this, null, "checklocked");
                     // The callback result is unboxed as bool; any other non-null type throws, and
                     // the empty catch turns that into "not locked".
-                    if (flag != null && ((bool)flag))
+                    if (locked != null && ((bool)locked))
                     {
                         return true;
                     }

@@ -145,8 +145,8 @@ namespace norviNia.EProcess.Editor
                 // resets it.
                 if (navTreeView.SelectedNode != null)//只有选中业务信息树的节点才能创建和导入流程图
                 {
-                    var obj = (TreeNodeInfo)navTreeView.SelectedNode.Tag;
-                    if (obj.NodeType == NodeInfoType.BussinessInfo)
+                    var nodeInfo = (TreeNodeInfo)navTreeView.SelectedNode.Tag;
+                    if (nodeInfo.NodeType == NodeInfoType.BussinessInfo)
                     {
                         toolProcessDefine.Enabled = true;
                     }
@@ -729,20 +729,20 @@ namespace norviNia.EProcess.Editor
 
                 foreach (DataRow Dr in ds.Tables[0].Rows)
                 {
-                    var obj = new TreeNodeInfo();
+                    var nodeInfo = new TreeNodeInfo();
                     TreeNode currNode = new TreeNode();
                     currNode.Text = Dr["NAME"].ToString();
                     // OID, STATE and CREATOROID must parse as numbers. A bad row throws and stops
                     // loading, leaving the rows before it already in the tree.
-                    obj.Oid = long.Parse(Dr["OID"].ToString());
-                    obj.NodeType = NodeInfoType.BussinessInfo;
-                    obj.IsLoadedChild = false;
-                    obj.Code = Dr["CODE"].ToString();
-                    obj.Name = Dr["NAME"].ToString();
+                    nodeInfo.Oid = long.Parse(Dr["OID"].ToString());
+                    nodeInfo.NodeType = NodeInfoType.BussinessInfo;
+                    nodeInfo.IsLoadedChild = false;
+                    nodeInfo.Code = Dr["CODE"].ToString();
+                    nodeInfo.Name = Dr["NAME"].ToString();
                     var dsState = int.Parse(Dr["STATE"].ToString());
-                    obj.CreateOID = long.Parse(Dr["CREATOROID"].ToString());
-                    obj.State = dsState;
-                    currNode.Tag = obj;
+                    nodeInfo.CreateOID = long.Parse(Dr["CREATOROID"].ToString());
+                    nodeInfo.State = dsState;
+                    currNode.Tag = nodeInfo;
                     // State 1 (in progress) uses image 2. Every other state uses image 8.
                     if (dsState == 1) //进行中
                     {

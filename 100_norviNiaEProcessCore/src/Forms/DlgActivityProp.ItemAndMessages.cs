@@ -336,12 +336,12 @@ namespace norviNia.EProcess.Core.Forms
 			DlgDeptUser user = new DlgDeptUser();
 			if (user.ShowDialog() == DialogResult.OK)
 			{
-				string str = user.DepartMentName;
-				long num = user.Oid;
-				string str2 = user.NodeName;
+				string strdpt = user.DepartMentName;
+				long uoid = user.Oid;
+				string strname = user.NodeName;
 				// Entries look like "Dept\Node【42】".
 				string format = "{0}\\{1}【{2}】";
-				string item = string.Format(format, str, str2, num.ToString());
+				string item = string.Format(format, strdpt, strname, uoid.ToString());
 				List<string> collection = new List<string>();
 				// Existing unconditional entries are compared without their "(...)" suffix, so one
 				// user cannot appear both as plain and as unconditional.
@@ -349,9 +349,9 @@ namespace norviNia.EProcess.Core.Forms
 				{
 					if (listBoxMsg.Items[i].ToString().IndexOf("无条件") > 0)
 					{
-						string str4 = listBoxMsg.Items[i].ToString();
-						str4 = str4.Substring(0, listBoxMsg.Items[i].ToString().IndexOf("("));
-						collection.Add(str4);
+						string tempUserTxt = listBoxMsg.Items[i].ToString();
+						tempUserTxt = tempUserTxt.Substring(0, listBoxMsg.Items[i].ToString().IndexOf("("));
+						collection.Add(tempUserTxt);
 					}
 					else
 					{
@@ -377,16 +377,16 @@ namespace norviNia.EProcess.Core.Forms
 			// "(".
 			if (comboUserFilter.SelectedIndex == 0)
 			{
-				bool flag2 = false;
+				bool hasUnconditional = false;
 				for (int i = 0; i < listBoxMsg.Items.Count; i++)
 				{
 					if (listBoxMsg.Items[i].ToString().IndexOf("无条件") > 0)
 					{
-						flag2 = true;
+						hasUnconditional = true;
 					}
 				}
 				butAddNFUser.Enabled = false;
-				if (flag2)
+				if (hasUnconditional)
 				{
 					if (MessageBox.Show("当匹配条件设置为<无>时，添加的[无条件发送用户]已无意义。要删除吗？\r\n点击<是>将删除他们，点击<否>将自动转换为普通用户。", "流程编辑器", MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
@@ -424,19 +424,19 @@ namespace norviNia.EProcess.Core.Forms
 			DlgDeptUser user = new DlgDeptUser();
 			if (user.ShowDialog() == DialogResult.OK)
 			{
-				string str = user.DepartMentName;
-				long num = user.Oid;
-				string str2 = user.NodeName;
+				string strdpt = user.DepartMentName;
+				long uoid = user.Oid;
+				string strname = user.NodeName;
 				string format = "{0}\\{1}【{2}】";
-				string item = string.Format(format, str, str2, num.ToString());
+				string item = string.Format(format, strdpt, strname, uoid.ToString());
 				List<string> source = new List<string>();
 				for (int i = 0; i < listBoxMsg.Items.Count; i++)
 				{
 					if (listBoxMsg.Items[i].ToString().IndexOf("无条件") > 0)
 					{
-						string str4 = listBoxMsg.Items[i].ToString();
-						str4 = str4.Substring(0, listBoxMsg.Items[i].ToString().IndexOf("("));
-						source.Add(str4);
+						string tempUserTxt = listBoxMsg.Items[i].ToString();
+						tempUserTxt = tempUserTxt.Substring(0, listBoxMsg.Items[i].ToString().IndexOf("("));
+						source.Add(tempUserTxt);
 					}
 					else
 					{
@@ -482,7 +482,7 @@ namespace norviNia.EProcess.Core.Forms
 			try
 			{
 				ActivityXFormItem item;
-				int num;
+				int byteCount;
 				// Each check only sets e.Cancel and continues. All messages are shown, and the
 				// forms and rules below are still written into the item even when the dialog stays
 				// open.
@@ -493,8 +493,8 @@ namespace norviNia.EProcess.Core.Forms
 						// The length is counted in Encoding.Default bytes. On a double-byte code
 						// page, 500 Chinese characters come to 1000 bytes and pass, while 501 come
 						// to 1002 and are rejected.
-						num = Encoding.Default.GetByteCount(tbActivityInfo.Text.Trim());
-						if (num > 1000)
+						byteCount = Encoding.Default.GetByteCount(tbActivityInfo.Text.Trim());
+						if (byteCount > 1000)
 						{
 							MessageBox.Show("环节说明长度过长，请确认是否在500汉字或者1000字节以内。", "流程编辑器提示");
 							e.Cancel = true;

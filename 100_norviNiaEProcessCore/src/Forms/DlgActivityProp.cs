@@ -359,14 +359,14 @@ namespace norviNia.EProcess.Core.Forms
                 return;
             CsListItem item = (CsListItem)combomRNForm.SelectedItem;
             IDictionary<string, bool> domainList = new Dictionary<string, bool>();
-            IList<string> list2 = this.GetFormDomain(long.Parse(item.Value.ToString()));
+            IList<string> domains = this.GetFormDomain(long.Parse(item.Value.ToString()));
             bool blnY;
-            if (list2 != null)
+            if (domains != null)
             {
                 // This pseudo-domain is appended after sorting, so it always appears last in the
                 // dialog. It is stored in DomainReadOnlyList like a real domain name.
-                list2.Add("(全部只读专用域)");
-                foreach (string var in list2)
+                domains.Add("(全部只读专用域)");
+                foreach (string var in domains)
                 {
                     blnY = false;
                     // A domain starts checked only if DomainReadOnlyList already holds an entry

@@ -630,18 +630,18 @@ namespace norviNia.EProcess.Editor.Forms
             if (this.comboFUser.SelectedIndex == 0)
             {
 
-                bool flag = false;
+                bool hasUnconditional = false;
                 for (int i = 0; i < listBoxMsg.Items.Count; i++)
                 {
                     if (listBoxMsg.Items[i].ToString().IndexOf("无条件") > 0)
                     {
-                        flag = true;
+                        hasUnconditional = true;
                     }
                 }
                 // Unconditional users only apply when a match filter is selected, so the add
                 // button is disabled for index 0.
                 butNFUser.Enabled = false;
-                if (flag)
+                if (hasUnconditional)
                 {
                     if (MessageBox.Show("当匹配条件设置为<无>时，添加的[无条件发送用户]已无意义。要删除吗？\r\n点击<是>将删除他们，点击<否>将自动转换为普通用户。", "流程编辑器", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -683,16 +683,16 @@ namespace norviNia.EProcess.Editor.Forms
             //如果用户强制点击是，那么删除这些用户,如果用户点击否，那么，去掉(无条件)
             if (this.comboDeyFUser.SelectedIndex == 0)
             {
-                bool flag = false;
+                bool hasUnconditional = false;
                 for (int i = 0; i < listBoxFlowMsg.Items.Count; i++)
                 {
                     if (listBoxFlowMsg.Items[i].ToString().IndexOf("无条件") > 0)
                     {
-                        flag = true;
+                        hasUnconditional = true;
                     }
                 }
                 butDeyNFUser.Enabled = false;
-                if (flag)
+                if (hasUnconditional)
                 {
                     if (MessageBox.Show("当匹配条件设置为<无>时，添加的[无条件发送用户]已无意义。要删除吗？\r\n点击<是>将删除他们，点击<否>将自动转换为普通用户。", "流程编辑器", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {

@@ -659,10 +659,10 @@
 							// The line is measured in bytes of the system default code page, so a
 							// double-byte character counts as two widths. This is why the count
 							// serves as a width estimate.
-							int num = Encoding.Default.GetByteCount(s);//每一行有多少字符
-							if (num > oneRowCount) 
+							int byteCount = Encoding.Default.GetByteCount(s);//每一行有多少字符
+							if (byteCount > oneRowCount) 
 							{
-								oneRowCount = num; //将行中最大的字符数设为文本域的宽度
+								oneRowCount = byteCount; //将行中最大的字符数设为文本域的宽度
 							}
 						}
 					}

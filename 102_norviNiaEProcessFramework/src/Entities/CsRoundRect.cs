@@ -280,11 +280,11 @@ namespace norviNia.EProcess.Framework.Entities
         /// </summary>
         public override void MoveTo(float x, float y)
         {
-            float num = x - boundRectangle.X;
-            float num2 = y - boundRectangle.Y;
+            float dx = x - boundRectangle.X;
+            float dy = y - boundRectangle.Y;
 
-            offsetPoint.X += num;
-            offsetPoint.Y += num2;
+            offsetPoint.X += dx;
+            offsetPoint.Y += dy;
 
             boundRectangle.X = x;
             boundRectangle.Y = y;
