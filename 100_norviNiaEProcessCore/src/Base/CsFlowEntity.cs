@@ -49,7 +49,7 @@ namespace norviNia.EProcess.Core.Base
     {
       base.GetObjectData(info, context);
       // The key names must match those read in the deserialization constructor.
-      info.AddValue("ActivityItemInfo", (object) this.ActivityItemInfo);
+      info.AddValue("ActivityItemInfo", this.ActivityItemInfo);
       info.AddValue("PixelLeft", this.PixelLeft);
       info.AddValue("PixelTop", this.PixelTop);
       info.AddValue("PixelRight", this.PixelRight);
@@ -66,7 +66,7 @@ namespace norviNia.EProcess.Core.Base
         if (this.ActivityItemInfo == null)
           return "";
         // Yields the activity ID, type, pattern and navigation in brackets, followed by the name.
-        return string.Format("【[{0}][{1}][{2}][{3}]】[{4}]", (object) this.ActivityItemInfo.ID, (object) this.ActivityItemInfo.ActivityTypeItem, (object) this.ActivityItemInfo.ActivityPattern, (object) this.ActivityItemInfo.ActivityNavigation, (object) this.ActivityItemInfo.Name);
+        return string.Format("【[{0}][{1}][{2}][{3}]】[{4}]", this.ActivityItemInfo.ID, this.ActivityItemInfo.ActivityTypeItem, this.ActivityItemInfo.ActivityPattern, this.ActivityItemInfo.ActivityNavigation, this.ActivityItemInfo.Name);
       }
       catch (Exception ex)
       {

@@ -50,28 +50,28 @@ namespace norviNia.EProcess.Core.Commands
           case 2:
             // The branches sort the two clicks so leftTop holds the smaller X and Y. For example,
             // anchor (100,50) and click (40,80) give the rect (40,50,60,30).
-            if ((double) x > (double) this.firstpt.X && (double) y > (double) this.firstpt.Y)
+            if (x > this.firstpt.X && y > this.firstpt.Y)
             {
               this.leftTop.X = this.firstpt.X;
               this.leftTop.Y = this.firstpt.Y;
               this.rightBottom.X = x;
               this.rightBottom.Y = y;
             }
-            if ((double) x > (double) this.firstpt.X && (double) y < (double) this.firstpt.Y)
+            if (x > this.firstpt.X && y < this.firstpt.Y)
             {
               this.leftTop.X = this.firstpt.X;
               this.leftTop.Y = y;
               this.rightBottom.X = x;
               this.rightBottom.Y = this.firstpt.Y;
             }
-            if ((double) x < (double) this.firstpt.X && (double) y > (double) this.firstpt.Y)
+            if (x < this.firstpt.X && y > this.firstpt.Y)
             {
               this.leftTop.X = x;
               this.leftTop.Y = this.firstpt.Y;
               this.rightBottom.X = this.firstpt.X;
               this.rightBottom.Y = y;
             }
-            if ((double) x < (double) this.firstpt.X && (double) y < (double) this.firstpt.Y)
+            if (x < this.firstpt.X && y < this.firstpt.Y)
             {
               this.leftTop.X = x;
               this.leftTop.Y = y;
@@ -104,28 +104,28 @@ namespace norviNia.EProcess.Core.Commands
         // Moves are ignored before the first click. The preview entity is replaced on every move
         // rather than updated in place.
         case 1:
-          if ((double) x > (double) this.firstpt.X && (double) y > (double) this.firstpt.Y)
+          if (x > this.firstpt.X && y > this.firstpt.Y)
           {
             this.leftTop.X = this.firstpt.X;
             this.leftTop.Y = this.firstpt.Y;
             this.rightBottom.X = x;
             this.rightBottom.Y = y;
           }
-          if ((double) x > (double) this.firstpt.X && (double) y < (double) this.firstpt.Y)
+          if (x > this.firstpt.X && y < this.firstpt.Y)
           {
             this.leftTop.X = this.firstpt.X;
             this.leftTop.Y = y;
             this.rightBottom.X = x;
             this.rightBottom.Y = this.firstpt.Y;
           }
-          if ((double) x < (double) this.firstpt.X && (double) y > (double) this.firstpt.Y)
+          if (x < this.firstpt.X && y > this.firstpt.Y)
           {
             this.leftTop.X = x;
             this.leftTop.Y = this.firstpt.Y;
             this.rightBottom.X = this.firstpt.X;
             this.rightBottom.Y = y;
           }
-          if ((double) x < (double) this.firstpt.X && (double) y < (double) this.firstpt.Y)
+          if (x < this.firstpt.X && y < this.firstpt.Y)
           {
             this.leftTop.X = x;
             this.leftTop.Y = y;

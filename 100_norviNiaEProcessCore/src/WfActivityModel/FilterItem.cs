@@ -44,7 +44,7 @@ namespace norviNia.EProcess.Core.WfActivityModel
 			this.RelationName = info.GetString("RelationName");
 			// Value is stored as object, so whatever type it holds must itself be serializable for
 			// save and load to succeed.
-			this.Value = (object)info.GetValue("Value", typeof(object));
+			this.Value = info.GetValue("Value", typeof(object));
 		}
 
 		/// <summary>

@@ -114,7 +114,7 @@ namespace norviNia.EProcess.Core.WfProcessModel
 		{
 			this.ID = info.GetString("ID");
 			this.VarType = (VariableType)info.GetValue("VarType", typeof(VariableType));
-			this.Value = (object)info.GetValue("Value", typeof(object));			this.DefaultVariable = (bool)info.GetValue("DefaultVariable", typeof(bool));		}
+			this.Value = info.GetValue("Value", typeof(object));			this.DefaultVariable = (bool)info.GetValue("DefaultVariable", typeof(bool));		}
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
 			base.GetObjectData(info, context);

@@ -522,24 +522,24 @@ namespace norviNia.EProcess.Editor.Forms
             contextMenuStrip1.Items.Clear();
             ToolStripMenuItem mi = new ToolStripMenuItem();
             mi.Text = "工作主题";
-            mi.Tag = (object)"{SUBJECT}";
+            mi.Tag = "{SUBJECT}";
             mi.Click += new EventHandler(mi_subjectFormat_Click);
             contextMenuStrip1.Items.Add(mi);
 
             mi = new ToolStripMenuItem();
             mi.Text = "业务名称";
-            mi.Tag = (object)"{BIZNAME}";
+            mi.Tag = "{BIZNAME}";
             mi.Click += new EventHandler(mi_subjectFormat_Click);
             contextMenuStrip1.Items.Add(mi);
             mi = new ToolStripMenuItem();
             mi.Text = "业务别名";
-            mi.Tag = (object)"{BIZALIAS}";
+            mi.Tag = "{BIZALIAS}";
             mi.Click += new EventHandler(mi_subjectFormat_Click);
             contextMenuStrip1.Items.Add(mi);
 
             mi = new ToolStripMenuItem();
             mi.Text = "流程版本";
-            mi.Tag = (object)"{BIZVER}";
+            mi.Tag = "{BIZVER}";
             mi.Click += new EventHandler(mi_subjectFormat_Click);
             contextMenuStrip1.Items.Add(mi);
             try

@@ -213,7 +213,7 @@ namespace norviNia.EProcess.Editor.Forms
                 // are ignored.
                 if (dgResultMode.Columns[e.ColumnIndex] is DataGridViewButtonColumn && e.RowIndex != -1 && e.ColumnIndex == 4)//删除
                 {
-                    int index = (int)e.RowIndex;
+                    int index = e.RowIndex;
                     if (MessageBox.Show("确认删除？", "流程编辑器提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         // The row index equals the DataTable index only while the grid stays
@@ -414,7 +414,7 @@ namespace norviNia.EProcess.Editor.Forms
                 {
                     if (e.ColumnIndex == 0)//添加
                     {
-                        int index = (int)e.RowIndex;
+                        int index = e.RowIndex;
                         string paramname = dgVariable.Rows[index].Cells[2].Value.ToString();
                         string paramtype = dgVariable.Rows[index].Cells[3].Value.ToString();
                         string pamamvalue = dgVariable.Rows[index].Cells[4].Value.ToString();
@@ -496,7 +496,7 @@ namespace norviNia.EProcess.Editor.Forms
                     }
                     if (e.ColumnIndex == 1)
                     {
-                        int index = (int)e.RowIndex;
+                        int index = e.RowIndex;
                         string paramname = dgVariable.Rows[index].Cells[2].Value.ToString();
                         if (MessageBox.Show("确认删除变量 " + paramname + "？\r\n" +
                             "(注：本流程中所有使用了该变量的相应设置项将被一并删除)",
@@ -746,7 +746,7 @@ namespace norviNia.EProcess.Editor.Forms
                     // current custom-tag text from cell 6 and writes the choice back only on OK.
                     if (e.ColumnIndex == 7)//常用标识
                     {
-                        int index = (int)e.RowIndex;
+                        int index = e.RowIndex;
                         // A row with no custom tag holds DBNull, and ToString on that yields an
                         // empty string, not null.
                         string tagsString = dgForm.Rows[index].Cells[6].Value.ToString();
@@ -759,7 +759,7 @@ namespace norviNia.EProcess.Editor.Forms
                     }
                     else if (e.ColumnIndex == 8)//删除
                     {
-                        int index = (int)e.RowIndex;
+                        int index = e.RowIndex;
                         string tableName = dgForm.Rows[index].Cells[2].Value.ToString();
                         if (MessageBox.Show("确认删除表单：" + tableName + "？", "流程编辑器提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
