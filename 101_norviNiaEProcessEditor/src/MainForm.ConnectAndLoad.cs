@@ -92,30 +92,30 @@ namespace norviNia.EProcess.Editor
             // ignored. A repeated key keeps its last value. For example "a|b;;c|;a|d" yields a=d
             // only.
             string tmpStr = GetECOSConfig("ECOP.ProcFormCustomTags") + "";
-            string[] tmps = tmpStr.Split(new char[]{';'});
-            string[] tmps1;
-            foreach (string s in tmps)
+            string[] segments = tmpStr.Split(new char[]{';'});
+            string[] keyValue;
+            foreach (string s in segments)
             {
                 if (s.Trim() == "") continue;
-                tmps1 = s.Split(new char[]{'|'});
-                if (tmps1.Length >= 2)
+                keyValue = s.Split(new char[]{'|'});
+                if (keyValue.Length >= 2)
                 {
-                    if (tmps1[0].Trim() == "" || tmps1[1].Trim() == "") continue;
-                    ProcessItemInfo.ProcFormCustomTags[tmps1[0].Trim()] = tmps1[1].Trim();
+                    if (keyValue[0].Trim() == "" || keyValue[1].Trim() == "") continue;
+                    ProcessItemInfo.ProcFormCustomTags[keyValue[0].Trim()] = keyValue[1].Trim();
                 }
             }
             // Activity form tags follow the same rules as the process form tags above, but go into
             // the separate activity map.
             tmpStr = GetECOSConfig("ECOP.ActFormCustomTags") + "";
-            tmps = tmpStr.Split(new char[] { ';' });
-            foreach (string s in tmps)
+            segments = tmpStr.Split(new char[] { ';' });
+            foreach (string s in segments)
             {
                 if (s.Trim() == "") continue;
-                tmps1 = s.Split(new char[] { '|' });
-                if (tmps1.Length >= 2)
+                keyValue = s.Split(new char[] { '|' });
+                if (keyValue.Length >= 2)
                 {
-                    if (tmps1[0].Trim() == "" || tmps1[1].Trim() == "") continue;
-                    ProcessItemInfo.ActFormCustomTags[tmps1[0].Trim()] = tmps1[1].Trim();
+                    if (keyValue[0].Trim() == "" || keyValue[1].Trim() == "") continue;
+                    ProcessItemInfo.ActFormCustomTags[keyValue[0].Trim()] = keyValue[1].Trim();
                 }
             }
 
@@ -330,19 +330,19 @@ namespace norviNia.EProcess.Editor
                 ManagementObjectSearcher query = new ManagementObjectSearcher(
                     "Select * from Win32_NetworkAdapterConfiguration where IPEnabled = true");
                 ManagementObjectCollection queryCollection = query.Get();
-                object obj1;
+                object propValue;
                 string ip;
                 string[] ips;
                 foreach (ManagementObject mo in queryCollection)
                 {
-                    obj1 = mo["IPAddress"];
+                    propValue = mo["IPAddress"];
                     // IPAddress can be null or not a string array for some adapters. Those
                     // adapters are skipped.
-                    if (obj1 == null || !(obj1 is string[]))
+                    if (propValue == null || !(propValue is string[]))
                     {
                         continue;
                     }
-                    ips = (string[])obj1;
+                    ips = (string[])propValue;
                     if (ips.Length <= 0)
                     {
                         continue;
@@ -362,10 +362,10 @@ namespace norviNia.EProcess.Editor
                         if (withMAC)
                         {
                             mac = "";
-                            obj1 = mo["MACAddress"];
-                            if (obj1 != null)
+                            propValue = mo["MACAddress"];
+                            if (propValue != null)
                             {
-                                mac = obj1.ToString();
+                                mac = propValue.ToString();
                             }
                             // An adapter with no MAC still yields "ip mac", using an all-zero MAC.
                             // Callers that split on the space can therefore always read a second
@@ -405,22 +405,22 @@ namespace norviNia.EProcess.Editor
                 ManagementObjectSearcher query = new ManagementObjectSearcher(
                     "Select * from Win32_NetworkAdapterConfiguration where IPEnabled = true");
                 ManagementObjectCollection queryCollection = query.Get();
-                object obj1;
+                object propValue;
                 string caption, desc, mac, ip;
                 string[] ips;
                 foreach (ManagementObject mo in queryCollection)
                 {
                     caption = null;
                     desc = null;
-                    obj1 = mo["Caption"];
-                    if (obj1 != null)
+                    propValue = mo["Caption"];
+                    if (propValue != null)
                     {
-                        caption = obj1.ToString().ToUpper();
+                        caption = propValue.ToString().ToUpper();
                     }
-                    obj1 = mo["Description"];
-                    if (obj1 != null)
+                    propValue = mo["Description"];
+                    if (propValue != null)
                     {
-                        desc = obj1.ToString().ToUpper();
+                        desc = propValue.ToString().ToUpper();
                     }
                     // 跳过WAN上面的IP
                     if (caption != null && desc != null && (caption.StartsWith("WAN ") || desc.StartsWith("WAN ") || (caption.IndexOf(" WAN ") > 0 && desc.IndexOf(" WAN ") > 0)))
@@ -428,12 +428,12 @@ namespace norviNia.EProcess.Editor
                         continue;
                     }
                     
-                    obj1 = mo["IPAddress"];
-                    if (obj1 == null || !(obj1 is string[]))
+                    propValue = mo["IPAddress"];
+                    if (propValue == null || !(propValue is string[]))
                     {
                         continue;
                     }
-                    ips = (string[])obj1;
+                    ips = (string[])propValue;
                     if (ips.Length <= 0)
                     {
                         continue;
@@ -452,10 +452,10 @@ namespace norviNia.EProcess.Editor
                         if (withMAC)
                         {
                             mac = "";
-                            obj1 = mo["MACAddress"];
-                            if (obj1 != null)
+                            propValue = mo["MACAddress"];
+                            if (propValue != null)
                             {
-                                mac = obj1.ToString();
+                                mac = propValue.ToString();
                             }
                             if (string.IsNullOrEmpty(mac))
                             {
@@ -498,7 +498,7 @@ namespace norviNia.EProcess.Editor
                 ManagementObjectSearcher query = new ManagementObjectSearcher(
                     "Select * from Win32_NetworkAdapterConfiguration where IPEnabled = true");
                 ManagementObjectCollection queryCollection = query.Get();
-                object obj1;
+                object propValue;
                 string caption, desc, mac, ip;
                 string[] ips;
                 bool ignore;
@@ -506,15 +506,15 @@ namespace norviNia.EProcess.Editor
                 {
                     caption = null;
                     desc = null;
-                    obj1 = mo["Caption"];
-                    if (obj1 != null)
+                    propValue = mo["Caption"];
+                    if (propValue != null)
                     {
-                        caption = obj1.ToString().ToUpper();
+                        caption = propValue.ToString().ToUpper();
                     }
-                    obj1 = mo["Description"];
-                    if (obj1 != null)
+                    propValue = mo["Description"];
+                    if (propValue != null)
                     {
-                        desc = obj1.ToString().ToUpper();
+                        desc = propValue.ToString().ToUpper();
                     }
                     // 跳过WAN及虚拟网卡上面的IP
                     if (caption != null)
@@ -550,12 +550,12 @@ namespace norviNia.EProcess.Editor
                         }
                     }
                     
-                    obj1 = mo["IPAddress"];
-                    if (obj1 == null || !(obj1 is string[]))
+                    propValue = mo["IPAddress"];
+                    if (propValue == null || !(propValue is string[]))
                     {
                         continue;
                     }
-                    ips = (string[])obj1;
+                    ips = (string[])propValue;
                     if (ips.Length <= 0)
                     {
                         continue;
@@ -574,10 +574,10 @@ namespace norviNia.EProcess.Editor
                         if (withMAC)
                         {
                             mac = "";
-                            obj1 = mo["MACAddress"];
-                            if (obj1 != null)
+                            propValue = mo["MACAddress"];
+                            if (propValue != null)
                             {
-                                mac = obj1.ToString();
+                                mac = propValue.ToString();
                             }
                             if (string.IsNullOrEmpty(mac))
                             {
@@ -615,7 +615,7 @@ namespace norviNia.EProcess.Editor
                 ManagementObjectSearcher query = new ManagementObjectSearcher(
                     "Select * from Win32_NetworkAdapterConfiguration where IPEnabled = true");
                 ManagementObjectCollection queryCollection = query.Get();
-                object obj1;
+                object propValue;
                 string caption, desc, mac;
                 string[] ips;
                 bool ignore;
@@ -623,15 +623,15 @@ namespace norviNia.EProcess.Editor
                 {
                     caption = null;
                     desc = null;
-                    obj1 = mo["Caption"];
-                    if (obj1 != null)
+                    propValue = mo["Caption"];
+                    if (propValue != null)
                     {
-                        caption = obj1.ToString().ToUpper();
+                        caption = propValue.ToString().ToUpper();
                     }
-                    obj1 = mo["Description"];
-                    if (obj1 != null)
+                    propValue = mo["Description"];
+                    if (propValue != null)
                     {
-                        desc = obj1.ToString().ToUpper();
+                        desc = propValue.ToString().ToUpper();
                     }
                     // 跳过WAN及虚拟网卡
                     if (caption != null)
@@ -669,12 +669,12 @@ namespace norviNia.EProcess.Editor
 
                     // An adapter must report a non-empty IPAddress array to contribute a MAC, but
                     // the addresses themselves are not validated here.
-                    obj1 = mo["IPAddress"];
-                    if (obj1 == null || !(obj1 is string[]))
+                    propValue = mo["IPAddress"];
+                    if (propValue == null || !(propValue is string[]))
                     {
                         continue;
                     }
-                    ips = (string[])obj1;
+                    ips = (string[])propValue;
                     if (ips.Length <= 0)
                     {
                         continue;
@@ -682,10 +682,10 @@ namespace norviNia.EProcess.Editor
                         
                     {
                         mac = "";
-                        obj1 = mo["MACAddress"];
-                        if (obj1 != null)
+                        propValue = mo["MACAddress"];
+                        if (propValue != null)
                         {
-                            mac = obj1.ToString();
+                            mac = propValue.ToString();
                         }
                         // Empty MACs are dropped and duplicates kept once. Unlike the IP lists, no
                         // all-zero placeholder is added.

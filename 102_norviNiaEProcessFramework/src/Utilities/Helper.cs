@@ -17,7 +17,7 @@ namespace norviNia.EProcess.Framework.Utilities
         /// Seeded from the clock; two instances created within the same tick would produce the same
         /// sequence.
         /// </summary>
-        private static Random ro = new Random(unchecked((int)DateTime.Now.Ticks));
+        private static Random random = new Random(unchecked((int)DateTime.Now.Ticks));
 
         /// <summary>
         /// Returns a 4-digit string from "0100" to "9999" that is not already in UsingIdList.
@@ -32,7 +32,7 @@ namespace norviNia.EProcess.Framework.Utilities
                 string id = null;
                 for (int i = 0; i < 4; i++)
                 {
-                    id += resChar[ro.Next(0, 10)].ToString();
+                    id += resChar[random.Next(0, 10)].ToString();
                 }
 
                 if (UsingIdList.Contains(id)||int.Parse(id) < 100)
