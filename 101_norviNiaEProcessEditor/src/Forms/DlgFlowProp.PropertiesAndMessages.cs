@@ -456,8 +456,8 @@ namespace norviNia.EProcess.Editor.Forms
                 string strdpt = user.DepartMentName;
                 long uoid = user.Oid;
                 string strname = user.NodeName;
-                string str = "{0}\\{1}【{2}】";
-                string userStr = string.Format(str, strdpt, strname, uoid.ToString());
+                string format = "{0}\\{1}【{2}】";
+                string userStr = string.Format(format, strdpt, strname, uoid.ToString());
                 // The duplicate check is an exact string match. The same user in "(无条件)" form is
                 // not treated as a duplicate here.
                 if (!listBoxMsg.Items.Contains(userStr))
@@ -504,8 +504,8 @@ namespace norviNia.EProcess.Editor.Forms
                 string strdpt = user.DepartMentName;
                 long uoid = user.Oid;
                 string strname = user.NodeName;
-                string str = "{0}\\{1}【{2}】";
-                string userStr = string.Format(str, strdpt, strname, uoid.ToString());
+                string format = "{0}\\{1}【{2}】";
+                string userStr = string.Format(format, strdpt, strname, uoid.ToString());
                 if (!listBoxFlowMsg.Items.Contains(userStr))
                 {
                     listBoxFlowMsg.Items.Add(userStr);
@@ -547,8 +547,8 @@ namespace norviNia.EProcess.Editor.Forms
                 string strdpt = user.DepartMentName;
                 long uoid = user.Oid;
                 string strname = user.NodeName;
-                string str = "{0}\\{1}【{2}】";
-                string userStr = string.Format(str, strdpt, strname, uoid.ToString());
+                string format = "{0}\\{1}【{2}】";
+                string userStr = string.Format(format, strdpt, strname, uoid.ToString());
                 List<string> listTemp = new List<string>();
                 for (int i = 0; i < listBoxMsg.Items.Count; i++)
                 {
@@ -592,8 +592,8 @@ namespace norviNia.EProcess.Editor.Forms
                 string strdpt = user.DepartMentName;
                 long uoid = user.Oid;
                 string strname = user.NodeName;
-                string str = "{0}\\{1}【{2}】";
-                string userStr = string.Format(str, strdpt, strname, uoid.ToString());
+                string format = "{0}\\{1}【{2}】";
+                string userStr = string.Format(format, strdpt, strname, uoid.ToString());
                 List<string> listTemp = new List<string>();
                 for (int i = 0; i < listBoxFlowMsg.Items.Count; i++)
                 {
