@@ -227,16 +227,14 @@ namespace norviNia.EProcess.Core.Forms
 					{
 						while (enumerator.MoveNext())
 						{
-							var current = enumerator.Current;
-							listBoxMsg.Items.Add(current);
+							listBoxMsg.Items.Add(enumerator.Current);
 						}
 					}
 					using (List<string>.Enumerator enumerator = _activityItemInfo.MsgNFilterUserList.GetEnumerator())
 					{
 						while (enumerator.MoveNext())
 						{
-							var current = enumerator.Current;
-							listBoxMsg.Items.Add(current);
+							listBoxMsg.Items.Add(enumerator.Current);
 						}
 					}
 					switch (_activityItemInfo.IMDelayedUserFilter)

@@ -47,8 +47,7 @@ namespace norviNia.EProcess.Editor.Forms
                         {
                             while (enumerator.MoveNext())
                             {
-                                string str = enumerator.Current;
-                                this.cbDllType.Items.Add(str);
+                                this.cbDllType.Items.Add(enumerator.Current);
                             }
                         }
                         break;
