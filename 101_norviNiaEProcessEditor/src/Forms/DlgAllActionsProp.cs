@@ -289,26 +289,26 @@ namespace norviNia.EProcess.Editor.Forms
                         }
                     }
 
-                    DataRow job = dtForm.NewRow();
+                    DataRow newRow = dtForm.NewRow();
                     if (string.IsNullOrEmpty(templateFormName))
                     {
-                        job["OID"] = id;
+                        newRow["OID"] = id;
                     }
                     else {
-                        job["OID"] = newid;
+                        newRow["OID"] = newid;
                     }
-                    job["XFormName"] = formName;
+                    newRow["XFormName"] = formName;
                     // New forms start with all permissions off and an empty tag.
-                    job["CanAdd"] = false;
-                    job["CanEdit"] = false;
-                    job["CanDelete"] = false;  
-                    job["CustomTag"] = "";
+                    newRow["CanAdd"] = false;
+                    newRow["CanEdit"] = false;
+                    newRow["CanDelete"] = false;  
+                    newRow["CustomTag"] = "";
 
-                    job["FormTName"] = templateFormName;
-                    job["Domainnames"] = domainnames;
+                    newRow["FormTName"] = templateFormName;
+                    newRow["Domainnames"] = domainnames;
                     // This is computed before Add, so with 3 rows the new form gets ORDERID 4.
-                    job["ORDERID"] = dtForm.Rows.Count+1;
-                    dtForm.Rows.Add(job);
+                    newRow["ORDERID"] = dtForm.Rows.Count+1;
+                    dtForm.Rows.Add(newRow);
                     XFormDataBind();
                 }
 
