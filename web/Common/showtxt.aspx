@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Code.zqcvxoxj.1.cs" Inherits="common_showtxt" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="showtxt.aspx.cs" Inherits="common_showtxt" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head id="Head1" runat="server">
