@@ -280,7 +280,7 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
 
                     //清除指定文本中的所有会话变量
                     case "rmvss":
-                        text2sendToClient = exec_clearsessions2();
+                        text2sendToClient = exec_rmvss();
                         break;
 
                     //读取下拉框的选项数组文本，以便自定义界面JS运行
@@ -707,7 +707,7 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
     }
 
     //清除指定文本中的所有会话变量
-    private string exec_clearsessions2()
+    private string exec_rmvss()
     {
         string retstr = "";
         try
