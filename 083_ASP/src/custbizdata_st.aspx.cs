@@ -798,7 +798,7 @@ public partial class custbizdata_st : BasePageV3
         html += @"</tr>";
         string layoutHtmlTp = @"<table border=""1""><tr><td style=""{0}"" colspan=""{1}"">{2}</td></tr>";
 
-        txt = string.Format(layoutHtmlTp, ConfigurationManager.AppSettings["exportTableHeadStyle"], (object)headCols, (object)dlTitle) + txt;
+        txt = string.Format(layoutHtmlTp, ConfigurationManager.AppSettings["exportTableHeadStyle"], headCols, dlTitle) + txt;
 
         Dictionary<string, float?> sumsDic = new Dictionary<string, float?>();
 
