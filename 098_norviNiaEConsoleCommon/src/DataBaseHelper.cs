@@ -35,21 +35,21 @@ namespace norviNia.EConsole.Common
         {
             int result = -1;
             System.Data.Common.DbConnection conn = null;
-            System.Data.Common.DbTransaction tans = null;
+            System.Data.Common.DbTransaction trans = null;
             try
             {
                 conn = DBHelper.CreateConnection(); ;
                 conn.Open();
                 System.Data.Common.DbCommand cmd = conn.CreateCommand();
-                tans = conn.BeginTransaction();
-                cmd.Transaction = tans;
+                trans = conn.BeginTransaction();
+                cmd.Transaction = trans;
                 string strSql;
                 // Statements are split on every ';' with no regard for quotes, so no single
                 // statement may contain a ';' of its own. A trailing ';' is trimmed first, so
                 // "a;b;" runs "a" and "b".
-                foreach (string sInt in strSQLList.TrimEnd(';').Split(';'))
+                foreach (string piece in strSQLList.TrimEnd(';').Split(';'))
                 {
-                    strSql = sInt.ToString();
+                    strSql = piece.ToString();
                     // Fragments of one character or less after trimming are skipped, so blank
                     // pieces such as the middle of "a;;b" never reach the database.
                     if (strSql.Trim().Length > 1)
@@ -61,7 +61,7 @@ namespace norviNia.EConsole.Common
                         result = cmd.ExecuteNonQuery();
                     }
                 }
-                tans.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
@@ -69,11 +69,11 @@ namespace norviNia.EConsole.Common
                 // it, so it holds the most recent failure message from any method.
                 _strError = e.Message;
                 result = -1;
-                if (tans != null)
+                if (trans != null)
                 {
                     // All statements in the batch are rolled back together, so a failure in the
                     // third statement also undoes the first two.
-                    tans.Rollback();
+                    trans.Rollback();
                 }
             }
             finally
@@ -97,32 +97,32 @@ namespace norviNia.EConsole.Common
         {
             string result = null;
             System.Data.Common.DbConnection conn = null;
-            System.Data.Common.DbTransaction tans = null;
+            System.Data.Common.DbTransaction trans = null;
             try
             {
                 conn = new norviNia.Core.Database.DatabaseHelper().CreateConnection(); ;
                 conn.Open();
                 System.Data.Common.DbCommand cmd = conn.CreateCommand();
-                tans = conn.BeginTransaction();
-                cmd.Transaction = tans;
+                trans = conn.BeginTransaction();
+                cmd.Transaction = trans;
                 string sql = "";
-                foreach (string sInt in sqls.TrimEnd(';').Split(';'))
+                foreach (string piece in sqls.TrimEnd(';').Split(';'))
                 {
-                    sql = sInt.ToString();
+                    sql = piece.ToString();
                     if (sql.Trim().Length > 1)
                     {
                         cmd.CommandText = sql;
                         cmd.ExecuteNonQuery();
                     }
                 }
-                tans.Commit();
+                trans.Commit();
             }
             catch (Exception e)
             {
                 result = e.Message;
-                if (tans != null)
+                if (trans != null)
                 {
-                    tans.Rollback();
+                    trans.Rollback();
                 }
             }
             finally
@@ -392,14 +392,14 @@ namespace norviNia.EConsole.Common
             if (userOIDs.Length == 0) return result;
             try
             {
-                string str = "";
+                string oidList = "";
                 for (int i = 0; i < userOIDs.Length; i++)
                 {
                     result[i] = null;
                     // The OIDs are joined into an IN list, for example {5, 9} becomes "5,9".
-                    str = str + userOIDs[i] + ",";
+                    oidList = oidList + userOIDs[i] + ",";
                 }
-                str = str.TrimEnd(',');
+                oidList = oidList.TrimEnd(',');
                 string sql;
                 if (DBHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.PostgreSQL)
                 {
@@ -409,19 +409,19 @@ namespace norviNia.EConsole.Common
                 {
                     sql = "select oid, mobile from eng_user where oid in ({0}) and confirmcode is null";
                 }
-                System.Data.DataSet DataSet = DBHelper.ExecuteDataSet(string.Format(sql, str));
+                System.Data.DataSet ds = DBHelper.ExecuteDataSet(string.Format(sql, oidList));
                 // With no matching rows, every entry stays null.
-                if (DataSet.Tables[0].Rows.Count > 0)
+                if (ds.Tables[0].Rows.Count > 0)
                 {
-                    System.Data.DataView DataView = DataSet.Tables[0].DefaultView;
+                    System.Data.DataView dv = ds.Tables[0].DefaultView;
                     for (int i = 0; i < userOIDs.Length; i++)
                     {
                         // Each OID is matched by filtering the view. Column 1 is mobile, following
                         // the select order "oid, mobile".
-                        DataView.RowFilter = string.Format("oid = {0}", userOIDs[i]);
-                        if (DataView.Count > 0 && DataView[0][1].ToString().Trim() != "")
+                        dv.RowFilter = string.Format("oid = {0}", userOIDs[i]);
+                        if (dv.Count > 0 && dv[0][1].ToString().Trim() != "")
                         {
-                            result[i] = DataView[0][1].ToString().Trim();
+                            result[i] = dv[0][1].ToString().Trim();
                         }
                     }
                 }
