@@ -458,23 +458,23 @@ namespace norviNia.Utility.Windows
             // Image list positions 0–3 hold Information, Error, Warning and Question. The mapping
             // is by these explicit comparisons, so the image order in resources must stay the
             // same.
-            if ((int)_icon == (int)MessageFormIcon.Information)
+            if (_icon == MessageFormIcon.Information)
             {
                 this.pic.Image = this.imageList1.Images[0];
             }
-            else if ((int)_icon == (int)MessageFormIcon.Error)
+            else if (_icon == MessageFormIcon.Error)
             {
                 this.pic.Image = this.imageList1.Images[1];
             }
-            else if ((int)_icon == (int)MessageFormIcon.Warning)
+            else if (_icon == MessageFormIcon.Warning)
             {
                 this.pic.Image = this.imageList1.Images[2];
             }
-            else if ((int)_icon == (int)MessageFormIcon.Question)
+            else if (_icon == MessageFormIcon.Question)
             {
                 this.pic.Image = this.imageList1.Images[3];
             }
-            if ((int)_icon != (int)MessageFormIcon.None)
+            if (_icon != MessageFormIcon.None)
             {
                 // The message label moves right by the icon width plus a 2 px gap.
                 this.lbMsg.Left += this.pic.Width + 2;
@@ -512,7 +512,7 @@ namespace norviNia.Utility.Windows
             }
             else
             {
-                if ((int)this._icon == (int)MessageFormIcon.None)
+                if (this._icon == MessageFormIcon.None)
                 {
                     this.lbMsg.Width = this.ClientSize.Width - padding * 2;
                 }
@@ -523,7 +523,7 @@ namespace norviNia.Utility.Windows
             }
             // With no buttons, only the close box ends the dialog, and _result stays at the
             // default. The method returns before any button layout.
-            if ((int)_buttons == (int)MessageFormButtons.None)
+            if (_buttons == MessageFormButtons.None)
             {
                 if (this.lbMsg.Bottom > this.ClientSize.Height)
                 {
