@@ -20,12 +20,12 @@ namespace NorvaNia
 		/// The size is fixed here from EntityDefaultProperty, so project dates and name must be set
 		/// before construction.
 		/// </summary>
-		public Calendar(int GactionCount) : base()
+		public Calendar(int actionCount) : base()
 		{
 			this.stringFormat.Alignment = StringAlignment.Center;
 			this.stringFormat.LineAlignment = StringAlignment.Center;
 
-			this.actionCount = GactionCount;
+			this.actionCount = actionCount;
 
 			// A reversed project range gives a negative count and falls back to a width of 100.
 			int drawAllDays = this.GetDrawAllDayCount();
