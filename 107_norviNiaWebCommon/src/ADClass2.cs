@@ -328,8 +328,8 @@ namespace norviNia.Web.Common
 					string deptName = GetDeptName(deptOID, false);
 					if (SysBizString.Instance.ParseConfigBoolean("assessTruncateDeptName", true))
 					{
-						int z = deptName.IndexOf("\\");
-						if (z > 0) deptName = deptName.Substring(0, z);
+						int slash = deptName.IndexOf("\\");
+						if (slash > 0) deptName = deptName.Substring(0, slash);
 					}
 					DataRow newDr = dtDelays.NewRow();
 					newDr["procoid"] = procOID;
@@ -461,8 +461,8 @@ namespace norviNia.Web.Common
 			string deptName = GetDeptName(Convert.ToInt64(drv["deptoid"]), false);
 			if (SysBizString.Instance.ParseConfigBoolean("assessTruncateDeptName", true))
 			{
-				int z = deptName.IndexOf("\\");
-				if (z > 0) deptName = deptName.Substring(0, z);
+				int slash = deptName.IndexOf("\\");
+				if (slash > 0) deptName = deptName.Substring(0, slash);
 			}
 			drv["责任部门"] = deptName;
 			return null;
@@ -473,8 +473,8 @@ namespace norviNia.Web.Common
 			string deptName = GetDeptName(Convert.ToInt64(drv["deptoid"]), false);
 			if (SysBizString.Instance.ParseConfigBoolean("assessTruncateDeptName", true))
 			{
-				int z = deptName.IndexOf("\\");
-				if (z > 0) deptName = deptName.Substring(0, z);
+				int slash = deptName.IndexOf("\\");
+				if (slash > 0) deptName = deptName.Substring(0, slash);
 			}
 			drv["责任部门"] = deptName;
 			return null;
