@@ -137,14 +137,14 @@ namespace norviNia.Web.Common
                 // Edge semicolons are stripped and "{" plus one to four spaces plus "}" are
                 // collapsed to "{}", so "!= {  }" is later recognised as the not-empty rule
                 // "!={}".
-                string vval = val.TrimStart(';').TrimEnd(';').Trim().Replace("{ }", "{}").Replace("{  }", "{}").Replace("{   }", "{}").Replace("{    }", "{}");
-                if ( vval == "")
+                string normalized = val.TrimStart(';').TrimEnd(';').Trim().Replace("{ }", "{}").Replace("{  }", "{}").Replace("{   }", "{}").Replace("{    }", "{}");
+                if ( normalized == "")
                 {
                     // Returns null, not an empty list, when no rules are configured; callers check
                     // for both.
                     return null;
                 }
-                val = vval;
+                val = normalized;
                 string[] srules = val.Split(';');
 
                 List<string> rules = new List<string>();
@@ -418,17 +418,17 @@ namespace norviNia.Web.Common
             {
                 return rep;
             }
-            string s1 = "";
+            string head = "";
             if (start > 0)
             {
-                s1 = s.Substring(0, start);
+                head = s.Substring(0, start);
             }
-            string s2 = "";
+            string tail = "";
             if (start + len < s.Length)
             {
-                s2 = s.Substring(start + len);
+                tail = s.Substring(start + len);
             }
-            return s1 + rep + s2;
+            return head + rep + tail;
         }
 
 
@@ -458,25 +458,25 @@ namespace norviNia.Web.Common
 
             if (this.PresumedECODataType == norviNiaDataType.Numeric)//浮点型
             {
-                float f1;
-                if (!float.TryParse(val, out f1))
+                float number;
+                if (!float.TryParse(val, out number))
                 {
                     return "输入无效。";
                 }
                 
                 // The parsed float is converted to decimal and formatted back to a string, so the
                 // digit counts follow float rounding, not the raw input.
-                if (f1 >= (float)decimal.MaxValue || f1 <= (float)decimal.MinValue)
+                if (number >= (float)decimal.MaxValue || number <= (float)decimal.MinValue)
                 {
                     return "值超出范围。";
                 }
-                string s1 = ((decimal)f1).ToString(CultureInfo.InvariantCulture);
+                string numText = ((decimal)number).ToString(CultureInfo.InvariantCulture);
                 string[] ss;
                 double integLen = 0;
                 int decLen = 0;
-                if (s1.IndexOf(".") > 0)
+                if (numText.IndexOf(".") > 0)
                 {
-                    ss = s1.Split('.');
+                    ss = numText.Split('.');
                     // integLen holds the integer part's value, not its digit count, and is
                     // compared against the largest value that fits. For example, Size 5 and Scale
                     // 2 give maxInt 999.
@@ -485,7 +485,7 @@ namespace norviNia.Web.Common
                 }
                 else
                 {
-                    integLen = double.Parse(s1, CultureInfo.InvariantCulture);
+                    integLen = double.Parse(numText, CultureInfo.InvariantCulture);
                 }
                 // This builds a run of Size-Scale nines. It assumes Size-Scale is at least 1, and
                 // a long run is held approximately as a double.
@@ -510,16 +510,16 @@ namespace norviNia.Web.Common
             }
             else if (this.PresumedECODataType == norviNiaDataType.DateTime)//日期型
             {
-                string s1 = val;
+                string dateText = val;
                 // A date with no colon gets midnight added, matching getInputVal, so a date-only
                 // entry parses the same way.
-                if (s1.IndexOf(":") < 0)
+                if (dateText.IndexOf(":") < 0)
                 {
                     //默认不输时间部分
-                    s1 += " 00:00:00";
+                    dateText += " 00:00:00";
                 }
-                DateTime dt1;
-                if (!DateTime.TryParse(s1, out dt1))
+                DateTime parsed;
+                if (!DateTime.TryParse(dateText, out parsed))
                 {
                     return "输入无效。";
                 }
@@ -915,13 +915,13 @@ namespace norviNia.Web.Common
             }
             else if (this.PresumedECODataType == norviNiaDataType.DateTime)//日期型
             {
-                string s1 = val;
-                if (s1.IndexOf(":") < 0)
+                string dateText = val;
+                if (dateText.IndexOf(":") < 0)
                 {
                     //默认不输时间部分
-                    s1 += " 00:00:00";
+                    dateText += " 00:00:00";
                 }
-                return DateTime.Parse(s1);
+                return DateTime.Parse(dateText);
             }
             else
             {
@@ -970,13 +970,13 @@ namespace norviNia.Web.Common
             }
             else if (val is System.DateTime)
             {
-                string s1 = ((System.DateTime)val).ToString("yyyy-MM-dd HH:mm:ss");
+                string dateText = ((System.DateTime)val).ToString("yyyy-MM-dd HH:mm:ss");
                 // A value at exact midnight is shown as a date only, such as "2020-01-31".
-                if (s1.EndsWith(" 00:00:00"))
+                if (dateText.EndsWith(" 00:00:00"))
                 {
-                    s1 = s1.Substring(0,10);
+                    dateText = dateText.Substring(0,10);
                 }
-                return string.Format("{0}={1}", DisplayName, s1);
+                return string.Format("{0}={1}", DisplayName, dateText);
             }
             else
             {
@@ -1146,7 +1146,7 @@ namespace norviNia.Web.Common
         //返回参照过滤描述
         public string getFilterDesc(string refName,string colCNName)
         {
-            string s1="";
+            string desc="";
             // refName is compared in upper case as RefTable produces it. An empty result means no
             // filter to describe, and each description starts with a comma so it can be appended.
             if (refName == "CON_DICITEMS")//数据项
@@ -1155,21 +1155,21 @@ namespace norviNia.Web.Common
                 {
                     if (this.filterValue == "")
                     {
-                        s1 = ",父数据项为空";
+                        desc = ",父数据项为空";
                     }
                     else
                     {
-                        s1 = string.Format(",父数据项='{0}'", this.filterValue);
+                        desc = string.Format(",父数据项='{0}'", this.filterValue);
                     }
                 }
                 else if (filterType == refColFilterType.OtherCol)
                 {
-                    s1 = string.Format(",父数据项与字段【{0}】关联", colCNName);
+                    desc = string.Format(",父数据项与字段【{0}】关联", colCNName);
                 }
                 
                 if (recursively)
                 {
-                    s1 += "(含子项)";
+                    desc += "(含子项)";
                 }
             }
             else if (refName == "SYSTEM")//组织机构
@@ -1178,29 +1178,29 @@ namespace norviNia.Web.Common
                 {
                     if (this.filterValue == "")
                     {
-                        s1 = ",从所有机构选取";
+                        desc = ",从所有机构选取";
                     }
                     else
                     {
-                        s1 = string.Format(",从'{0}'选取", this.filterValue);
+                        desc = string.Format(",从'{0}'选取", this.filterValue);
                     }
                 }
                 else if (filterType == refColFilterType.OtherCol)
                 {
-                    s1 = string.Format(",组织机构与字段【{0}】关联", colCNName);
+                    desc = string.Format(",组织机构与字段【{0}】关联", colCNName);
                 }
 
                 if (recursively)
                 {
-                    s1 += "(含子机构)";
+                    desc += "(含子机构)";
                 }
             }
             else if (refName != "" && refName != "SPECIFIEDITEMS" && filterType == refColFilterType.SomeValue)
             {
-                s1 = string.Format(",关联条件:{0}", this.filterValue);
+                desc = string.Format(",关联条件:{0}", this.filterValue);
             }
 
-            return s1;
+            return desc;
         }
     }
 
