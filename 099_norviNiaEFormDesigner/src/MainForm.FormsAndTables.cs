@@ -795,20 +795,20 @@ namespace norviNia.EForm.Designer
             }
             catch (Exception er)
             {
-                string str = er.Message;
+                string message = er.Message;
                 // Duplicate-key errors from Oracle and SQL Server are matched by message text in
                 // English or Chinese. A hint is added because table names must be unique across
                 // all categories.
-                if (str.ToLower().IndexOf("ora-00001") >= 0
-                    || str.ToLower().IndexOf("违反了 primary key 约束") >= 0
-                    || str.ToLower().IndexOf("violation of primary key constraint") >= 0
-                    || str.ToLower().IndexOf("违反了 unique key 约束") >= 0
-                    || str.ToLower().IndexOf("violation of unique key constraint") >= 0
+                if (message.ToLower().IndexOf("ora-00001") >= 0
+                    || message.ToLower().IndexOf("违反了 primary key 约束") >= 0
+                    || message.ToLower().IndexOf("violation of primary key constraint") >= 0
+                    || message.ToLower().IndexOf("违反了 unique key 约束") >= 0
+                    || message.ToLower().IndexOf("violation of unique key constraint") >= 0
                     )
                 {
-                    str += "\r\n\r\n(请检查是否已经存在同名的数据表)\r\n(数据表名称要求是全局唯一的，同名的数据表可能位于其它分类中)";
+                    message += "\r\n\r\n(请检查是否已经存在同名的数据表)\r\n(数据表名称要求是全局唯一的，同名的数据表可能位于其它分类中)";
                 }
-                Common.MessageShow(str);
+                Common.MessageShow(message);
             }
         }
 
@@ -959,19 +959,19 @@ namespace norviNia.EForm.Designer
             }
             catch (Exception er)
             {
-                string str = er.Message;
+                string message = er.Message;
                 // A duplicate-key error usually means this form already has a revision record, so
                 // a hint is added to the message.
-                if (str.ToLower().IndexOf("ora-00001") >= 0
-                    || str.ToLower().IndexOf("违反了 primary key 约束") >= 0
-                    || str.ToLower().IndexOf("violation of primary key constraint") >= 0
-                    || str.ToLower().IndexOf("违反了 unique key 约束") >= 0
-                    || str.ToLower().IndexOf("violation of unique key constraint") >= 0
+                if (message.ToLower().IndexOf("ora-00001") >= 0
+                    || message.ToLower().IndexOf("违反了 primary key 约束") >= 0
+                    || message.ToLower().IndexOf("violation of primary key constraint") >= 0
+                    || message.ToLower().IndexOf("违反了 unique key 约束") >= 0
+                    || message.ToLower().IndexOf("violation of unique key constraint") >= 0
                     )
                 {
-                    str += "\r\n\r\n(请检查该表单是否已在修订中)";
+                    message += "\r\n\r\n(请检查该表单是否已在修订中)";
                 }
-                Common.MessageShow(str);
+                Common.MessageShow(message);
             }
         }
         

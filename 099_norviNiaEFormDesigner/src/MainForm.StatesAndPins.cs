@@ -489,9 +489,9 @@ namespace norviNia.EForm.Designer
 
         private void RefreshTabState()
         {
-            IList<TabPage> list = new List<TabPage>();
-            IList<TabPage> list2 = new List<TabPage>();
-            IList<TabPage> list3 = new List<TabPage>();
+            IList<TabPage> editFormPages = new List<TabPage>();
+            IList<TabPage> releasedFormPages = new List<TabPage>();
+            IList<TabPage> tablePages = new List<TabPage>();
             // Page indexes are grouped as follows: pages 0 and 2 for an editable form, page 2
             // alone for a released form, and pages 3 and 4 for a data table. Page 1 is never shown
             // by this method.
@@ -500,17 +500,17 @@ namespace norviNia.EForm.Designer
                 switch (i)
                 {
                     case 0:
-                        list.Add(this._pageList[i]);
+                        editFormPages.Add(this._pageList[i]);
                         break;
 
                     case 2:
-                        list.Add(this._pageList[i]);
-                        list2.Add(this._pageList[i]);
+                        editFormPages.Add(this._pageList[i]);
+                        releasedFormPages.Add(this._pageList[i]);
                         break;
 
                     case 3:
                     case 4:
-                        list3.Add(this._pageList[i]);
+                        tablePages.Add(this._pageList[i]);
                         break;
                 }
             }
@@ -533,14 +533,14 @@ namespace norviNia.EForm.Designer
                         NodeInfo tag = (NodeInfo) this._selFormNode.Tag;
                         if (tag.FormState == BizFormState.Release)
                         {
-                            foreach (TabPage page2 in list2)
+                            foreach (TabPage page in releasedFormPages)
                             {
-                                this.tabContainer.TabPages.Add(page2);
+                                this.tabContainer.TabPages.Add(page);
                             }
                         }
                         else
                         {
-                            foreach (TabPage page in list)
+                            foreach (TabPage page in editFormPages)
                             {
                                 this.tabContainer.TabPages.Add(page);
                             }
@@ -560,9 +560,9 @@ namespace norviNia.EForm.Designer
                     {
                         this.mainPanelContainer.Visible = true;
                     }
-                    foreach (TabPage page3 in list3)
+                    foreach (TabPage page in tablePages)
                     {
-                        this.tabContainer.TabPages.Add(page3);
+                        this.tabContainer.TabPages.Add(page);
                     }
                     return;
             }

@@ -583,16 +583,16 @@ namespace norviNia.EForm.Designer
             this.toolbtnMakeTDSameWidth.Checked = false;
             this.htmlMISetTxtCtrlBorderRemove.Visible = false;
             string objectName = "";
-            bool flag = false;
+            bool inTableCell = false;
 
             string name = "";
 
             if (this._ctrlobject != null)
             {
                 objectName = this._ctrlobject.tagName.ToUpper();
-                // flag marks an element sitting directly in a table cell, which gets the cell
+                // inTableCell marks an element sitting directly in a table cell, which gets the cell
                 // border and cell property items as well.
-                flag = (this._ctrlobject.parentElement != null) && (this._ctrlobject.parentElement.tagName == "TD");
+                inTableCell = (this._ctrlobject.parentElement != null) && (this._ctrlobject.parentElement.tagName == "TD");
 
                 if (objectName == "TD")
                 {
@@ -718,12 +718,12 @@ namespace norviNia.EForm.Designer
                 }
             }
 
-            this.htmlMITDBorders.Visible = objectName == "TD" ? true : flag;
-            this.htmlMILeftTDLeftBorders.Visible = objectName == "TD" ? true : flag;
-            this.htmlMIRightTDRightBorders.Visible = objectName == "TD" ? true : flag;
-            this.htmlMITRBorders.Visible = objectName == "TD" ? true : flag;
-            this.htmlMIClearAllTDWidths.Visible = objectName == "TD" ? true : flag;
-            this.htmlMISP5.Visible = objectName == "TD" ? true : flag;
+            this.htmlMITDBorders.Visible = objectName == "TD" ? true : inTableCell;
+            this.htmlMILeftTDLeftBorders.Visible = objectName == "TD" ? true : inTableCell;
+            this.htmlMIRightTDRightBorders.Visible = objectName == "TD" ? true : inTableCell;
+            this.htmlMITRBorders.Visible = objectName == "TD" ? true : inTableCell;
+            this.htmlMIClearAllTDWidths.Visible = objectName == "TD" ? true : inTableCell;
+            this.htmlMISP5.Visible = objectName == "TD" ? true : inTableCell;
             
             // On a cell the extra items act on the whole table; on an element inside a cell they
             // act on that cell.
@@ -739,7 +739,7 @@ namespace norviNia.EForm.Designer
 
                 this.FontToolStripMenuItem.Text = "单元格字体设置";
             }
-            else if (flag)
+            else if (inTableCell)
             {
                 this.htmlMITABLEProps.Tag = "parentTDProp";
                 this.htmlMITABLEProps.Text = "单元格属性";

@@ -153,12 +153,12 @@ namespace norviNia.EForm.Designer.ControlAttribute
         /// <returns></returns>
         public static bool IsAlreadySetDBField(HTMLEditor htmlEditor, FormExtHost extHost, CtrlDataSourceItem dsItem, out string setControlName)
         {
-            bool flag = false;
+            bool alreadySet = false;
             setControlName = string.Empty;
             try
             {
                 if (extHost == null || dsItem == null)
-                    return flag;
+                    return alreadySet;
 
                 // Bindings of controls no longer in the page are dropped first, so they are not
                 // reported as conflicts.
@@ -174,7 +174,7 @@ namespace norviNia.EForm.Designer.ControlAttribute
                             ((dsItem.DataSourceType == CtrlDataSourceType.CheckBox || dsItem.DataSourceType == CtrlDataSourceType.TextBox) && (item.DataSourceType == CtrlDataSourceType.NumberRegion || item.DataSourceType == CtrlDataSourceType.TextArea || item.DataSourceType == CtrlDataSourceType.EmbedOffice))
                           ))
                     {
-                        flag = true;
+                        alreadySet = true;
                         // The first match wins; the reported name adds the display name only when
                         // one is set.
                         if (item.FieldCNName != null && item.FieldCNName != string.Empty)
@@ -197,7 +197,7 @@ namespace norviNia.EForm.Designer.ControlAttribute
                 Common.MessageShow(ex.Message + ex.Source);
             }
 
-            return flag;
+            return alreadySet;
         }
         /// <summary>
         /// 检测是否有控件被删
