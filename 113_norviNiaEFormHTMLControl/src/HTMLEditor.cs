@@ -4450,7 +4450,7 @@ namespace norviNia.EForm.HTMLControl
 				{
 					int x = 0;
 					int y = 0;
-					var lParam = new IntPtr((((int) y) << 16) | x);
+					var lParam = new IntPtr((y << 16) | x);
 					IntPtr wParam = IntPtr.Zero;
 					SendMessage(IEServer, (uint) WM_LBUTTONDOWN, wParam, lParam);
 					SendMessage(IEServer, (uint) WM_LBUTTONUP, wParam, lParam);

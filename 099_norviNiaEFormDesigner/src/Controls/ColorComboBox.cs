@@ -270,7 +270,7 @@ namespace norviNia.EForm.Designer.Controls
             {
                 // Text is centred vertically. With a 15-pixel item and 13-pixel text, it starts
                 // 15/2 - 13/2 = 1 pixel below the top.
-                Graph.DrawString(Str, e.Font, new SolidBrush(e.ForeColor), new Rectangle(RECTTEXT_LEFT, e.Bounds.Height / 2 - (int)Hei / 2 + e.Bounds.Top,
+                Graph.DrawString(Str, e.Font, new SolidBrush(e.ForeColor), new Rectangle(RECTTEXT_LEFT, e.Bounds.Height / 2 - Hei / 2 + e.Bounds.Top,
                     e.Bounds.Width - RECTTEXT_LEFT, ItemHeight + e.Bounds.Top), strFormat);
             }
             else
@@ -279,12 +279,12 @@ namespace norviNia.EForm.Designer.Controls
                 // state colour.
                 if (this.Focused == false)
                 {
-                    Graph.DrawString(Str, e.Font, new SolidBrush(this.ForeColor), new Rectangle(RECTTEXT_LEFT, e.Bounds.Height / 2 - (int)Hei / 2 + e.Bounds.Top,
+                    Graph.DrawString(Str, e.Font, new SolidBrush(this.ForeColor), new Rectangle(RECTTEXT_LEFT, e.Bounds.Height / 2 - Hei / 2 + e.Bounds.Top,
                         e.Bounds.Width - RECTTEXT_LEFT, ItemHeight + e.Bounds.Top), strFormat);
                 }
                 else
                 {
-                    Graph.DrawString(Str, e.Font, new SolidBrush(e.ForeColor), new Rectangle(RECTTEXT_LEFT, e.Bounds.Height / 2 - (int)Hei / 2 + e.Bounds.Top,
+                    Graph.DrawString(Str, e.Font, new SolidBrush(e.ForeColor), new Rectangle(RECTTEXT_LEFT, e.Bounds.Height / 2 - Hei / 2 + e.Bounds.Top,
                         e.Bounds.Width - RECTTEXT_LEFT, ItemHeight + e.Bounds.Top), strFormat);
                     e.DrawFocusRectangle();
                 }
