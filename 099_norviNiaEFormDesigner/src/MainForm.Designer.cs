@@ -131,7 +131,7 @@ namespace norviNia.EForm.Designer
             this.PastToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.htmlMIPasteAsText = new System.Windows.Forms.ToolStripMenuItem();
             this.DeltoolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.kkToolStripMenuItem = new System.Windows.Forms.ToolStripSeparator();
+            this.htmlMISP1 = new System.Windows.Forms.ToolStripSeparator();
             this.htmlMISP5 = new System.Windows.Forms.ToolStripSeparator();
             this.htmlMITextBorders = new System.Windows.Forms.ToolStripMenuItem();
             this.htmlMISetTxtCtrlBorderSolid = new System.Windows.Forms.ToolStripMenuItem();
@@ -1385,7 +1385,7 @@ namespace norviNia.EForm.Designer
             this.PastToolStripMenuItem,
             this.htmlMIPasteAsText,
             this.DeltoolStripMenuItem,
-            this.kkToolStripMenuItem,
+            this.htmlMISP1,
             this.htmlMISP5,
             this.htmlMITextBorders,
             this.htmlMISetAllTxtCtrlVals,
@@ -1448,10 +1448,10 @@ namespace norviNia.EForm.Designer
             this.DeltoolStripMenuItem.Tag = "Del";
             this.DeltoolStripMenuItem.Text = "删除";
             // 
-            // kkToolStripMenuItem
+            // htmlMISP1
             // 
-            this.kkToolStripMenuItem.Name = "kkToolStripMenuItem";
-            this.kkToolStripMenuItem.Size = new System.Drawing.Size(247, 6);
+            this.htmlMISP1.Name = "htmlMISP1";
+            this.htmlMISP1.Size = new System.Drawing.Size(247, 6);
             // 
             // htmlMISP5
             // 

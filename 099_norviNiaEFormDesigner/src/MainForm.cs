@@ -128,7 +128,7 @@ namespace norviNia.EForm.Designer
         private ToolStripMenuItem CutToolStripMenuItem;
         private ToolStripMenuItem PastToolStripMenuItem;
         private ToolStripMenuItem DeltoolStripMenuItem;
-        private ToolStripSeparator kkToolStripMenuItem;
+        private ToolStripSeparator htmlMISP1;
         private ToolStripMenuItem CtrlToolStripMenuItem;
         private ToolStripMenuItem ToolStripMenuItemForm;
         private ToolStripMenuItem FontToolStripMenuItem;
