@@ -220,7 +220,7 @@ namespace norviNia.EForm.Designer
                 //获取所有html标记
                 IHTMLElement element;
                 string id = string.Empty;
-                int i2;
+                int matchIndex;
                 string htmlid = string.Empty;
                 List<string> checkedhtmlidlist = new List<string>();
 
@@ -254,21 +254,21 @@ namespace norviNia.EForm.Designer
                             // "id=<id>". This only matches ids written without quotes. The first
                             // match is the element itself, and the search then continues after it
                             // for a second match.
-                            i2 = sb.ToString().IndexOf(htmlid);
-                            if (i2 >= 0)
+                            matchIndex = sb.ToString().IndexOf(htmlid);
+                            if (matchIndex >= 0)
                             {
-                                i2 = sb.ToString().IndexOf(htmlid, i2 + htmlid.Length);
-                                if (i2 >= 0)
+                                matchIndex = sb.ToString().IndexOf(htmlid, matchIndex + htmlid.Length);
+                                if (matchIndex >= 0)
                                 {
-                                    if (sb.Length > (i2 + htmlid.Length))
+                                    if (sb.Length > (matchIndex + htmlid.Length))
                                     {
 
                                         // The character after the second match must be a space.
                                         // This stops a prefix from matching, so "id=t1" does not
                                         // match inside "id=t12 ", but an id that is the last
                                         // attribute before ">" is not counted.
-                                        string str = sb.ToString().Substring((i2 + htmlid.Length), 1);
-                                        if (str == " ")
+                                        string nextChar = sb.ToString().Substring((matchIndex + htmlid.Length), 1);
+                                        if (nextChar == " ")
                                         {
                                             if (!checkedhtmlidlist.Contains(id))
                                             {
