@@ -1107,7 +1107,7 @@ namespace norviNia.EForm.Designer
         /// 工具栏拖拽
         /// </summary>
         /// <param name="index"></param>
-        public void listView1ItemDrag(int index)
+        public void ToolItemDrag(int index)
         {
             try
             {

@@ -628,10 +628,10 @@ namespace norviNia.EForm.Designer
                     }
                     break;
                 case "Table":
-                    _htmleditor.listView1ItemDrag(6);
+                    _htmleditor.ToolItemDrag(6);
                     break;
                 case "ComputeTable":
-                    _htmleditor.listView1ItemDrag(7);
+                    _htmleditor.ToolItemDrag(7);
                     break;
                 case "MergeRight":
                     if (!htmlEditor.TableColSpan(1, isCtrl))

@@ -96,35 +96,35 @@ namespace norviNia.EForm.Designer
                     switch (button.Tag.ToString())
                     {
                         case "Demo":
-                            this._htmleditor.listView1ItemDrag(1);
+                            this._htmleditor.ToolItemDrag(1);
                             break;
 
                         case "SingleText":
-                            this._htmleditor.listView1ItemDrag(2);
+                            this._htmleditor.ToolItemDrag(2);
                             break;
 
                         case "manyText":
-                            this._htmleditor.listView1ItemDrag(3);
+                            this._htmleditor.ToolItemDrag(3);
                             break;
 
                         case "Image":
-                            this._htmleditor.listView1ItemDrag(4);
+                            this._htmleditor.ToolItemDrag(4);
                             break;
 
                         case "DrapDown":
-                            this._htmleditor.listView1ItemDrag(5);
+                            this._htmleditor.ToolItemDrag(5);
                             break;
 
                         case "Table":
-                            this._htmleditor.listView1ItemDrag(6);
+                            this._htmleditor.ToolItemDrag(6);
                             break;
 
                         case "ComputeTable":
-                            this._htmleditor.listView1ItemDrag(7);
+                            this._htmleditor.ToolItemDrag(7);
                             break;
 
                         case "CheckBox":
-                            this._htmleditor.listView1ItemDrag(10);
+                            this._htmleditor.ToolItemDrag(10);
                             break;
                     }
                 }
