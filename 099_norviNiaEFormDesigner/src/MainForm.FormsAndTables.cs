@@ -432,15 +432,15 @@ namespace norviNia.EForm.Designer
                     }
 
                     //初始化数据
-                    System.Data.DataTable dt2 = IServer.GetFormFields(formNode.Oid.ToString());
-                    if (dt2 != null && dt2.Rows.Count > 0)
+                    System.Data.DataTable formDefinition = IServer.GetFormFields(formNode.Oid.ToString());
+                    if (formDefinition != null && formDefinition.Rows.Count > 0)
                     {
                         norviNia.EForm.Comm.FormExtHost host = new norviNia.EForm.Comm.FormExtHost();
-                        if (dt2.Rows[0]["DATAOBJECT"] != System.DBNull.Value)
+                        if (formDefinition.Rows[0]["DATAOBJECT"] != System.DBNull.Value)
                         {
                             // DATAOBJECT holds the serialized extension host. When it is null, a
                             // fresh empty host is used instead.
-                            System.IO.MemoryStream stream = new System.IO.MemoryStream((byte[])dt2.Rows[0]["DATAOBJECT"]);
+                            System.IO.MemoryStream stream = new System.IO.MemoryStream((byte[])formDefinition.Rows[0]["DATAOBJECT"]);
 
                             string originalString = null;
                             byte[] wBytes = new byte[stream.Length];
@@ -452,67 +452,67 @@ namespace norviNia.EForm.Designer
                         // paper type, direction, top, bottom, left, right, width, height. Each
                         // null column becomes the text "null". For example,
                         // "9:1:10:10:15:15:null:null".
-                        if (dt2.Rows[0]["papertype"] != System.DBNull.Value)
+                        if (formDefinition.Rows[0]["papertype"] != System.DBNull.Value)
                         {
-                            strPrintParam = dt2.Rows[0]["papertype"].ToString();
+                            strPrintParam = formDefinition.Rows[0]["papertype"].ToString();
                         }
                         else
                         {
                             strPrintParam = "null";
                         }
-                        if (dt2.Rows[0]["printderection"] != System.DBNull.Value)
+                        if (formDefinition.Rows[0]["printderection"] != System.DBNull.Value)
                         {
-                            strPrintParam = strPrintParam + ":" + dt2.Rows[0]["printderection"].ToString();
+                            strPrintParam = strPrintParam + ":" + formDefinition.Rows[0]["printderection"].ToString();
                         }
                         else
                         {
                             strPrintParam = strPrintParam + ":null";
                         }
-                        if (dt2.Rows[0]["topmargin"] != System.DBNull.Value)
+                        if (formDefinition.Rows[0]["topmargin"] != System.DBNull.Value)
                         {
-                            strPrintParam = strPrintParam + ":" + dt2.Rows[0]["topmargin"].ToString();
+                            strPrintParam = strPrintParam + ":" + formDefinition.Rows[0]["topmargin"].ToString();
                         }
                         else
                         {
                             strPrintParam = strPrintParam + ":null";
                         }
-                        if (dt2.Rows[0]["bottommargin"] != System.DBNull.Value)
+                        if (formDefinition.Rows[0]["bottommargin"] != System.DBNull.Value)
                         {
-                            strPrintParam = strPrintParam + ":" + dt2.Rows[0]["bottommargin"].ToString();
+                            strPrintParam = strPrintParam + ":" + formDefinition.Rows[0]["bottommargin"].ToString();
                         }
                         else
                         {
                             strPrintParam = strPrintParam + ":null";
                         }
-                        if (dt2.Rows[0]["leftmargin"] != System.DBNull.Value)
+                        if (formDefinition.Rows[0]["leftmargin"] != System.DBNull.Value)
                         {
-                            strPrintParam = strPrintParam + ":" + dt2.Rows[0]["leftmargin"].ToString();
+                            strPrintParam = strPrintParam + ":" + formDefinition.Rows[0]["leftmargin"].ToString();
                         }
                         else
                         {
                             strPrintParam = strPrintParam + ":null";
                         }
-                        if (dt2.Rows[0]["rightmargin"] != System.DBNull.Value)
+                        if (formDefinition.Rows[0]["rightmargin"] != System.DBNull.Value)
                         {
-                            strPrintParam = strPrintParam + ":" + dt2.Rows[0]["rightmargin"].ToString();
-                        }
-                        else
-                        {
-                            strPrintParam = strPrintParam + ":null";
-                        }
-
-                        if (dt2.Rows[0]["paperwidth"] != System.DBNull.Value)
-                        {
-                            strPrintParam = strPrintParam + ":" + dt2.Rows[0]["paperwidth"].ToString();
+                            strPrintParam = strPrintParam + ":" + formDefinition.Rows[0]["rightmargin"].ToString();
                         }
                         else
                         {
                             strPrintParam = strPrintParam + ":null";
                         }
 
-                        if (dt2.Rows[0]["paperheight"] != System.DBNull.Value)
+                        if (formDefinition.Rows[0]["paperwidth"] != System.DBNull.Value)
                         {
-                            strPrintParam = strPrintParam + ":" + dt2.Rows[0]["paperheight"].ToString();
+                            strPrintParam = strPrintParam + ":" + formDefinition.Rows[0]["paperwidth"].ToString();
+                        }
+                        else
+                        {
+                            strPrintParam = strPrintParam + ":null";
+                        }
+
+                        if (formDefinition.Rows[0]["paperheight"] != System.DBNull.Value)
+                        {
+                            strPrintParam = strPrintParam + ":" + formDefinition.Rows[0]["paperheight"].ToString();
                         }
                         else
                         {
@@ -524,7 +524,7 @@ namespace norviNia.EForm.Designer
                         norviNia.EForm.Designer.ControlAttribute.GetInitialForm gif = new norviNia.EForm.Designer.ControlAttribute.GetInitialForm();
                         // strContent stays null when the form has no field rows. The
                         // null-coalescing step below then turns it into an empty page.
-                        strContent = gif.GetInitialFormData(strDataSource, dt2.Rows[0]["NAME"].ToString(), host, true);
+                        strContent = gif.GetInitialFormData(strDataSource, formDefinition.Rows[0]["NAME"].ToString(), host, true);
                     }
 
 
@@ -542,10 +542,10 @@ namespace norviNia.EForm.Designer
 
 
                     //表单打印预览模块
-                    Forms.FormPrint frm1 = new Designer.Forms.FormPrint(formNode.Oid, formNode.Name, long.Parse(_login), _machineIp);
-                    frm1.FileName = filename;
-                    frm1.PrintParam = strPrintParam;
-                    frm1.ShowDialog();
+                    Forms.FormPrint printForm = new Designer.Forms.FormPrint(formNode.Oid, formNode.Name, long.Parse(_login), _machineIp);
+                    printForm.FileName = filename;
+                    printForm.PrintParam = strPrintParam;
+                    printForm.ShowDialog();
 
                     //删除临时HTM文件
                     try
