@@ -173,21 +173,21 @@ namespace norviNia.EForm.Designer
                 }
                 else
                 {
-                    HttpChannel channel2 = null;
+                    HttpChannel httpChannel = null;
                     if (httpBinary)
                     {
                         // The binary formatter is used on the client side only. The server must
                         // accept binary over HTTP, and the default HttpChannel uses SOAP instead.
                         BinaryClientFormatterSinkProvider sinkProvider = new BinaryClientFormatterSinkProvider();
-                        channel2 = new HttpChannel(null, sinkProvider, null);
+                        httpChannel = new HttpChannel(null, sinkProvider, null);
                     }
                     else
                     {
-                        channel2 = new HttpChannel();
+                        httpChannel = new HttpChannel();
                     }
-                    if (ChannelServices.GetChannel(channel2.ChannelName) == null)
+                    if (ChannelServices.GetChannel(httpChannel.ChannelName) == null)
                     {
-                        ChannelServices.RegisterChannel(channel2, false);
+                        ChannelServices.RegisterChannel(httpChannel, false);
                     }
                 }
                 // Activator.GetObject only builds a proxy to the URL and does not contact the
@@ -258,15 +258,15 @@ namespace norviNia.EForm.Designer
             }
             if (this.tabCtrl.SelectedIndex == 0)
             {
-                TreeNode node1 = this._selFormNode;
-                if (node1 != null)
+                TreeNode formNode = this._selFormNode;
+                if (formNode != null)
                 {
-                    NodeInfo info2 = (NodeInfo) node1.Tag;
+                    NodeInfo openedFormInfo = (NodeInfo) formNode.Tag;
                     this.toolBuild.Enabled = true;
                     this.ToolMenuBuild.Enabled = true;
-                    if (info2 != null)
+                    if (openedFormInfo != null)
                     {
-                        if (info2.NodeType == TreeNodeType.Bussiness)
+                        if (openedFormInfo.NodeType == TreeNodeType.Bussiness)
                         {
                             this.toolNew.Enabled = true;
                             this.toolInitForm.Enabled = true;
@@ -285,20 +285,20 @@ namespace norviNia.EForm.Designer
                             this.toolbtnViewSource.Enabled = true;
                         }
                     }
-                    if (info2.FormState == BizFormState.Release)
+                    if (openedFormInfo.FormState == BizFormState.Release)
                     {
                         this.toolDel.Enabled = false;
                     }
                 }
                 // The tree selection is checked after the opened form, so what is selected in the
                 // tree decides New and Init, not the form in the editor.
-                node1 = this.formTreeView.SelectedNode;
-                if (node1 != null)
+                formNode = this.formTreeView.SelectedNode;
+                if (formNode != null)
                 {
-                    NodeInfo info3 = (NodeInfo) node1.Tag;
-                    if (info3 != null)
+                    NodeInfo selectedFormInfo = (NodeInfo) formNode.Tag;
+                    if (selectedFormInfo != null)
                     {
-                        if (info3.NodeType == TreeNodeType.Bussiness)
+                        if (selectedFormInfo.NodeType == TreeNodeType.Bussiness)
                         {
                             this.toolNew.Enabled = true;
                             this.toolInitForm.Enabled = true;
@@ -318,11 +318,11 @@ namespace norviNia.EForm.Designer
             }
             if (this.tabCtrl.SelectedIndex == 1)
             {
-                TreeNode node2 = this._selTableNode;
-                if (node2 != null)
+                TreeNode tableNode = this._selTableNode;
+                if (tableNode != null)
                 {
-                    NodeInfo info4 = (NodeInfo) node2.Tag;
-                    if (info4.NodeType == TreeNodeType.Bussiness)
+                    NodeInfo openedTableInfo = (NodeInfo) tableNode.Tag;
+                    if (openedTableInfo.NodeType == TreeNodeType.Bussiness)
                     {
                         this.toolNew.Enabled = true;
                         this.toolInitForm.Enabled = false;
@@ -333,13 +333,13 @@ namespace norviNia.EForm.Designer
                         this.toolInitForm.Enabled = false;
                     }
                 }
-                node2 = this.tableTreeView.SelectedNode;
-                if (node2 != null)
+                tableNode = this.tableTreeView.SelectedNode;
+                if (tableNode != null)
                 {
-                    NodeInfo info5 = (NodeInfo) node2.Tag;
-                    if (info5 != null)
+                    NodeInfo selectedTableInfo = (NodeInfo) tableNode.Tag;
+                    if (selectedTableInfo != null)
                     {
-                        if (info5.NodeType == TreeNodeType.Bussiness)
+                        if (selectedTableInfo.NodeType == TreeNodeType.Bussiness)
                         {
                             this.toolNew.Enabled = true;
                         }
@@ -365,27 +365,27 @@ namespace norviNia.EForm.Designer
             {
                 if (this._selFormNode != null)
                 {
-                    NodeInfo info6 = (NodeInfo) this._selFormNode.Tag;
-                    this.toolTableProp.Enabled = (info6.FormState != BizFormState.Release) && this._isTable;
+                    NodeInfo formInfo = (NodeInfo) this._selFormNode.Tag;
+                    this.toolTableProp.Enabled = (formInfo.FormState != BizFormState.Release) && this._isTable;
                     // Structural table edits also require the first container page, the design
                     // page, to be active.
-                    this.toolDelTable.Enabled = ((this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release)) && this._isTable;
-                    this.toolTdProp.Enabled = (info6.FormState != BizFormState.Release) && this._isCell;
-                    this.toolInsertRow.Enabled = ((this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release)) && this._isCell;
-                    this.toolDelRow.Enabled = ((this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release)) && this._isCell;
-                    this.toolInsertColumn.Enabled = ((this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release)) && this._isCell;
-                    this.toolDelColumn.Enabled = ((this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release)) && this._isCell;
-                    this.toolMergeRight.Enabled = ((this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release)) && this._isCell;
-                    this.toolMergeDown.Enabled = ((this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release)) && this._isCell;
-                    this.toolRelease.Enabled = info6.FormState != BizFormState.Release;
-                    this.toolModForm.Enabled = info6.FormState == BizFormState.Release;
-                    this.toolComputeTable.Enabled = (this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release);
-                    this.toolSaveDb.Enabled = info6.FormState != BizFormState.Release;
-                    this.ToolMenuSaveDb.Enabled = info6.FormState != BizFormState.Release;
-                    this.toolBuild.Enabled = info6.FormState != BizFormState.Release;
-                    this.ToolMenuBuild.Enabled = info6.FormState != BizFormState.Release;
-                    this.toolTableCtrl.Enabled = (this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release);
-                    this.toolbtnAlignLeft.Enabled = ((this.tabContainer.SelectedIndex == 0) && (info6.FormState != BizFormState.Release)) && this._isCell;
+                    this.toolDelTable.Enabled = ((this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release)) && this._isTable;
+                    this.toolTdProp.Enabled = (formInfo.FormState != BizFormState.Release) && this._isCell;
+                    this.toolInsertRow.Enabled = ((this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release)) && this._isCell;
+                    this.toolDelRow.Enabled = ((this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release)) && this._isCell;
+                    this.toolInsertColumn.Enabled = ((this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release)) && this._isCell;
+                    this.toolDelColumn.Enabled = ((this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release)) && this._isCell;
+                    this.toolMergeRight.Enabled = ((this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release)) && this._isCell;
+                    this.toolMergeDown.Enabled = ((this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release)) && this._isCell;
+                    this.toolRelease.Enabled = formInfo.FormState != BizFormState.Release;
+                    this.toolModForm.Enabled = formInfo.FormState == BizFormState.Release;
+                    this.toolComputeTable.Enabled = (this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release);
+                    this.toolSaveDb.Enabled = formInfo.FormState != BizFormState.Release;
+                    this.ToolMenuSaveDb.Enabled = formInfo.FormState != BizFormState.Release;
+                    this.toolBuild.Enabled = formInfo.FormState != BizFormState.Release;
+                    this.ToolMenuBuild.Enabled = formInfo.FormState != BizFormState.Release;
+                    this.toolTableCtrl.Enabled = (this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release);
+                    this.toolbtnAlignLeft.Enabled = ((this.tabContainer.SelectedIndex == 0) && (formInfo.FormState != BizFormState.Release)) && this._isCell;
                     // All alignment buttons copy the left-align state, so one rule controls the
                     // whole group.
                     this.toolbtnAlignCenter.Enabled = this.toolbtnAlignLeft.Enabled;
@@ -401,7 +401,7 @@ namespace norviNia.EForm.Designer
                     }
                     // The cast and the selection lookup are guarded because the editor document
                     // can be null before a form is loaded.
-                    if (((info6.FormState != BizFormState.Release) && (this.htmlEditor.Document != null)) && (((DispHTMLDocument) this.htmlEditor.Document).selection != null))
+                    if (((formInfo.FormState != BizFormState.Release) && (this.htmlEditor.Document != null)) && (((DispHTMLDocument) this.htmlEditor.Document).selection != null))
                     {
                         // Page break is offered only when the editor selection is a text range. A
                         // control selection or no selection ("none") leaves the button disabled.
@@ -653,31 +653,31 @@ namespace norviNia.EForm.Designer
                 // image leaves the button image unchanged instead of clearing it.
                 ResourceManager manager = new ResourceManager("norviNia.EForm.Designer.PinWorkFlow", Assembly.GetExecutingAssembly());
                 System.Globalization.CultureInfo currentCulture = Application.CurrentCulture;
-                Bitmap bitmap = null;
-                Bitmap bitmap2 = null;
+                Bitmap navPinImage = null;
+                Bitmap buildPinImage = null;
                 if (this._navPinSize)
                 {
-                    bitmap = (Bitmap) manager.GetObject("PinSize", currentCulture);
+                    navPinImage = (Bitmap) manager.GetObject("PinSize", currentCulture);
                 }
                 else
                 {
-                    bitmap = (Bitmap) manager.GetObject("PinNormal", currentCulture);
+                    navPinImage = (Bitmap) manager.GetObject("PinNormal", currentCulture);
                 }
                 if (this._buildPinSize)
                 {
-                    bitmap2 = (Bitmap) manager.GetObject("PinSize", currentCulture);
+                    buildPinImage = (Bitmap) manager.GetObject("PinSize", currentCulture);
                 }
                 else
                 {
-                    bitmap2 = (Bitmap) manager.GetObject("PinNormal", currentCulture);
+                    buildPinImage = (Bitmap) manager.GetObject("PinNormal", currentCulture);
                 }
-                if (bitmap != null)
+                if (navPinImage != null)
                 {
-                    this.butNavSizePin.Image = bitmap;
+                    this.butNavSizePin.Image = navPinImage;
                 }
-                if (bitmap2 != null)
+                if (buildPinImage != null)
                 {
-                    this.butBuildSizePin.Image = bitmap2;
+                    this.butBuildSizePin.Image = buildPinImage;
                 }
             }
             catch (Exception exception)
@@ -721,43 +721,43 @@ namespace norviNia.EForm.Designer
                         node.Tag = info;
                         node.ImageIndex = 0;
                         node.SelectedImageIndex = 0;
-                        NodeInfo info2 = new NodeInfo();
-                        TreeNode node2 = new TreeNode();
+                        NodeInfo placeholderInfo = new NodeInfo();
+                        TreeNode placeholder = new TreeNode();
                         // Each category gets a placeholder child so the expand arrow appears
                         // before its content is loaded. The placeholder's long.MinValue Oid and
                         // None type mark it as not real, and IsLoadedChild false marks the
                         // category as still to be loaded.
-                        node2.Text = "数据加载中...";
-                        info2.Oid = long.MinValue;
-                        info2.NodeType = TreeNodeType.None;
-                        info2.IsLoadedChild = false;
-                        node2.Tag = info;
-                        node2.ImageIndex = 0;
-                        node.Nodes.Add(node2);
+                        placeholder.Text = "数据加载中...";
+                        placeholderInfo.Oid = long.MinValue;
+                        placeholderInfo.NodeType = TreeNodeType.None;
+                        placeholderInfo.IsLoadedChild = false;
+                        placeholder.Tag = info;
+                        placeholder.ImageIndex = 0;
+                        node.Nodes.Add(placeholder);
                         this.formTreeView.Nodes.Add(node);
                         // The table tree gets its own NodeInfo instance, separate from the form
                         // tree's.
-                        NodeInfo info3 = new NodeInfo();
-                        TreeNode node3 = new TreeNode();
-                        node3.Text = row["NAME"].ToString();
-                        info3.Oid = long.Parse(row["OID"].ToString());
-                        info3.Code = row["CODE"].ToString();
-                        info3.Name = row["NAME"].ToString();
-                        info3.NodeType = TreeNodeType.Bussiness;
-                        info3.IsLoadedChild = false;
-                        node3.Tag = info3;
-                        node3.ImageIndex = 0;
-                        node3.SelectedImageIndex = 0;
-                        NodeInfo info4 = new NodeInfo();
-                        TreeNode node4 = new TreeNode();
-                        node4.Text = "数据加载中...";
-                        info4.Oid = long.MinValue;
-                        info4.NodeType = TreeNodeType.None;
-                        info4.IsLoadedChild = false;
-                        node4.Tag = info;
-                        node4.ImageIndex = 0;
-                        node3.Nodes.Add(node4);
-                        this.tableTreeView.Nodes.Add(node3);
+                        NodeInfo tableCategoryInfo = new NodeInfo();
+                        TreeNode tableCategoryNode = new TreeNode();
+                        tableCategoryNode.Text = row["NAME"].ToString();
+                        tableCategoryInfo.Oid = long.Parse(row["OID"].ToString());
+                        tableCategoryInfo.Code = row["CODE"].ToString();
+                        tableCategoryInfo.Name = row["NAME"].ToString();
+                        tableCategoryInfo.NodeType = TreeNodeType.Bussiness;
+                        tableCategoryInfo.IsLoadedChild = false;
+                        tableCategoryNode.Tag = tableCategoryInfo;
+                        tableCategoryNode.ImageIndex = 0;
+                        tableCategoryNode.SelectedImageIndex = 0;
+                        NodeInfo tablePlaceholderInfo = new NodeInfo();
+                        TreeNode tablePlaceholder = new TreeNode();
+                        tablePlaceholder.Text = "数据加载中...";
+                        tablePlaceholderInfo.Oid = long.MinValue;
+                        tablePlaceholderInfo.NodeType = TreeNodeType.None;
+                        tablePlaceholderInfo.IsLoadedChild = false;
+                        tablePlaceholder.Tag = info;
+                        tablePlaceholder.ImageIndex = 0;
+                        tableCategoryNode.Nodes.Add(tablePlaceholder);
+                        this.tableTreeView.Nodes.Add(tableCategoryNode);
                     }
                 }
             }
@@ -773,14 +773,14 @@ namespace norviNia.EForm.Designer
             // searched, and the first Form or FormCollection with an equal name wins.
             if (((name != "") && (name != null)))
             {
-                foreach (TreeNode node2 in node.Nodes)
+                foreach (TreeNode child in node.Nodes)
                 {
-                    NodeInfo tag = (NodeInfo) node2.Tag;
+                    NodeInfo tag = (NodeInfo) child.Tag;
                     if (tag != null)
                     {
                         if (((tag.NodeType == TreeNodeType.Form) || (tag.NodeType == TreeNodeType.FormCollection)) && (name == tag.Name))
                         {
-                            return node2;
+                            return child;
                         }
                     }
                 }
@@ -799,27 +799,27 @@ namespace norviNia.EForm.Designer
             {
                 if (tag.NodeType == TreeNodeType.Form)
                 {
-                    NodeInfo info2 = tag.Clone();
-                    TreeNode node2 = (TreeNode) node.Clone();
+                    NodeInfo versionInfo = tag.Clone();
+                    TreeNode versionNode = (TreeNode) node.Clone();
                     // The child label depends on the state: released versions show their version
                     // in brackets, and unpublished ones show a fixed label. A state other than
                     // these three keeps the cloned text.
-                    if (info2.FormState == BizFormState.Release)
+                    if (versionInfo.FormState == BizFormState.Release)
                     {
-                        node2.Text = "【" + info2.Version + "】";
+                        versionNode.Text = "【" + versionInfo.Version + "】";
                     }
-                    else if (info2.FormState == BizFormState.Normal)
+                    else if (versionInfo.FormState == BizFormState.Normal)
                     {
-                        node2.Text = "未发布版本";
+                        versionNode.Text = "未发布版本";
                     }
-                    else if (info2.FormState == BizFormState.Revision)
+                    else if (versionInfo.FormState == BizFormState.Revision)
                     {
                         // The revision marker is stripped from the version before the label is
                         // built, so the text always ends with exactly one "修订中".
-                        node2.Text = "【" + info2.Version.Replace("修订中", "") + "】修订中";
+                        versionNode.Text = "【" + versionInfo.Version.Replace("修订中", "") + "】修订中";
                     }
-                    node2.Tag = info2;
-                    node.Nodes.Add(node2);
+                    versionNode.Tag = versionInfo;
+                    node.Nodes.Add(versionNode);
                     // The node becomes a collection of versions. Its first version moves into a
                     // cloned child that owns its own NodeInfo, so later edits to the parent's info
                     // do not change the version child.
