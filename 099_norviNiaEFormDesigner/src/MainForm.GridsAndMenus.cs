@@ -597,8 +597,8 @@ namespace norviNia.EForm.Designer
             ToolStripItem buttonEquiv = GetEquivalentToolbarButton((ToolStripMenuItem)e.ClickedItem);
             if (buttonEquiv != null)
             {
-                ToolStripItemClickedEventArgs e1 = new ToolStripItemClickedEventArgs(buttonEquiv);
-                this.formToolStrip_ItemClicked(formToolStrip, e1);
+                ToolStripItemClickedEventArgs clickArgs = new ToolStripItemClickedEventArgs(buttonEquiv);
+                this.formToolStrip_ItemClicked(formToolStrip, clickArgs);
             }
 
         }
@@ -652,8 +652,8 @@ namespace norviNia.EForm.Designer
             ToolStripItem buttonEquiv = GetEquivalentToolbarButton((ToolStripMenuItem)e.ClickedItem);
             if (buttonEquiv != null)
             {
-                ToolStripItemClickedEventArgs e1 = new ToolStripItemClickedEventArgs(buttonEquiv);
-                this.formToolStrip_ItemClicked(formToolStrip, e1);
+                ToolStripItemClickedEventArgs clickArgs = new ToolStripItemClickedEventArgs(buttonEquiv);
+                this.formToolStrip_ItemClicked(formToolStrip, clickArgs);
             }
         }
 

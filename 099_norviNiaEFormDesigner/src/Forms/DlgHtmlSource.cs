@@ -143,12 +143,12 @@ namespace norviNia.EForm.Designer.Forms
                             // Only the first selection is used. The selection and caret are
                             // restored afterwards so the converted text stays selected.
                             ISelection sel = this.txtCtrl.ActiveTextAreaControl.SelectionManager.SelectionCollection[0];
-                            TextLocation s = sel.StartPosition;
-                            TextLocation e1 = sel.EndPosition;
+                            TextLocation selStart = sel.StartPosition;
+                            TextLocation selEnd = sel.EndPosition;
                             this.txtCtrl.ActiveTextAreaControl.TextArea.InsertString(selText);
-                            this.txtCtrl.ActiveTextAreaControl.SelectionManager.SetSelection(s, e1);
-                            this.txtCtrl.ActiveTextAreaControl.Caret.Position = s;
-                            this.txtCtrl.ActiveTextAreaControl.Caret.Position = e1;
+                            this.txtCtrl.ActiveTextAreaControl.SelectionManager.SetSelection(selStart, selEnd);
+                            this.txtCtrl.ActiveTextAreaControl.Caret.Position = selStart;
+                            this.txtCtrl.ActiveTextAreaControl.Caret.Position = selEnd;
                         }
                         catch (Exception ex)
                         {
@@ -371,13 +371,13 @@ namespace norviNia.EForm.Designer.Forms
 
                                     endoffset = offset + keyStr.Length;
 
-                                    int offset2 = searchTag(curEle.tagName, offset, false, out tag);
+                                    int tagOffset = searchTag(curEle.tagName, offset, false, out tag);
                                     // Moves offset to the last character of the tag prefix. For
                                     // example, "<DIV " found at 100 gives offset 104. The marker
                                     // code further down subtracts tag.Length - 1 again to get back
                                     // to 100.
-                                    if (offset2 >= 0)
-                                        offset = offset2 + tag.Length - 1;
+                                    if (tagOffset >= 0)
+                                        offset = tagOffset + tag.Length - 1;
                                 }
                             }
                             else
@@ -400,11 +400,11 @@ namespace norviNia.EForm.Designer.Forms
                                     // Looks backward from the id for the nearest opening tag of
                                     // the same name, so the caret lands on the tag rather than on
                                     // the attribute.
-                                    int offset2 = this.searchTag(curEle.tagName, offset, true, out tag);//找ID前面最近的前面那个开始标记
-                                    if (offset2 >= 0)
+                                    int tagOffset = this.searchTag(curEle.tagName, offset, true, out tag);//找ID前面最近的前面那个开始标记
+                                    if (tagOffset >= 0)
                                     {
-                                        endoffset += offset - offset2;
-                                        offset = offset2 + tag.Length - 1;
+                                        endoffset += offset - tagOffset;
+                                        offset = tagOffset + tag.Length - 1;
                                     }
                                 }
                             }
@@ -424,18 +424,18 @@ namespace norviNia.EForm.Designer.Forms
                     this.txtCtrl.ActiveTextAreaControl.Caret.Position = this.txtCtrl.Document.OffsetToPosition(endoffset);
                 }
 
-                // This guard keeps offset1 non-negative. The marker covers only "<" plus the tag
+                // This guard keeps markerOffset non-negative. The marker covers only "<" plus the tag
                 // name.
                 if (tag != null
                     && offset >= (tag.Length - 1))//确认定位到开始标记
                 {
-                    int offset1 = offset - (tag.Length - 1);
-                    this.txtCtrl.ActiveTextAreaControl.Caret.Position = this.txtCtrl.Document.OffsetToPosition(offset1);
+                    int markerOffset = offset - (tag.Length - 1);
+                    this.txtCtrl.ActiveTextAreaControl.Caret.Position = this.txtCtrl.Document.OffsetToPosition(markerOffset);
                     // Repeated clicks on the same element must not stack duplicate markers at one
                     // offset.
-                    if (!this.txtCtrl.Document.MarkerStrategy.ContainsMarker(offset1))
+                    if (!this.txtCtrl.Document.MarkerStrategy.ContainsMarker(markerOffset))
                     {
-                        TextMarker marker = new TextMarker(offset1, tag.Length - 1, TextMarkerType.SolidBlock, System.Drawing.Color.Yellow, System.Drawing.Color.Black);
+                        TextMarker marker = new TextMarker(markerOffset, tag.Length - 1, TextMarkerType.SolidBlock, System.Drawing.Color.Yellow, System.Drawing.Color.Black);
                         this.txtCtrl.Document.MarkerStrategy.AddMarker(marker);
                         this.txtCtrl.Invalidate(true);
                     }
