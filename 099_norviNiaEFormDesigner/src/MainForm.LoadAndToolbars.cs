@@ -286,10 +286,10 @@ namespace norviNia.EForm.Designer
                 // count, so zero or less sends nothing.
                 for (int i = 0; i < _ctSendMsg; i++)//有的时候（在生成表格后直接设置表格属性时）发一次左键点击和抬起消息还激活不了。
                 {
-                    // 0x0201 and 0x0202 are the Win32 left-button-down and left-button-up
+                    // WM_LBUTTONDOWN and WM_LBUTTONUP are the Win32 left-button-down and left-button-up
                     // messages, sent as pairs so the browser sees one full click per iteration.
-                    SendMessage(_webBrowserHandle, (uint)0x0201, wParam, lParam);
-                    SendMessage(_webBrowserHandle, (uint)0x0202, wParam, lParam);
+                    SendMessage(_webBrowserHandle, (uint)WM_LBUTTONDOWN, wParam, lParam);
+                    SendMessage(_webBrowserHandle, (uint)WM_LBUTTONUP, wParam, lParam);
                 }
             }
             catch

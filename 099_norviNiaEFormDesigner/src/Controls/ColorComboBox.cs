@@ -14,7 +14,7 @@ namespace norviNia.EForm.Designer.Controls
         const int RECTCOLOR_WIDTH = 17;
 
         const int RECTTEXT_MARGIN = 3;
-        const int RECTTEXT_LEFT = 5 + 17 + 3;
+        const int RECTTEXT_LEFT = RECTCOLOR_LEFT + RECTCOLOR_WIDTH + RECTTEXT_MARGIN;
 
         private ColorComboBoxColorTypes _ColorType;
         private ColorComboBoxViewTypes _ViewType;
