@@ -48,11 +48,11 @@ public class Common_GetOnLineUser_Menu : BaseLeft
         {
             TreeNode node = new TreeNode();
             node.Value = root.Rows[0]["OID"].ToString();
-            int count = 0, num = 0;
-            onlineUserBll.LoadOnlineUserCountByDep(Int64.Parse(root.Rows[0]["OID"].ToString()), ref count, ref num);
-            // The online count (num) is shown in red over the total (count) in grey, for example
+            int count = 0, onlineCount = 0;
+            onlineUserBll.LoadOnlineUserCountByDep(Int64.Parse(root.Rows[0]["OID"].ToString()), ref count, ref onlineCount);
+            // The online count (onlineCount) is shown in red over the total (count) in grey, for example
             // Sales(3/20).
-            node.Text = root.Rows[0]["ShortName"].ToString() + string.Format("(<font color=#FF0000>{0}</font>/<font color=#808080>{1}</font>)", num, count);
+            node.Text = root.Rows[0]["ShortName"].ToString() + string.Format("(<font color=#FF0000>{0}</font>/<font color=#808080>{1}</font>)", onlineCount, count);
             topDepName = root.Rows[0]["ShortName"].ToString();
 
             if (int.Parse(root.Rows[0]["isgroup"].ToString()) != 0)
@@ -85,36 +85,36 @@ public class Common_GetOnLineUser_Menu : BaseLeft
     {
         if (node != null)
         {
-            long value = Int64.Parse(node.Value);
-            DataTable node1 = DepBll.GetList(string.Format("parentoid ={0}", value)).Tables[0];
-            if (node1.Rows.Count > 0)
+            long parentOid = Int64.Parse(node.Value);
+            DataTable childDeps = DepBll.GetList(string.Format("parentoid ={0}", parentOid)).Tables[0];
+            if (childDeps.Rows.Count > 0)
             {
-                foreach (DataRow row in node1.Rows)
+                foreach (DataRow row in childDeps.Rows)
                 {
-                    TreeNode current=new TreeNode ();
-                    current.Value = row["OID"].ToString() ;
-                    int count = 0, num = 0;
-                    onlineUserBll.LoadOnlineUserCountByDep(Int64.Parse(row["OID"].ToString()), ref count, ref num);
-                    current.Text = row["ShortName"].ToString() + string.Format("(<font color=#FF0000>{0}</font>/<font color=#808080>{1}</font>)", num, count);
+                    TreeNode child=new TreeNode ();
+                    child.Value = row["OID"].ToString() ;
+                    int count = 0, onlineCount = 0;
+                    onlineUserBll.LoadOnlineUserCountByDep(Int64.Parse(row["OID"].ToString()), ref count, ref onlineCount);
+                    child.Text = row["ShortName"].ToString() + string.Format("(<font color=#FF0000>{0}</font>/<font color=#808080>{1}</font>)", onlineCount, count);
 
                     if (int.Parse(row["isgroup"].ToString()) != 0)
                     {
-                        current.ImageUrl = "../../Images/Treetop/WorkGroup.gif";
+                        child.ImageUrl = "../../Images/Treetop/WorkGroup.gif";
                     }
                     else
                     {
-                        current.ImageUrl = "../../Images/Treetop/Dep.gif";
+                        child.ImageUrl = "../../Images/Treetop/Dep.gif";
                     }
-                    current.Target = "MainFrame";
-                    current.NavigateUrl = string.Format("Index.aspx?OID={0}&ShortName={1}", current.Value, row["ShortName"].ToString());
+                    child.Target = "MainFrame";
+                    child.NavigateUrl = string.Format("Index.aspx?OID={0}&ShortName={1}", child.Value, row["ShortName"].ToString());
                   
-                    if (JudgeSub(Int64.Parse(current.Value)))
+                    if (JudgeSub(Int64.Parse(child.Value)))
                     {
-                        current.PopulateOnDemand = true;
+                        child.PopulateOnDemand = true;
                         // For child nodes, SelectAction is set only on nodes that can be expanded.
-                        current.SelectAction = TreeNodeSelectAction.Select;
+                        child.SelectAction = TreeNodeSelectAction.Select;
                     }
-                    node.ChildNodes.Add(current);
+                    node.ChildNodes.Add(child);
                 }
             }
         }
