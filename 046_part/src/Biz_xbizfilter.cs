@@ -256,11 +256,11 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
         
         if ((this.XBizCustomFilterSettings != null))
         {
-            foreach (int num in this.XBizCustomFilterSettings.Keys)
+            foreach (int filterNo in this.XBizCustomFilterSettings.Keys)
             {
-                if ((this.XBizCustomFilterSettings[num] != null))
+                if ((this.XBizCustomFilterSettings[filterNo] != null))
                 {
-                    this.XBizCustomFilterSettings[num].Clear();
+                    this.XBizCustomFilterSettings[filterNo].Clear();
                 }
             }
         }
@@ -325,19 +325,19 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
         System.Web.UI.WebControls.DropDownList ddl = ((global::System.Web.UI.WebControls.DropDownList)(sender));
         
         this.lastFocusCtrlID = ddl.ClientID;
-        int num = int.Parse(norviNia.Utility.BaseHelper.TrimStart1(ddl.ID, "ddlCol"));
-        System.Web.UI.WebControls.DropDownList ddlLB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLB" + num) 
+        int filterNo = int.Parse(norviNia.Utility.BaseHelper.TrimStart1(ddl.ID, "ddlCol"));
+        System.Web.UI.WebControls.DropDownList ddlLB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLB" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.DropDownList ddlOP = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlOP" + num) 
+        System.Web.UI.WebControls.DropDownList ddlOP = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlOP" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.TextBox txtVal = ((global::System.Web.UI.WebControls.TextBox)(this.FindControl((("txtVal" + num) 
+        System.Web.UI.WebControls.TextBox txtVal = ((global::System.Web.UI.WebControls.TextBox)(this.FindControl((("txtVal" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.DropDownList ddlRB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlRB" + num) 
+        System.Web.UI.WebControls.DropDownList ddlRB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlRB" + filterNo) 
                         + ""))));
         System.Web.UI.WebControls.DropDownList ddlLogic = null;
-        if ((num < this.filtersCount))
+        if ((filterNo < this.filtersCount))
         {
-            ddlLogic = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLogic" + num) 
+            ddlLogic = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLogic" + filterNo) 
                             + ""))));
         }
         
@@ -351,7 +351,7 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
             ddlLB.SelectedIndex = 0;
             ddlOP.SelectedIndex = 0;
             ddlRB.SelectedIndex = 0;
-            if ((num < this.filtersCount))
+            if ((filterNo < this.filtersCount))
             {
                 ddlLogic.SelectedIndex = 0;
             }
@@ -419,8 +419,8 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
         }
     }
     
-    private string getfilter(int num) {
-        System.Web.UI.WebControls.DropDownList ddlCol = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlCol" + num) 
+    private string getfilter(int filterNo) {
+        System.Web.UI.WebControls.DropDownList ddlCol = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlCol" + filterNo) 
                         + ""))));
         if ((ddlCol.SelectedIndex <= 0))
         {
@@ -439,9 +439,9 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
             thecol = ("(" 
                         + (colexp + ")"));
         }
-        System.Web.UI.WebControls.DropDownList ddlOP = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlOP" + num) 
+        System.Web.UI.WebControls.DropDownList ddlOP = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlOP" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.TextBox txtVal = ((global::System.Web.UI.WebControls.TextBox)(this.FindControl((("txtVal" + num) 
+        System.Web.UI.WebControls.TextBox txtVal = ((global::System.Web.UI.WebControls.TextBox)(this.FindControl((("txtVal" + filterNo) 
                         + ""))));
         txtVal.Text = txtVal.Text.Trim();
         if (((ddlOP.SelectedValue == "is null") 
@@ -523,72 +523,72 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
         }
     }
     
-    private void savesettings(int num) {
-        System.Web.UI.WebControls.DropDownList ddlLB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLB" + num) 
+    private void savesettings(int filterNo) {
+        System.Web.UI.WebControls.DropDownList ddlLB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLB" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.DropDownList ddlCol = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlCol" + num) 
+        System.Web.UI.WebControls.DropDownList ddlCol = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlCol" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.DropDownList ddlOP = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlOP" + num) 
+        System.Web.UI.WebControls.DropDownList ddlOP = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlOP" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.TextBox txtVal = ((global::System.Web.UI.WebControls.TextBox)(this.FindControl((("txtVal" + num) 
+        System.Web.UI.WebControls.TextBox txtVal = ((global::System.Web.UI.WebControls.TextBox)(this.FindControl((("txtVal" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.DropDownList ddlRB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlRB" + num) 
+        System.Web.UI.WebControls.DropDownList ddlRB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlRB" + filterNo) 
                         + ""))));
         System.Web.UI.WebControls.DropDownList ddlLogic = null;
-        if ((num < this.filtersCount))
+        if ((filterNo < this.filtersCount))
         {
-            ddlLogic = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLogic" + num) 
+            ddlLogic = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLogic" + filterNo) 
                             + ""))));
         }
         
-        if (((this.XBizCustomFilterSettings.ContainsKey(num) == false) 
-                    || (this.XBizCustomFilterSettings[num] == null)))
+        if (((this.XBizCustomFilterSettings.ContainsKey(filterNo) == false) 
+                    || (this.XBizCustomFilterSettings[filterNo] == null)))
         {
-            this.XBizCustomFilterSettings[num] = new List<string>();
+            this.XBizCustomFilterSettings[filterNo] = new List<string>();
         }
-        this.XBizCustomFilterSettings[num].Clear();
+        this.XBizCustomFilterSettings[filterNo].Clear();
         if ((ddlCol.SelectedIndex > 0))
         {
-            this.XBizCustomFilterSettings[num].Add(ddlLB.SelectedIndex.ToString());
-            this.XBizCustomFilterSettings[num].Add(ddlCol.SelectedIndex.ToString());
-            this.XBizCustomFilterSettings[num].Add(ddlOP.SelectedIndex.ToString());
-            this.XBizCustomFilterSettings[num].Add(txtVal.Text);
-            this.XBizCustomFilterSettings[num].Add(ddlRB.SelectedIndex.ToString());
-            if ((num < this.filtersCount))
+            this.XBizCustomFilterSettings[filterNo].Add(ddlLB.SelectedIndex.ToString());
+            this.XBizCustomFilterSettings[filterNo].Add(ddlCol.SelectedIndex.ToString());
+            this.XBizCustomFilterSettings[filterNo].Add(ddlOP.SelectedIndex.ToString());
+            this.XBizCustomFilterSettings[filterNo].Add(txtVal.Text);
+            this.XBizCustomFilterSettings[filterNo].Add(ddlRB.SelectedIndex.ToString());
+            if ((filterNo < this.filtersCount))
             {
-                this.XBizCustomFilterSettings[num].Add(ddlLogic.SelectedIndex.ToString());
+                this.XBizCustomFilterSettings[filterNo].Add(ddlLogic.SelectedIndex.ToString());
             }
             else
             {
-                this.XBizCustomFilterSettings[num].Add("0");
+                this.XBizCustomFilterSettings[filterNo].Add("0");
             }
         }
         else
         {
-            this.XBizCustomFilterSettings[num].Add("0");
-            this.XBizCustomFilterSettings[num].Add("0");
-            this.XBizCustomFilterSettings[num].Add("0");
-            this.XBizCustomFilterSettings[num].Add("");
-            this.XBizCustomFilterSettings[num].Add("0");
-            this.XBizCustomFilterSettings[num].Add("0");
+            this.XBizCustomFilterSettings[filterNo].Add("0");
+            this.XBizCustomFilterSettings[filterNo].Add("0");
+            this.XBizCustomFilterSettings[filterNo].Add("0");
+            this.XBizCustomFilterSettings[filterNo].Add("");
+            this.XBizCustomFilterSettings[filterNo].Add("0");
+            this.XBizCustomFilterSettings[filterNo].Add("0");
         }
     }
     
-    private void restoresettings(int num, List<string> buildInCols) {
-        System.Web.UI.WebControls.DropDownList ddlLB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLB" + num) 
+    private void restoresettings(int filterNo, List<string> buildInCols) {
+        System.Web.UI.WebControls.DropDownList ddlLB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLB" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.DropDownList ddlCol = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlCol" + num) 
+        System.Web.UI.WebControls.DropDownList ddlCol = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlCol" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.DropDownList ddlOP = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlOP" + num) 
+        System.Web.UI.WebControls.DropDownList ddlOP = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlOP" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.TextBox txtVal = ((global::System.Web.UI.WebControls.TextBox)(this.FindControl((("txtVal" + num) 
+        System.Web.UI.WebControls.TextBox txtVal = ((global::System.Web.UI.WebControls.TextBox)(this.FindControl((("txtVal" + filterNo) 
                         + ""))));
-        System.Web.UI.WebControls.DropDownList ddlRB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlRB" + num) 
+        System.Web.UI.WebControls.DropDownList ddlRB = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlRB" + filterNo) 
                         + ""))));
         System.Web.UI.WebControls.DropDownList ddlLogic = null;
-        if ((num < this.filtersCount))
+        if ((filterNo < this.filtersCount))
         {
-            ddlLogic = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLogic" + num) 
+            ddlLogic = ((global::System.Web.UI.WebControls.DropDownList)(this.FindControl((("ddlLogic" + filterNo) 
                             + ""))));
             ddlLogic.SelectedIndex = 0;
         }
@@ -607,12 +607,12 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
         ddlCol.SelectedIndex = 0;
         
         if (((this.XBizCustomFilterSettings == null) 
-                    || (this.XBizCustomFilterSettings.ContainsKey(num) == false) 
-                    || (this.XBizCustomFilterSettings[num] == null)))
+                    || (this.XBizCustomFilterSettings.ContainsKey(filterNo) == false) 
+                    || (this.XBizCustomFilterSettings[filterNo] == null)))
         {
             return;
         }
-        List<string> myN = this.XBizCustomFilterSettings[num];
+        List<string> myN = this.XBizCustomFilterSettings[filterNo];
         if ((myN.Count < 6))
         {
             return;
@@ -629,7 +629,7 @@ public class Biz_xbizfilter : System.Web.UI.Page, System.Web.SessionState.IRequi
         ddlOP.SelectedIndex = int.Parse(myN[2]);
         txtVal.Text = myN[3];
         ddlRB.SelectedIndex = int.Parse(myN[4]);
-        if ((num < this.filtersCount))
+        if ((filterNo < this.filtersCount))
         {
             ddlLogic.SelectedIndex = int.Parse(myN[5]);
         }
