@@ -399,16 +399,16 @@ public class CurWork_SelectHandler_SelectActivity : BasePage, System.Web.Session
                     BtnSelect = (HyperLink)item.FindControl("BtnSelect");
                     if (txtPerformer != null && BtnSelect != null && txtPerformer.Value != "")
                     {
-                        string[] str1 = txtPerformer.Value.Split('|');
+                        string[] performers = txtPerformer.Value.Split('|');
                         BtnSelect.Text = "";
-                        for (int k = 0; k < str1.Length; k++)
+                        for (int k = 0; k < performers.Length; k++)
                         {
                             if (k >= 2)
                             {
                                 break;
                             }
-                            string[] str2 = str1[k].Split(':');
-                            string personName = str2[2];
+                            string[] performerFields = performers[k].Split(':');
+                            string personName = performerFields[2];
                             if (BtnSelect.Text == "")
                             {
                                 BtnSelect.Text = personName;
@@ -418,9 +418,9 @@ public class CurWork_SelectHandler_SelectActivity : BasePage, System.Web.Session
                                 BtnSelect.Text = BtnSelect.Text + "，" + personName;
                             }
                         }
-                        if (str1.Length > 2)
+                        if (performers.Length > 2)
                         {
-                            BtnSelect.Text += string.Format("…等共({0})位", str1.Length);
+                            BtnSelect.Text += string.Format("…等共({0})位", performers.Length);
                         }
                     }
 
@@ -437,24 +437,24 @@ public class CurWork_SelectHandler_SelectActivity : BasePage, System.Web.Session
                 {
                     if (txtPerformer.Value.IndexOf('|') > 0)
                     {
-                        string[] str1 = txtPerformer.Value.Split('|');
-                        foreach (string str2 in str1)
+                        string[] performers = txtPerformer.Value.Split('|');
+                        foreach (string performer in performers)
                         {
-                            string[] str3 = str2.Split(':');
+                            string[] performerFields = performer.Split(':');
 
                             PerformerInstruction pi = new PerformerInstruction();
-                            pi.PerformerPostOID = Convert.ToInt64(str3[0].ToString());
-                            pi.PerformerOID = Convert.ToInt64(str3[1].ToString());
+                            pi.PerformerPostOID = Convert.ToInt64(performerFields[0].ToString());
+                            pi.PerformerOID = Convert.ToInt64(performerFields[1].ToString());
                             ai.PerformerInstructions.Add(pi);
                         }
                     }
                     else
                     {
-                        string[] str3 = txtPerformer.Value.Split(':');
+                        string[] performerFields = txtPerformer.Value.Split(':');
 
                         PerformerInstruction pi = new PerformerInstruction();
-                        pi.PerformerPostOID = Convert.ToInt64(str3[0].ToString());
-                        pi.PerformerOID = Convert.ToInt64(str3[1].ToString());
+                        pi.PerformerPostOID = Convert.ToInt64(performerFields[0].ToString());
+                        pi.PerformerOID = Convert.ToInt64(performerFields[1].ToString());
                         ai.PerformerInstructions.Add(pi);
                     }
                 }
@@ -513,16 +513,16 @@ public class CurWork_SelectHandler_SelectActivity : BasePage, System.Web.Session
                         handler.RegEmail(AssignOID, 0, MessageSourceType.ToApproval);
                     }
 
-                    string str1 = @"工作已提交至：\n\n";
-                    str1 += curBll.FromatWorkTip(this.ActionList, false);
+                    string tip = @"工作已提交至：\n\n";
+                    tip += curBll.FromatWorkTip(this.ActionList, false);
                     string sResult = handler.checkAndAutoAccept(AssignOID, false);
 
                     if (sResult != null)
                     {
-                        str1 += BaseHelper.WebGetJsAlertMsgString("\r\n" + sResult, false);
+                        tip += BaseHelper.WebGetJsAlertMsgString("\r\n" + sResult, false);
                     }
 
-                    ClientScript.RegisterClientScriptBlock(GetType(), "ShowMessage", "ShowMessage('" + str1 + "')", true);
+                    ClientScript.RegisterClientScriptBlock(GetType(), "ShowMessage", "ShowMessage('" + tip + "')", true);
                 }
                 else
                 {
