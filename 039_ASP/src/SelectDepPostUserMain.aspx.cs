@@ -195,8 +195,8 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
             for (int i = 0; i < cbl.Items.Count; i++)
             {
                 string str = cbl.Items[i].Value;
-                string[] str2 = str.Split('|');
-                DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + str2[0] + "'");
+                string[] valueAndName = str.Split('|');
+                DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + valueAndName[0] + "'");
                 if (dr.Length > 0)
                 {
                     cbl.Items[i].Selected = true;
@@ -210,10 +210,10 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
         for (int i = 0; i < a.Items.Count; i++)
         {
             string str = a.Items[i].Value;
-            string[] str2;
+            string[] valueAndName;
 
-            str2 = str.Split('|');
-            DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + str2[0] + "'");
+            valueAndName = str.Split('|');
+            DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + valueAndName[0] + "'");
             if (dr.Length > 0)
             {
                 dtHaveSelect.Rows.Remove(dr[0]);
@@ -235,8 +235,8 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
                     }
                 }
 
-                newdr["SelectOptionsShow"] = showName + "【" + str2[1] + "】";
-                newdr["SelectOptionsValue"] = str2[0];
+                newdr["SelectOptionsShow"] = showName + "【" + valueAndName[1] + "】";
+                newdr["SelectOptionsValue"] = valueAndName[0];
                 dtHaveSelect.Rows.Add(newdr);
             }
         }
@@ -352,15 +352,15 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
                         if (item.Enabled)
                         {
                             string str = item.Value;
-                            string[] str2;
+                            string[] valueAndName;
 
-                            str2 = str.Split('|');
-                            DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + str2[0] + "'");
+                            valueAndName = str.Split('|');
+                            DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + valueAndName[0] + "'");
 
                             item.Selected = true;
                             if (dr.Length <= 0)
                             {
-                                var userID = str2[0].Substring(str2[0].IndexOf(":"));
+                                var userID = valueAndName[0].Substring(valueAndName[0].IndexOf(":"));
                                 var anotherExists = false;
                                 foreach (DataRow tgrv in dtHaveSelect.Rows)
                                 {
@@ -392,8 +392,8 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
                                         }
                                     }
 
-                                    newdr["SelectOptionsShow"] = showName + "【" + str2[1] + "】";
-                                    newdr["SelectOptionsValue"] = str2[0];
+                                    newdr["SelectOptionsShow"] = showName + "【" + valueAndName[1] + "】";
+                                    newdr["SelectOptionsValue"] = valueAndName[0];
                                     dtHaveSelect.Rows.Add(newdr);
                                 }
                             }
@@ -444,10 +444,10 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
         for (int i = 0; i < chkPost.Items.Count; i++)
         {
             string str = chkPost.Items[i].Value;
-            string[] str2;
+            string[] valueAndName;
 
-            str2 = str.Split('|');
-            DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + str2[0] + "'");
+            valueAndName = str.Split('|');
+            DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + valueAndName[0] + "'");
             if (dr.Length > 0)
             {
                 dtHaveSelect.Rows.Remove(dr[0]);
@@ -456,8 +456,8 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
             {
                 DataRow newdr;
                 newdr = dtHaveSelect.NewRow();
-                newdr["SelectOptionsShow"] = str2[1] + "【" + chkPost.Items[i].Text + "】";
-                newdr["SelectOptionsValue"] = str2[0];
+                newdr["SelectOptionsShow"] = valueAndName[1] + "【" + chkPost.Items[i].Text + "】";
+                newdr["SelectOptionsValue"] = valueAndName[0];
                 dtHaveSelect.Rows.Add(newdr);
             }
         }
@@ -504,10 +504,10 @@ public class SelectOptions_SelectDepPostUserMain : BasePage, IRequiresSessionSta
             for (int i = 0; i < chkPost.Items.Count; i++)
             {
                 string str = chkPost.Items[i].Value;
-                string[] str2;
+                string[] valueAndName;
 
-                str2 = str.Split('|');
-                DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + str2[0] + "'");
+                valueAndName = str.Split('|');
+                DataRow[] dr = dtHaveSelect.Select("SelectOptionsValue='" + valueAndName[0] + "'");
                 if (dr.Length > 0)
                 {
                     chkPost.Items[i].Selected = true;
