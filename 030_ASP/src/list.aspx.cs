@@ -124,15 +124,15 @@ public class DepAdmin_msgtimer_list : BasePage, System.Web.SessionState.IRequire
                         comm.Parameters.Clear();
 
                         comm.CommandText = string.Format("select name from eng_user where oid = {0}", n);
-                        object obj = comm.ExecuteScalar();
+                        object userName = comm.ExecuteScalar();
 
                         // Users with no name found are left out of the joined list.
-                        if (obj != null && obj.ToString() != "")
+                        if (userName != null && userName.ToString() != "")
                         {
                             if (接收人名称 == "")
-                                接收人名称 = obj.ToString();
+                                接收人名称 = userName.ToString();
                             else
-                                接收人名称 += "," + obj.ToString();
+                                接收人名称 += "," + userName.ToString();
                         }
 
                         #endregion
@@ -237,10 +237,10 @@ public class DepAdmin_msgtimer_list : BasePage, System.Web.SessionState.IRequire
                 comm.CommandType = System.Data.CommandType.Text;
                 comm.Parameters.Clear();
                 comm.CommandText = string.Format("select name from eng_user where oid = {0}", dr["CREATOROID"]);
-                object obj1 = comm.ExecuteScalar();
+                object creatorName = comm.ExecuteScalar();
                 // If no name is found, the raw creator OID is shown instead.
-                if (obj1 != null && obj1.ToString().Trim() != "")
-                    area1 = obj1.ToString().Trim();
+                if (creatorName != null && creatorName.ToString().Trim() != "")
+                    area1 = creatorName.ToString().Trim();
             }
             sRtn += string.Format(@"<td class=""dsCell{0}"" nowrap>{1}</td>", sVCss, HttpUtility.HtmlEncode(area1));
             //创建时间
