@@ -401,7 +401,7 @@ public partial class CurWork_SelectHandler_SpecifiedPostSelectSingle : BasePage,
         string retVal;
         if (ActionList[Index].ActivityType == ActivityType.MultipleSelection || forceMultiSel == 1)
         {
-            bool flag = false;
+            bool anySelected = false;
             ActionList[Index].PerformerInstructions.Clear();
             retVal = "";
             foreach (GridViewRow row in this.CtrlGrid.Rows)
@@ -412,7 +412,7 @@ public partial class CurWork_SelectHandler_SpecifiedPostSelectSingle : BasePage,
                     if (li.Selected)
                     {
                         string[] PostInfo = li.Value.Split(':');
-                        flag = true;
+                        anySelected = true;
                         if (AssignOID != 0)
                         {
                             PerformerInstruction upInstruction = new PerformerInstruction();
@@ -435,7 +435,7 @@ public partial class CurWork_SelectHandler_SpecifiedPostSelectSingle : BasePage,
                     }
                 }
             }
-            if (flag)
+            if (anySelected)
             {
                 if (issubmit)
                 {
@@ -478,7 +478,7 @@ public partial class CurWork_SelectHandler_SpecifiedPostSelectSingle : BasePage,
                     return;
                 }
             }
-            else if (!flag)
+            else if (!anySelected)
             {
                 TipInfo.Text = "请至少为下一环节选择一位处理人！";
                 bindusers();
