@@ -355,7 +355,7 @@ public partial class WorkInfoTotal_Main : BasePage
     /// </summary>
     private bool AddEntityCondition(string IdList, LETable typeEnum, ref LinkTable dim)
     {
-        bool flag = false;
+        bool added = false;
         if (!String.IsNullOrEmpty(IdList))
         {
             switch (typeEnum)
@@ -373,9 +373,9 @@ public partial class WorkInfoTotal_Main : BasePage
                     ;
                     break;
             }
-            flag = dim.Count > 0;
+            added = dim.Count > 0;
         }
-        return flag;
+        return added;
     }
     /// <summary>
     /// 以指定人员或组织为基础进行条件统计
