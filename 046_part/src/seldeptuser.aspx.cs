@@ -98,9 +98,9 @@ public class Biz_seldeptuser : System.Web.UI.Page, System.Web.SessionState.IRequ
                 {
                     // Finds the department of the preselected user so that BindDeptTree can select
                     // that department's node.
-                    object obj = _dbHelper.ExecuteScalar(string.Format("select departmentoid from eng_user where oid = {0}", _selUserOID));
-                    if (obj != null)
-                    { _selDeptOID = Convert.ToInt64(obj.ToString()); }
+                    object deptOid = _dbHelper.ExecuteScalar(string.Format("select departmentoid from eng_user where oid = {0}", _selUserOID));
+                    if (deptOid != null)
+                    { _selDeptOID = Convert.ToInt64(deptOid.ToString()); }
                 }
 
                 BindDeptTree();
