@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="userevals.2.aspx.cs" Inherits="eval_userevals" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="userevals.aspx.cs" Inherits="eval_userevals" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head runat="server">
