@@ -31,7 +31,7 @@ public class Common_GetOnLineUser_getcount : System.Web.UI.Page
                 {
                     // Same root choice as the menu tree: department 5000 when ShowAllOnineUsers is
                     // on.
-                    bll.LoadOnlineUserCountByDep(5000, ref dtotal, ref tcount);
+                    bll.LoadOnlineUserCountByDep(norviNia.Core.PublicAssistant.RootDeptOID, ref dtotal, ref tcount);
                 }
                 else
                 {

@@ -476,7 +476,7 @@ public partial class eval_deptevals:
         {
             if (ruleProp > 0)
             {
-                if (deptOID == 5000)
+                if (deptOID == PublicAssistant.RootDeptOID)
                 {
                     sql = string.Format(@"select to_char(a.evaltime, 'yyyy-mm') as ym, round(avg((a.evalscore*100)/a.rulescore), 2) as avgscore from eng_assignevaldetails a where a.rulepropcode = {0} and a.evaltime >= to_date('{1}', 'yyyy-mm-dd hh24:mi:ss') and a.evaltime <= to_date('{2}', 'yyyy-mm-dd hh24:mi:ss') group by to_char(a.evaltime, 'yyyy-mm')",
                         ruleProp, startDT, endText);
@@ -489,7 +489,7 @@ public partial class eval_deptevals:
             }
             else
             {
-                if (deptOID == 5000)
+                if (deptOID == PublicAssistant.RootDeptOID)
                 {
                     sql = string.Format(@"select to_char(a.evaltime, 'yyyy-mm') as ym, round(avg(a.evalscore), 2) as avgscore from eng_assignment a where a.evalscore is not null and a.evaltime >= to_date('{0}', 'yyyy-mm-dd hh24:mi:ss') and a.evaltime <= to_date('{1}', 'yyyy-mm-dd hh24:mi:ss') group by to_char(a.evaltime, 'yyyy-mm')",
                         startDT, endText);
@@ -505,7 +505,7 @@ public partial class eval_deptevals:
         {
             if (ruleProp > 0)
             {
-                if (deptOID == 5000)
+                if (deptOID == PublicAssistant.RootDeptOID)
                 {
                     sql = string.Format(@"select convert(varchar(7), a.evaltime, 20) as ym, convert(numeric(5, 2), round(avg((a.evalscore*100)/a.rulescore), 2)) as avgscore from eng_assignevaldetails a where a.rulepropcode = {0} and a.evaltime >= convert(datetime, '{1}', 20) and a.evaltime <= convert(datetime, '{2}', 20) group by convert(varchar(7), a.evaltime, 20)",
                         ruleProp, startDT, endText);
@@ -518,7 +518,7 @@ public partial class eval_deptevals:
             }
             else
             {
-                if (deptOID == 5000)
+                if (deptOID == PublicAssistant.RootDeptOID)
                 {
                     sql = string.Format(@"select convert(varchar(7), a.evaltime, 20) as ym, convert(numeric(5, 2), round(avg(a.evalscore), 2)) as avgscore from eng_assignment a where a.evalscore is not null and a.evaltime >= convert(datetime, '{0}', 20) and a.evaltime <= convert(datetime, '{1}', 20) group by convert(varchar(7), a.evaltime, 20)",
                         startDT, endText);

@@ -381,7 +381,7 @@ public partial class eval_userevals : BasePageV3, System.Web.SessionState.IRequi
             return btmpUsers;
 
         string s9;
-        if (this.deptOID == 5000)
+        if (this.deptOID == PublicAssistant.RootDeptOID)
         {
             s9 = "select distinct oid as useroid from eng_user where delflag = 0";
         }

@@ -28,7 +28,7 @@ public partial class demologin : BasePage
 
     protected string errMsg;
 
-    private long _rootDeptOID = 5000;
+    private long _rootDeptOID = PublicAssistant.RootDeptOID;
 
     private DataTable _deptTable;
     private DataTable _userTable;

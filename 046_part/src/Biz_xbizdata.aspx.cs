@@ -927,7 +927,7 @@ public partial class Biz_xbizdata : BasePageV3
 
         if (filterType == 1)
         {
-            if (filterOID == 5000)
+            if (filterOID == PublicAssistant.RootDeptOID)
             {
                 string sqlFmt = "select {0} from {1} a";
                 XBizSql = string.Format(sqlFmt, selColsSql, xbizName);

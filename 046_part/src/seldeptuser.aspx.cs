@@ -74,7 +74,7 @@ public class Biz_seldeptuser : System.Web.UI.Page, System.Web.SessionState.IRequ
                 // A "root" parameter that is present but doesn't resolve falls back to department
                 // 5000. With neither parameter, an error is shown instead.
                 if ( Request.QueryString["root"] != null)
-                {_rootDeptOID = 5000;}
+                {_rootDeptOID = PublicAssistant.RootDeptOID;}
                 else
                 {
                     NewAssistant.ClearResponseAndShowError(Response, null);

@@ -230,9 +230,9 @@ public partial class Biz_xbizdataindex : BasePageV3, System.Web.SessionState.IRe
                 {
                     // Department paths are cached per page request, so each department is looked
                     // up once however many objects use it.
-                    if (!dicDeptNames.ContainsKey(5000))
-                        dicDeptNames[5000] = PublicAssistant.GetDeptPath(5000, false);
-                    string deptname = dicDeptNames[5000];
+                    if (!dicDeptNames.ContainsKey(PublicAssistant.RootDeptOID))
+                        dicDeptNames[PublicAssistant.RootDeptOID] = PublicAssistant.GetDeptPath(PublicAssistant.RootDeptOID, false);
+                    string deptname = dicDeptNames[PublicAssistant.RootDeptOID];
                     deptnames = "'" + deptname.Replace(@"\", @"\\") + "'";
 
                     nodeText = string.Format(fmt, nodeId, "'5000+'",
