@@ -74,7 +74,7 @@ public class Biz_seldeptuser : System.Web.UI.Page, System.Web.SessionState.IRequ
                 // A "root" parameter that is present but doesn't resolve falls back to department
                 // 5000. With neither parameter, an error is shown instead.
                 if ( Request.QueryString["root"] != null)
-                {_rootDeptOID = 5000;}
+                {_rootDeptOID = PublicAssistant.RootDeptOID;}
                 else
                 {
                     NewAssistant.ClearResponseAndShowError(Response, null);
@@ -98,9 +98,9 @@ public class Biz_seldeptuser : System.Web.UI.Page, System.Web.SessionState.IRequ
                 {
                     // Finds the department of the preselected user so that BindDeptTree can select
                     // that department's node.
-                    object obj = _dbHelper.ExecuteScalar(string.Format("select departmentoid from eng_user where oid = {0}", _selUserOID));
-                    if (obj != null)
-                    { _selDeptOID = Convert.ToInt64(obj.ToString()); }
+                    object deptOid = _dbHelper.ExecuteScalar(string.Format("select departmentoid from eng_user where oid = {0}", _selUserOID));
+                    if (deptOid != null)
+                    { _selDeptOID = Convert.ToInt64(deptOid.ToString()); }
                 }
 
                 BindDeptTree();
