@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_5mhfeffx.cs" Inherits="CurWork_ShowAttachFile" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="curwork_showattachfile_aspx.cs" Inherits="CurWork_ShowAttachFile" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="48-WorkWait.aspx.cs" Inherits="CurWork_WorkWait" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CurWork_WorkWait.aspx.cs" Inherits="CurWork_WorkWait" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
