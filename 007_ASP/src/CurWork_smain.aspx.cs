@@ -281,7 +281,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
             }
             txtSubject.Text = wkItem.Subject;
             lnkModInfos.Text = wkItem.Subject;
-            if (wkItem.ActivityType == ActivityType.Visa && ((System.Collections.CollectionBase)wkItem.OtherPerformers).Count > 0)
+            if (wkItem.ActivityType == ActivityType.Visa && wkItem.OtherPerformers.Count > 0)
             {
                 multiPerformers = 1;
             }
@@ -862,7 +862,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                 }
             }
 
-            if (((CollectionBase)wkItem.FromPerformers).Count > 0)
+            if (wkItem.FromPerformers.Count > 0)
             {
                 string usersTxt;
                 string usersTip;
@@ -947,7 +947,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                 || wkItem.State == AssignmentState.Finished
                 || wkItem.State == AssignmentState.Expired || wkItem.State == AssignmentState.AutoExpired
                 || wkItem.State == AssignmentState.TransToBiz)
-                && ((CollectionBase)wkItem.ToPerformers).Count > 0)
+                && wkItem.ToPerformers.Count > 0)
             {
                 string usersTxt;
                 string usersTip;
@@ -982,7 +982,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
         usersTxt = "";
         usersTip = "";
 
-        if (((CollectionBase)pfList).Count == 0)
+        if (pfList.Count == 0)
             return;
 
         DbConnection conn = null;
@@ -992,9 +992,9 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
             conn = _dbHelper.CreateConnection();
             conn.Open();
             DbCommand cmd = conn.CreateCommand();
-            if (((CollectionBase)pfList).Count > 1)
+            if (pfList.Count > 1)
             {
-                for (int i = 0; i < ((CollectionBase)pfList).Count; i++)
+                for (int i = 0; i < pfList.Count; i++)
                 {
                     Performer pf = pfList[i];
 
@@ -1098,9 +1098,9 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                     usersTip = usersTip + string.Format("【{0}】\r\n{1}", wkbll.getAssignActionName1(pf.Action), opinion);
             }
 
-            if (((CollectionBase)pfList).Count > _maxusers)
+            if (pfList.Count > _maxusers)
             {
-                usersTxt = usersTxt + string.Format("…等共{0}位", ((CollectionBase)pfList).Count);
+                usersTxt = usersTxt + string.Format("…等共{0}位", pfList.Count);
             }
 
         }
@@ -1292,7 +1292,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                     {
                         bizxforms = asbll.GetActivityXFormItems(wkItem.BizDefOID, wkItem.ActivityID);
                         oldforms = hdbll.GetWorkForms(assignOID, true, false);
-                        if ((object)oldforms == null)
+                        if (oldforms == null)
                         {
                             PublicAssistant.NewException(NewAssistant.CurrentUserOID, BaseHelper.GetClientIPInHttpRequest(Request), Page.Request.RawUrl, null, "加载环节旧版表单失败：" + hdbll.Error);
                             oldforms = new WorkFormList();
@@ -1356,7 +1356,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                             || uisource == "wkmonitor" || uisource == "archive" || uisource == "consign" || uisource == "flowwk")
                         {
                             oldforms = hdbll.GetProcWorkForms(procItem.Oid, false);
-                            if ((object)oldforms == null)
+                            if (oldforms == null)
                             {
                                 PublicAssistant.NewException(NewAssistant.CurrentUserOID, BaseHelper.GetClientIPInHttpRequest(Request), Page.Request.RawUrl, null, "加载流程旧版表单失败：" + hdbll.Error);
                                 oldforms = new WorkFormList();
