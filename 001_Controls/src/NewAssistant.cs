@@ -401,8 +401,8 @@ public partial class NewAssistant
                             // Semicolon-separated, at most three values are used. For example,
                             // "12;x;7;9" gives [12, 0, 7]: the "x" becomes 0 and the fourth entry
                             // is ignored.
-                            string[] str2 = str.Split(';');
-                            for (int n = 0; n < str2.Length; n++)
+                            string[] oidTexts = str.Split(';');
+                            for (int n = 0; n < oidTexts.Length; n++)
                             {
                                 if (n >= _defaultDeptCatOIDs.Length)
                                 {
@@ -411,7 +411,7 @@ public partial class NewAssistant
 
                                 // TryParse writes 0 on failure by itself. The explicit assignment
                                 // keeps that rule visible.
-                                if (!long.TryParse(str2[n], out _defaultDeptCatOIDs[n]))
+                                if (!long.TryParse(oidTexts[n], out _defaultDeptCatOIDs[n]))
                                 {
                                     _defaultDeptCatOIDs[n] = 0;
                                 }

@@ -1001,11 +1001,11 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                     string userName = norviNia.Core.PublicAssistant.GetUserNames(cmd, pf.UserOID)[0];
                     string postName = pf.PostOID.ToString();
                     string deptName = pf.PostOID.ToString();
-                    string[] obj = norviNia.Core.PublicAssistant.GetPostNameAndDeptPath(cmd, pf.PostOID, false);
-                    if (obj != null)
+                    string[] postNameAndDeptPath = norviNia.Core.PublicAssistant.GetPostNameAndDeptPath(cmd, pf.PostOID, false);
+                    if (postNameAndDeptPath != null)
                     {
-                        postName = obj[0];
-                        deptName = obj[1];
+                        postName = postNameAndDeptPath[0];
+                        deptName = postNameAndDeptPath[1];
                     }
                     string consignerUserName = null;
                     if (pf.ConsignerOID > 0)
@@ -1060,11 +1060,11 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
                 string userName = norviNia.Core.PublicAssistant.GetUserNames(cmd, pf.UserOID)[0];
                 string postName = pf.PostOID.ToString();
                 string deptName = pf.PostOID.ToString();
-                string[] obj = norviNia.Core.PublicAssistant.GetPostNameAndDeptPath(cmd, pf.PostOID, false);
-                if (obj != null)
+                string[] postNameAndDeptPath = norviNia.Core.PublicAssistant.GetPostNameAndDeptPath(cmd, pf.PostOID, false);
+                if (postNameAndDeptPath != null)
                 {
-                    postName = obj[0];
-                    deptName = obj[1];
+                    postName = postNameAndDeptPath[0];
+                    deptName = postNameAndDeptPath[1];
                 }
                 string consignerUserName = null;
                 if (pf.ConsignerOID > 0)

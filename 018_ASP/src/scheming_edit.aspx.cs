@@ -355,13 +355,13 @@ where a.oid = {0}", bizOID);
                             long userOID = long.Parse(objV.ToString().Trim());
 
                             PublicAssistant.asDeptPostUserInfo info = PublicAssistant.GetDeptPostUserInfo(userOID, postOID, false);
-                            string str2 = "";
+                            string itemText = "";
                             if (info.postDeptOID == 5000)
-                                str2 = string.Format("{0}({1})", info.userName, info.postName);
+                                itemText = string.Format("{0}({1})", info.userName, info.postName);
                             else
-                                str2 = string.Format("{0}\\{1}({2})", info.postDeptPath, info.userName, info.postName);
+                                itemText = string.Format("{0}\\{1}({2})", info.postDeptPath, info.userName, info.postName);
 
-                            ListItem Item = new ListItem(str2, string.Format("{0},{1}", userOID, postOID));
+                            ListItem Item = new ListItem(itemText, string.Format("{0},{1}", userOID, postOID));
                             Item.Attributes["title"] = Item.Text;
                             this.listUsers.Items.Add(Item);
                         }

@@ -145,8 +145,8 @@ public partial class OnlineUser_DepMenu : BasePage
         {
             // Counts departments that are not deleted. The tree queries do not filter on
             // isdeleted, so the two may not agree.
-            int num = Convert.ToInt32(_dbHelper.ExecuteScalar(string.Format("select count(*) from eng_department where parentoid = {0} and isdeleted = 0", oid)));
-            return num > 0;
+            int childCount = Convert.ToInt32(_dbHelper.ExecuteScalar(string.Format("select count(*) from eng_department where parentoid = {0} and isdeleted = 0", oid)));
+            return childCount > 0;
         }
         catch { } 
         return false;
