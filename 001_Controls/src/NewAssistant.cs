@@ -191,7 +191,7 @@ public partial class NewAssistant
 
     #region 添加的帮助方发
 
-    private static readonly object _sync = new object();
+    private static readonly object _publicDeptCatalogTextSync = new object();
     /// <summary>
     /// 在web.config文件中写入 PublicDeptCatalogText 项的目的是为了减少一次数据库访问
     /// 如果web.config中没有此项，访问数据库中的eng_deptbusinesscatalog拿到公共机构的名称
@@ -216,7 +216,7 @@ public partial class NewAssistant
             {
                 // Double-checked locking ensures only one request loads the text. The second null
                 // check catches a value filled in by another thread while this one waited.
-                lock (_sync)
+                lock (_publicDeptCatalogTextSync)
                 {
                     if (_publicDeptCatalogText == null)
                     {
@@ -249,7 +249,7 @@ public partial class NewAssistant
         } //PublicDeptCatalogText
     }
 
-    private static readonly object _syncp1 = new object();
+    private static readonly object _publicFileRootTextSync = new object();
     private static string _publicFileRootText = null;
     public static string PublicFileRootText
     {
@@ -266,7 +266,7 @@ public partial class NewAssistant
                 {
                     // The lock is shared across all users, but the cached value lives in each
                     // user's own Session. Every session therefore runs the query once.
-                    lock (_syncp1)
+                    lock (_publicFileRootTextSync)
                     {
                         //2、Session中确认无值
                         if (HttpContext.Current.Session["PublicFileRootText"] == null)
@@ -303,7 +303,7 @@ public partial class NewAssistant
         }//get publicFileRootText
     }//publicFileRootText
 
-    private static readonly object _syncp2 = new object();
+    private static readonly object _publicFileRootOIDSync = new object();
     private static long _publicFileRootOID = -1;
     /// <summary>
     /// 公共文件柜机的 OID
@@ -317,7 +317,7 @@ public partial class NewAssistant
             // application's lifetime.
             if (_publicFileRootOID < 0)
             {
-                lock (_syncp2)
+                lock (_publicFileRootOIDSync)
                 {
                     if (_publicFileRootOID < 0)
                     {
@@ -378,7 +378,7 @@ public partial class NewAssistant
     }
 
 
-    private static readonly object _sync1 = new object();
+    private static readonly object _defaultDeptCatOIDsSync = new object();
     private static long[] _defaultDeptCatOIDs = null;
     public static long[] DefaultDeptCatOIDs
     {
@@ -388,7 +388,7 @@ public partial class NewAssistant
             {
                 // The array is built once per application and shared by all callers. Callers must
                 // not change its elements.
-                lock (_sync1)
+                lock (_defaultDeptCatOIDsSync)
                 {
                     if (_defaultDeptCatOIDs == null)
                     {
