@@ -599,7 +599,7 @@ public class ECOBPMService : System.Web.Services.WebService
 
     #region old functions
 
-    private DataTable genResult11(int code, string info)
+    private DataTable genResultTable(int code, string info)
     {
         DataTable dt = new DataTable("result");
         dt.Columns.Add("code", typeof(string));
@@ -618,7 +618,7 @@ public class ECOBPMService : System.Web.Services.WebService
     /// The status table (code 0) is placed first, with the existing tables after it in their
     /// original order.
     /// </summary>
-    private string genReturnData11(DataSet ds)
+    private string genDataSetReturnData(DataSet ds)
     {
         // 移动返回数据集到第一位。
         List<DataTable> temp = new List<DataTable>();
@@ -627,16 +627,16 @@ public class ECOBPMService : System.Web.Services.WebService
             temp.Add(dt);
         }
         ds.Tables.Clear();
-        ds.Tables.Add(this.genResult11(0, ""));
+        ds.Tables.Add(this.genResultTable(0, ""));
         foreach (DataTable dt in temp)
         {
             ds.Tables.Add(dt);
         }
 
-        return genReturnString11(ds);
+        return genDataSetReturnString(ds);
     }
 
-    private string genReturnString11(DataSet ds)
+    private string genDataSetReturnString(DataSet ds)
     {
         if (dataFormat == "xml")
         {
