@@ -74,7 +74,7 @@ public partial class NewAssistant
     {
         // 取得机构树
         DataSet ds = PublicAssistant.GetDeptTreeData(
-                5000,
+                PublicAssistant.RootDeptOID,
                 2,
                 false,
                 true,
@@ -2405,7 +2405,7 @@ public partial class NewAssistant
         if (TopMostUserOIDs.Contains(CurrentUserOID))
         {
             DeptData dd = new DeptData();
-            dd.OID = 5000;
+            dd.OID = PublicAssistant.RootDeptOID;
             dd.parentOID = 0;
             // This throws if the root department row is missing, since ToString is called on the
             // scalar.
@@ -3821,8 +3821,8 @@ public partial class NewAssistant
     public static long getL2DeptOID(long deptOID)
     {
         // The root department is its own level-2 department.
-        if (deptOID == 5000)
-            return 5000;
+        if (deptOID == PublicAssistant.RootDeptOID)
+            return PublicAssistant.RootDeptOID;
         object[] o = PublicAssistant.GetTopDeptOIDByDeptOID2(deptOID);
         // o[0] is the OID and o[1] the name, as returned by GetTopDeptOIDByDeptOID2.
         return Convert.ToInt64(o[0]);

@@ -1162,7 +1162,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
     {
         try
         {
-            DataSet ds = norviNia.Core.PublicAssistant.GetDeptBizCatalogTreeDataByDeptOID(5000, false);
+            DataSet ds = norviNia.Core.PublicAssistant.GetDeptBizCatalogTreeDataByDeptOID(norviNia.Core.PublicAssistant.RootDeptOID, false);
             if (ds == null || ds.Tables[0].Rows.Count == 0)
             {
                 throw new Exception("找不到业务分类信息");

@@ -1368,7 +1368,7 @@ public partial class CurWork_main : BasePageV3
     {
         try
         {
-            DataSet bizCatTreeData = PublicAssistant.GetDeptBizCatalogTreeDataByDeptOID(5000, false);
+            DataSet bizCatTreeData = PublicAssistant.GetDeptBizCatalogTreeDataByDeptOID(PublicAssistant.RootDeptOID, false);
             if (bizCatTreeData == null || bizCatTreeData.Tables[0].Rows.Count == 0)
             {
                 throw new Exception("找不到业务分类信息");

@@ -133,7 +133,7 @@ public partial class CurWork_BizWorkSubmit3 : System.Web.UI.Page
                     }
                     if (adtdata == null || adtdata.Length == 0)
                     {
-                        adtdata = new long[] { 5000 };
+                        adtdata = new long[] { PublicAssistant.RootDeptOID };
                     }
                     if (adtdata.Length > 1)
                     {

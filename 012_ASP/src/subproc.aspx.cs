@@ -212,7 +212,7 @@ public partial class CurWork_subproc : BasePage, System.Web.SessionState.IRequir
                     {
                         ListItem itm = new ListItem();
                         itm.Value = bizoid.ToString();
-                        if (Convert.ToInt64(reader["deptoid"].ToString()) == 5000)
+                        if (Convert.ToInt64(reader["deptoid"].ToString()) == norviNia.Core.PublicAssistant.RootDeptOID)
                         {
                             //根构造部门，则不显示“部门\”
                             itm.Text = reader["bizname"].ToString();

@@ -449,7 +449,7 @@ public partial class CurWork_WorkSearch : BasePage, System.Web.SessionState.IReq
 
         try
         {
-            DataSet deptCatalogDs = PublicAssistant.GetDeptBizCatalogTreeDataByDeptOID(5000, false);
+            DataSet deptCatalogDs = PublicAssistant.GetDeptBizCatalogTreeDataByDeptOID(PublicAssistant.RootDeptOID, false);
             BaseHelper.WebBindTreeInDropDownListRecursive(ddlDeptCatalog, deptCatalogDs.Tables[0], null, "orderid, name", null, "parentoid",
                  null, false, "name", "oid", null, (short)111);
         }

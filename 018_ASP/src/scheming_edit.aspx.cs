@@ -86,7 +86,7 @@ public partial class DepAdmin_scheming_edit : BasePage
             selUserRootDeptOID = deptOID;
             if (long.Parse(GetParaValue("PostOid")) == ConstData.GetCorpAdminOid())
             {
-                selUserRootDeptOID = 5000;
+                selUserRootDeptOID = PublicAssistant.RootDeptOID;
             }
         }
         catch (System.Threading.ThreadAbortException)
@@ -356,7 +356,7 @@ where a.oid = {0}", bizOID);
 
                             PublicAssistant.asDeptPostUserInfo info = PublicAssistant.GetDeptPostUserInfo(userOID, postOID, false);
                             string itemText = "";
-                            if (info.postDeptOID == 5000)
+                            if (info.postDeptOID == PublicAssistant.RootDeptOID)
                                 itemText = string.Format("{0}({1})", info.userName, info.postName);
                             else
                                 itemText = string.Format("{0}\\{1}({2})", info.postDeptPath, info.userName, info.postName);
@@ -408,7 +408,7 @@ where a.oid = {0}", bizOID);
                 }
             }
 
-            if (postDeptOID == 5000)
+            if (postDeptOID == PublicAssistant.RootDeptOID)
                 str = string.Format("{0}({1})", userName, postName);
             else
                 str = string.Format("{0}\\{1}({2})", postDeptPath, userName, postName);

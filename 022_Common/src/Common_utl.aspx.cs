@@ -108,7 +108,7 @@ public partial class Common_utl : System.Web.UI.Page, System.Web.SessionState.IR
 	            {
 	                s = nopoidstr0 ? "0" : "1";
 	            }
-	            else if(poid == 5000)
+	            else if(poid == norviNia.Core.PublicAssistant.RootDeptOID)
 	            {
 	                s = "1";
 	            }
@@ -138,7 +138,7 @@ public partial class Common_utl : System.Web.UI.Page, System.Web.SessionState.IR
 	            if (formValues.ContainsKey("selusers")) { allselstr = formValues["selusers"]; }
 	
 	            List<selectedUserPost> ssps = initusermultisel(skpre, allselstr, !formValues.ContainsKey("setprop") || formValues["setprop"] == "1");
-	            long postDeptOID0 = 5000;  //当公司用户
+	            long postDeptOID0 = norviNia.Core.PublicAssistant.RootDeptOID;  //当公司用户
 	            if (ssps.Count > 0) { postDeptOID0 = ssps[0].postDeptOID; }
 	            s = "1" + postDeptOID0;
 	        }

@@ -615,7 +615,7 @@ namespace Controls
                             if (ShowDeptNameInUserCol)
                             {
                                 long postDeptOID = _ad2.GetPostDeptOID(_procList[i].CurrentPerformers[0].PostOID);
-                                if (postDeptOID != 5000)
+                                if (postDeptOID != PublicAssistant.RootDeptOID)
                                 {
                                     val = _ad2.GetDeptName(postDeptOID, false);
                                     if (RootDeptNameToTrim != "" && val.IndexOf(RootDeptNameToTrim) == 0 && val.Length > RootDeptNameToTrim.Length)

@@ -633,7 +633,7 @@ namespace Controls
                                 long deptOid = adclz.GetPostDeptOID(_proc.CurrentPerformers[0].PostOID);
                                 // Departments with OID 5000 get no name prefix, and only the user
                                 // name is shown.
-                                if (deptOid != 5000)
+                                if (deptOid != PublicAssistant.RootDeptOID)
                                 {
                                     tmpStr = adclz.GetDeptName(deptOid, false);
 

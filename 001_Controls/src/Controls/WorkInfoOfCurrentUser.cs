@@ -112,7 +112,7 @@ namespace Controls
                     if (deptDatas.Count > 0 && !deptDatas[0].isGroup
                         && (deptDatas[0].levelNO == 1 || deptDatas[0].levelNO == 2))
                     {
-                        if (deptDatas[0].OID == 5000)
+                        if (deptDatas[0].OID == norviNia.Core.PublicAssistant.RootDeptOID)
                         {
                             taskCnt = ScheduledTasks.GetSysScheduledTasksCount(deptDatas[0].OID, false);
                         }
