@@ -86,7 +86,7 @@ public partial class DepAdmin_scheming_edit : BasePage
             selUserRootDeptOID = deptOID;
             if (long.Parse(GetParaValue("PostOid")) == ConstData.GetCorpAdminOid())
             {
-                selUserRootDeptOID = 5000;
+                selUserRootDeptOID = PublicAssistant.RootDeptOID;
             }
         }
         catch (System.Threading.ThreadAbortException)
@@ -355,13 +355,13 @@ where a.oid = {0}", bizOID);
                             long userOID = long.Parse(objV.ToString().Trim());
 
                             PublicAssistant.asDeptPostUserInfo info = PublicAssistant.GetDeptPostUserInfo(userOID, postOID, false);
-                            string str2 = "";
-                            if (info.postDeptOID == 5000)
-                                str2 = string.Format("{0}({1})", info.userName, info.postName);
+                            string itemText = "";
+                            if (info.postDeptOID == PublicAssistant.RootDeptOID)
+                                itemText = string.Format("{0}({1})", info.userName, info.postName);
                             else
-                                str2 = string.Format("{0}\\{1}({2})", info.postDeptPath, info.userName, info.postName);
+                                itemText = string.Format("{0}\\{1}({2})", info.postDeptPath, info.userName, info.postName);
 
-                            ListItem Item = new ListItem(str2, string.Format("{0},{1}", userOID, postOID));
+                            ListItem Item = new ListItem(itemText, string.Format("{0},{1}", userOID, postOID));
                             Item.Attributes["title"] = Item.Text;
                             this.listUsers.Items.Add(Item);
                         }
@@ -408,7 +408,7 @@ where a.oid = {0}", bizOID);
                 }
             }
 
-            if (postDeptOID == 5000)
+            if (postDeptOID == PublicAssistant.RootDeptOID)
                 str = string.Format("{0}({1})", userName, postName);
             else
                 str = string.Format("{0}\\{1}({2})", postDeptPath, userName, postName);
