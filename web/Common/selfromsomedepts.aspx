@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="seldicitem.2.aspx.cs" Inherits="common_selfromsomedepts" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="selfromsomedepts.aspx.cs" Inherits="common_selfromsomedepts" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head runat="server">

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ParallelActs.aspx.cs" Inherits="CurWork_SelectHandler_ParallelActs" %>
 <script type="text/javascript">
-// The page builds its controls in code (ParallelActs.2.aspx.cs); this is its script.
+// The page builds its controls in code (ParallelActs.ControlTree.aspx.cs); this is its script.
 // Chooses the handlers of branch row n in a picker; its answer ("post:user:name|...") goes into the row's hidden field.
 function ShowWindow(url, width, height, fieldID, linkID) {
     var w = window.open(url, "seluser" + fieldID, "width=" + width + ",height=" + height + ",resizable=yes,scrollbars=yes");
