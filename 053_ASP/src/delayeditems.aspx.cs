@@ -525,8 +525,8 @@ public partial class common_delayeditems : BasePageV3, System.Web.SessionState.I
                 }
                 else
                 {
-                    string str2 = BaseHelper.CutStringByByteLen(cellData, 20, 0, "…");
-                    str += string.Format(tdfmt_delayreason, classAttr, assignOID, NewAssistant.ReplaceForInnerText(str2), string.Format(hdctrl_delayreason, assignOID, NewAssistant.ReplaceForInnerText(cellData)));
+                    string shortReason = BaseHelper.CutStringByByteLen(cellData, 20, 0, "…");
+                    str += string.Format(tdfmt_delayreason, classAttr, assignOID, NewAssistant.ReplaceForInnerText(shortReason), string.Format(hdctrl_delayreason, assignOID, NewAssistant.ReplaceForInnerText(cellData)));
                 }
             }
 

@@ -450,17 +450,17 @@ public partial class CurWork_SelectHandler_ParallelActs2 : BasePage
                 int allcount = getcountwithsel(selais);//已选＋已提交
                 if (wkItem.MinParallelPaths > 0 && allcount < wkItem.MinParallelPaths)
                 {
-                    bool flag = false;
+                    bool tooFewSelected = false;
                     foreach (ActivityInstruction ai in aiList)
                     {
                         if ((!ai.HasSomeActivityRunning) && (!RunningParallels.Contains(ai.ActivityID)) && (!selais.Contains(ai)))
                             if (RunningParallels.Count + NotRunningParallelCount >= wkItem.MinParallelPaths)
                             {
-                                flag = true;
+                                tooFewSelected = true;
                                 break;
                             }
                     }
-                    if (flag)
+                    if (tooFewSelected)
                     {
                         if (RunningParallels.Count > 0)
                             TipInfo.Text = string.Format("至少确保{0}个环节被提交过，请重新选取环节。", wkItem.MinParallelPaths);
@@ -515,28 +515,28 @@ public partial class CurWork_SelectHandler_ParallelActs2 : BasePage
                     if (ai.HasSomeActivityRunning && !selais.Contains(ai)
                         && ai.NoOtherRunningActCanReachThisWaitingJointAct)
                     {
-                        bool flag = true;
+                        bool noReachingActSelected = true;
                         if (ai.OtherActsCanReachThisAct != null && ai.OtherActsCanReachThisAct.Length > 0)
                         {
                             foreach (string actid in ai.OtherActsCanReachThisAct)
                             {
-                                bool f2 = false;
+                                bool reachingActSelected = false;
                                 foreach (ActivityInstruction ai2 in selais)
                                 {
                                     if (actid == ai2.ActivityID)
                                     {
-                                        f2 = true;
+                                        reachingActSelected = true;
                                         break;
                                     }
                                 }
-                                if (f2) //有一个能到达的环节在选取列表中，就不必强制一定也选了这个聚合环节
+                                if (reachingActSelected) //有一个能到达的环节在选取列表中，就不必强制一定也选了这个聚合环节
                                 {
-                                    flag = false;
+                                    noReachingActSelected = false;
                                     break;
                                 }
                             }
                         }
-                        if (flag)
+                        if (noReachingActSelected)
                         {
                             string aitiprndm = string.Format("必须选取环节【{0}】，", norviNia.Utility.BaseHelper.GetSubStringByByteLen(ai.ActivityName, 0, 30, "…"));
                             if (ai.OtherActsCanReachThisAct != null && ai.OtherActsCanReachThisAct.Length > 0)
@@ -558,25 +558,25 @@ public partial class CurWork_SelectHandler_ParallelActs2 : BasePage
                     if (ai.NoOtherRunningActCanReachThisWaitingJointAct
                         && ai.OtherActsCanReachThisAct != null && ai.OtherActsCanReachThisAct.Length > 0)
                     {
-                        bool flag = true;
+                        bool noReachingActSelected = true;
                         foreach (string actid in ai.OtherActsCanReachThisAct)
                         {
-                            bool f2 = false;
+                            bool reachingActSelected = false;
                             foreach (ActivityInstruction ai2 in selais)
                             {
                                 if (actid == ai2.ActivityID)
                                 {
-                                    f2 = true;
+                                    reachingActSelected = true;
                                     break;
                                 }
                             }
-                            if (f2) //有一个能到达的环节在选取列表中，就不必强制一定也选了这个聚合环节
+                            if (reachingActSelected) //有一个能到达的环节在选取列表中，就不必强制一定也选了这个聚合环节
                             {
-                                flag = false;
+                                noReachingActSelected = false;
                                 break;
                             }
                         }
-                        if (flag)
+                        if (noReachingActSelected)
                         {
                             string aitiprndm = string.Format("必须选取一个或多个能够到达环节【{0}】的环节，否则流程无法继续执行(无法聚合)，请参考流程图示及流转历史。", norviNia.Utility.BaseHelper.GetSubStringByByteLen(ai.ActivityName, 0, 30, "…"));
                             TipInfo.Text = aitiprndm;

@@ -212,8 +212,8 @@ public partial class WorkMonitoring_DepBizDetail : BasePage
         try
         {
             // oid is a long, so formatting it into the SQL can only insert digits.
-            string text = string.Format("select count(*) from eng_department where parentoid = {0} and isdeleted = 0", oid);
-            int recordcoun = Convert.ToInt32(_dbHelper.ExecuteScalar(text));
+            string sql = string.Format("select count(*) from eng_department where parentoid = {0} and isdeleted = 0", oid);
+            int recordcoun = Convert.ToInt32(_dbHelper.ExecuteScalar(sql));
             if (recordcoun > 0)
                 return true;
             else

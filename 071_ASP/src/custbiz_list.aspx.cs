@@ -135,14 +135,14 @@ public partial class custbiz_list : BasePageV3
             bzProcListCtrl.importance = NewAssistant.GetWorkImportanceInDDL(ddlWorkImportance);
             bzProcListCtrl.forceListByUser = chkMine.Checked;
             bzProcListCtrl.assignStates = chkMine.Checked ? new AssignmentState[] { AssignmentState.未签收, AssignmentState.签收未办 } : null;
-            string text = txtSearchText.Text.Trim().Replace("'", "''");
+            string searchText = txtSearchText.Text.Trim().Replace("'", "''");
             string table = bzProcListCtrl.bizTableName.Trim();
-            if (text == "")
+            if (searchText == "")
                 bzProcListCtrl.bizColFilter = null;
             else if (ddlBizCols.SelectedValue == "" || table == "")
-                bzProcListCtrl.bizColFilter = string.Format("p.subject like '%{0}%'", text);
+                bzProcListCtrl.bizColFilter = string.Format("p.subject like '%{0}%'", searchText);
             else
-                bzProcListCtrl.bizColFilter = string.Format("p.oid in (select procoid from {0} where cast({1} as varchar) like '%{2}%')", table, ddlBizCols.SelectedValue, text);
+                bzProcListCtrl.bizColFilter = string.Format("p.oid in (select procoid from {0} where cast({1} as varchar) like '%{2}%')", table, ddlBizCols.SelectedValue, searchText);
             bzProcListCtrl.bindList(pageNumber);
         }
         catch (Exception ex)

@@ -278,35 +278,35 @@ public partial class OFramer_ShowOFramer : System.Web.UI.Page
 
         // 初始化参数
 
-        string str1;
-        int tmp1;
+        string setting;
+        int bufferSizeInKB;
 
-        str1 = System.Configuration.ConfigurationManager.AppSettings["OFramerBufferSizeInKB"];
-        int.TryParse(str1, out tmp1);
-        if (tmp1 <= 0)
+        setting = System.Configuration.ConfigurationManager.AppSettings["OFramerBufferSizeInKB"];
+        int.TryParse(setting, out bufferSizeInKB);
+        if (bufferSizeInKB <= 0)
         {
-            tmp1 = 64;
+            bufferSizeInKB = 64;
         }
 
-        int tmp2 = 0;
-        str1 = System.Configuration.ConfigurationManager.AppSettings["OFramerFrameHookPolicy"];
-        if (!string.IsNullOrEmpty(str1))
+        int frameHookPolicy = 0;
+        setting = System.Configuration.ConfigurationManager.AppSettings["OFramerFrameHookPolicy"];
+        if (!string.IsNullOrEmpty(setting))
         {
-            int.TryParse(str1, out tmp2);
-            if (tmp2 < -1 || tmp2 > 2)
+            int.TryParse(setting, out frameHookPolicy);
+            if (frameHookPolicy < -1 || frameHookPolicy > 2)
             {
-                tmp2 = 0;
+                frameHookPolicy = 0;
             }
         }
 
-        int tmp3 = 1;
-        str1 = System.Configuration.ConfigurationManager.AppSettings["OFramerActivationPolicy"];
-        if (!string.IsNullOrEmpty(str1))
+        int activationPolicy = 1;
+        setting = System.Configuration.ConfigurationManager.AppSettings["OFramerActivationPolicy"];
+        if (!string.IsNullOrEmpty(setting))
         {
-            int.TryParse(str1, out tmp3);
-            if (tmp3 < 0 || tmp3 > 7)
+            int.TryParse(setting, out activationPolicy);
+            if (activationPolicy < 0 || activationPolicy > 7)
             {
-                tmp3 = 1;
+                activationPolicy = 1;
             }
         }
 
@@ -356,7 +356,7 @@ public partial class OFramer_ShowOFramer : System.Web.UI.Page
         ocxFormat += "</object>";
 
         ocxJS = string.Format(ocxFormat, rootUrl, SysBizInfo.SysBizString.Instance.OFramerOCXVersion.Replace(".", ","),
-            showMenubar, showToolbars, tmp1, tmp2, tmp3,
+            showMenubar, showToolbars, bufferSizeInKB, frameHookPolicy, activationPolicy,
             NewAssistant.CurrentMaxRequestLengthInKB);
 
         byte[] randomBytes = new byte[4];
