@@ -127,7 +127,7 @@ public partial class notice_s : BasePageV3
     private void addParam(DbCommand cmd, string name, object value) {
         DbParameter p = cmd.CreateParameter();
         p.ParameterName = name;
-        p.Value = value ?? (object)"";
+        p.Value = value ?? "";
         cmd.Parameters.Add(p);
     }
 

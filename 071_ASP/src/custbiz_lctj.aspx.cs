@@ -540,13 +540,13 @@ public partial class custbiz_lctj : BasePageV3
             // chosen and the user's last seen process is customized.
             if (ups.procObj != null && this.ddlBizs.SelectedIndex > 0 && ups.procObj.IsCustomizedBiz )
             {
-                html += string.Format(td_data, classSuffix, ups.procCount > 0 ? string.Format(linkCus, su.userOID, (int)0, ups.procCount) : "0");
-                html += string.Format(td_data, classSuffix, ups.delayCount > 0 ? string.Format(linkCus, su.userOID, (int)1, ups.delayCount) : "0");
+                html += string.Format(td_data, classSuffix, ups.procCount > 0 ? string.Format(linkCus, su.userOID, 0, ups.procCount) : "0");
+                html += string.Format(td_data, classSuffix, ups.delayCount > 0 ? string.Format(linkCus, su.userOID, 1, ups.delayCount) : "0");
             }
             else
             {
-                html += string.Format(td_data, classSuffix, ups.procCount > 0 ? string.Format(linkCmm, su.userOID, (int)0, ups.procCount) : "0");
-                html += string.Format(td_data, classSuffix, ups.delayCount > 0 ? string.Format(linkCmm, su.userOID, (int)1, ups.delayCount) : "0");
+                html += string.Format(td_data, classSuffix, ups.procCount > 0 ? string.Format(linkCmm, su.userOID, 0, ups.procCount) : "0");
+                html += string.Format(td_data, classSuffix, ups.delayCount > 0 ? string.Format(linkCmm, su.userOID, 1, ups.delayCount) : "0");
             }
 
             html += string.Format(td_data, classSuffix, ups.scoreCount > 0 ? 
