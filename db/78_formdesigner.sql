@@ -1,4 +1,4 @@
--- Form designer (099) and its server (norviNia.EForm.Server): what a form definition keeps beside the columns of
+-- Form designer and its server (norviNia.EForm.Server): what a form definition keeps beside the columns of
 -- 01_schema.sql. DEFINITION is the form's HTML, DATAOBJECT its serialized extension settings (data domains, data
 -- sources), INITIALIZEDDATA the HTML after initialisation, INPUTTABLES its data tables (';'-separated). The
 -- designer writes version texts such as '1.0' and '1.0修订中'.

@@ -13,7 +13,7 @@ public enum ActivityType
 	AutoRoute = 7,
 	JointExamine=9,
 	SubFlow=11,
-	// the names the process editor (101) uses for the same kinds
+	// the names the process editor (norviNia.EProcess.Editor) uses for the same kinds
 	Normal = ManualTransaction, Extend = AutoTransaction, Router = ManualRoute, FlowRouting = AutoRoute,
 	EntityLocate = AutoRoute, Joint = JointExamine, RecheckNode = JointExamine, HandWrittenish = SubFlow,
 };

@@ -76,7 +76,7 @@ namespace norviNia.EProcess.Core
 
         System = 43,
 
-        // the names the process editor (101) uses for the same types
+        // the names the process editor (norviNia.EProcess.Editor) uses for the same types
         AssignUser = SpecifiedHuman, ARRANGEMENT_PARTICIPANT_LIST = SpecifiedHuman,
         AssignPrivileges = SpecifiedPost, ARRANGEMENT_PARTICIPANT_VARIABLE = SpecifiedPost,
         ChoseInDepartment = SomeOfSpecifiedDepartments, COLLABORATION_PARTICIPANT_ASSIST = SomeOfSpecifiedDepartments,
@@ -112,7 +112,7 @@ namespace norviNia.EProcess.Core
 
         Majority = 3,
 
-        // the name the process editor (101) uses for the default, "all of them"
+        // the name the process editor (norviNia.EProcess.Editor) uses for the default, "all of them"
         Every = Default
     }
 
@@ -130,7 +130,7 @@ namespace norviNia.EProcess.Core
 
         Boolean = 23,
 
-        // the names the process editor's flow properties (101) use
+        // the names the process editor's flow properties (norviNia.EProcess.Editor) use
         NUMBER = Decimal, STRING = String, DATE = Date, BOOLEAN = Boolean
     }
 }

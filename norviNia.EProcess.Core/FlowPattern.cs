@@ -11,7 +11,7 @@ public enum FlowPattern
     Parallel = 11,						//多路并行
     SynchronousJoin = 21,			//同步汇聚
     SynchronousJoinParallel = 31,		//汇聚多路并行
-    // the names the process editor (101) uses for the same patterns
+    // the names the process editor (norviNia.EProcess.Editor) uses for the same patterns
     SplitParallel = Parallel, ParallelJoin = Parallel,
     Join = SynchronousJoin, JoinParallel = SynchronousJoin, AggregationNode = SynchronousJoin, WorkflowJoin = SynchronousJoin,
     JoinAndSplitParallel = SynchronousJoinParallel, ParallelAggregationNode = SynchronousJoinParallel

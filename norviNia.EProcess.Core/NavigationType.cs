@@ -12,7 +12,7 @@ public enum NavigationType
 	ReturnActivity = 2,
 	FilterReturn = 3,
 	Other = 9,
-	// the names the process editor (101) uses for the same kinds
+	// the names the process editor (norviNia.EProcess.Editor) uses for the same kinds
 	None = NextActivity, Forward = NextActivity, Custom = NavigationFilter, Unconditional = NavigationFilter,
 	Back = ReturnActivity, Backwards = ReturnActivity, konwnNextstep = ReturnActivity,
 	BackCustom = FilterReturn, Queried = FilterReturn, unKnownNextstep = FilterReturn

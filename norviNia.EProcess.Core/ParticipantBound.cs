@@ -11,7 +11,7 @@ public enum ParticipantBound
     SameDepartmentOfPreviousPerformersPost = 2,	//按上一步的执行人的部门：上一步执行人的职位从当前步骤中过滤出来
     SameDepartmentOfPreviousDeliverersPostV3 = 3,
     SameDepartmentOfInitiatorsPost = 4,			//	按流程发起人的部门：发起人的职位从当前步骤中过滤出来
-    // the names the process editor (101) uses for the same values
+    // the names the process editor (norviNia.EProcess.Editor) uses for the same values
     Unknown = None, Organize = SameDepartmentOfPreviousPerformersPost,
 };
 

@@ -11,7 +11,7 @@ namespace norviNia.EProcess.Core
 
         High = 2,
 
-        // the names the process editor (101) uses for the same values
+        // the names the process editor (norviNia.EProcess.Editor) uses for the same values
         low = Normal, middle = Low, Important = Low, high = High, VeryImportant = High
     }
 }

@@ -104,7 +104,7 @@ namespace norviNia.EProcess.Framework
 		Activity = FlowEntity, WfActivity = FlowEntity, BasicSymbol = FlowEntity, Event = FlowEntity, CS_ENTITY_NON_MAPPED = FlowEntity,
 		Start = FlowStartEntity, FlowEnd = FlowEndEntity,
 		Navigation = FlowNavgation, CS_ENTITY_NAVIGATION = FlowNavgation, CsLinkLine = FlowNavgation,
-		// the names the process editor (101) uses for the same kinds
+		// the names the process editor (norviNia.EProcess.Editor) uses for the same kinds
 		None = psUnknown, CsDocument = psUnknown, DesignerHost = psUnknown, Rectangle = psUnknown, GraphEntity = psUnknown, Origination = psUnknown,
 		Common = FlowEntity, csActivity = FlowEntity, ProcessActivityEntity = FlowEntity,
 		Begin = FlowStartEntity, Split = FlowStartEntity, csStart = FlowStartEntity, ActivityOriginate = FlowStartEntity,

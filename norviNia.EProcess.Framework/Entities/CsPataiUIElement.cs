@@ -12,7 +12,7 @@ namespace norviNia.EProcess.Framework.Entities
     /// </summary>
     [Serializable]
     public enum ArrowType : short { ArrowUp, ArrowDown, ArrowLeft, ArrowRight,
-        // the names the process editor (101) uses
+        // the names the process editor (norviNia.EProcess.Editor) uses
         UpArrow = ArrowUp, DownArrow = ArrowDown, LeftArrow = ArrowLeft, RightArrow = ArrowRight }
 
     [Serializable]

@@ -1,5 +1,5 @@
 // Stand-in for the interop interfaces and enums of the Office document-frame ActiveX control (a COM program that
-// is not on these machines). 114_OfficeFramer holds the control's coclass, events and sink as they came; this
+// is not on these machines). Interop.OfficeFramer/ holds the control's coclass, events and sink as they came; this
 // file adds the interfaces they implement, the enums they name, and the coclass's properties that the hosting
 // control (095 AxFramerControl) reads and sets. Nothing here is created: AxHost creates the COM object by its
 // CLSID, which fails where no such control is registered.

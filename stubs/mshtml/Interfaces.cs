@@ -1,5 +1,5 @@
 // Stand-in for mshtml (the browser's HTML document and editing interfaces, a COM library of Windows that these
-// machines lack). The interfaces carry only the members the form designer (099) and its HTML editing control (113)
+// machines lack). The interfaces carry only the members the form designer and its HTML editing control
 // call; the classes in Document.cs and Elements.cs keep the document as a plain element tree: what the designer
 // inserts and edits is what they give back as HTML (in the browser's own manner: upper-case tag names, unquoted
 // simple attribute values). Nothing is rendered, so there is no layout: sizes come from the width and height that

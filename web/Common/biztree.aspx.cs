@@ -9,7 +9,7 @@ using norviNia.Web.OracleDAL;
 
 /// <summary>
 /// 业务树（~/common/biztree.aspx）：用户发起或办理过的业务，按主题、状态与发起日期查找；上下游方式浏览时先列出没有上游的业务
-/// （可只列有下游的），点击下游、上游逐级浏览。编译的视图（053_ASP/src/ASP/common_biztree_aspx.cs）只有控件树，本页的代码不在其中
+/// （可只列有下游的），点击下游、上游逐级浏览。编译的视图（web/ASP/common_biztree_aspx.cs）只有控件树，本页的代码不在其中
 /// </summary>
 public class common_biztree : BasePage, System.Web.SessionState.IRequiresSessionState
 {

@@ -1,6 +1,6 @@
 //------------------------------------------------------------------------------
 // Controls of the page's markup (web/CurWork/actions.aspx, written from the compiled view
-// 015_ASP/src/ASP/actions.aspx.designer.cs), declared for the page compiled into bin/.
+// web/ASP/actions.aspx.designer.cs), declared for the page compiled into bin/.
 //------------------------------------------------------------------------------
 
 public partial class CurWork_actions

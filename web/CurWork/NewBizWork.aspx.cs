@@ -11,7 +11,7 @@ using norviNia.Web.OracleDAL;
 /// <summary>
 /// 发起工作（~/CurWork/NewBizWork.aspx）：选岗位、固定流程（在流程树中选一个已启用的流程）、自由流程或通知公告（选部门业务分类，
 /// 下一步选表单；通知公告另有待发布的公告草稿）、归档部门（默认为岗位所在的部门）、保密与主题，建立业务，发起人在其第一个环节中有一项拟办的工作，然后到草稿列表打开它。
-/// 编译的视图（007_ASP/src/ASP/curwork_newbizwork_aspx.cs）只有控件树，本页的代码不在其中
+/// 编译的视图（web/ASP/curwork_newbizwork_aspx.cs）只有控件树，本页的代码不在其中
 /// </summary>
 public class CurWork_NewBizWork : BasePage, System.Web.SessionState.IRequiresSessionState
 {

@@ -11,7 +11,7 @@ using norviNia.Web.OracleDAL;
 
 /// <summary>
 /// 完成工作（~/CurWork/finishwk.aspx，在 submitbkfrm.aspx 中打开）：结束工作项所在的业务，选结果（通过、不通过）、
-/// 要归档的附件，通知公告的业务另选下一步发布的人（没有选时为自己），其公告待此人发布，按所选以短信、Email 告知。本页只有视图（007_ASP/src/CurWork/finishwk.aspx），
+/// 要归档的附件，通知公告的业务另选下一步发布的人（没有选时为自己），其公告待此人发布，按所选以短信、Email 告知。本页只有视图（CurWork/finishwk.aspx），
 /// 其代码不在原代码中
 /// </summary>
 public partial class CurWork_finishwk : BasePage, System.Web.SessionState.IRequiresSessionState

@@ -1,6 +1,6 @@
 //------------------------------------------------------------------------------
 // Controls of the page's markup (web/CurWork/main.aspx, written from the compiled view
-// 007_ASP/src/ASP/curwork_main_aspx.cs), declared for the page compiled into bin/.
+// web/ASP/curwork_main_aspx.cs), declared for the page compiled into bin/.
 //------------------------------------------------------------------------------
 
 public partial class CurWork_main

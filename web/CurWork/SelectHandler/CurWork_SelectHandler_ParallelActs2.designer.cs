@@ -1,6 +1,6 @@
 //------------------------------------------------------------------------------
 // Controls of the page's markup (web/CurWork/SelectHandler/ParallelActs2.aspx, written from the compiled view
-// 055_ASP/src/ASP/curwork_selecthandler_parallelacts2_aspx.cs), declared for the page compiled into bin/.
+// web/ASP/curwork_selecthandler_parallelacts2_aspx.cs), declared for the page compiled into bin/.
 //------------------------------------------------------------------------------
 
 public partial class CurWork_SelectHandler_ParallelActs2

@@ -1,6 +1,6 @@
 //------------------------------------------------------------------------------
 // Controls of the page's markup (web/CurWork/SelectHandler/SelectUserByDept.aspx, written from the compiled view
-// 032_ASP/src/ASP/App_Web_dyzlhyjr.0.cs), declared for the page compiled into bin/.
+// web/ASP/curwork_selecthandler_selectuserbydept_aspx.cs), declared for the page compiled into bin/.
 //------------------------------------------------------------------------------
 
 public partial class CurWork_SelectHandler_SelectUserByDept
