@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CurWork_AttachFile_.aspx.cs" Inherits="CurWork_AttachFile" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CurWork_AttachFile.aspx.cs" Inherits="CurWork_AttachFile" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head>
