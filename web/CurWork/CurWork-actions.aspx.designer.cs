@@ -1,6 +1,6 @@
 //------------------------------------------------------------------------------
 // Controls of the page's markup (web/CurWork/actions.aspx, written from the compiled view
-// web/ASP/actions.aspx.designer.cs), declared for the page compiled into bin/.
+// web/ASP/curwork_actions_aspx.cs), declared for the page compiled into bin/.
 //------------------------------------------------------------------------------
 
 public partial class CurWork_actions

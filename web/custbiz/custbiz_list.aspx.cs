@@ -12,7 +12,7 @@ using norviNia.Web.DataEntity;
 /// custbiz/list.aspx (the page the business-state tree of custbiz/frm.aspx opens): the processes of a customised
 /// business o, the running ones (r=1, those in the running state f when given) or the finished ones (r=0), filtered by
 /// state, start date, importance and a column of the business's data table; only the user's pending ones with chkMine.
-/// The page's view is its compiled class (web/ASP/list.OtherVersion.aspx.cs); its code-behind was not in the code and is
+/// The page's view is its compiled class (web/ASP/custbiz_list_aspx.cs); its code-behind was not in the code and is
 /// written here from that view.
 /// </summary>
 public partial class custbiz_list : BasePageV3

@@ -1,6 +1,6 @@
 //------------------------------------------------------------------------------
 // Controls of the page's markup (web/CurWork/SelectHandler/SpecifiedPostSelectSingle.aspx, written from the compiled
-// view web/ASP/SpecifiedPostSelectSingle.aspx.designer.cs), declared for the page compiled into bin/.
+// view web/ASP/curwork_selecthandler_specifiedpostselectsingle_aspx.cs), declared for the page compiled into bin/.
 //------------------------------------------------------------------------------
 
 public partial class CurWork_SelectHandler_SpecifiedPostSelectSingle
