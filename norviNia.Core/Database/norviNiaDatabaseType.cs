@@ -31,7 +31,7 @@ namespace norviNia.Core.Database
         PHO = 10,
         VE = 11,
 
-        // The name 069 selcolfortemp and 088 _BIZSRCTB compare a number column's type with.
+        // The name DepAdmin/BusinessPlan/Catalog/selcolfortemp and mis/admin/bizsrctb compare a number column's type with.
         INT = Numeric
     }
 }

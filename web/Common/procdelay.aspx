@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Attachment.aspx.cs" Inherits="common_procdelay" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="procdelay.aspx.cs" Inherits="common_procdelay" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">

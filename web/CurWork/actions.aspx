@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CurWork-actions.aspx.cs" Inherits="CurWork_actions" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="actions.aspx.cs" Inherits="CurWork_actions" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head runat="server">

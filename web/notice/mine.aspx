@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="my.aspx.cs" Inherits="notice_mine" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="mine.aspx.cs" Inherits="notice_mine" %>
 <%@ Register TagPrefix="msp" Namespace="MSPractice.Web.UI.WebControls" Assembly="MSPractice.Web" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MessageManage_Index.aspx.cs" Inherits="MessageManage_Index" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DeskMessage.aspx.cs" Inherits="MessageManage_Index" %>
 
 <%@ Register Src="~/Common/UserControl/AspnetCalendar.ascx" TagName="AspnetCalendar" TagPrefix="uc1" %>
 

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SelectActivity.src.cs" Inherits="CurWork_SelectHandler_SelectActivity" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SelectActivity.aspx.cs" Inherits="CurWork_SelectHandler_SelectActivity" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
 <head runat="server">

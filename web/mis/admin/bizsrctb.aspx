@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_BIZSRCTB.aspx.cs" Inherits="mis_admin_bizsrctb" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="bizsrctb.aspx.cs" Inherits="mis_admin_bizsrctb" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">

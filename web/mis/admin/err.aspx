@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="mis-admin-err.aspx.cs" Inherits="mis_admin_err" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="err.aspx.cs" Inherits="mis_admin_err" %>
 
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
