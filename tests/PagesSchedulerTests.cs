@@ -92,6 +92,15 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void OthersNeitherEditNorDeleteTheTask()
+        {
+            SiteClient shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", "ecos123");
+            shenpi.PostBack("scheming/md.aspx?o=" + Task, SiteClient.Form("txtSubjectFormat", "R6别人的{MM}", "ddlWorkImportance", "1", "btnOK", "x"));
+            Assert.Equal("R6主题{yyyy}", DbAccess.Scalar("select subjectformat from con_scheduledtask where oid = :p0", Task));
+        }
+
+        [Fact]
         public void ExecutorRemovesAnAttachmentThroughAHiddenFrameOfTheView()
         {
             SiteClient site = new SiteClient();

@@ -115,6 +115,12 @@ public partial class scheming_md : System.Web.UI.Page, System.Web.SessionState.I
             NewAssistant.ClearResponseAndShowError(Response, null);
             return;
         }
+        ScheduledTask ownerTask = ScheduledTasks.GetScheduledTask(taskOID);
+        if (ownerTask != null && Array.IndexOf<long>(ownerTask.UserOIDs, NewAssistant.CurrentUserOID) < 0) {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
         DateTime.TryParse(Request.QueryString["t"], out taskTime);
         if (!IsPostBack) {
             string formats = ConfigurationManager.AppSettings["SCHAutoFMTsForSubject"] + "";
