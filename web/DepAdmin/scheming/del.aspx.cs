@@ -36,6 +36,9 @@ public class DepAdmin_scheming_del : System.Web.UI.Page
             long.TryParse(Request.QueryString["oid"], out taskoid);
             if (taskoid <= 0)
                 throw new Exception("Bad request.");
+            ScheduledTask task = ScheduledTasks.GetScheduledTask(taskoid);
+            if (task != null && !PublicAssistant.IsSameOrChildDeptOfAnother(task.DeptOID, NewAssistant.CurrentAdminDeptOID))
+                throw new Exception("未授权访问。");
 
             DatabaseHelper dbHelper = new DatabaseHelper();
             string sql = "";
