@@ -70,6 +70,16 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void OnlyTheCorporateAdministratorsSessionShowsTheEditButtons()
+        {
+            string main = Cat + "main.aspx?OID=" + AddCategory("R2分类" + tag, null) + "&CodeName=x&PostOid=10200";
+            Assert.Contains("btnDelete", site.Get(main));
+            var shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", "ecos123");
+            Assert.DoesNotContain("btnDelete", shenpi.Get(main));
+        }
+
+        [Fact]
         public void CategoryWithChildrenFixedWorkflowsOrWorkIsNotDeleted()
         {
             string parent = AddCategory("R2父" + tag, null), child = AddCategory("R2子" + tag, parent);

@@ -24,7 +24,7 @@ public partial class DepAdmin_DEPTBUSINESSCATALOG_main : BasePage
     protected string retUrl;
     protected void Page_Load(object sender, EventArgs e)
     {
-        long PostOid = long.Parse(GetParaValue("PostOid"));
+        long PostOid = NewAssistant.CurrentAdminPostOID;
         bool isadmin = PostOid == norviNia.EConsole.Entity.ConstData.GetCorpAdminOid();
 
         if (Page.IsPostBack)
