@@ -89,6 +89,20 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void ApprovalSheetIsOnlyForThoseWhoTookPartOrMayViewTheLists()
+        {
+            Db().ExecuteNonQuery("insert into eng_activity (oid, processoid, activityname, state) values (4343501, 4343101, 'Q3部门审核', 10)");
+            Db().ExecuteNonQuery("insert into eng_assignment (oid, activityoid, performeroid, entertime, leavetime, state, signopinion) " +
+                "values (4343601, 4343501, 10000, '2026-03-02', '2026-03-03', 10, 'Q3同意')");
+            var shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", "ecos123");
+            string url = "Archives/dltrace.aspx?ProcessOID=4343101&Title=Q3&dt=Zw3o7JdK3jspUgf58hf&bizoid=-1&utf8=1";
+            Assert.Contains("未授权访问", shenpi.Get(url));
+            Db().ExecuteNonQuery("update eng_assignment set performeroid = 7030 where oid = 4343601");
+            Assert.Contains("Q3同意", shenpi.Get(url));
+        }
+
+        [Fact]
         public void ConfidentialArchiveShowsNoSubjectAndSearchNeedsTheArchiveLink()
         {
             Assert.Contains("未授权访问", site.Get("Archives/Main.aspx?OID=4343001&ShortName=Q3"));

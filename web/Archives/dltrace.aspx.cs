@@ -47,6 +47,19 @@ public partial class Archives_dltrace : System.Web.UI.Page
                 return;
             }
 
+            // Those the linking lists admit: archives, flow search and monitoring, and those who took part in the process.
+            var rbll = new HandlerBll();
+            Process rproc = rbll.getproc(processOID);
+            TraceEntryList traces = rbll.gettrances(processOID, false);
+            if (Convert.ToString(Session["TopLinkGuiDang"]) != "1" && !NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID)
+                && !NewAssistant.IsCurrentUserHasRight("流程检索权") && NewAssistant.GetDeptsThatCurrentUserCanManage(null, "根机构业务检索权").Count == 0
+                && (rproc == null || rproc.InitiatorOID != NewAssistant.CurrentUserOID)
+                && (traces == null || !traces.Exists(t => t.PerformerOID == NewAssistant.CurrentUserOID || t.ConsignerOID == NewAssistant.CurrentUserOID)))
+            {
+                NewAssistant.Alert(this.Page, "未授权访问。");
+                return;
+            }
+
             DataTable table;
 
             var bll = new CurWorkBll();
