@@ -116,6 +116,15 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void CustomViewerTakesAPathOnlyInTheFileStoreFolders()
+        {
+            string files = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(PagesArchivesTests).Assembly.Location), "..", "..", "..", "files"));
+            string url = "docxs/viewcustom.aspx?path=";
+            Assert.Contains("没有配置回放信息", site.Get(url + Uri.EscapeDataString(Path.Combine(files, "archive", "2026", "03", Proc.ToString(), "Q3合同正文.txt"))));
+            Assert.Contains("未授权访问", site.Get(url + Uri.EscapeDataString(Path.Combine(files, "configs", "fileio.xml"))));
+        }
+
+        [Fact]
         public void ProcessAttachmentsOfAnArchiveAreListedAndDownloaded()
         {
             Db().ExecuteNonQuery("insert into frm_processattach (oid, processoid, title, fileext) values (4343401, 4343101, 'Q3合同正文', '.txt')");

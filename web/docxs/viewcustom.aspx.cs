@@ -91,6 +91,8 @@ public partial class docxs_viewcustom : System.Web.UI.Page
             {
                 errorString = ex.Message;
             }
+            if (!NewAssistant.IsDownloadablePath(filePath))
+                errorString = "未授权访问。";
         }
         else if (long.TryParse(Request.QueryString["attach"], out oid))
         {
