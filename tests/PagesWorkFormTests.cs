@@ -124,6 +124,7 @@ namespace norviNia.Tests
             Assert.Contains("value=\"机票\"", site.Get(edit));
             site.PostBack(edit, SiteClient.Form("_xbizcol_XM", "机票", "_xbizcol_JE", "1350.5", "btnOK", "确定修改"));
             Assert.Equal(1350.5m, DbAccess.Scalar("select je from xbiz_fymx where procoid = :p0", proc));
+            Assert.Contains("该记录可能已被其他用户删除", site.Get(rec + "&pks=" + Uri.EscapeDataString("XM = '机票'")));
 
             string list = site.PostBack(tb, site.Get(tb), SiteClient.Form("fieldCmd", "delete", "fieldArg", pks));
             Assert.DoesNotContain("onedit('" + pks + "')", list);

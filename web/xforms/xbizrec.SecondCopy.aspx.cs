@@ -60,6 +60,12 @@ public partial class xforms_xbizrec : BasePageV3
             NewAssistant.ClearResponseAndShowError(Response, null);
             return;
         }
+        // The key condition is taken as SQL only as the list writes it for a row of the table (xbiztb.aspx); another finds no row.
+        if (pkFilter != "" && !_dbHelper.ExecuteDataTable("select * from " + xbizName).Rows.Cast<DataRow>().Any(r => string.Join(" and ", xbizSchemas.Rows.Cast<DataRow>()
+            .Select(s => new XBizColumnSchema(s)).Where(c => c.IsKey).Select(c => c.getColEQExp(r[c.Name]))) == pkFilter))
+        {
+            pkFilter = "1 = 2";
+        }
 
         if (this.isAdding)
         {
