@@ -13,7 +13,7 @@ namespace norviNia.Tests
     /// </summary>
     public class PagesAdminLogTests : IDisposable
     {
-        private const long Dep = 8420000, User = 8420001;
+        private const long Dep = 8420000, User = 8420001, DepAdmin = 8420002, DepAdminPost = 8420003;
         private const string UserId = "p2corp", UserPwd = "p2pwd";
 
         private readonly SiteClient admin = new SiteClient();
@@ -24,18 +24,23 @@ namespace norviNia.Tests
             DbAccess.Execute("insert into eng_department (oid, parentoid, shortname) values (:p0, 5000, 'P2部门')", Dep);
             DbAccess.Execute("insert into eng_user (oid, id, name, pwd, departmentoid) values (:p0, :p1, 'P2管理员', upper(md5(:p2)), :p3)", User, UserId, UserPwd, Dep);
             DbAccess.Execute("insert into eng_userpost (useroid, postoid, priority, userpriority) values (:p0, 10200, 1, 1)", User);
+            DbAccess.Execute("insert into eng_user (oid, id, name, pwd, departmentoid) values (:p0, 'p2dep', 'P2部门管理员', upper(md5(:p1)), :p2)", DepAdmin, UserPwd, Dep);
+            DbAccess.Execute("insert into eng_actualpost (oid, name, departmentoid, underlyingpostoid) values (:p0, 'P2管理岗', :p1, 10100)", DepAdminPost, Dep);
+            DbAccess.Execute("insert into eng_userpost (useroid, postoid, priority, userpriority) values (:p0, :p1, 1, 1)", DepAdmin, DepAdminPost);
             admin.SignInConsole(SiteClient.AdminId, SiteClient.AdminPwd);
         }
 
         public void Dispose()
         {
-            DbAccess.Execute("delete from con_onlineuser where useroid = :p0", User);
-            DbAccess.Execute("delete from eng_userpost where useroid = :p0", User);
-            DbAccess.Execute("delete from eng_user where oid = :p0", User);
+            DbAccess.Execute("delete from con_onlineuser where useroid in (:p0, :p1)", User, DepAdmin);
+            DbAccess.Execute("delete from eng_userpost where useroid in (:p0, :p1)", User, DepAdmin);
+            DbAccess.Execute("delete from eng_actualpost where oid = :p0", DepAdminPost);
+            DbAccess.Execute("delete from eng_user where oid in (:p0, :p1)", User, DepAdmin);
             DbAccess.Execute("delete from eng_department where oid = :p0", Dep);
             DbAccess.Execute("delete from con_loginfo where userid like 'p2log%'");
             DbAccess.Execute("delete from con_oplogo where opmodel like 'P2mod%'");
             DbAccess.Execute("delete from ims_message where context like 'P2消息%'");
+            DbAccess.Execute("delete from sms_message where context like 'P2短信%'");
             DbAccess.Execute("delete from ims_broadcastmessage where context like 'P2广播%'");
         }
 
@@ -92,8 +97,8 @@ namespace norviNia.Tests
         [Fact]
         public void SelectedDesktopMessageIsDeleted()
         {
-            DbAccess.Execute("insert into ims_message (oid, context, receiverid, sendtime, state) values (8420201, 'P2消息一', 'p2r', localtimestamp, 0)");
-            DbAccess.Execute("insert into ims_message (oid, context, receiverid, sendtime, state) values (8420202, 'P2消息二', 'p2r', localtimestamp, 0)");
+            DbAccess.Execute("insert into ims_message (oid, context, receiverid, receiveroid, sendtime, state) values (8420201, 'P2消息一', 'p2r', :p0, localtimestamp, 0)", User);
+            DbAccess.Execute("insert into ims_message (oid, context, receiverid, receiveroid, sendtime, state) values (8420202, 'P2消息二', 'p2r', :p0, localtimestamp, 0)", User);
             string url = "Common/MessageManage/DeskMessage.aspx";
             Assert.Contains("P2消息二", admin.PostBack(url, Filter("RECEIVERID", "p2r", "btnSearch")));
 
@@ -102,6 +107,23 @@ namespace norviNia.Tests
 
             Assert.Equal(0L, DbAccess.ScalarInt64("select count(*) from ims_message where oid = 8420201"));
             Assert.Equal(1L, DbAccess.ScalarInt64("select count(*) from ims_message where oid = 8420202"));
+        }
+
+        [Fact]
+        public void DepartmentAdministratorSeesTheMessagesOfItsDepartmentOnly()
+        {
+            DbAccess.Execute("insert into ims_message (oid, context, receiverid, receiveroid, sendtime, state) values (8420203, 'P2消息本部门', 'p2corp', :p0, localtimestamp, 0), (8420204, 'P2消息总部', 'admin', 10000, localtimestamp, 0)", User);
+            DbAccess.Execute("insert into sms_message (oid, context, receiverid, receiveroid, sendtime, state) values (8420205, 'P2短信本部门', 'p2corp', :p0, localtimestamp, 0), (8420206, 'P2短信总部', 'admin', 10000, localtimestamp, 0)", User);
+            var dep = new SiteClient();
+            dep.SignInConsole("p2dep", UserPwd);
+
+            string desk = dep.Get("Common/MessageManage/DeskMessage.aspx"), mobile = dep.Get("Common/MessageManage/MobileMessage.aspx");
+
+            Assert.Contains("P2消息本部门", desk);
+            Assert.DoesNotContain("P2消息总部", desk);
+            Assert.Contains("P2短信本部门", mobile);
+            Assert.DoesNotContain("P2短信总部", mobile);
+            Assert.Contains("P2消息总部", admin.Get("Common/MessageManage/DeskMessage.aspx"));
         }
 
         [Fact]

@@ -68,12 +68,12 @@ public partial class MessageManage_Index :BasePage
         if (DBHelper.DatabaseType == norviNia.Core.Database.norviNiaDatabaseType.Oracle)
         {
             sql =
-                "select oid, senderoid, receiveroid,sendtime,receiverid,context, state,priority,typeid, nvl(senderdeptname,'系统') senderdeptname ,nvl(sendername,'系统') sendername from IMS_MESSAGE a where SENDTIME>=to_date('{0}','YYYY-MM-DD HH24:MI:SS') and SENDTIME<=to_date('{1}','YYYY-MM-DD HH24:MI:SS') ";
+                "select oid, senderoid, receiveroid,sendtime,receiverid,context, state,priority,typeid, nvl(senderdeptname,'系统') senderdeptname ,nvl(sendername,'系统') sendername from IMS_MESSAGE a where SENDTIME>=to_date('{0}','YYYY-MM-DD HH24:MI:SS') and SENDTIME<=to_date('{1}','YYYY-MM-DD HH24:MI:SS') and receiveroid in (select oid from eng_user where departmentoid in (select oid from eng_department connect by prior oid = parentoid start with oid = {2})) ";
         }
         else
         {
             sql =
-               "select oid, senderoid, receiveroid,sendtime,receiverid,context, state,priority,typeid, ISNULL(senderdeptname,'系统') senderdeptname ,ISNULL(sendername,'系统') sendername from IMS_MESSAGE a where SENDTIME>=convert(datetime, '{0}', 20) and SENDTIME<=convert(datetime, '{1}', 20) ";
+               "select oid, senderoid, receiveroid,sendtime,receiverid,context, state,priority,typeid, ISNULL(senderdeptname,'系统') senderdeptname ,ISNULL(sendername,'系统') sendername from IMS_MESSAGE a where SENDTIME>=convert(datetime, '{0}', 20) and SENDTIME<=convert(datetime, '{1}', 20) and receiveroid in (select oid from eng_user where departmentoid in (select oid from dbo.PKG_CON_COMMON_msfunGetDeptTree({2}, 2, 1))) ";
         }
 
         TimeSpan ts = new TimeSpan(1, 0, 0, 0);

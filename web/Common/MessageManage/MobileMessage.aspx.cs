@@ -90,7 +90,7 @@ public partial class Common_MessageManage_MobileMessage : BasePage
             sql = "select * from (" +
                             "select a.OID, senderoid,b.id senderID,receiveroid,sendtime,receiverid,c.name receivername,receivermobile,context,decode(state,0,'未发送',1,'已发送',2,'发送失败') State,priority,typeid, nvl(senderdeptname,'系统') senderdeptname ,nvl(sendername,'系统') sendername " +
                             "from SMS_MESSAGE a left join  eng_user b on a.senderoid=b.oid  left join eng_user c on a.receiveroid=c.oid " +
-                            "where a.SENDTIME>=to_date('{0}','YYYY-MM-DD HH24:MI:SS') and a.SENDTIME<=to_date('{1}','YYYY-MM-DD HH24:MI:SS') and (a.imsource is null or a.imsource <> 81) " +
+                            "where a.SENDTIME>=to_date('{0}','YYYY-MM-DD HH24:MI:SS') and a.SENDTIME<=to_date('{1}','YYYY-MM-DD HH24:MI:SS') and (a.imsource is null or a.imsource <> 81) and c.departmentoid in (select oid from eng_department connect by prior oid = parentoid start with oid = {2}) " +
                             ") t ";
         }
         else
@@ -98,7 +98,7 @@ public partial class Common_MessageManage_MobileMessage : BasePage
             sql = "select * from (" +
                             "select a.OID, senderoid,b.id senderID,receiveroid,sendtime,receiverid,c.name receivername,receivermobile,context, CASE state WHEN 0 THEN '未发送' WHEN 1 THEN '已发送' WHEN 2 THEN '发送失败' END as State,priority,typeid, ISNULL(senderdeptname,'系统') senderdeptname ,ISNULL(sendername,'系统') sendername " +
                             "from SMS_MESSAGE a left join eng_user b on a.senderoid=b.oid left join eng_user c on a.receiveroid=c.oid " +
-                            "where a.SENDTIME>=convert(datetime, '{0}', 20) and a.SENDTIME<=convert(datetime, '{1}', 20) and (a.imsource is null or a.imsource <> 81) " +
+                            "where a.SENDTIME>=convert(datetime, '{0}', 20) and a.SENDTIME<=convert(datetime, '{1}', 20) and (a.imsource is null or a.imsource <> 81) and c.departmentoid in (select oid from dbo.PKG_CON_COMMON_msfunGetDeptTree({2}, 2, 1)) " +
                             ") t ";
         }
         sql = string.Format(sql, SearchStartTime.ToString("yyyy-MM-dd HH:mm:ss"), SearchEndTime.AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss"), data);
