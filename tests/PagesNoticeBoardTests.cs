@@ -111,6 +111,17 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void UserWithoutThePublishRightDoesNotReleaseANotice()
+        {
+            long[] ids = NewNotice("R5他人的通知");
+            SiteClient reader = SignedIn(UserId);
+            string s = "notice/s.aspx?o=" + ids[0];
+            string added = reader.PostBack(s, SiteClient.Form("btnAddDept", "添加部门", "fieldArg", Dep + ",R5部门"));
+            Assert.Contains("拒绝访问", reader.PostBack(s, added, SiteClient.Form("btnSend", "确认发布")));
+            Assert.Equal(0L, DbAccess.ScalarInt64("select count(*) from frm_notice where oid = :p0 and releasetime is not null", ids[0]));
+        }
+
+        [Fact]
         public void DateFilterTakesWholeDaysAndLeavesOutUnsetBounds()
         {
             Assert.Equal("", PublicAssistant.GetColumnDateFilter("a.T", DateTime.MinValue, DateTime.MinValue));

@@ -37,6 +37,11 @@ public partial class notice_s : BasePageV3
             return;
         }
 
+        if (!NewAssistant.IsCurrentUserHasRight("通知公告发布权")) {
+            BaseHelper.WebClearResponseAndShowError("拒绝访问。");
+            return;
+        }
+
         if (ntcOID <= 0) {
             BaseHelper.WebClearResponseAndShowError("无效请求。");
             return;
