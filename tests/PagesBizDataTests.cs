@@ -57,6 +57,14 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void TableRowFilterAppliesUnlessTheGrantLiftsIt()
+        {
+            Exec("update eng_xbiztable set rowfilter = 'a.TITLE = ''甲号''' where tablename = 'XBIZ_R3T'");
+            Assert.DoesNotContain("乙号", site.Get(Data + "0"));
+            Assert.Contains("乙号", site.Get(Data + "0&lmtrows=0"));
+        }
+
+        [Fact]
         public void DataStateAndCustomFilterNarrowTheRows()
         {
             // state 2: finished rows (STATE = 10) only

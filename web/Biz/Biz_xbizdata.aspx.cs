@@ -995,7 +995,7 @@ public partial class Biz_xbizdata : BasePageV3
     {
         string fs = appendFilters("", getStateFilter());
         fs = appendFilters(fs, getTimeFilter());
-        if (Request.QueryString["lmtrows"] == "1" && XBizTableRowFilter != "")
+        if (Request.QueryString["lmtrows"] != "0" && XBizTableRowFilter != "")
             fs = appendFilters(fs, XBizTableRowFilter);
         fs = appendFilters(fs, XBizCustomFilters);
         return fs;
