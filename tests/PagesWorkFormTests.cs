@@ -197,6 +197,22 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void TraceItemFormOpensForTheProcessParticipantsOnly()
+        {
+            HandlerBll hb = new HandlerBll();
+            long draft = Draft("跟踪");
+            long form = DbAccess.ScalarInt64("select f.oid from eng_activityform f inner join eng_assignment a on a.activityoid = f.activityoid where a.oid = :p0", draft);
+            string url = "CurWork/oldformcnt.aspx?assign=" + draft + "&form=" + form + "&source=traceitem";
+            SiteClient b = new SiteClient();
+            b.SignIn("shenpi", "ecos123");
+            Assert.Contains("非法访问。", b.Get(url));
+            ActivityInstructionList ais = hb.GetSubmitInstruction(draft).ActivityInstructions;
+            ais[0].PerformerInstructions.Add(new PerformerInstruction(UserB, PostB, 0, 0));
+            Assert.True(hb.SubmitBizWork(draft, ais, false, null), hb.Error);
+            Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", b.Get(url));
+        }
+
+        [Fact]
         public void OpinionIsWrittenWithACommonPhrase()
         {
             HandlerBll hb = new HandlerBll();

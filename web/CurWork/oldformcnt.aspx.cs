@@ -97,6 +97,22 @@ public partial class CurWork_oldformcnt : System.Web.UI.Page
                         bisOldJSForm = true;
                     }
                 }
+                else if (!NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID))
+                {
+                    WorkItem wki = hdbll.GetWorkItem(assignOID, false, false, false);
+                    TraceEntryList trcs = wki == null ? null : hdbll.gettrances(wki.ProcessOID, false);
+                    if (trcs == null)
+                    {
+                        onformerr(hdbll.Error);
+                        return;
+                    }
+                    if (wki.InitiatorOID != NewAssistant.CurrentUserOID
+                        && !trcs.Exists(te => te.PerformerOID == NewAssistant.CurrentUserOID || te.ConsignerOID == NewAssistant.CurrentUserOID))
+                    {
+                        onformerr("非法访问。");
+                        return;
+                    }
+                }
 
                 WorkForm wf = hdbll.GetWorkForm(assignOID, formOID);
                 if (wf == null)
