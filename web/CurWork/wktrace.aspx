@@ -4,6 +4,7 @@
 <head runat="server">
     <title>流转历史</title>
     <link href="../css/grid.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript" src="../Js/CurWork/wkcomm.js"></script>
     <script type="text/javascript">
     // Opens a dialog page; done(value) runs when it closes with a result.
     function dlg(url, w, h, done) {
@@ -18,7 +19,7 @@
     function reloadme() { window.location.reload(); }
     function wkcomm_tryCopyTitle() { }
     function wkcomm_viewactinfo(actOID) { dlg("../common/getCSinfo.aspx?type=AI&act=" + actOID, 420, 300); }
-    function wkcomm_viewtraceitem(assignOID, insui) { window.open("main.aspx?assign=" + assignOID + "&source=traceitem", "_blank"); }
+    function wkcomm_viewtraceitem(assignOID, insui) { wkcomm_showwkui(assignOID, "traceitem", 0, 0); }
     function wkcomm_viewreassignedinfo(assignOID) { dlg("../common/reassignedinfo.aspx?assign=" + assignOID, 420, 300); }
     function viewactcancelinfo(assignOID) { dlg("../common/getCSinfo.aspx?type=CA&assign=" + assignOID, 420, 300); }
     function modifyactlmtdt(assignOID) { dlg("../common/lmtdt.aspx?assign=" + assignOID, 420, 320, reloadme); }
