@@ -206,10 +206,12 @@ namespace norviNia.Tests
             SiteClient b = new SiteClient();
             b.SignIn("shenpi", "ecos123");
             Assert.Contains("非法访问。", b.Get(url));
+            Assert.Contains("非法访问。", b.Get(url.Replace("oldformcnt", "oldformprtcnt")));
             ActivityInstructionList ais = hb.GetSubmitInstruction(draft).ActivityInstructions;
             ais[0].PerformerInstructions.Add(new PerformerInstruction(UserB, PostB, 0, 0));
             Assert.True(hb.SubmitBizWork(draft, ais, false, null), hb.Error);
             Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", b.Get(url));
+            Assert.DoesNotContain("非法访问。", b.Get(url.Replace("oldformcnt", "oldformprtcnt")));
         }
 
         [Fact]

@@ -96,6 +96,24 @@ public partial class CurWork_oldformprtcnt : System.Web.UI.Page
                         else onformerr(hdbll.Error);
                         return;
                     }
+                    if (wkii.PerformerOID != NewAssistant.CurrentUserOID)
+                    {
+                        if (fordl) NewAssistant.Alert(this.Page, "非法访问。");
+                        else onformerr("非法访问。");
+                        return;
+                    }
+                }
+                else if (!NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID))
+                {
+                    WorkItem wki = hdbll.GetWorkItem(assignOID, false, false, false);
+                    TraceEntryList trcs = wki == null ? null : hdbll.gettrances(wki.ProcessOID, false);
+                    if (trcs == null || (wki.InitiatorOID != NewAssistant.CurrentUserOID
+                        && !trcs.Exists(te => te.PerformerOID == NewAssistant.CurrentUserOID || te.ConsignerOID == NewAssistant.CurrentUserOID)))
+                    {
+                        if (fordl) NewAssistant.Alert(this.Page, trcs == null ? hdbll.Error : "非法访问。");
+                        else onformerr(trcs == null ? hdbll.Error : "非法访问。");
+                        return;
+                    }
                 }
                 formContent = hdbll.GetAssignFormContent(assignOID, formOID, true, false);
                 if (formContent == null)
