@@ -25,6 +25,7 @@ namespace norviNia.Tests
 
         public void Dispose()
         {
+            DbAccess.Execute("delete from con_postright where postoid = 7020 and rightoid = 1106");
             foreach (string t in new[] { "eng_business", "eng_businessdefinition", "eng_process", "eng_activity", "eng_assignment", "eng_department", "eng_actualpost" })
             {
                 DbAccess.Execute("delete from " + t + " where oid between 5540000 and 5549999");
@@ -68,6 +69,13 @@ namespace norviNia.Tests
             string month = DateTime.Now.ToString("yyyy-MM");
             string page = site.Get(string.Format("eval/deptevals.aspx?dept=5540011&sdt={0}-01&edt={0}-28&ts=r4", month));
             Assert.Contains(">85", page);
+
+            // a user who counts the scores of 业务部 only is refused another department's
+            DbAccess.Execute("insert into con_postright (postoid, rightoid) values (7020, 1106)");
+            var shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", SiteClient.AdminPwd);
+            Assert.DoesNotContain("未授权访问", shenpi.Get(string.Format("eval/deptevals.aspx?dept=7010&sdt={0}-01&edt={0}-28&ts=r4", month)));
+            Assert.DoesNotContain(">85", shenpi.Get(string.Format("eval/deptevals.aspx?dept=5540011&sdt={0}-01&edt={0}-28&ts=r4", month)));
         }
     }
 }

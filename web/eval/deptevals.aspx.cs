@@ -268,7 +268,8 @@ public partial class eval_deptevals:
             return;
         }
 
-        if (NewAssistant.GetFirstDeptThatCurrentUserCanManage("部门评分统计权", "根机构评分统计权") == null)
+        DeptData mngDept = NewAssistant.GetFirstDeptThatCurrentUserCanManage("部门评分统计权", "根机构评分统计权");
+        if (mngDept == null || (mngDept.OID != PublicAssistant.RootDeptOID && !PublicAssistant.IsSameOrChildDeptOfAnother(deptOID, mngDept.OID)))
         {
             NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
             return;
