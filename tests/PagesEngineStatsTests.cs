@@ -130,6 +130,14 @@ namespace norviNia.Tests
             Assert.Matches(">系统管理员</td><td[^>]*>1</td>", row);
             Assert.Contains("审批人", row);
             Assert.Contains(work.Tag + "统计", site.PostBack("common/bktimes.aspx", bk, SiteClient.Form("__EVENTTARGET", "lnkbtnExport", "hdUTF8", "1", "txtBackTimes", "1")));
+
+            // a user without the statistics rights gets no figures by posting the pages back
+            var shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", SiteClient.AdminPwd);
+            foreach (string url in new[] { "common/bktimes.aspx" })
+            {
+                Assert.DoesNotContain(work.Tag + "统计", shenpi.PostBack(url, SiteClient.Form("__EVENTTARGET", "", "hdSelBizOID", "-1", "txtBackTimes", "1", "btnOK", "统 计")));
+            }
         }
 
         [Fact]

@@ -142,6 +142,13 @@ public partial class common_bktimes : BasePageV3, System.Web.SessionState.IRequi
             Int32.TryParse(this.hdLastSelType.Value, out selType);
             Int64.TryParse(this.hdSelDeptOrUserOID.Value, out deptOrUserOID);
             Int64.TryParse(this.hdSelBizOID.Value, out bizOID);
+            DeptData mngDept = NewAssistant.GetFirstDeptThatCurrentUserCanManage(null, "根机构退回次数统计权");
+            if (mngDept == null || (mngDept.OID != PublicAssistant.RootDeptOID && !PublicAssistant.IsSameOrChildDeptOfAnother(
+                selType == 0 ? deptOrUserOID : PublicAssistant.GetDeptPostUserInfo(null, deptOrUserOID, 0, false).userDeptOID, mngDept.OID)))
+            {
+                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+                return;
+            }
 
             if (txtStartDate.Text != "")
             {
