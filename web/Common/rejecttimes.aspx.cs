@@ -209,6 +209,13 @@ public partial class common_rjtimes : BasePageV3
             int.TryParse(hdLastSelType.Value, out selType);
             long.TryParse(hdSelDeptOrUserOID.Value, out deptOrUserOID);
             long.TryParse(hdSelBizOID.Value, out bizOID);
+            DeptData mngDept = NewAssistant.GetFirstDeptThatCurrentUserCanManage(null, "根机构拒签次数统计权");
+            if (mngDept == null || (mngDept.OID != PublicAssistant.RootDeptOID && !PublicAssistant.IsSameOrChildDeptOfAnother(
+                selType == 0 ? deptOrUserOID : PublicAssistant.GetDeptPostUserInfo(null, deptOrUserOID, 0, false).userDeptOID, mngDept.OID)))
+            {
+                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+                return;
+            }
 
             #region referer: ap/procstat.aspx
 
