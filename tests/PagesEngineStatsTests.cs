@@ -134,7 +134,7 @@ namespace norviNia.Tests
             // a user without the statistics rights gets no figures by posting the pages back
             var shenpi = new SiteClient();
             shenpi.SignIn("shenpi", SiteClient.AdminPwd);
-            foreach (string url in new[] { "common/rjtimes.aspx", "common/bktimes.aspx" })
+            foreach (string url in new[] { "common/delayeditems.aspx", "common/rjtimes.aspx", "common/bktimes.aspx" })
             {
                 Assert.DoesNotContain(work.Tag + "统计", shenpi.PostBack(url, SiteClient.Form("__EVENTTARGET", "", "hdSelBizOID", "-1", "txtBackTimes", "1", "btnOK", "统 计")));
             }

@@ -219,6 +219,13 @@ public partial class common_delayeditems : BasePageV3, System.Web.SessionState.I
             int.TryParse(hdLastSelType.Value, out selType);
             long.TryParse(hdSelDeptOrUserOID.Value, out deptOrUserOID);
             long.TryParse(hdSelBizOID.Value, out bizOID);
+            DeptData mngDept = NewAssistant.GetFirstDeptThatCurrentUserCanManage(null, "根机构延时统计权");
+            if (mngDept == null || (mngDept.OID != PublicAssistant.RootDeptOID && !PublicAssistant.IsSameOrChildDeptOfAnother(
+                selType == 0 ? deptOrUserOID : PublicAssistant.GetDeptPostUserInfo(null, deptOrUserOID, 0, false).userDeptOID, mngDept.OID)))
+            {
+                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+                return;
+            }
             if (txtStartDate.Text != "")
             {
                 startDT = DateTime.Parse(txtStartDate.Text + " 00:00:00");
