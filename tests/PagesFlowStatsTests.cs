@@ -76,6 +76,7 @@ namespace norviNia.Tests
             shenpi.SignIn("shenpi", SiteClient.AdminPwd);
             Assert.DoesNotContain("未授权访问", shenpi.Get(string.Format("eval/deptevals.aspx?dept=7010&sdt={0}-01&edt={0}-28&ts=r4", month)));
             Assert.DoesNotContain(">85", shenpi.Get(string.Format("eval/deptevals.aspx?dept=5540011&sdt={0}-01&edt={0}-28&ts=r4", month)));
+            Assert.DoesNotContain("value='85", shenpi.Get(string.Format("eval/userlc.aspx?user=10000&dept=7010&sdt={0}-01&edt={0}-28&fcfxml=L", month)));
         }
     }
 }

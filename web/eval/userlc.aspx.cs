@@ -6,7 +6,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.SessionState;
 using norviNia.Web.Common;
+using norviNia.Core;
 using norviNia.Core.Database;
+using norviNia.Web.DataEntity;
 using norviNia.Utility;
 using System.Data;
 using Ajax;
@@ -51,6 +53,13 @@ public partial class eval_userlc : BasePageV3
             if (NewAssistant.CurrentUserOID <= 0)
             {
                 NewAssistant.ClearResponseAndShowError(base.Response, "请登录。");
+                return;
+            }
+            DeptData mngDept = NewAssistant.GetFirstDeptThatCurrentUserCanManage("部门评分统计权", "根机构评分统计权");
+            if (mngDept == null || (mngDept.OID != PublicAssistant.RootDeptOID && !PublicAssistant.IsSameOrChildDeptOfAnother(
+                PublicAssistant.GetDeptPostUserInfo(null, userOID, 0, false).userDeptOID, mngDept.OID)))
+            {
+                NewAssistant.ClearResponseAndShowError(base.Response, "未授权访问。");
                 return;
             }
             string graphData = "<graph></graph>";
