@@ -136,6 +136,12 @@ namespace norviNia.Tests
             string url = "docxs/viewcustom.aspx?path=";
             Assert.Contains("没有配置回放信息", site.Get(url + Uri.EscapeDataString(Path.Combine(files, "archive", "2026", "03", Proc.ToString(), "Q3合同正文.txt"))));
             Assert.Contains("未授权访问", site.Get(url + Uri.EscapeDataString(Path.Combine(files, "configs", "fileio.xml"))));
+            string notice = Path.Combine(files, "Notice", Proc.ToString());
+            Directory.CreateDirectory(notice);
+            File.WriteAllText(Path.Combine(notice, "1.txt"), "Q3通知附件");
+            string page = site.Get(url + Uri.EscapeDataString(Path.Combine(notice, "1.txt")));
+            Directory.Delete(notice, true);
+            Assert.Contains("没有配置回放信息", page);
         }
 
         [Fact]

@@ -787,19 +787,19 @@ public partial class NewAssistant
             string fullName = fi.FullName.ToLower();
 
             //download 文件夹下的始终可以
-            if (fullName.StartsWith(SysBizString.Instance.WebRootPhysicalPath.ToLower() + "\\download\\"))
+            if (fullName.StartsWith(SysBizString.Instance.WebRootPhysicalPath.ToLower() + Path.DirectorySeparatorChar + "download" + Path.DirectorySeparatorChar))
             {
                 return true;
             }
 
             //通知公告附件文件夹始终可以
-            if (fullName.StartsWith(NoticeAttachRootFolder.ToLower() + "\\"))
+            if (fullName.StartsWith(NoticeAttachRootFolder.ToLower() + Path.DirectorySeparatorChar))
             {
                 return true;
             }
 
             //公共文件柜文件夹始终可以
-            if (fullName.StartsWith(PubFileRootFolder.ToLower() + "\\"))
+            if (fullName.StartsWith(PubFileRootFolder.ToLower() + Path.DirectorySeparatorChar))
             {
                 return true;
             }
