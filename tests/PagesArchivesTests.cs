@@ -145,6 +145,17 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void TextViewerTakesAPathOnlyInTheFileStoreFolders()
+        {
+            string files = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(PagesArchivesTests).Assembly.Location), "..", "..", "..", "files"));
+            Assert.Contains("第一条 Q3 contract text", site.Get("docxs/viewtext.aspx?path=" + Uri.EscapeDataString(Path.Combine(files, "archive", "2026", "03", Proc.ToString(), "Q3合同正文.txt"))));
+            File.WriteAllText(Path.Combine(files, "configs", "Q3说明.txt"), "Q3 note beside the folders");
+            string page = site.Get("docxs/viewtext.aspx?path=" + Uri.EscapeDataString(Path.Combine(files, "configs", "Q3说明.txt")));
+            File.Delete(Path.Combine(files, "configs", "Q3说明.txt"));
+            Assert.Contains("未授权访问", page);
+        }
+
+        [Fact]
         public void ProcessAttachmentsOfAnArchiveAreListedAndDownloaded()
         {
             Db().ExecuteNonQuery("insert into frm_processattach (oid, processoid, title, fileext) values (4343401, 4343101, 'Q3合同正文', '.txt')");

@@ -86,6 +86,8 @@ public class docxs_viewtext : BasePage, System.Web.SessionState.IRequiresSession
                     } catch (Exception ex) {
                         resErrMsg = ex.Message;
                     }
+                    if (!NewAssistant.IsDownloadablePath(path))
+                        resErrMsg = "未授权访问。";
                 } else if (long.TryParse(Request.QueryString["attach"], out lval)) {
                     resErrMsg = NewAssistant.GetActivityAttachInfo(lval, ref attachId, ref path, ref atype);
                 } else if (long.TryParse(Request.QueryString["proc"], out lval) && !String.IsNullOrEmpty(Request.QueryString["name"])) {
