@@ -103,6 +103,14 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void OrdinaryUserGetsNoneOfTheConsolesTaskPages()
+        {
+            SiteClient shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", "ecos123");
+            Assert.DoesNotContain("golist(5000", shenpi.Get("DepAdmin/scheming/default.aspx?PostOid=10200"));
+        }
+
+        [Fact]
         public void ExecutorRemovesAnAttachmentThroughAHiddenFrameOfTheView()
         {
             SiteClient site = new SiteClient();

@@ -36,7 +36,7 @@ public class DepAdmin_scheming_default : BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        long.TryParse(GetParaValue("PostOid"), out currentUserPostOID);
+        currentUserPostOID = NewAssistant.CurrentAdminPostOID;
         if(currentUserPostOID == ConstData.GetCorpAdminOid())
         {
             deptdisplay = "block";

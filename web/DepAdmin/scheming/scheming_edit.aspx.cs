@@ -84,7 +84,7 @@ public partial class DepAdmin_scheming_edit : BasePage
             }
 
             selUserRootDeptOID = deptOID;
-            if (long.Parse(GetParaValue("PostOid")) == ConstData.GetCorpAdminOid())
+            if (NewAssistant.CurrentAdminPostOID == ConstData.GetCorpAdminOid())
             {
                 selUserRootDeptOID = PublicAssistant.RootDeptOID;
             }
