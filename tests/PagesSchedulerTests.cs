@@ -108,6 +108,10 @@ namespace norviNia.Tests
             SiteClient shenpi = new SiteClient();
             shenpi.SignIn("shenpi", "ecos123");
             Assert.DoesNotContain("golist(5000", shenpi.Get("DepAdmin/scheming/default.aspx?PostOid=10200"));
+            Assert.DoesNotContain("R6计划流程", shenpi.Get("DepAdmin/scheming/list.aspx?d=5000&n=root"));
+            Assert.DoesNotContain("R6计划流程", shenpi.Get("DepAdmin/scheming/view.aspx?oid=" + Task));
+            Assert.DoesNotContain("R6主题", shenpi.Get("DepAdmin/scheming/edit.aspx?d=5000&n=root&o=" + Task));
+            Assert.DoesNotContain("file1", shenpi.Get("DepAdmin/scheming/uf.aspx?o=" + Task));
         }
 
         [Fact]

@@ -34,6 +34,8 @@ public class DepAdmin_scheming_list : BasePage
             long.TryParse(Request.QueryString["d"], out deptOID);
             if (deptOID <= 0)
                 return;
+            if (!PublicAssistant.IsSameOrChildDeptOfAnother(deptOID, NewAssistant.CurrentAdminDeptOID))
+                throw new Exception("未授权访问。");
             deptName = (Request.QueryString["n"] + "");
 
             // 获取系统调度任务

@@ -103,6 +103,13 @@ public partial class DepAdmin_scheming_edit : BasePage
             catch {}
             return;
         }
+        ScheduledTask ownerTask = ScheduledTasks.GetScheduledTask(this.taskOID);
+        if (!PublicAssistant.IsSameOrChildDeptOfAnother(ownerTask != null ? ownerTask.DeptOID : deptOID, NewAssistant.CurrentAdminDeptOID))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
 
         if (!this.IsPostBack)
         {

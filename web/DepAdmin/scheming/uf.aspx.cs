@@ -37,6 +37,13 @@ public class DepAdmin_scheming_uf : System.Web.UI.Page
             NewAssistant.ClearResponseAndShowError(Response, null);
             return;
         }
+        norviNia.Scheduler.ScheduledTask task = norviNia.Scheduler.ScheduledTasks.GetScheduledTask(taskOID);
+        if (task != null && !PublicAssistant.IsSameOrChildDeptOfAnother(task.DeptOID, NewAssistant.CurrentAdminDeptOID))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
 
         maxfsize = BaseHelper.FormatFileSizeInMB((long)(NewAssistant.CurrentMaxRequestLengthInKB * 1024));
     }

@@ -48,6 +48,8 @@ public class DepAdmin_scheming_view : BasePage
                     Session.Remove("PreviewScheduledTask");
 
                     thetask = ScheduledTasks.GetScheduledTask(taskoid);
+                    if (thetask != null && !PublicAssistant.IsSameOrChildDeptOfAnother(thetask.DeptOID, NewAssistant.CurrentAdminDeptOID))
+                        throw new Exception("未授权访问。");
                     Session["PreviewScheduledTask"] = thetask;
                     Session["PreviewScheduledTask_" + taskoid] = thetask;
                     ViewState["TaskOID"] = taskoid;
