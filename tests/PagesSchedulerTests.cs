@@ -98,6 +98,7 @@ namespace norviNia.Tests
             shenpi.SignIn("shenpi", "ecos123");
             shenpi.PostBack("scheming/md.aspx?o=" + Task, SiteClient.Form("txtSubjectFormat", "R6别人的{MM}", "ddlWorkImportance", "1", "btnOK", "x"));
             Assert.Equal("R6主题{yyyy}", DbAccess.Scalar("select subjectformat from con_scheduledtask where oid = :p0", Task));
+            Assert.DoesNotContain("file1", shenpi.Get("scheming/uf.aspx?o=" + Task));
             Assert.Equal("未授权访问。", shenpi.Get("DepAdmin/scheming/del.aspx?oid=" + Task));
             Assert.Equal(1, Convert.ToInt32(DbAccess.Scalar("select state from con_scheduledtask where oid = :p0", Task)));
         }

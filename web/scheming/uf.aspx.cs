@@ -31,6 +31,13 @@ public partial class scheming_uf : Page
             NewAssistant.ClearResponseAndShowError(Response);
             return;
         }
+        norviNia.Scheduler.ScheduledTask ownerTask = norviNia.Scheduler.ScheduledTasks.GetScheduledTask(taskOID);
+        if (ownerTask != null && Array.IndexOf<long>(ownerTask.UserOIDs, NewAssistant.CurrentUserOID) < 0)
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
     }
     protected void btnOK_Click(object sender, EventArgs e)
     {
