@@ -98,8 +98,21 @@ namespace norviNia.Tests
             shenpi.SignIn("shenpi", "ecos123");
             shenpi.PostBack("scheming/md.aspx?o=" + Task, SiteClient.Form("txtSubjectFormat", "R6别人的{MM}", "ddlWorkImportance", "1", "btnOK", "x"));
             Assert.Equal("R6主题{yyyy}", DbAccess.Scalar("select subjectformat from con_scheduledtask where oid = :p0", Task));
+            Assert.DoesNotContain("file1", shenpi.Get("scheming/uf.aspx?o=" + Task));
             Assert.Equal("未授权访问。", shenpi.Get("DepAdmin/scheming/del.aspx?oid=" + Task));
             Assert.Equal(1, Convert.ToInt32(DbAccess.Scalar("select state from con_scheduledtask where oid = :p0", Task)));
+        }
+
+        [Fact]
+        public void OrdinaryUserGetsNoneOfTheConsolesTaskPages()
+        {
+            SiteClient shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", "ecos123");
+            Assert.DoesNotContain("golist(5000", shenpi.Get("DepAdmin/scheming/default.aspx?PostOid=10200"));
+            Assert.DoesNotContain("R6计划流程", shenpi.Get("DepAdmin/scheming/list.aspx?d=5000&n=root"));
+            Assert.DoesNotContain("R6计划流程", shenpi.Get("DepAdmin/scheming/view.aspx?oid=" + Task));
+            Assert.DoesNotContain("R6主题", shenpi.Get("DepAdmin/scheming/edit.aspx?d=5000&n=root&o=" + Task));
+            Assert.DoesNotContain("file1", shenpi.Get("DepAdmin/scheming/uf.aspx?o=" + Task));
         }
 
         [Fact]

@@ -84,7 +84,7 @@ public partial class DepAdmin_scheming_edit : BasePage
             }
 
             selUserRootDeptOID = deptOID;
-            if (long.Parse(GetParaValue("PostOid")) == ConstData.GetCorpAdminOid())
+            if (NewAssistant.CurrentAdminPostOID == ConstData.GetCorpAdminOid())
             {
                 selUserRootDeptOID = PublicAssistant.RootDeptOID;
             }
@@ -101,6 +101,13 @@ public partial class DepAdmin_scheming_edit : BasePage
                 Response.End();
             }
             catch {}
+            return;
+        }
+        ScheduledTask ownerTask = ScheduledTasks.GetScheduledTask(this.taskOID);
+        if (!PublicAssistant.IsSameOrChildDeptOfAnother(ownerTask != null ? ownerTask.DeptOID : deptOID, NewAssistant.CurrentAdminDeptOID))
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
             return;
         }
 
