@@ -61,8 +61,7 @@ public partial class xforms_xbizrec : BasePageV3
             return;
         }
         // The key condition is taken as SQL only as the list writes it for a row of the table (xbiztb.aspx); another finds no row.
-        if (pkFilter != "" && !_dbHelper.ExecuteDataTable("select * from " + xbizName).Rows.Cast<DataRow>().Any(r => string.Join(" and ", xbizSchemas.Rows.Cast<DataRow>()
-            .Select(s => new XBizColumnSchema(s)).Where(c => c.IsKey).Select(c => c.getColEQExp(r[c.Name]))) == pkFilter))
+        if (pkFilter != "" && !_dbHelper.ExecuteDataTable("select * from " + xbizName).Rows.Cast<DataRow>().Any(r => xforms_xbiztb.pkFilter(xbizSchemas, r) == pkFilter))
         {
             pkFilter = "1 = 2";
         }

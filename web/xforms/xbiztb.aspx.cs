@@ -148,7 +148,7 @@ public partial class xforms_xbiztb : BasePageV3
     }
 
     // The key condition of a row (the where-clause format xbizrec.aspx takes).
-    private string pkFilter(DataTable schema, DataRow row)
+    internal static string pkFilter(DataTable schema, DataRow row)
     {
         List<string> conds = new List<string>();
         for (int i = 0; i < schema.Rows.Count; i++)
