@@ -236,11 +236,11 @@ public partial class PersonalAssistant_IMManageHistory : BasePage
         DataSet set;
         if (Lab_Start.Visible)
         {
-            set = MyDesktopMessage.GetMyDesktopMessageByTime(GetMsgType(), customerPath, Convert.ToInt64(txtloguserid.Value), customerName, txtStartTime.Text, txtEndTime.Text);
+            set = MyDesktopMessage.GetMyDesktopMessageByTime(GetMsgType(), customerPath, NewAssistant.CurrentUserOID, customerName, txtStartTime.Text, txtEndTime.Text);
         }
         else
         {
-            set = MyDesktopMessage.GetMyDesktopMessageByMessageType(GetMsgType(), customerPath, Convert.ToInt64(txtloguserid.Value), customerName, int.Parse(RadioButtonList1.SelectedValue));
+            set = MyDesktopMessage.GetMyDesktopMessageByMessageType(GetMsgType(), customerPath, NewAssistant.CurrentUserOID, customerName, int.Parse(RadioButtonList1.SelectedValue));
         }
         ViewState["TRAININGDT"] = set.Tables[0];
         GridViewPageHelper.PageIndex = 0;
