@@ -95,6 +95,11 @@ namespace norviNia.Tests
             Assert.Contains("function onseldeptname(group, nameOnly)", dlg);
             Assert.Contains("name=\"rdlistUsers\"", site.Get("Biz/seldeptuser.aspx?rootoid=5000"));
             Assert.Contains("javascript:setSelDept(5000, &#39;总部&#39;, &#39;总部&#39;)", site.Get("Biz/seldept.aspx?rootoid=5000&group=0"));
+            // a form's script reads the options of a data table's column (getformddloptionsarr), of no other table
+            var options = SiteClient.Form("cmd", "getformddloptionsarr", "reftb", "XBIZ_R3T", "refcol", "TITLE");
+            Assert.Equal("1new Array('乙号','甲号');", site.Http.PostAsync("asyncutl/utl.aspx", new System.Net.Http.FormUrlEncodedContent(options)).Result.Content.ReadAsStringAsync().Result);
+            options = SiteClient.Form("cmd", "getformddloptionsarr", "reftb", "ENG_USER", "refcol", "ID");
+            Assert.StartsWith("0", site.Http.PostAsync("asyncutl/utl.aspx", new System.Net.Http.FormUrlEncodedContent(options)).Result.Content.ReadAsStringAsync().Result);
         }
 
         [Fact]
@@ -121,6 +126,13 @@ namespace norviNia.Tests
             object oid = new DatabaseHelper().ExecuteScalar("select oid from con_bizrptsaved where tempoid = 8153001");
             Assert.Contains("R3统计", site.Get("custbizdata/logs.aspx"));
             Assert.Contains("乙号", site.Get("custbizdata/logdetail.aspx?o=" + oid));
+            Assert.Contains("乙号", site.Get("custbizdata/dlst.aspx?utf8=1&o=" + oid));
+            // a user whose template list (frm.aspx) lacks the template neither sees nor downloads its saved result
+            SiteClient shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", "ecos123");
+            Assert.DoesNotContain("R3统计", shenpi.Get("custbizdata/frm.aspx"));
+            Assert.DoesNotContain("乙号", shenpi.Get("custbizdata/logdetail.aspx?o=" + oid));
+            Assert.DoesNotContain("乙号", shenpi.Get("custbizdata/dlst.aspx?utf8=1&o=" + oid));
         }
 
         [Fact]

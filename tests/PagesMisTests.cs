@@ -169,6 +169,10 @@ namespace norviNia.Tests
             Assert.Contains("Q47错误", site.Get("mis/admin/err.aspx?err=Q47错误"));
             // the data sources' editor lists the table's columns (MIS_TBCOL.COLEXP)
             Assert.Contains("NAME=", site.Get("mis/admin/bizsrctb.aspx?tb=" + Tb));
+            // outside the console the editor (whose conditions are SQL) is refused
+            SiteClient shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", "ecos123");
+            Assert.DoesNotContain("NAME=", shenpi.Get("mis/admin/bizsrctb.aspx?tb=" + Tb));
         }
 
         [Fact]
@@ -177,6 +181,8 @@ namespace norviNia.Tests
             CreateTable();
             Db().ExecuteNonQuery("insert into mis_tbbiztb (mistbname, biztbname, insertmode, colmapping) values ('eco_tbq47t', 'XBIZ_Q47', '0', 'NAME=NAME')");
             Assert.Contains("value=\"NAME=NAME\"", site.Get("mis/admin/bizsrctb.aspx?tb=" + Tb + "&biztb=XBIZ_Q47"));
+            // the editor saves the source with its way of collecting (始终插入)
+            Assert.Contains("window.returnValue='XBIZ_Q47'", site.PostBack("mis/admin/bizsrctb.aspx?tb=" + Tb + "&biztb=XBIZ_Q47", SiteClient.Form("ddlINSERTMODE", "0", "btnSave", "保存")));
             site.PostBack("mis/admin/misbiz.aspx?tb=" + Tb, SiteClient.Form("fieldCmd", "del", "fieldArg", "XBIZ_Q47"));
             Assert.Equal(0, Db().ExecuteScalarInt32("select count(*) from mis_tbbiztb where upper(mistbname) = 'ECO_TBQ47T'"));
         }

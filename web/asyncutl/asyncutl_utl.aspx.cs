@@ -1023,7 +1023,9 @@ public class asyncutl_utl : System.Web.UI.Page, System.Web.SessionState.IRequire
             }
             else
             {
-                if (!Regex.IsMatch(refcol, @"^[\w\.\$#]+$") || !Regex.IsMatch(tmstr, @"^[\w\.\$#]+$"))
+                // 只读业务数据表或数据管理表里设置过的字段（即字段数据源可选的），不读其它表
+                if (!Regex.IsMatch(refcol, @"^[\w\.\$#]+$") || !Regex.IsMatch(tmstr, @"^[\w\.\$#]+$")
+                    || _dbHelper.ExecuteDataTable("select tablename from eng_bizcolumn where upper(tablename) = @p0 and upper(columnname) = @p1 union select tablename from eng_xbiztablecolumn where upper(tablename) = @p0 and upper(columnname) = @p1 union select tablename from mis_tbcol where upper(tablename) = @p0 and upper(columnname) = @p1", tmstr, refcol.ToUpper()).Rows.Count == 0)
                 {
                     return "0参数错误。";
                 }

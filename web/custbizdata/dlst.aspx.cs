@@ -11,6 +11,7 @@ using norviNia.Utility;
 using norviNia.Core.Utility;
 using norviNia.Core;
 using System.Text;
+using System.Collections.Generic;
 
 using norviNia.Web.Common;
 using norviNia.Web;
@@ -65,12 +66,14 @@ public partial class custbizdata_dlst : System.Web.UI.Page
             {
                 //读取数据库，查看指定的统计结果
 
+                // 只限模版列表 frm.aspx 记下的可查看模版
+                List<long> canViewBizRptTemps = Session["canViewBizRptTemps"] as List<long>;
                 string sql = string.Format(@"
                     select a.OID, a.TEMPOID, a.DATEDESC, a.RESULTTXT, b.NAME as TEMPNAME 
                     from CON_BIZRPTSAVED a 
                     inner join CON_BIZRPTTEMP b on a.TEMPOID=b.OID 
-                    where a.OID = {0}
-                    ", this.oid);
+                    where a.OID = {0} and a.TEMPOID in ({1})
+                    ", this.oid, canViewBizRptTemps == null || canViewBizRptTemps.Count == 0 ? "-1" : BaseHelper.OneDimensionArrayToString(canViewBizRptTemps.ToArray()));
 
                 DataRow dr = this._dbHelper.ExecuteDataRow(sql);
                 if (dr == null)

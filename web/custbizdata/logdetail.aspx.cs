@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using System.Collections.Generic;
 using System.Web.UI.WebControls;
 
 using norviNia.Utility;
@@ -27,12 +28,14 @@ public partial class custbizdata_logdetail : BasePageV3
 
         try
         {
+            // 只限模版列表 frm.aspx 记下的可查看模版
+            List<long> canViewBizRptTemps = Session["canViewBizRptTemps"] as List<long>;
             string logSql = string.Format(@"
                 select a.OID, a.TEMPOID, a.DATEDESC, a.RESULTHTM, b.NAME as TEMPNAME 
                 from CON_BIZRPTSAVED a 
                 inner join CON_BIZRPTTEMP b on a.TEMPOID=b.OID 
-                where a.OID = {0}
-                ", logOID);
+                where a.OID = {0} and a.TEMPOID in ({1})
+                ", logOID, canViewBizRptTemps == null || canViewBizRptTemps.Count == 0 ? "-1" : BaseHelper.OneDimensionArrayToString(canViewBizRptTemps.ToArray()));
             System.Data.DataRow dr = _dbHelper.ExecuteDataRow(logSql);
             if (dr == null)
                 throw new Exception("统计结果未找到。");

@@ -28,6 +28,13 @@ public partial class mis_admin_bizsrctb : BasePageV3
             BaseHelper.WebClearResponseAndShowError("请登录。");
             return;
         }
+        // 控制台（数据管理设置）的页面：源表采集条件等是管理员写的SQL，只有控制台登录的管理员可用，回发也检查
+        if (NewAssistant.CurrentAdminDeptOID <= 0)
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
         if (MisTBName == "")
         {
             // 不能为空
