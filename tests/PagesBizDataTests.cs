@@ -133,6 +133,7 @@ namespace norviNia.Tests
             Assert.DoesNotContain("R3统计", shenpi.Get("custbizdata/frm.aspx"));
             Assert.DoesNotContain("乙号", shenpi.Get("custbizdata/logdetail.aspx?o=" + oid));
             Assert.DoesNotContain("乙号", shenpi.Get("custbizdata/dlst.aspx?utf8=1&o=" + oid));
+            Assert.DoesNotContain("乙号", shenpi.PostBack(url, SiteClient.Form("ddlYear", DateTime.Now.Year.ToString(), "btnOK", "统 计")));
         }
 
         [Fact]

@@ -312,6 +312,13 @@ public partial class custbizdata_st : BasePageV3
             BaseHelper.WebClearResponseAndShowError("");
             return;
         }
+        // 只限模版列表 frm.aspx 记下的可查看模版
+        List<long> canViewBizRptTemps = Session["canViewBizRptTemps"] as List<long>;
+        if (canViewBizRptTemps == null || !canViewBizRptTemps.Contains(tempOID))
+        {
+            BaseHelper.WebClearResponseAndShowError("未授权访问。");
+            return;
+        }
 
         if (!IsPostBack)
         {
