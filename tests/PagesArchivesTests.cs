@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -153,6 +154,26 @@ namespace norviNia.Tests
             string page = site.Get("docxs/viewtext.aspx?path=" + Uri.EscapeDataString(Path.Combine(files, "configs", "Q3说明.txt")));
             File.Delete(Path.Combine(files, "configs", "Q3说明.txt"));
             Assert.Contains("未授权访问", page);
+        }
+
+        [Fact]
+        public void ImageStreamAndOfficeViewersTakeAPathOnlyInTheFileStoreFolders()
+        {
+            string files = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(PagesArchivesTests).Assembly.Location), "..", "..", "..", "files"));
+            File.WriteAllText(Path.Combine(files, "configs", "Q3说明.txt"), "Q3 note beside the folders");
+            var pages = new List<string>();
+            foreach (string viewer in new[] { "viewimg", "viewstream", "viewms" })
+            {
+                pages.Add(site.Get("docxs/" + viewer + ".aspx?path=" + Uri.EscapeDataString(Path.Combine(files, "archive", "2026", "03", Proc.ToString(), "Q3合同正文.txt"))));
+                pages.Add(site.Get("docxs/" + viewer + ".aspx?path=" + Uri.EscapeDataString(Path.Combine(files, "configs", "Q3说明.txt"))));
+            }
+            File.Delete(Path.Combine(files, "configs", "Q3说明.txt"));
+            for (int i = 0; i < pages.Count; i += 2)
+            {
+                Assert.Contains("Q3合同正文.txt", pages[i]);
+                Assert.DoesNotContain("未授权访问", pages[i]);
+                Assert.Contains("未授权访问", pages[i + 1]);
+            }
         }
 
         [Fact]

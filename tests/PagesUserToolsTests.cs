@@ -122,6 +122,17 @@ namespace norviNia.Tests
             Assert.Equal("1", ReturnValue(site.PostBack("pubfile/rnf.aspx?o=" + fileOid, Form("txtNewName", "请假规定", "btnOK", "确  定"))));
             Assert.Contains("请假规定.txt", site.Get("pubfile/files.aspx?cat=" + cat));
 
+            // a user without the maintenance right renames, uploads and deletes nothing by posting the pages back
+            var shenpi = new SiteClient();
+            shenpi.SignIn("shenpi", SiteClient.AdminPwd);
+            shenpi.PostBack("pubfile/rcat.aspx?cat=" + cat, Form("__EVENTTARGET", "", "txtNewName", folder + "改", "btnOK", "确 定"));
+            shenpi.PostBack("pubfile/rnf.aspx?o=" + fileOid, Form("__EVENTTARGET", "", "txtNewName", "请假须知", "btnOK", "确  定"));
+            shenpi.Http.PostAsync(url, new MultipartFormDataContent { { new StringContent(""), "__EVENTTARGET" }, { new StringContent("请假须知"), "txtTitle" },
+                { new StringContent("上  传"), "btnOK" }, { new ByteArrayContent(content), "file1", "other.txt" } }).Wait();
+            shenpi.PostBack("pubfile/files.aspx?cat=" + cat, Form("btnDelCat", "删除目录"));
+            Assert.Contains(">" + folder + "<", site.Get("pubfile/cat.aspx"));
+            Assert.Equal("请假规定", Db().ExecuteScalarString("select string_agg(filetitle, ',') from frm_publicfile where catoid = " + cat));
+
             site.PostBack("pubfile/files.aspx?cat=" + cat, Form("btnDelCat", "删除目录"));
             Assert.DoesNotContain("nd" + cat, site.Get("pubfile/cat.aspx"));
             Assert.Equal(0, Db().ExecuteScalarInt32("select count(*) from frm_publicfile where oid = " + fileOid));

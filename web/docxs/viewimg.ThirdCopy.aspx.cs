@@ -57,6 +57,8 @@ public partial class docxs_viewimg : System.Web.UI.Page
             {
                 getPathResult = Ex.Message;
             }
+            if (!NewAssistant.IsDownloadablePath(orgPath))
+                getPathResult = "未授权访问。";
         }
         else if (long.TryParse(Request.QueryString["attach"], out atcOID))
         {

@@ -90,6 +90,8 @@ public partial class docxs_viewimg : System.Web.UI.Page
             {
                 msg = ex.Message;
             }
+            if (!NewAssistant.IsDownloadablePath(path))
+                msg = "未授权访问。";
         }
         else if (long.TryParse(Request.QueryString["attach"], out noticeOID))
         {

@@ -75,6 +75,8 @@ public partial class docxs_viewms : BasePage, System.Web.SessionState.IRequiresS
             {
                 errMsg = ex.Message;
             }
+            if (!NewAssistant.IsDownloadablePath(fileFullPath))
+                errMsg = "未授权访问。";
         }
         else if (long.TryParse(Request.QueryString["attach"], out lngid))
         {

@@ -84,6 +84,8 @@ public partial class docxs_viewstream : BasePage
             {
                 msg = ex.Message;
             }
+            if (!NewAssistant.IsDownloadablePath(path))
+                msg = "未授权访问。";
         }
         else if (long.TryParse(Request.QueryString["attach"], out noticeOID))
         {

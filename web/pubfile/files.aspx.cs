@@ -371,6 +371,11 @@ public partial class pubfile_files : BasePageV3, System.Web.SessionState.IRequir
 
     protected void btnDelCat_Click(object sender, EventArgs e)
     {
+        if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
+        {
+            BaseHelper.WebClearResponseAndShowError("拒绝访问。");
+            return;
+        }
         if (catOID == NewAssistant.PublicFileRootOID)
         {
             BaseHelper.WebAlert("根目录禁止删除。");

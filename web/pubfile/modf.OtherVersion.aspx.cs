@@ -18,6 +18,12 @@ public partial class pubfile_modf : BasePageV2, System.Web.SessionState.IRequire
         Response.Cache.SetExpires(DateTime.Now);
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
 
+        if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
+        {
+            BaseHelper.WebClearResponseAndEnd("拒绝访问。");
+            Response.End();
+            return;
+        }
         if (!IsPostBack)
         {
             try

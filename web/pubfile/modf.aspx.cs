@@ -57,6 +57,7 @@ public class pubfile_modf : BasePageV3
         if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
         {
             BaseHelper.WebClearResponseAndShowError("拒绝访问。");
+            Response.End();
             return;
         }
         #endregion

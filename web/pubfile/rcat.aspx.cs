@@ -35,14 +35,15 @@ public partial class pubfile_rcat : BasePageV3, System.Web.SessionState.IRequire
             BaseHelper.WebClearResponseAndShowError("请登录。");
             return;
         }
+        // 如果没有maintenance权，拒绝访问
+        if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
+        {
+            BaseHelper.WebClearResponseAndShowError("拒绝访问。");
+            Response.End();
+            return;
+        }
         if (!IsPostBack)
         {
-            // 如果没有maintenance权，拒绝访问
-            if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
-            {
-                BaseHelper.WebClearResponseAndShowError("拒绝访问。");
-                return;
-            }
             try
             {
                 txtOldName.Text = _dbHelper.ExecuteScalarString(string.Format("select name from FRM_PUBLICFILECAT where oid={0}", catOID)) ?? "";

@@ -38,6 +38,12 @@ public partial class pubfile_rnf : BasePageV3, System.Web.SessionState.IRequires
             onerr("无效请求。");
             return;
         }
+        if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
+        {
+            BaseHelper.WebClearResponseAndEnd("拒绝访问。");
+            Response.End();
+            return;
+        }
 
         if (!IsPostBack)
         {

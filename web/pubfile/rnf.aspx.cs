@@ -45,14 +45,15 @@ public class pubfile_rnf : BasePageV3
             return;
         }
 
+        if (NewAssistant.IsCurrentUserHasRight("知识共享维护权") == false)
+        {
+            BaseHelper.WebClearResponseAndShowError("拒绝访问。");
+            Response.End();
+            return;
+        }
+
         if (!IsPostBack)
         {
-            if (NewAssistant.IsCurrentUserHasRight("知识共享维护权") == false)
-            {
-                BaseHelper.WebClearResponseAndShowError("拒绝访问。");
-                return;
-            }
-
             #region
             try
             {

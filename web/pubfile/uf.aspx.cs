@@ -48,6 +48,12 @@ public class pubfile_uf : BasePageV3
             BaseHelper.WebClearResponseAndShowError("无效请求。");
             return;
         }
+        if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
+        {
+            BaseHelper.WebClearResponseAndShowError("拒绝访问。");
+            Response.End();
+            return;
+        }
         BaseHelper.WebRegJSMustInDialog();
     }
     protected void btnOK_Click(object sender, EventArgs e)
