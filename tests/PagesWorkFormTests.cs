@@ -204,15 +204,20 @@ namespace norviNia.Tests
             long draft = Draft("跟踪");
             long form = DbAccess.ScalarInt64("select f.oid from eng_activityform f inner join eng_assignment a on a.activityoid = f.activityoid where a.oid = :p0", draft);
             string url = "CurWork/oldformcnt.aspx?assign=" + draft + "&form=" + form + "&source=traceitem";
+            string procUrl = "CurWork/oldformcnt.aspx?proc=" + DbAccess.ScalarInt64("select processoid from eng_activityform where oid = :p0", form) + "&title=" + Uri.EscapeDataString("费用申请单");
             SiteClient b = new SiteClient();
             b.SignIn("shenpi", "ecos123");
             Assert.Contains("非法访问。", b.Get(url));
             Assert.Contains("非法访问。", b.Get(url.Replace("oldformcnt", "oldformprtcnt")));
+            Assert.Contains("非法访问。", b.Get(procUrl));
+            Assert.Contains("非法访问。", b.Get(procUrl.Replace("oldformcnt", "oldformprtcnt")));
             ActivityInstructionList ais = hb.GetSubmitInstruction(draft).ActivityInstructions;
             ais[0].PerformerInstructions.Add(new PerformerInstruction(UserB, PostB, 0, 0));
             Assert.True(hb.SubmitBizWork(draft, ais, false, null), hb.Error);
             Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", b.Get(url));
             Assert.DoesNotContain("非法访问。", b.Get(url.Replace("oldformcnt", "oldformprtcnt")));
+            Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", b.Get(procUrl));
+            Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", b.Get(procUrl.Replace("oldformcnt", "oldformprtcnt")));
         }
 
         [Fact]
