@@ -158,6 +158,15 @@ namespace norviNia.Tests
             string answer = Upload(assign, ("说明", "a.txt", Encoding.UTF8.GetBytes("第一版")), ("数据", "b.zip", zip));
             Assert.Equal(2, Regex.Matches(answer, "上传成功。").Count);
             Assert.Contains("该业务中已经存在附件【说明.txt】。", Upload(assign, ("说明", "c.txt", new byte[] { 65 })));
+            // the older pane (AttachFile.aspx) deletes only for the item's handler
+            string older = "CurWork/AttachFile.aspx?AssignOID=" + assign + "&ReadOnly=false";
+            Assert.Contains("id=\"btnDelete\"", site.Get(older));
+            SiteClient other = new SiteClient();
+            other.SignIn("shenpi", "ecos123");
+            string otherPane = other.Get(older);
+            Assert.DoesNotContain("id=\"btnDelete\"", otherPane);
+            other.PostBack(older, otherPane, SiteClient.Form("DataList1$ctl00$chkActualPost", "on", "DataList1$ctl01$chkActualPost", "on", "btnDelete.x", "1", "btnDelete.y", "1"));
+            Assert.Equal(2L, DbAccess.ScalarInt64("select count(*) from frm_activityattach where activityoid = (select activityoid from eng_assignment where oid = :p0)", assign));
 
             string pane = "CurWork/attches.aspx?assign=" + assign + "&source=wkitem", list = site.Get(pane);
             Assert.Contains("id=\"imgbtnUpLoad\"", list);

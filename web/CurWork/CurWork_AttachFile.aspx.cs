@@ -72,6 +72,11 @@ public class CurWork_AttachFile : BasePage,  System.Web.SessionState.IRequiresSe
         windefh = sysbizstring.attachwindefh; 
         //初始化工作项
         WkItem = hdbll.GetWorkItem(AssignOID, false, true, false);
+        //非本工作项的办理人只能查看附件
+        if (WkItem.PerformerOID != UserOID)
+        {
+            ReadOnly = "true";
+        }
 
         // 获取密级
         if (null == Request["SecrecyLevel"])
@@ -307,7 +312,7 @@ public class CurWork_AttachFile : BasePage,  System.Web.SessionState.IRequiresSe
     /// <param name="e"></param>
     protected void btnDelete_Click(object sender, ImageClickEventArgs e)
     {
-        if (WkItem.ProcState != ProcessState.Active)
+        if (WkItem.ProcState != ProcessState.Active || ReadOnly == "true")
         {
             ShowMessageBox("此工作项已不可编辑。");
             DataListBind();
