@@ -125,6 +125,11 @@ namespace norviNia.Tests
             site.PostBack(edit, SiteClient.Form("_xbizcol_XM", "机票", "_xbizcol_JE", "1350.5", "btnOK", "确定修改"));
             Assert.Equal(1350.5m, DbAccess.Scalar("select je from xbiz_fymx where procoid = :p0", proc));
             Assert.Contains("该记录可能已被其他用户删除", site.Get(rec + "&pks=" + Uri.EscapeDataString("XM = '机票'")));
+            long other = Draft("明细乙");
+            site.PostBack("xforms/xbizrec.aspx?xbiz=XBIZ_FYMX&assign=" + other + "&post=10100", SiteClient.Form("_xbizcol_XM", "酒店", "_xbizcol_JE", "300", "btnOK", "确定添加"));
+            string otherRow = rec + "&pks=" + Uri.EscapeDataString("OID = " + DbAccess.Scalar("select oid from xbiz_fymx where creatorassignoid = :p0", other));
+            Assert.Contains("该记录不属于此业务", site.PostBack(otherRow, SiteClient.Form("_xbizcol_XM", "酒店", "_xbizcol_JE", "1", "btnOK", "确定修改")));
+            Assert.Equal(300m, DbAccess.Scalar("select je from xbiz_fymx where creatorassignoid = :p0", other));
 
             string list = site.PostBack(tb, site.Get(tb), SiteClient.Form("fieldCmd", "delete", "fieldArg", pks));
             Assert.DoesNotContain("onedit('" + pks + "')", list);

@@ -236,6 +236,7 @@ public partial class xforms_xbizrec : BasePageV3
             else
             {
                 if (ds.Tables[0].Rows.Count == 0) throw new Exception("无法保存编辑：该记录可能已被其他用户删除。");
+                if (Convert.ToString(ds.Tables[0].Rows[0]["PROCOID"]) != assign.ProcessOID.ToString()) throw new Exception("无法保存编辑：该记录不属于此业务。");
                 if (ds.Tables[0].Rows.Count > 1) throw new Exception("无法保存编辑：找到多条相同主键的记录。");
 
                 dr = ds.Tables[0].Rows[0];

@@ -244,6 +244,9 @@ public class xforms_xbizrec : BasePageV3, IRequiresSessionState {
                 if (ds.Tables[0].Rows.Count == 0) {
                     throw new Exception("无法保存编辑：该记录可能已被其他用户删除。");
                 }
+                else if (Convert.ToString(ds.Tables[0].Rows[0]["PROCOID"]) != aWorkItem.ProcessOID.ToString()) {
+                    throw new Exception("无法保存编辑：该记录不属于此业务。");
+                }
                 else if (ds.Tables[0].Rows.Count > 1) {
                     throw new Exception("无法保存编辑：找到多条相同主键的记录。");
                 }
