@@ -125,6 +125,11 @@ namespace norviNia.Tests
             site.PostBack(edit, SiteClient.Form("_xbizcol_XM", "机票", "_xbizcol_JE", "1350.5", "btnOK", "确定修改"));
             Assert.Equal(1350.5m, DbAccess.Scalar("select je from xbiz_fymx where procoid = :p0", proc));
             Assert.Contains("该记录可能已被其他用户删除", site.Get(rec + "&pks=" + Uri.EscapeDataString("XM = '机票'")));
+            long other = Draft("明细乙");
+            site.PostBack("xforms/xbizrec.aspx?xbiz=XBIZ_FYMX&assign=" + other + "&post=10100", SiteClient.Form("_xbizcol_XM", "酒店", "_xbizcol_JE", "300", "btnOK", "确定添加"));
+            string otherRow = rec + "&pks=" + Uri.EscapeDataString("OID = " + DbAccess.Scalar("select oid from xbiz_fymx where creatorassignoid = :p0", other));
+            Assert.Contains("该记录不属于此业务", site.PostBack(otherRow, SiteClient.Form("_xbizcol_XM", "酒店", "_xbizcol_JE", "1", "btnOK", "确定修改")));
+            Assert.Equal(300m, DbAccess.Scalar("select je from xbiz_fymx where creatorassignoid = :p0", other));
 
             string list = site.PostBack(tb, site.Get(tb), SiteClient.Form("fieldCmd", "delete", "fieldArg", pks));
             Assert.DoesNotContain("onedit('" + pks + "')", list);
@@ -158,6 +163,15 @@ namespace norviNia.Tests
             string answer = Upload(assign, ("说明", "a.txt", Encoding.UTF8.GetBytes("第一版")), ("数据", "b.zip", zip));
             Assert.Equal(2, Regex.Matches(answer, "上传成功。").Count);
             Assert.Contains("该业务中已经存在附件【说明.txt】。", Upload(assign, ("说明", "c.txt", new byte[] { 65 })));
+            // the older pane (AttachFile.aspx) deletes only for the item's handler
+            string older = "CurWork/AttachFile.aspx?AssignOID=" + assign + "&ReadOnly=false";
+            Assert.Contains("id=\"btnDelete\"", site.Get(older));
+            SiteClient other = new SiteClient();
+            other.SignIn("shenpi", "ecos123");
+            string otherPane = other.Get(older);
+            Assert.DoesNotContain("id=\"btnDelete\"", otherPane);
+            other.PostBack(older, otherPane, SiteClient.Form("DataList1$ctl00$chkActualPost", "on", "DataList1$ctl01$chkActualPost", "on", "btnDelete.x", "1", "btnDelete.y", "1"));
+            Assert.Equal(2L, DbAccess.ScalarInt64("select count(*) from frm_activityattach where activityoid = (select activityoid from eng_assignment where oid = :p0)", assign));
 
             string pane = "CurWork/attches.aspx?assign=" + assign + "&source=wkitem", list = site.Get(pane);
             Assert.Contains("id=\"imgbtnUpLoad\"", list);
@@ -204,15 +218,20 @@ namespace norviNia.Tests
             long draft = Draft("跟踪");
             long form = DbAccess.ScalarInt64("select f.oid from eng_activityform f inner join eng_assignment a on a.activityoid = f.activityoid where a.oid = :p0", draft);
             string url = "CurWork/oldformcnt.aspx?assign=" + draft + "&form=" + form + "&source=traceitem";
+            string procUrl = "CurWork/oldformcnt.aspx?proc=" + DbAccess.ScalarInt64("select processoid from eng_activityform where oid = :p0", form) + "&title=" + Uri.EscapeDataString("费用申请单");
             SiteClient b = new SiteClient();
             b.SignIn("shenpi", "ecos123");
             Assert.Contains("非法访问。", b.Get(url));
             Assert.Contains("非法访问。", b.Get(url.Replace("oldformcnt", "oldformprtcnt")));
+            Assert.Contains("非法访问。", b.Get(procUrl));
+            Assert.Contains("非法访问。", b.Get(procUrl.Replace("oldformcnt", "oldformprtcnt")));
             ActivityInstructionList ais = hb.GetSubmitInstruction(draft).ActivityInstructions;
             ais[0].PerformerInstructions.Add(new PerformerInstruction(UserB, PostB, 0, 0));
             Assert.True(hb.SubmitBizWork(draft, ais, false, null), hb.Error);
             Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", b.Get(url));
             Assert.DoesNotContain("非法访问。", b.Get(url.Replace("oldformcnt", "oldformprtcnt")));
+            Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", b.Get(procUrl));
+            Assert.Contains("tbcolname=\"BIZ_FYSQ.SQR\"", b.Get(procUrl.Replace("oldformcnt", "oldformprtcnt")));
         }
 
         [Fact]
