@@ -147,11 +147,15 @@ namespace norviNia.Tests
             SiteClient accepter = SignIn("p43b");
             string oid = Regex.Match(accepter.Get("HastnManager/HastnAccepted.aspx"), @"OpenHastnModelDialogs\((\d+)\)").Groups[1].Value;
             string back = "HastnManager/HastnAcceptedToBack.aspx?RecordOID=" + oid;
+            // only the one urged answers the notice and only its sender views it
+            Assert.Contains("未授权访问", sender.PostBack(back, new Dictionary<string, string> { { "Txt_LastReason", "替他回执" }, { "Btn_Submit", "提交回执" } }));
+            Assert.DoesNotContain("请尽快办理", accepter.Get("HastnManager/ShowSended.aspx?RecordOID=" + oid));
             Assert.Contains("回执信息提交成功", accepter.PostBack(back, new Dictionary<string, string> { { "Txt_LastReason", "今天办完" }, { "Btn_Submit", "提交回执" } }));
             Assert.Contains("disabled", Regex.Match(accepter.Get(back), "<input[^>]*Btn_Submit[^>]*>").Value);
 
             Assert.Contains("今天办完", sender.Get("HastnManager/HastnSended.aspx"));
             Assert.Contains("今天办完", sender.Get("HastnManager/ShowSendedBacked.aspx?RecordOID=" + oid));
+            Assert.DoesNotContain("今天办完", accepter.Get("HastnManager/ShowSendedBacked.aspx?RecordOID=" + oid));
             Assert.Equal(1, DbAccess.ScalarInt64("select count(*) from ims_message where receiveroid = :p0 and typeid = 2", Consigner));
         }
     }

@@ -120,6 +120,13 @@ namespace norviNia.Tests
             site.PostBack("Common/utl.aspx", SiteClient.Form("cmd", "initusermultisel", "_sk", sk, "selusers", ""));
             site.PostBack("Common/utl.aspx", SiteClient.Form("cmd", "addusermultisel", "_sk", sk, "selusers", item));
             Assert.Matches("hdSelectedUsers\"[^>]* value=\"" + item + "\"", site.Get("Common/seluser/selusers.aspx?_sk=" + sk));
+
+            // a name with an apostrophe comes whole in a ticked box, from the posts' list and from the user search
+            DbAccess.Execute("update eng_user set name = 'D22''用户' where oid = :p0", User);
+            string url = "Common/seluser/DeptPostUsers.aspx?dept=" + Dep + "&multi=1&_sk=" + sk, page = site.Get(url);
+            Assert.Equal(item.Replace("D22用户", "D22'用户"), System.Net.WebUtility.HtmlDecode(Regex.Match(page, "value='([^']*)'").Groups[1].Value));
+            page = site.PostBack(url, page, SiteClient.Form("txtSearchUser", "D22", "imgbtnSearchUser.x", "1", "imgbtnSearchUser.y", "1"));
+            Assert.Equal(item.Replace("D22用户", "D22'用户"), System.Net.WebUtility.HtmlDecode(Regex.Match(page, "value='([^']*)'").Groups[1].Value));
         }
 
         [Fact]

@@ -12,7 +12,7 @@ namespace norviNia.Web.OracleDAL.Console
     {
         private const string UserSelect = "select u.*, u.oid as useroid, u.name as username, d.shortname, d.longname " +
             "from eng_user u left join eng_department d on u.departmentoid = d.oid ";
-        private const string PostSelect = "select up.useroid, up.postoid, up.priority, up.userpriority, ap.name as postname, ap.departmentoid, " +
+        private const string PostSelect = "select up.useroid, up.postoid, up.priority, up.userpriority, ap.name as postname, ap.departmentoid, ap.departmentoid as depoid, " +
             "ap.superioroid, ap.underlyingpostoid, d.shortname as depname, d.longname as deplongname from eng_userpost up " +
             "inner join eng_actualpost ap on up.postoid = ap.oid and ap.isdeleted = 0 " +
             "inner join eng_department d on ap.departmentoid = d.oid ";

@@ -19,6 +19,12 @@ public partial class HastnManager_HastnAcceptedToBack : BasePage
         norviNia.Web.DataEntity.Hastn.HastnInfo HastnInfoStruct = null;
 
         HastnInfoStruct = RestHastnBll.GetHastnInfoStruct(long.Parse(vRecordOID));
+        if (HastnInfoStruct != null && HastnInfoStruct.ACCEPTEROID != NewAssistant.CurrentUserOID)
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return false;
+        }
         if (HastnInfoStruct != null)
         {
             if (HastnInfoStruct.STATE == 0)//等待签收本次督办信息
@@ -123,6 +129,12 @@ public partial class HastnManager_HastnAcceptedToBack : BasePage
     }
     protected void Btn_Submit_Click(object sender, EventArgs e)
     {
+        if (Lab_AcceptOID.Text != NewAssistant.CurrentUserOID.ToString())
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
 
         if (JudegDomainInfo())//判断指定区域信息是否完整
         {

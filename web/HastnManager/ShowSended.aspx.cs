@@ -24,7 +24,7 @@ public partial class HastnManager_ShowSended : BasePage
             HastnBll clsHastnBll = new HastnBll();
             HastnInfo objHastnInfo = new HastnInfo();
             objHastnInfo = clsHastnBll.GetHastnInfoStruct(long.Parse(vRecordOID));
-            if (objHastnInfo != null)
+            if (objHastnInfo != null && objHastnInfo.SENDEROID == NewAssistant.CurrentUserOID)
             {
                 SetPageControl(Lab_RecordOID, false, true, objHastnInfo.OID.ToString());
                 SetPageControl(Lab_UserOID, false, true, objHastnInfo.SENDEROID.ToString());

@@ -17,6 +17,12 @@ public partial class HastnManager_ShowSendedBacked : BasePage
         norviNia.Web.DataEntity.Hastn.HastnInfo HastnInfoStruct = null;
 
         HastnInfoStruct = RestHastnBll.GetHastnInfoStruct(long.Parse(vRecordOID));
+        if (HastnInfoStruct != null && HastnInfoStruct.SENDEROID != NewAssistant.CurrentUserOID)
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return false;
+        }
         if (HastnInfoStruct != null)
         {
             this.SetPageControl(Lab_RecordOID, false, true, HastnInfoStruct.OID.ToString());

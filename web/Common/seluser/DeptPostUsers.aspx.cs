@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using norviNia.EConsole.Business;
@@ -179,7 +180,7 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
         postListInDept.Columns.Add("NameHtml", typeof(string));
         foreach (DataRow aTableRow in postListInDept.Rows)
         {
-            aTableRow["NameHtml"] = string.Format("岗位名称：【{0}】", aTableRow["NAME"]);
+            aTableRow["NameHtml"] = string.Format("岗位名称：【{0}】", HttpUtility.HtmlEncode(aTableRow["NAME"].ToString()));
         }
         #endregion
 
@@ -235,11 +236,11 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
             string attrstr = NewAssistant.GetUserNameElementAttrForSelection(aTableRow, true);
             if (string.IsNullOrEmpty(attrstr))
             {
-                aTableRow["NameHtml"] = string.Format("用户名称：【{0}】", aTableRow["NAME"]);
+                aTableRow["NameHtml"] = string.Format("用户名称：【{0}】", HttpUtility.HtmlEncode(aTableRow["NAME"].ToString()));
             }
             else
             {
-                aTableRow["NameHtml"] = string.Format("用户名称：【<span {0}>{1}</span>】", attrstr, aTableRow["NAME"]);
+                aTableRow["NameHtml"] = string.Format("用户名称：【<span {0}>{1}</span>】", attrstr, HttpUtility.HtmlEncode(aTableRow["NAME"].ToString()));
             }
         }
         #endregion
@@ -348,15 +349,15 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
                         if (multisel == 1)
                         {
                             labels = labels + string.Format("<input id='{0}' type='checkbox' onclick='onseluser()' value='{1}' style='cursor: hand;' {3}/><label for='{0}' style='cursor: hand;'>{2}</label><br>"
-                                , cbxId, _item
-                                , cbxText
+                                , cbxId, HttpUtility.HtmlAttributeEncode(_item)
+                                , HttpUtility.HtmlEncode(cbxText)
                                 , ischecked);
                         }
                         else
                         {
                             labels = labels + string.Format("<input id='{0}' name='usersrdlist' type='radio' onclick='onseluser()' value='{1}' style='cursor: hand;' {3}/><label for='{0}' style='cursor: hand;'>{2}</label><br>"
-                                , cbxId, _item
-                                , cbxText
+                                , cbxId, HttpUtility.HtmlAttributeEncode(_item)
+                                , HttpUtility.HtmlEncode(cbxText)
                                 , ischecked);
                         }
                     }
@@ -417,12 +418,12 @@ public partial class Common_seluser_deptpostusers : System.Web.UI.Page, System.W
                         if (multisel == 1)
                         {
                             labels = labels + string.Format("<input id ='{0}' type='checkbox' onclick='onseluser()' value='{1}' style='cursor: hand;' {4}/><label for='{0}' {2} style='cursor: hand;'>{3}</label>"
-                                , cbxId, _item, cbxAttr, cbxText, ischecked);
+                                , cbxId, HttpUtility.HtmlAttributeEncode(_item), cbxAttr, HttpUtility.HtmlEncode(cbxText), ischecked);
                         }
                         else
                         {
                             labels = labels + string.Format("<input id ='{0}' name='usersrdlist' type='radio' onclick='onseluser()' value='{1}' style='cursor: hand;' {4}/><label for='{0}' {2} style='cursor: hand;'>{3}</label>"
-                                , cbxId, _item, cbxAttr, cbxText, ischecked);
+                                , cbxId, HttpUtility.HtmlAttributeEncode(_item), cbxAttr, HttpUtility.HtmlEncode(cbxText), ischecked);
                         }
                     }
                     wc.Text = labels;
