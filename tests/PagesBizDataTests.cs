@@ -154,6 +154,7 @@ namespace norviNia.Tests
         public void CountOpensItsRows()
         {
             Exec("update con_bizrpttemp set reccountdesc = '笔数' where oid = 8153001");
+            site.Get("custbizdata/frm.aspx");
             string page = site.PostBack("custbizdata/st.aspx?o=8153001&_a1ts=8154", SiteClient.Form("ddlYear", DateTime.Now.Year.ToString(), "btnOK", "统 计"));
             Assert.Contains("href=\"javascript:opendatalst(0)\"", page);
             Assert.Contains("value=\"a.TITLE='乙号'\"", page);
