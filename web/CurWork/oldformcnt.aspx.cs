@@ -396,15 +396,7 @@ public partial class CurWork_oldformcnt : System.Web.UI.Page
             }
             else if (procOID > 0 && formTitle != "")
             {
-                //档案查看、流转监控、流程与业务检索、工作统计所列的业务，及其发起人、办理人、委托人
-                Process prc = hdbll.getproc(procOID);
-                TraceEntryList trcs = hdbll.gettrances(procOID, false);
-                if (!NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID)
-                    && Convert.ToString(Session["TopLinkGuiDang"]) != "1" && Convert.ToString(Session["TopLinkJianKong"]) != "1"
-                    && !NewAssistant.IsCurrentUserHasRight("流程检索权") && NewAssistant.GetDeptsThatCurrentUserCanManage(null, "根机构业务检索权").Count == 0
-                    && NewAssistant.GetDeptsThatCurrentUserCanManage(null, "根机构工作统计权").Count == 0
-                    && (prc == null || prc.InitiatorOID != NewAssistant.CurrentUserOID)
-                    && (trcs == null || !trcs.Exists(te => te.PerformerOID == NewAssistant.CurrentUserOID || te.ConsignerOID == NewAssistant.CurrentUserOID)))
+                if (!CanReadProcessForm(hdbll, procOID))
                 {
                     onformerr("非法访问。");
                     return;
@@ -599,5 +591,21 @@ public partial class CurWork_oldformcnt : System.Web.UI.Page
             }
         }
         return s;
+    }
+
+    /// <summary>
+    /// 按流程与表单标题读表单（含档案、打印）：档案查看、流转监控、流程与业务检索、工作统计所列的业务，及其发起人、办理人、委托人
+    /// </summary>
+    internal static bool CanReadProcessForm(HandlerBll hdbll, long procOID)
+    {
+        Process prc = hdbll.getproc(procOID);
+        TraceEntryList trcs = hdbll.gettrances(procOID, false);
+        System.Web.SessionState.HttpSessionState session = HttpContext.Current.Session;
+        return NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID)
+            || Convert.ToString(session["TopLinkGuiDang"]) == "1" || Convert.ToString(session["TopLinkJianKong"]) == "1"
+            || NewAssistant.IsCurrentUserHasRight("流程检索权") || NewAssistant.GetDeptsThatCurrentUserCanManage(null, "根机构业务检索权").Count > 0
+            || NewAssistant.GetDeptsThatCurrentUserCanManage(null, "根机构工作统计权").Count > 0
+            || (prc != null && prc.InitiatorOID == NewAssistant.CurrentUserOID)
+            || (trcs != null && trcs.Exists(te => te.PerformerOID == NewAssistant.CurrentUserOID || te.ConsignerOID == NewAssistant.CurrentUserOID));
     }
 }

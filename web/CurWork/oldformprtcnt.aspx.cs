@@ -132,15 +132,7 @@ public partial class CurWork_oldformprtcnt : System.Web.UI.Page
             }
             else if (procOID > 0 && formTitle != "")
             {
-                // 与表单页（oldformcnt.aspx）相同：档案查看、流转监控、流程与业务检索、工作统计所列的业务，及其发起人、办理人、委托人
-                Process prc = hdbll.getproc(procOID);
-                TraceEntryList trcs = hdbll.gettrances(procOID, false);
-                if (!NewAssistant.TopMostUserOIDs.Contains(NewAssistant.CurrentUserOID)
-                    && Convert.ToString(Session["TopLinkGuiDang"]) != "1" && Convert.ToString(Session["TopLinkJianKong"]) != "1"
-                    && !NewAssistant.IsCurrentUserHasRight("流程检索权") && NewAssistant.GetDeptsThatCurrentUserCanManage(null, "根机构业务检索权").Count == 0
-                    && NewAssistant.GetDeptsThatCurrentUserCanManage(null, "根机构工作统计权").Count == 0
-                    && (prc == null || prc.InitiatorOID != NewAssistant.CurrentUserOID)
-                    && (trcs == null || !trcs.Exists(te => te.PerformerOID == NewAssistant.CurrentUserOID || te.ConsignerOID == NewAssistant.CurrentUserOID)))
+                if (!CurWork_oldformcnt.CanReadProcessForm(hdbll, procOID))
                 {
                     if (fordl) NewAssistant.Alert(this.Page, "非法访问。");
                     else onformerr("非法访问。");

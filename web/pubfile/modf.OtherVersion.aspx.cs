@@ -21,7 +21,6 @@ public partial class pubfile_modf : BasePageV2, System.Web.SessionState.IRequire
         if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
         {
             BaseHelper.WebClearResponseAndEnd("拒绝访问。");
-            Response.End();
             return;
         }
         if (!IsPostBack)

@@ -41,7 +41,6 @@ public partial class pubfile_rnf : BasePageV3, System.Web.SessionState.IRequires
         if (!NewAssistant.IsCurrentUserHasRight("知识共享维护权"))
         {
             BaseHelper.WebClearResponseAndEnd("拒绝访问。");
-            Response.End();
             return;
         }
 
