@@ -74,7 +74,9 @@ public partial class common_selallrefcolsval : BasePage
                 return;
             }
 
-            currentpage = 0;
+            int page;
+            int.TryParse(Request.QueryString["page"], out page);
+            currentpage = page;
             show();
         }
     }
@@ -124,7 +126,7 @@ public partial class common_selallrefcolsval : BasePage
             sbTr.Append("<td colspan=\"2\">转到：</td>");
             for (i = 0; i < pagecount; ++i)
             {
-                sbTr.Append(string.Format("<td>{0}</td>", i));
+                sbTr.Append(string.Format("<td><a href=\"?var={1}&page={0}\">{0}</a></td>", i, HttpUtility.UrlEncode(Request.QueryString["var"])));
             }
             sbTr.Append("</tr>");
 

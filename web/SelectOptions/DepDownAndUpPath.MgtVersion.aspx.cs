@@ -90,7 +90,7 @@ public partial class SelectOptions_DepDownAndUpPath : System.Web.UI.Page
                     TreeNode newNode = new TreeNode((String)thisRow["FullName"], thisRow["OID"].ToString());
                     newNode.PopulateOnDemand = true;
                     newNode.Target = "right";
-                    CtrlTree.Nodes.Add(newNode);
+                    e.Node.ChildNodes.Add(newNode);
                 }
 
                 if (newDT.Rows.Count == 0 && e.Node.Value == parentOID.ToString() )
@@ -98,7 +98,7 @@ public partial class SelectOptions_DepDownAndUpPath : System.Web.UI.Page
                     TreeNode newNode = new TreeNode(e.Node.Text, e.Node.Value);
                     newNode.PopulateOnDemand = true;
                     newNode.Target = "right";
-                    CtrlTree.Nodes.Add(newNode);
+                    e.Node.ChildNodes.Add(newNode);
                 }
 
                 return;

@@ -28,8 +28,8 @@ public partial class WorkInfoTotal_PersonSupervisoredDetail : System.Web.UI.Page
             DataTable dt = bll.GetWorktotalSupervisouredDetail(pager, DESEncrypt.Decrypt(Request["t"].ToString()), this.txtName.Text.Trim(), out _total);
             this.CtrlGrid.DataSource = dt;
             this.CtrlGrid.DataBind();
-            this.hidPageCount.Value = (_total == 0 ? 1 : _total).ToString();
-            this.lblPageNavigate.Text = "共" + this.hidPageCount.Value + "篇督办  " + "共" + (_total == 0 ? 1 : _total) + "页";
+            this.hidPageCount.Value = (_total == 0 ? 1 : (_total + pager.PageSize - 1) / pager.PageSize).ToString();
+            this.lblPageNavigate.Text = "共" + _total + "篇督办  " + "共" + this.hidPageCount.Value + "页";
         }
         else
         {

@@ -61,7 +61,8 @@ public partial class notice_o : norviNiaPage
                 ntc.RELEASETIME = lbRELEASETIME.Text;
                 ntc.MALLEDOIDSSTR = txtReceivers.Text;
                 ntc.Update();
-                if (!ReferenceEquals(ntc.OID, null))
+                // 发布(sender 为 null)已有的通知时保存后不跳转, 以便执行后面的发布检查和关闭窗口
+                if (!ReferenceEquals(ntc.OID, null) && (sender != null || RequestHelper.GetQueryString<Int32>("oid", 0) == 0))
                 {
                     Response.Redirect("n.aspx?oid=" + ntc.OID);
                 }
