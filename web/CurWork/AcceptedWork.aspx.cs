@@ -17,9 +17,9 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        dtFilter = norviNia.Web.DataEntity.PageUtility.UserViews("ChannelUserView", ConstAssignConstant.const_FILTER_UNREAD);
         if (!IsPostBack)
         {
-            dtFilter = norviNia.Web.DataEntity.PageUtility.UserViews("ChannelUserView", ConstAssignConstant.const_FILTER_UNREAD);
             InitWaitWorkToDataTable(ConstAssignConstant.const_FILTER_STYLE_COMMON);
         }
     }
@@ -71,7 +71,7 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
 
             HyperLink hlSubject = (HyperLink)e.Row.FindControl("hlSubject");
 
-            hlSubject.Text = drv.Row.ItemArray[ctrlGridFieldEnum.Subjects.GetHashCode()].ToString();
+            hlSubject.Text = HttpUtility.HtmlEncode(drv.Row.ItemArray[ctrlGridFieldEnum.Subjects.GetHashCode()].ToString());
             hlSubject.Target = "_top";
 
             switch (Convert.ToInt32(drv.Row.ItemArray[ctrlGridFieldEnum.SourceType.GetHashCode()]))
@@ -353,14 +353,14 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
                     ViewState["sortColumn"] = sMaxLimitdays;
                     ViewState["sortOrderType"] = "desc";
 
-                    menuitem = (MenuItem)MenuPost.Items[2].Parent.ChildItems[0];
+                    menuitem = (MenuItem)MenuPost.Items[SelectIndex];
                 }
                 else
                 {
                     ViewState["sortColumn"] = sMaxLimitdays;
                     ViewState["sortOrderType"] = "asc";
 
-                    menuitem = (MenuItem)MenuPost.Items[2].Parent.ChildItems[1];
+                    menuitem = (MenuItem)MenuPost.Items[SelectIndex];
                 }
                 if (menuitem != null)
                     menuitem.Selected = true;
@@ -372,12 +372,12 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
                 if ("ASC".Equals(Convert.ToString(ViewState["sortOrderType"]).ToUpper()))
                 {
                     ViewState["sortOrderType"] = "desc";
-                    menuitem = (MenuItem)MenuPost.Items[3].Parent.ChildItems[0];
+                    menuitem = (MenuItem)MenuPost.Items[SelectIndex];
                 }
                 else
                 {
                     ViewState["sortOrderType"] = "asc";
-                    menuitem = (MenuItem)MenuPost.Items[3].Parent.ChildItems[1];
+                    menuitem = (MenuItem)MenuPost.Items[SelectIndex];
                 }
                 if (menuitem != null)
                     menuitem.Selected = true;
