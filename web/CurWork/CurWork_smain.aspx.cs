@@ -1606,6 +1606,7 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
             endeditoldformoidargs = assignOID.ToString() + "," + endeditoldformoidargs;
         }
 
+        defaulttab = firsttab;
         if (defaulttabint != "")
         {
             string defaulttabstr = ConfigurationManager.AppSettings[defaulttabint] + "";
@@ -1623,7 +1624,6 @@ public class CurWork_smain : BasePageV3, System.Web.SessionState.IRequiresSessio
             }
         }
 
-        defaulttab = firsttab;
         if (defaulttab != "")
         {
             initscript += "window.setTimeout(loaddefaulttab, 100);";
