@@ -50,6 +50,8 @@ namespace norviNia.Tests
         [Fact]
         public void PostIsAddedEditedGrantedARightAndDeleted()
         {
+            // no basic post chosen: the page says so instead of failing
+            Assert.Equal("请选择基础岗位", Tip(site.PostBack("DepAdmin/ActualPost/Add1.aspx?OID=5000", SiteClient.Form("txtName", "岗" + tag, "btnAdd", "添加"))));
             string post = AddPost("岗" + tag, false);
             Assert.Equal("更新成功", Tip(site.PostBack("DepAdmin/ActualPost/Edit.aspx?OID=" + post, SiteClient.Form("txtName", "岗改" + tag, "btnUpdate", "更新"))));
 

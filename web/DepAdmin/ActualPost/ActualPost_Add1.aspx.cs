@@ -79,8 +79,14 @@ public partial class DepAdmin_ActualPost_Add1 : BasePage
             deModel.Superioroid = null;
         }
         deModel.Memo = txtMemo.Text.Trim();
-        // Both hidden fields must hold numbers; long.Parse throws on an empty value.
+        // The owner's hidden field must hold a number; long.Parse throws on an empty value.
         deModel.Departmentoid = long.Parse(selTxtParentoidValue.Value);
+        // Without a basic post the page answers as its own check does, instead of failing to parse it.
+        if (hidUnderlyingPost.Value == "")
+        {
+            TipInfo.Text = "请选择基础岗位";
+            return;
+        }
         deModel.Underlyingpostoid = long.Parse(hidUnderlyingPost.Value);
         deModel.Creatoroid = UserOIdInBase;
         deModel.AssignFirstUser = chkAssignFirstUser.Checked ? 1 : 0;
