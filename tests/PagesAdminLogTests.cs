@@ -78,6 +78,15 @@ namespace norviNia.Tests
         }
 
         [Fact]
+        public void PortalUserWithoutConsoleDepartmentIsRefusedTheLogs()
+        {
+            var user = new SiteClient();
+            user.SignIn("shenpi", "ecos123");
+            foreach (string log in new[] { "LoginLog", "OpeLog", "VerRightLog" })
+                Assert.Contains("未授权访问。", user.Get("Common/LogManage/" + log + ".aspx"));
+        }
+
+        [Fact]
         public void ForcedOffUserIsToldByTheHeartbeat()
         {
             var user = new SiteClient();

@@ -54,7 +54,9 @@ public partial class LogManage_LoginLog : BasePage
             }
             else
             {
-                data = long.Parse(GetParaValue("PostDep"));
+                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+                Response.End();
+                return;
             }
         }
         else

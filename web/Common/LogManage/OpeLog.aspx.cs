@@ -41,7 +41,9 @@ public class LogManage_OpeLog : BasePage, IRequiresSessionState
             }
             else
             {
-                data = long.Parse(GetParaValue("PostDep"));
+                NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+                Response.End();
+                return;
             }
         }
         else

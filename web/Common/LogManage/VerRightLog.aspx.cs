@@ -25,6 +25,12 @@ public partial class Common_LogManage_VerRightLog : BasePage
             data = ConstData.GetDepRoot();
 
         }
+        else if (GetParaValue("PostDep") == "")
+        {
+            NewAssistant.ClearResponseAndShowError(Response, "未授权访问。");
+            Response.End();
+            return;
+        }
         else
             data = long.Parse(GetParaValue("PostDep"));
         if (!IsPostBack)
