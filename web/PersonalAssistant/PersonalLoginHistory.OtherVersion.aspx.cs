@@ -93,10 +93,10 @@ public partial class PersonalAssistant_PersonalLoginHistory : BasePage
     public void DoSearch()
     {
         CommonSearchCriteria criteria = RequestQueryString.GetCriteria<CommonSearchCriteria>();
+        if (criteria == null) { criteria = new CommonSearchCriteria { StartIndex = 1, MaxRows = CtrlGrid.PageSize, SearchOrder = 1, SearchField = "LOGINTIME" }; }
         // Page index is zero-based and StartIndex is one-based: with PageSize 20 and
         // CurrentPageIndex 2, StartIndex is 41.
         criteria.StartIndex = CurrentPageIndex * CtrlGrid.PageSize + 1;
-        if (criteria == null) { criteria = new CommonSearchCriteria { StartIndex = 1, MaxRows = CtrlGrid.PageSize, SearchOrder = 1, SearchField = "LOGINTIME" }; }
         criteria.SearchTopAccount = CurrentUser.Account;
         // The order check applies only when both dates are filled in; the search stops before
         // querying, leaving the grid as it was.
