@@ -786,8 +786,8 @@ namespace norviNia.Web.Common
 			{
 				try
 				{
-					float n = 0;
-					if (float.TryParse(strVal, out n))
+					double n = 0;
+					if (double.TryParse(strVal, out n))
 						return n.ToString(fmt.Substring(1));
 				}
 				catch

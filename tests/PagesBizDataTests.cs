@@ -121,6 +121,11 @@ namespace norviNia.Tests
             // only rows of finished processes started in the year are counted
             Assert.Contains("乙号", page);
             Assert.DoesNotContain("甲号", page);
+            Exec("update eng_xbiztablecolumn set dataformat = 'N#,##0.00' where tablename = 'XBIZ_R3T' and columnname = 'AMOUNT'");
+            Exec("update xbiz_r3t set amount = 12345678.91 where oid = 2");
+            string large = site.PostBack(url, SiteClient.Form("ddlYear", DateTime.Now.Year.ToString(), "btnOK", "统 计"));
+            Assert.Contains("12,345,678.91", large);
+            Assert.DoesNotContain("12,345,680.00", large);
             page = site.PostBack(url, page, SiteClient.Form("ddlYear", DateTime.Now.Year.ToString(), "btnSave", "保 存"));
             Assert.Contains("保存成功", page);
             object oid = new DatabaseHelper().ExecuteScalar("select oid from con_bizrptsaved where tempoid = 8153001");

@@ -41,6 +41,7 @@ namespace norviNia.Tests
             DbAccess.Execute("delete from eng_assignment where activityoid in (select oid from eng_activity where processoid in " + procs + ")", tag + "%");
             DbAccess.Execute("delete from eng_activity where processoid in " + procs, tag + "%");
             DbAccess.Execute("delete from eng_process where subject like :p0", tag + "%");
+            DbAccess.Execute("update eng_xbiztablecolumn set dataformat = null where tablename = 'XBIZ_FYMX' and columnname = 'JE'");
         }
 
         // A draft of the flow from the start page; returns its work item.
@@ -124,6 +125,9 @@ namespace norviNia.Tests
             Assert.Contains("value=\"机票\"", site.Get(edit));
             site.PostBack(edit, SiteClient.Form("_xbizcol_XM", "机票", "_xbizcol_JE", "1350.5", "btnOK", "确定修改"));
             Assert.Equal(1350.5m, DbAccess.Scalar("select je from xbiz_fymx where procoid = :p0", proc));
+            DbAccess.Execute("update eng_xbiztablecolumn set dataformat = 'N#,##0.00' where tablename = 'XBIZ_FYMX' and columnname = 'JE'");
+            site.PostBack(edit, SiteClient.Form("_xbizcol_XM", "机票", "_xbizcol_JE", "12345678.91", "btnOK", "确定修改"));
+            Assert.Contains("12,345,678.91", site.PostBack(tb, SiteClient.Form("ddlProcFlag", "1", "fieldCmd", "switchview", "fieldArg", "1")));
             Assert.Contains("该记录可能已被其他用户删除", site.Get(rec + "&pks=" + Uri.EscapeDataString("XM = '机票'")));
             long other = Draft("明细乙");
             site.PostBack("xforms/xbizrec.aspx?xbiz=XBIZ_FYMX&assign=" + other + "&post=10100", SiteClient.Form("_xbizcol_XM", "酒店", "_xbizcol_JE", "300", "btnOK", "确定添加"));

@@ -807,7 +807,7 @@ public partial class custbizdata_st : BasePageV3
 
         txt = string.Format(layoutHtmlTp, ConfigurationManager.AppSettings["exportTableHeadStyle"], headCols, dlTitle) + txt;
 
-        Dictionary<string, float?> sumsDic = new Dictionary<string, float?>();
+        Dictionary<string, double?> sumsDic = new Dictionary<string, double?>();
 
         DataView dv = new DataView();
         dv.Table = dt;
@@ -911,7 +911,7 @@ public partial class custbizdata_st : BasePageV3
                 }
                 else
                 {
-                    float n = Convert.ToSingle(hg);
+                    double n = Convert.ToDouble(hg);
                     XBizColumnSchema xbizSchema = adclass2.getXBizColSchema(dtSchema, scol);
                     hg = adclass2.formatXBizColVal(hg, drv["SUM_" + scol], xbizSchema.DataFormat);
                     if (hg == null) hg = "[格式化错误]";
@@ -938,7 +938,7 @@ public partial class custbizdata_st : BasePageV3
                 }
                 else
                 {
-                    float n = Convert.ToSingle(hg);
+                    double n = Convert.ToDouble(hg);
                     XBizColumnSchema xbizSchema = adclass2.getXBizColSchema(dtSchema, acol);
                     hg = adclass2.formatXBizColVal(hg, drv["AVG_" + acol], xbizSchema.DataFormat);
                     if (hg == null) hg = "[格式化错误]";
@@ -985,7 +985,7 @@ public partial class custbizdata_st : BasePageV3
                     }
                     else
                     {
-                        sumsDic["SUM_RECCT"] = (float)iRecCount;
+                        sumsDic["SUM_RECCT"] = (double)iRecCount;
                     }
                 }
             }
@@ -1047,7 +1047,7 @@ public partial class custbizdata_st : BasePageV3
                         if (sumsDic[sMapKey] != null)
                         {
                             XBizColumnSchema xbizSchema = adclass2.getXBizColSchema(dtSchema, scol);
-                            hg = adclass2.formatXBizColVal(((float)sumsDic[sMapKey]).ToString(), ((float)sumsDic[sMapKey]), xbizSchema.DataFormat);
+                            hg = adclass2.formatXBizColVal(((double)sumsDic[sMapKey]).ToString(), ((double)sumsDic[sMapKey]), xbizSchema.DataFormat);
                             if (hg == null) hg = "[格式化错误]";
                         }
                     }
@@ -1189,7 +1189,7 @@ public partial class custbizdata_st : BasePageV3
                 {
                     if (axisYValPrecision > 0)
                     {
-                        value = Convert.ToSingle(drs[0]["YVAL"]).ToString("f" + axisYValPrecision);
+                        value = Convert.ToDouble(drs[0]["YVAL"]).ToString("f" + axisYValPrecision);
                     }
                     else
                     {

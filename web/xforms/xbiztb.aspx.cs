@@ -203,6 +203,7 @@ public partial class xforms_xbiztb : BasePageV3
             cardCanEdit = canEdit && own;
             cardCanDelete = canDelete && own;
             hdCardPKFilter.Value = pkFilter(schema, data.Rows[0]);
+            tbCard.Visible = true;
             ad.constructCardUI(xbizName, 0, tbCard, uiType, "_xbizcol_{0}", builtIn, this, assignOID, performerPostOID, "", schema, data.Rows[0], null, false, null);
             carddivcenter = "; text-align: center";
             pagerDisplay = "none";
