@@ -525,6 +525,7 @@ namespace norviNia.EProcess.Editor
 
 
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
+                binaryFormatter.Binder = new norviNia.EProcess.Editor.Common.FlowFileBinder();
                 MemoryStream memoryStream = new MemoryStream(buffer);
 
                 drawingPanel.CurrentDocument = (CsDocument)(CsFlowDocument)binaryFormatter.Deserialize(memoryStream);

@@ -53,7 +53,9 @@ namespace norviNia.EProcess.Editor.Forms
             {
                 using (FileStream fs = new FileStream(tbFile.Text, FileMode.Open, FileAccess.Read))
                 {
-                    CsDocument doc = (CsDocument)new BinaryFormatter().Deserialize(fs);
+                    BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new norviNia.EProcess.Editor.Common.FlowFileBinder();
+                    CsDocument doc = (CsDocument)bf.Deserialize(fs);
                     _groupEntity = doc.Entities.Count > 0 ? doc.Entities[0] : null;
                 }
                 DialogResult = DialogResult.OK;
