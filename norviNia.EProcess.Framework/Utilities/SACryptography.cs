@@ -38,7 +38,7 @@ namespace norviNia.EProcess.Framework.Utilities
 		/// <summary>
 		/// 初始化 SACryptography 类的新实例。
 		/// </summary>
-		public SACryptography():this(SACryptoType.DES)
+		public SACryptography():this(SACryptoType.Rijndael)
 		{
 		}
 		/// <summary>
