@@ -24,6 +24,7 @@ namespace norviNia.Tests
             domain.Oid = 42;
             domain.DomainName = "意见";
             activity.DomainReadOnlyList.Add(domain);
+            activity.CancelItemList.Add("0270");
 
             ActivityItem copy;
             using (MemoryStream stream = new MemoryStream())
@@ -39,17 +40,26 @@ namespace norviNia.Tests
             DomainItem domainCopy = Assert.IsType<DomainItem>(Assert.Single(copy.DomainReadOnlyList));
             Assert.Equal(42, domainCopy.Oid);
             Assert.Equal("意见", domainCopy.DomainName);
+            Assert.Equal(new[] { "0270" }, copy.CancelItemList);
         }
 
-        /// <summary>The flow image the editor saves for the diagram page (flow/flowimg.aspx) is drawn on white.</summary>
+        /// <summary>
+        /// The flow image the editor saves for the diagram page (flow/flowimg.aspx) is drawn on white, for a transparent
+        /// background and for a white one.
+        /// </summary>
         [Fact]
         public void FlowImageIsDrawnOnWhite()
         {
-            byte[] jpeg = new FlowIllustrator(ProcessEditorServerTests.NewFlow(), 0).FlowIllustrate(null);
-            using (Bitmap image = new Bitmap(new MemoryStream(jpeg)))
+            foreach (Color back in new[] { Color.Transparent, Color.White })
             {
-                Color corner = image.GetPixel(image.Width - 1, image.Height - 1);
-                Assert.True(corner.R > 240 && corner.G > 240 && corner.B > 240, corner.ToString());
+                CsFlowDocument flow = ProcessEditorServerTests.NewFlow();
+                flow.BackColor = back;
+                byte[] jpeg = new FlowIllustrator(flow, 0).FlowIllustrate(null);
+                using (Bitmap image = new Bitmap(new MemoryStream(jpeg)))
+                {
+                    Color corner = image.GetPixel(image.Width - 1, image.Height - 1);
+                    Assert.True(corner.R > 240 && corner.G > 240 && corner.B > 240, back + ": " + corner);
+                }
             }
         }
 

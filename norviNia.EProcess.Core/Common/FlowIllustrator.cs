@@ -110,7 +110,7 @@ namespace norviNia.EProcess.Core.Common
                 // Shifts the drawing so the leftmost and topmost entity lands 2 units in from the
                 // edge, matching the 4-unit margin.
                 g.TranslateTransform(-minrect.X + 2, -minrect.Y + 2);
-				g.FillRectangle(new SolidBrush(workFlow.BackColor),0,0,sf.Width,sf.Height);
+				g.FillRectangle(new SolidBrush(workFlow.BackColor),minrect.X - 2,minrect.Y - 2,sf.Width,sf.Height);
 
                 if (str != null && str.Length > 0)
                 {

@@ -202,6 +202,14 @@ namespace norviNia.EProcess.Core.WfActivityModel
                 hidingFormOIDs = info.GetString("hidingFormOIDs");
             }
             catch { }
+            // Data written before the cancel items were kept has no such key and keeps the empty list.
+            try
+            {
+                this.CancelItemList = (IList<String>)info.GetValue("CancelItemList", typeof(List<String>));
+            }
+            catch
+            {
+            }
         }
 
         /// <summary>
@@ -278,6 +286,7 @@ namespace norviNia.EProcess.Core.WfActivityModel
             info.AddValue("sendSMSMode", this.sendSMSMode);
             info.AddValue("sendEMAILMode", this.sendEMAILMode);
             info.AddValue("hidingFormOIDs", this.hidingFormOIDs);
+            info.AddValue("CancelItemList", this.CancelItemList);
         }
 
 
