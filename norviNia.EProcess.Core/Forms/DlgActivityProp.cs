@@ -669,11 +669,17 @@ namespace norviNia.EProcess.Core.Forms
         }
         private void comboParticipant1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The list is cleared only if the user says Yes. Answering No still changes the type
-            // below, so participants chosen under the old type remain.
-            if (this._activityItemInfo.ParticipantList.Count > 0 &&
-                MessageBox.Show("参与者类型已发生变化，列表中的内容将被删除，是否确定", "流程编辑器提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            // The list is cleared only if the user says Yes. Answering No keeps the type and the
+            // list: the box shows the step's type again, without running this handler.
+            if (this._activityItemInfo.ParticipantList.Count > 0)
             {
+                if (MessageBox.Show("参与者类型已发生变化，列表中的内容将被删除，是否确定", "流程编辑器提示", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                {
+                    this.comboParticipant1.SelectedIndexChanged -= new System.EventHandler(this.comboParticipant1_SelectedIndexChanged);
+                    this.InitParticipant();
+                    this.comboParticipant1.SelectedIndexChanged += new System.EventHandler(this.comboParticipant1_SelectedIndexChanged);
+                    return;
+                }
                 this._activityItemInfo.ParticipantList.Clear();
                 this._activityItemInfo.ParticipantBoundItem = ParticipantBound.None;
                 this.ParticipantDataBind();
@@ -751,8 +757,10 @@ namespace norviNia.EProcess.Core.Forms
             txtCol.DataPropertyName = "OID";
             txtCol.SortMode = DataGridViewColumnSortMode.NotSortable;
             txtCol.ReadOnly = true;
-            // Columns are inserted at the current end, so the grid order is OID, department, name,
-            // Add, Delete. The DisplayIndex values match that order.
+            // The text columns are inserted at the current end and the buttons before them, so the
+            // grid order is Add, Delete, OID, department, name, the column indexes that
+            // ActivityDataGrid_CellContentClick reads. The DisplayIndex values show OID,
+            // department, name, Add, Delete.
             this.ActivityDataGrid.Columns.Insert(this.ActivityDataGrid.Columns.Count, txtCol);
 
             DataGridViewTextBoxColumn txtDet = new DataGridViewTextBoxColumn();
@@ -782,7 +790,7 @@ namespace norviNia.EProcess.Core.Forms
             btnAdd.FlatStyle = FlatStyle.Standard;
             btnAdd.CellTemplate.Style.BackColor = Color.Honeydew;
             btnAdd.DisplayIndex = 3;
-            this.ActivityDataGrid.Columns.Insert(this.ActivityDataGrid.Columns.Count, btnAdd);
+            this.ActivityDataGrid.Columns.Insert(0, btnAdd);
 
             DataGridViewButtonColumn btnDel = new DataGridViewButtonColumn();
             btnDel.HeaderText = "";
@@ -793,7 +801,7 @@ namespace norviNia.EProcess.Core.Forms
             btnDel.FlatStyle = FlatStyle.Standard;
             btnDel.CellTemplate.Style.BackColor = Color.Honeydew;
             btnDel.DisplayIndex = 4;
-            this.ActivityDataGrid.Columns.Insert(this.ActivityDataGrid.Columns.Count, btnDel);
+            this.ActivityDataGrid.Columns.Insert(1, btnDel);
 
             // This handler is attached on every call. Calling ConstructGridView more than once
             // would make each cell click run the handler more than once.
