@@ -132,9 +132,9 @@ namespace norviNia.EProcess.Core.Forms
                     tnLeft.Name = dr["NAME"].ToString ();
                     tnLeft.Oid = long.Parse(dr["OID"].ToString ());
                     tnLeft.CatalogOid = long.Parse(dr["CATALOGOID"].ToString());
-                    tnLeft.State = int.Parse(dr["BIZFROMTYPE"].ToString());
                     if (dr["BIZFROMTYPE"] != DBNull.Value)
                     {
+                        tnLeft.State = int.Parse(dr["BIZFROMTYPE"].ToString());
                         tnLeft.XFormType = int.Parse(dr["BIZFROMTYPE"].ToString());
                     }
                     if (dr["DOMAINNAMES"] != DBNull.Value )
