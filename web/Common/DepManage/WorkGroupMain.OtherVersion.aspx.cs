@@ -36,6 +36,7 @@ public partial class DepAdmin_WorkGroupMain : MyBasePage
             TipInfo.Text = "操作：添加下级工作组";
             DataTable dt = ctrlDep.GetDepSimpleInfoByOid(Convert.ToInt32(Request.QueryString["Parent"]), Session["LOGIN_TEAM"].ToString());
             this.selTxtParentoid.Text = dt.Rows[0]["Name"].ToString().Trim();
+            this.hidCurDepoid.Value = Request.QueryString["Parent"];
 
             btnUpdate.Text = "添加";
             btnUpdate.CommandArgument = "sub";//操作argument 值，一边btnAddSubGroup_Click辨别添加子工作组
