@@ -148,7 +148,7 @@ select ATTACHMENTID, ATTACHMENTNAME, CONTENTS, cast(ROWNUMBER as int) ROWNUMBER,
 from DOC_ATTACHMENTS left join FRM_INTEGRATION_NOTICE on MODULEKEYVALUE=FRM_INTEGRATION_NOTICE.OID 
 inner join frm_activity on frm_activity.oid = (case when isnumeric(SOURCENODEID) = 1 then cast(SOURCENODEID as bigint) else '' end)
 inner join WORKFLOW_PROCESS on frm_activity.OID=WORKFLOW_PROCESS.OID
-where packet_oid=@poid and MODULE='PROBLEM'
+where packet_oid=@poid and MODULE='NOTICE'
 ) ss";
 
                     attList = helper.GetDataTable(sql, new norviNia.Core.Database.DBParameter("poid", poid));
