@@ -144,6 +144,12 @@ namespace norviNia.Tests
             string row = Row(accepted, tag + "办理");
             Assert.Contains("winopen(" + item + ")", row);
             Assert.Contains("系统管理员", row);
+
+            // Go to page with text that is no page number (pasted in) turns to page 1; the button is live once the
+            // list has a second page (15 rows a page).
+            foreach (long a in Enumerable.Range(0, 16).Select(i => Draft(tag + "翻页" + i)).ToArray())
+                DbAccess.Execute("update eng_assignment set state = 2 where oid = :p0", a);
+            Assert.Matches("第1页 / 共[2-9]页", site.PostBack("CurWork/AcceptedWork.aspx", SiteClient.Form("txtGoToPage", "abc", "btnGotoPage.x", "1", "btnGotoPage.y", "1")));
         }
 
         [Fact]

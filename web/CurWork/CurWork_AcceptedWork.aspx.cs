@@ -168,9 +168,9 @@ public partial class CurWork_AcceptedWork : BasePage, System.Web.SessionState.IR
                 TogoPageNumber = long.Parse(hidPageCount.Value);
                 break;
             case "Goto":
-                // An empty go-to box means page 1. Non-numeric text makes long.Parse throw.
-                if (this.txtGoToPage.Value == "") this.txtGoToPage.Value = "1";
-                TogoPageNumber = long.Parse(this.txtGoToPage.Value);
+                // An empty go-to box, or text that is no page number (pasted letters, more digits than a
+                // long holds), means page 1.
+                if (!long.TryParse(this.txtGoToPage.Value, out TogoPageNumber)) TogoPageNumber = 1;
                 break;
         }
         DataGridBind(TogoPageNumber);
