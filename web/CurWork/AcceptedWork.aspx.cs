@@ -21,6 +21,7 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
         if (!IsPostBack)
         {
             InitWaitWorkToDataTable(ConstAssignConstant.const_FILTER_STYLE_COMMON);
+            InitWaitDataToCtrlGrid();
         }
     }
 
@@ -270,6 +271,7 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
     protected void btnSearch_Click(object sender, EventArgs e)
     {
         ViewState["intPageNumber"] = 1;
+        ViewState["dsWaitWork"] = null;
         InitWaitDataToCtrlGrid();
     }
 
@@ -278,7 +280,7 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
         if (String.IsNullOrEmpty(this.txtSubject.Text.Trim()))
             ViewState["Search"] = "1=1";
         else
-            ViewState["Search"] = "Subjects like '%" + this.txtSubject.Text.Trim() + "%'";
+            ViewState["Search"] = "Subjects like '%" + SqlQuote(this.txtSubject.Text.Trim()) + "%'";
         
         ViewState["Chang"] = ConstAssignConstant.const_FLAGOPASSIGNED;
         if (this.ddlWorkImportance.SelectedIndex >= 0)
@@ -288,9 +290,9 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
 
         if (ViewState["dsWaitWork"] == null)
         {
-            InitWaitWorkToDataTable(ViewState["filterStyle"].ToString());
-            ViewState["filterStyle"] = null;
+            InitWaitWorkToDataTable(ViewState["filterStyle"] + " and " + ViewState["Search"]);
         }
+        ViewState["filterStyle"] = null;
         this.CtrlGrid.DataSource = ((DataTable)ViewState["dsWaitWork"]).DefaultView;
         this.CtrlGrid.DataBind();
 
@@ -397,8 +399,6 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
         else {
             ViewState["filterStyle"] += " and IsRead<>0";
         }        
-        InitWaitWorkToDataTable(ViewState["filterStyle"].ToString());
-        ViewState["filterStyle"] = null;
         ViewState["dsWaitWork"] = null;
         InitWaitDataToCtrlGrid();
     }
@@ -426,17 +426,20 @@ public partial class CurWork_AcceptedWork : System.Web.UI.Page
                 intCurrentPageNumber = Convert.ToInt32(hidPageCount.Value);
                 break;
             case "Goto":
-                if (Convert.ToInt32(this.txtGoToPage.Value) > Convert.ToInt32(hidPageCount.Value))
+                // An empty box or text that is no page number counts as 0, so it goes to page 1.
+                int intGoToPage;
+                int.TryParse(this.txtGoToPage.Value, out intGoToPage);
+                if (intGoToPage > Convert.ToInt32(hidPageCount.Value))
                 {
                     intCurrentPageNumber = Convert.ToInt32(hidPageCount.Value);
                 }
-                else if (Convert.ToInt32(this.txtGoToPage.Value) < 1)
+                else if (intGoToPage < 1)
                 {
                     intCurrentPageNumber = 1;
                 }
                 else
                 {
-                    intCurrentPageNumber = Convert.ToInt32(this.txtGoToPage.Value);
+                    intCurrentPageNumber = intGoToPage;
                 }
 
                 break;
