@@ -104,9 +104,10 @@ public partial class Common_LogManage_VerRightLog : System.Web.UI.Page
                 NavigationPager.SetPageIndex(this, Int32.MaxValue);//最后一页
                 break;
             case "btnGotoPage":
-                // An empty or non-numeric page box makes Convert.ToInt32 throw before any page
-                // change.
-                NavigationPager.SetPageIndex(this, Convert.ToInt32(txtGoToPage.Value));//转到指定的页面
+                // An empty or non-numeric page box leaves the page as it is.
+                int goToPage;
+                if (Int32.TryParse(txtGoToPage.Value, out goToPage))
+                    NavigationPager.SetPageIndex(this, goToPage);//转到指定的页面
                 break;
         }
         GetOperateLogCollection();
