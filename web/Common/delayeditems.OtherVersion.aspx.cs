@@ -472,7 +472,7 @@ public partial class common_delayeditems : System.Web.UI.Page
 
             int impLevel = ddlImpLevel.SelectedValue == "" ? -1 : int.Parse(ddlImpLevel.SelectedValue);
 
-            dSql.Append("SELECT V.Subject,V.Localtion,V.ProcessOID,V.ProcessInstanceOID,V.HandWriteCount,V.PublicCount,V.Action,V.ActivityInstanceName,V.WorkItemState,CONVERT(int,V.WorkImportance) WorkImportance,V.ArriveDate,V.WorkImpLevel,V.BizProcessState,V.BuilderName,V.StartDate,V.EndDate from V_TakenTooLongProcesses V");
+            dSql.Append("SELECT V.Subject,V.Localtion,V.ProcessOID,V.ProcessInstanceOID,V.HandWriteCount,V.PublicCount,V.Action,V.ActivityInstanceName,V.WorkItemState,CONVERT(int,V.WorkImportance) WorkImportance,V.ArriveDate,V.WorkImpLevel,V.BizProcessState,V.BuilderName,V.StartDate,V.EndDate,V.ProDdue from V_TakenTooLongProcesses V");
             dSql.Append(" INNER JOIN DBO.V_ProcessBuilder VP ON V.ProcessInstanceOID=VP.InstanceOID");
             dSql.Append(" LEFT JOIN BPM_ProcessInstances BP ON V.ProcessInstanceOID =BP.OID");
 
