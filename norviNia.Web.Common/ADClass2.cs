@@ -719,7 +719,7 @@ namespace norviNia.Web.Common
 					drs[0]["AllowDBNull"] = dr["AllowDBNull"];
 					drs[0]["PresumedECODataType"] = dr["PresumedECODataType"];
 					drs[0]["ECODataType"] = dr["ECODataType"];
-					if ((norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Numeric)
+					if (dr["PresumedECODataType"] != DBNull.Value && (norviNiaDataType)dr["PresumedECODataType"] == norviNiaDataType.Numeric)
 					{
 						if (dr["NumericPrecision"] != DBNull.Value) drs[0]["NumericPrecision"] = Convert.ToInt32(dr["NumericPrecision"]);
 						if (dr["NumericScale"] != DBNull.Value) drs[0]["NumericScale"] = Convert.ToInt32(dr["NumericScale"]);

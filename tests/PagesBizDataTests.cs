@@ -54,6 +54,12 @@ namespace norviNia.Tests
             Assert.Contains("乙号", page);
             Assert.Contains("30.50", page);
             Assert.Contains("15.250", page);
+            // a listed column of a type that has no ECO data type (boolean) is shown, not a cast error
+            Exec("alter table xbiz_r3t add column done boolean");
+            Exec("insert into eng_xbiztablecolumn (tablename, columnname, cnname, orderid, hidecol, sumcol, avgcol, colvaltype) values ('XBIZ_R3T', 'DONE', '完成', 3, 0, 0, 0, 0)");
+            page = site.Get(Data + "0");
+            Assert.DoesNotContain("Specified cast is not valid", page);
+            Assert.Contains("甲号", page);
         }
 
         [Fact]
