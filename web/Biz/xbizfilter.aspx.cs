@@ -344,7 +344,7 @@ public partial class Biz_xbizfilter : System.Web.UI.Page
         if (this.condition.Trim() != "")
         {
             int ddlid = -1;
-            string whereSql = this.BaseFrom(ref ddlid).Trim();
+            string whereSql = this.condition.Trim();
             if (!(string.IsNullOrEmpty(whereSql.Trim())))
             {
                 whereSql=whereSql.Insert(whereSql.Length,"'");
