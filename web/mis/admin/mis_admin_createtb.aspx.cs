@@ -73,7 +73,8 @@ public partial class mis_admin_createtb : System.Web.UI.Page
 
 
 
-        for (int j = 0; j < 8; j++)
+        // on first load rows 0 and 1 are the starting rows built below
+        for (int j = IsPostBack ? 0 : 2; j < 8; j++)
         {
             if (j == 0 || j == 2 || j == 3 || j == 4 || j == 5)
             {
@@ -94,7 +95,7 @@ public partial class mis_admin_createtb : System.Web.UI.Page
             initCols.Add(new MISCol { Type = (int)MISColType.MISCol_TreeParentName, Name = MISCols.MISCol_TreeParentName, Remark = "" });
             initCols.Add(new MISCol { Type = (int)MISColType.SingleLineText, Name = "名称", Remark = "" });
 
-            for (int i = 0; i < initCols.Count; i++)
+            for (int i = initCols.Count - 1; i >= 0; i--)
             {
                 var dsTr = String.Format(dsHtmlTemplate, i, initCols[i].Type == 7 || initCols[i].Type < 0 ? "none" : "block");
 
@@ -116,8 +117,8 @@ public partial class mis_admin_createtb : System.Web.UI.Page
                 if (initCols[i].Type == (int)MISColType.MISCol_TreeParentName)
                 {
                     dsTr = dsTr.Replace("type=\"text\"", "type=\"hidden\"");
-                    dsTr = dsTr.Replace("value=\"1\"", "value=\"-2\" selected");
-                    dsTr = dsTr.Replace("select name=\"selType_0\"", "select name=\"selType_0\" disabled=\"disabled\"");
+                    dsTr = dsTr.Replace("value=\"1\">单行文本(50)", "value=\"-2\" selected>" + MISCols.MISCol_TreeParentName);
+                    dsTr = dsTr.Replace("<select name=\"selType_0\"", "<input type=\"hidden\" name=\"selType_0\" value=\"" + initCols[i].Type + "\" /><select name=\"selType_0\" disabled=\"disabled\"");
 
                 }
                 
