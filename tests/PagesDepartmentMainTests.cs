@@ -60,6 +60,21 @@ namespace norviNia.Tests
             Assert.Equal(approver + 2, Statistics("radBySelectUser", "审批人", "hyTotalUser")[2]);
             // the sub-department 业务部 holds 审批人's post
             Assert.Equal(department + 2, Statistics("radByDep", "业务部", "hyTotal")[2]);
+
+            // 跨子机构人员对比 over a period that ends on 31 December counts as the same period ending on the 30th when
+            // nothing came in on the 31st: 系统管理员's item of December 2019, 审批人's of June 2020
+            long drafted = work.Draft("跨年");
+            long sent = work.Send(drafted);
+            DbAccess.Execute("update eng_assignment set entertime = :p1 where oid = :p0", drafted, new DateTime(2019, 12, 15));
+            DbAccess.Execute("update eng_assignment set entertime = :p1 where oid = :p0", sent, new DateTime(2020, 6, 1));
+            Func<string, int> multiple = end =>
+            {
+                string page = site.PostBack("WorkInfoTotal/Main.aspx?Tag=2", SiteClient.Form("DateType", "radBYUser", "txtStartDate", "2019-12-01",
+                    "txtEndDate", end, "ConTrast", "radMultiply", "lkUserContrast", "确 定"));
+                Assert.Contains("hyTotalUser", WorkMaker.Row(page, "系统管理员"));
+                return Figure(page, "系统管理员", "hyTotalUser");
+            };
+            Assert.Equal(multiple("2020-12-30"), multiple("2020-12-31"));
         }
 
         [Fact]

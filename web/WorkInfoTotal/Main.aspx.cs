@@ -619,7 +619,7 @@ public partial class WorkInfoTotal_Main : BasePage
         DateTime datetimeEnd = Convert.ToDateTime(ViewState["endDate"]).AddDays(1);
         // This range runs from 1 January of the end date's year, not from the stored start date,
         // when the users are looked up.
-        dim.Add(new ChildCollection("CREATEDATE1", datetimeEnd.Year + "-1-1", true, ">="));
+        dim.Add(new ChildCollection("CREATEDATE1", datetimeEnd.AddDays(-1).Year + "-1-1", true, ">="));
         dim.Add(new ChildCollection("CREATEDATE", datetimeEnd.ToString("d"), true, "<"));
         CtrlGridUser.PageIndex = 0;
         string strWhereBefore = "";
