@@ -459,6 +459,10 @@ public partial class common_bktimes : AppBasePage
     {
         string tempStyle;
         bool headerCreated = false;
+        // 输出、下载excel 表格文件
+        Response.ContentType = "application/vnd.ms-excel";
+        Response.AddHeader("Content-Transfer-Encoding", "base64");
+        Response.AddHeader("content-disposition", "attachment; filename=" + HttpUtility.UrlEncode(Encoding.UTF8.GetBytes("退回数统计.xls")));
         // 创建流对象，用于动态定义文档类型，载入指定文档格式： xml 表格文档
         StreamWriter writer = new StreamWriter(Response.OutputStream, System.Text.Encoding.UTF8);
         writer.Write(inXml);
@@ -511,10 +515,6 @@ public partial class common_bktimes : AppBasePage
         writer.Write(@"</Row>");
         writer.Write("</Table></Worksheet></Workbook>");
         writer.Close();
-        // 输出、下载excel 表格文件
-        Response.ContentType = "application/vnd.ms-excel";
-        Response.AddHeader("Content-Transfer-Encoding", "base64");
-        Response.AddHeader("content-disposition", "attachment; filename=" + HttpUtility.UrlEncode(Encoding.UTF8.GetBytes("退回数统计.xls")));
     }
 
     #endregion
