@@ -295,13 +295,6 @@ namespace norviNia.InstanceMessage.Common
                     result += ";";
                 }
 
-                // When every field is default the whole string collapses to "", and
-                // SetFontFromMsgStyleString then changes nothing.
-                if (result == ";;;;;")
-                {
-                    result = "";
-                }
-
                 return result;
             }
         }
@@ -373,10 +366,13 @@ namespace norviNia.InstanceMessage.Common
             float.TryParse( split[1] , out fontsize );
             this.FontSize =fontsize;
 
-            // Only a six-digit hex colour is parsed, e.g. "FF0000" gives red; blank or
-            // other-length values keep the current colour, so an empty field does not reset to
-            // black.
-            if (split[2].Length == 6)
+            // Only a six-digit hex colour is parsed, e.g. "FF0000" gives red; a blank field is the
+            // default black, as MsgStyleString writes it; other-length values keep the current colour.
+            if (split[2] == "")
+            {
+                this._fontColor = Color.Black;
+            }
+            else if (split[2].Length == 6)
             {
                 try
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using norviNia.InstanceMessage.Common;
 using Xunit;
 
@@ -18,6 +19,20 @@ namespace norviNia.Tests
             Assert.Equal("张三", back.OtherFullName);
             Assert.Single(back.LogItems);
             Assert.Equal("<b>你好</b>", back.LogItems[0].MsgHtml);
+        }
+
+        /// <summary>The dialogue style of a user with the default font, applied to one in a bold red custom font, sets the defaults.</summary>
+        [Fact]
+        public void DefaultFontStyleReplacesACustomOne()
+        {
+            DialogueUserInfo custom = new DialogueUserInfo { FontName = "Arial", FontSize = 12, FontColor = Color.Red, FontBold = true };
+
+            custom.SetFontFromMsgStyleString(new DialogueUserInfo().MsgStyleString);
+
+            Assert.Equal("宋体", custom.FontName);
+            Assert.Equal(10f, custom.FontSize);
+            Assert.Equal(Color.Black.ToArgb(), custom.FontColor.ToArgb());
+            Assert.False(custom.FontBold);
         }
     }
 }
