@@ -428,7 +428,7 @@ namespace norviNia.EProcess.Core.Forms
                 //find max
                 long maxOID = 0;
                 // Only rows with a business table count toward the maximum. For example, business
-                // OIDs 1 and 3 give a new OID of 4, whatever the plain-form OIDs are.
+                // OIDs 1 and 3 give a new OID of 4, or 5 when a plain form of the step holds 4.
                 foreach (DataRow drForm in dtForm.Rows)
                 {
                     //只加载业务对象的最大值。
@@ -441,6 +441,7 @@ namespace norviNia.EProcess.Core.Forms
 
                 // If there are no business-table rows, the first business form gets OID 1.
                 maxOID = maxOID + 1;
+                while (dtForm.Select("OID = " + maxOID).Length > 0) maxOID++;
 
                 DataRow newRow = dtForm.NewRow();
                 if (string.IsNullOrEmpty(BizTBName))
