@@ -1,12 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
+using norviNia.Core.Database;
+using norviNia.EProcess.Common;
 using norviNia.EProcess.Core;
 using norviNia.EProcess.Core.Base;
 using norviNia.EProcess.Core.Common;
 using norviNia.EProcess.Core.Entities;
+using norviNia.EProcess.Core.Forms;
 using norviNia.EProcess.Core.WfActivityModel;
+using norviNia.EProcess.Core.WfProcessModel;
+using norviNia.EProcess.Server;
 using Xunit;
 
 namespace norviNia.Tests
@@ -82,6 +92,75 @@ namespace norviNia.Tests
             }
             before.Offset(10, 20);
             Assert.Equal(before, link.BoundRectangle);
+        }
+
+        /// <summary>Every open form but the one given answers OK (message boxes, the form picker) while the call runs.</summary>
+        private static void AnswerOk(Form keep, Action<Form> before, Action call)
+        {
+            Timer ok = new Timer { Interval = 300 };
+            ok.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != keep).ToList())
+                {
+                    before(f);
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            ok.Start();
+            call();
+            ok.Stop();
+        }
+
+        /// <summary>
+        /// A step's business-table form (添加表单) takes the next business OID that no form of the step holds: with business
+        /// form 1 and plain form 2, the new one gets 3.
+        /// </summary>
+        [Fact]
+        public void BusinessTableFormTakesAnOidNoOtherFormOfTheStepHolds()
+        {
+            ProcessItemInfo.IServer = new GdFlowData(new DatabaseHelper());
+            ActivityItem step = new ActivityItem();
+            step.ActivityXForms.Add(new ActivityXFormItem { XFormOID = 1, XFormName = "明细", XBizTBName = "XBIZ_A" });
+            step.ActivityXForms.Add(new ActivityXFormItem { XFormOID = 2, XFormName = "申请单" });
+            using (DlgActivityProp dlg = new DlgActivityProp())
+            {
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                dlg.ActivityItemInfo = step;
+                typeof(DlgActivityProp).GetMethod("ConstructXFromDg", flags).Invoke(dlg, null);
+                AnswerOk(dlg, f =>
+                {
+                    TreeView tree = f.Controls.OfType<TreeView>().FirstOrDefault();
+                    if (tree == null) return;
+                    TreeNode node = new TreeNode("汇总") { Tag = new TreeNodeFormInfo { NodeType = NodeFormInfoType.BizForm, State = 1, BizTableName = "XBIZ_B", Name = "汇总" } };
+                    tree.Nodes.Add(node);
+                    tree.SelectedNode = node;
+                }, () => typeof(DlgActivityProp).GetMethod("butAddForm_Click", flags).Invoke(dlg, new object[] { null, EventArgs.Empty }));
+                DataTable forms = (DataTable)typeof(DlgActivityProp).GetField("dtForm", flags).GetValue(dlg);
+                Assert.Equal(new long[] { 1, 2, 3 }, forms.Rows.Cast<DataRow>().Select(r => (long)r["OID"]));
+            }
+        }
+
+        /// <summary>A navigation line's condition (提交 of its condition grid) on a decimal variable takes a value with a fraction.</summary>
+        [Fact]
+        public void NavigationConditionOnADecimalVariableTakesAFraction()
+        {
+            ProcessItemInfo.ProcessDefItem = new ProcessDefinition();
+            ProcessItemInfo.ProcessDefItem.VariableList.Add(new ProcessVariableItem { ID = "9001", Name = "金额", VarType = VariableType.Decimal });
+            ProcessItemInfo.ActionIDAndNameList = new Dictionary<string, string>();
+            ActivityItem line = new ActivityItem();
+            using (DlgNavProp dlg = new DlgNavProp())
+            {
+                dlg.ActivityItemInfo = line;
+                dlg.Show();
+                DataGridView grid = (DataGridView)typeof(DlgNavProp).GetField("dgFilter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+                grid.Rows[0].Cells[1].Value = "金额";
+                grid.Rows[0].Cells[2].Value = ">";
+                grid.Rows[0].Cells[3].Value = "2.5";
+                AnswerOk(dlg, f => { }, () => typeof(DlgNavProp).GetMethod("dgFilter_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(dlg, new object[] { grid, new DataGridViewCellEventArgs(5, 0) }));
+                FilterItem filter = Assert.IsType<FilterItem>(Assert.Single(line.FilterList));
+                Assert.Equal(2.5m, filter.Value);
+            }
         }
     }
 }

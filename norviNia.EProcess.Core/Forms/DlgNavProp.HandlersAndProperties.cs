@@ -481,11 +481,8 @@ namespace norviNia.EProcess.Core.Forms
                                                     case VariableType.String:
                                                         itemFilt.Value = value.ToString();
                                                         break;
-                                                    // Decimal variables are parsed as long, so a value
-                                                    // with a fractional part fails here and the
-                                                    // type-mismatch message is shown.
                                                     case VariableType.Decimal:
-                                                        itemFilt.Value = long.Parse(value.ToString());
+                                                        itemFilt.Value = decimal.Parse(value.ToString());
                                                         break;
                                                     case VariableType.Date:
                                                         itemFilt.Value = DateTime.Parse(value.ToString());
@@ -524,7 +521,7 @@ namespace norviNia.EProcess.Core.Forms
                                                 itemFilt.Value = value.ToString();
                                                 break;
                                             case VariableType.Decimal:
-                                                itemFilt.Value = long.Parse(value.ToString());
+                                                itemFilt.Value = decimal.Parse(value.ToString());
                                                 break;
                                             case VariableType.Date:
                                                 itemFilt.Value = DateTime.Parse(value.ToString());

@@ -469,11 +469,11 @@ namespace norviNia.EProcess.Editor.Forms
                                 break;
 
                             case "数字":
-                                // Parsing uses the current culture. Text that is not a valid long,
+                                // Parsing uses the current culture. Text that is not a valid number,
                                 // date or bool throws, and the catch below shows the message
                                 // without adding the variable.
                                 if (pamamvalue != "")
-                                    item1.Value = long.Parse(pamamvalue);
+                                    item1.Value = decimal.Parse(pamamvalue);
                                 break;
 
                             case "日期":
