@@ -343,7 +343,6 @@ public partial class Biz_xbizfilter : System.Web.UI.Page
     {
         if (this.condition.Trim() != "")
         {
-            int ddlid = -1;
             string whereSql = this.condition.Trim();
             if (!(string.IsNullOrEmpty(whereSql.Trim())))
             {
